@@ -1,0 +1,8 @@
+namespace LMZa
+{
+	public class ClassColorPatternEditorSet
+	{
+		public string EntryName;
+		public LMZaColor.ColorSet PatternNo;
+	}
+}

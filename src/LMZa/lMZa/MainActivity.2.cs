@@ -1,0 +1,726 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+using Android;
+using Android.App;
+using Android.Content;
+using Android.Database;
+using Android.OS;
+using Android.Provider;
+using Android.Runtime;
+using Android.Support.V4.App;
+using Android.Support.V7.App;
+using Android.Telephony;
+using Android.Text;
+using Android.Text.Util;
+using Android.Views;
+using Android.Widget;
+
+// Visualizer
+using static Android.Media.Audiofx.Visualizer;
+
+using Fragment = Android.Support.V4.App.Fragment;
+using ShareCompat = Android.Support.V4.App.ShareCompat;
+using Android.Support.V4.View;
+
+using Android.Net;
+using Android.Media;
+
+using HtmlAgilityPack;
+using Android.Content.PM;
+using Android.Preferences;
+using Android.Text.Style;
+using Android.Graphics;
+using Android.Support.V4.Graphics.Drawable;
+
+using Java.Lang;
+
+namespace LMZa {
+	public partial class MainActivity : AppCompatActivity, IServiceConnection, ViewPager.IOnPageChangeListener, ColorSettingDialog.IOnColorPatternChangedListener, View.IOnSystemUiVisibilityChangeListener, Google.Android.Vending.Licensing.ILicenseCheckerCallback {
+
+		private FragmentMusicList getCurrentFragment() {
+			// ViewPager Selected
+			var item = LMZaViewPager.CurrentItem;
+			// CurrentFragment
+			FragmentMusicList CurrentFragment = null;
+			if (SupportFragmentManager.Fragments == null) {
+				return null;
+			}
+			for (int i = 0; i < SupportFragmentManager.Fragments.Count; i++) {
+				if (SupportFragmentManager.Fragments[i] is FragmentMusicList) {
+					CurrentFragment = SupportFragmentManager.Fragments[i] as FragmentMusicList;
+					if (Global.Instance.FragPageList[item] == CurrentFragment.Type) {
+						break;
+					}
+				}
+			}
+			return CurrentFragment;
+		}
+
+		private void Button_Upper(object sender, System.EventArgs e) {
+			try {
+				FragmentMusicList CurrentFragment = getCurrentFragment();
+				JumpToRoot(CurrentFragment);
+				return;
+			} catch {
+				return;
+			}
+		}
+        private string getPathFromMediaStoreID(int AId) {
+            try {
+                Android.Net.Uri URITemp = ContentUris.WithAppendedId(
+                    MediaStore.Audio.Media.ExternalContentUri, AId);
+                string[] Proj = { MediaStore.Audio.AudioColumns.Data };
+                ICursor cur = ContentResolver.Query(URITemp,
+                    Proj, null, null, null);
+                int indexTemp = cur.GetColumnIndex(
+                    MediaStore.Audio.AudioColumns.Data);
+                cur.MoveToFirst();
+                return cur.GetString(indexTemp);
+            } catch {
+                return "";
+            }
+        }
+		private void BtnRandom_Click(object sender, System.EventArgs e) {
+			try {
+				if (Locked) {
+					Toast.MakeText(this, Resource.String.str_messageIfLocked, ToastLength.Short).Show();
+					return;
+				}
+				List<MusicData> CurrentFragmentList = getCurrentFragment().CurrentMusicList;
+				if (CurrentFragmentList == null) return;
+				var store = makeShuffleList(CurrentFragmentList, false);
+				if (store == null) return;
+				ResumeVisualizer();
+				Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
+				FPanelIcon2.Visibility = ViewStates.Visible;
+				Global.Instance.FCurrentPlayListType = Global.Instance.FragPageList[LMZaViewPager.CurrentItem];
+				Global.Instance.FShufflePlay = true;
+				Global.Instance.FPlaylist.PlayFrom = null;
+				Global.Instance.FPlaylist.PlayedMode = PlayMode.Shuffle;
+				SetQueueName(store);
+				SetCurrentPlayList(store);
+				DispPlayTarget();
+			} catch {
+			}
+		}
+		public void playRandomFromSearch(List<MusicData> AList, string quename) {
+			var store = makeShuffleList(AList, false);
+			if (store == null) return;
+			ResumeVisualizer();
+			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
+			FPanelIcon2.Visibility = ViewStates.Visible;
+			Global.Instance.FShufflePlay = true;
+			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FQueName = quename;
+			SetCurrentPlayList(store);
+		}
+		public void playRandomFromShuffleDlg(List<MusicData> AList) {
+			var store = makeShuffleList(AList, false);
+			if (store == null) return;
+			ResumeVisualizer();
+			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
+			FPanelIcon2.Visibility = ViewStates.Visible;
+			Global.Instance.FShufflePlay = true;
+			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FQueName = Resources.GetString(Resource.String.HistQueueTab);
+			SetCurrentPlayList(store);
+		}
+		private void playRandomAll() {
+			var store = makeShuffleList(Global.Instance.FAllMusicList, false);
+			if (store == null) return;
+			ResumeVisualizer();
+			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
+			FPanelIcon2.Visibility = ViewStates.Visible;
+			Global.Instance.FShufflePlay = true;
+			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FQueName = Resources.GetString(Resource.String.AllMusic);
+			SetCurrentPlayList(store);
+		}
+		private void ClearPlayStopIndexAt() {
+			Global.Instance.FPlayStopID = -1L;
+			if(Global.Instance.FLMZaPlayer != null) {
+				Global.Instance.FLMZaPlayer.PlayStopID = -1L;
+			}
+			UpdatePanelRepeatIcon();
+		}
+		private void SetCurrentPlayList(List<MusicData> AList, bool DontMakePlaylist = false, bool DontUpdate = false) {
+			if (Global.Instance.FLMZaPlayer != null) {
+				Global.Instance.FLMZaPlayer.CheckGaplessPlayback();
+				if (FPanelRepeat != null && FPanelRepeat.Visibility == ViewStates.Invisible)
+					FPanelRepeat.Visibility = ViewStates.Visible;
+			}
+			if (!DontUpdate) {
+				Global.Instance.FLMZaQueue.Update(Global.Instance.FCurrentPlayListPosition, Global.Instance.FCurrentPosition);
+            }
+            List<MusicData> WorkList;
+
+            if (!DontMakePlaylist) {
+                WorkList = new List<MusicData>();
+                for (var i = 0; i < AList.Count; i++) {
+                    var Data = AList[i];
+                    if (Data.AbsolutePath != "") {
+                        WorkList.Add(Data);
+                    }
+                }
+                AList = WorkList;
+            }
+
+			Global.Instance.FCurrentPlayList = AList;
+			FragmentMusicList FragPlaylist = getFragmentByType(FragementPage.ByPlayList);
+			if (FragPlaylist != null) FragPlaylist.CurrentMusicList = Global.Instance.FCurrentPlayList;
+				
+			CalcFCurrentPlayListDuration();
+			Global.Instance.FCurrentPlayListNeedSave = true;
+			PlayMode Mode;
+			if (Global.Instance.FShufflePlay) {
+				Mode = PlayMode.Shuffle;
+			} else {
+				Mode = PlayMode.Sequence;
+			}
+			string strwork = "";
+			if (AList.Count == 1) {
+				strwork = AList[0].Artist + " " + AList[0].Title;
+				Global.Instance.FQueName = strwork.TrimStart();
+			}
+			Global.Instance.FLMZaQueue.SetList(Global.Instance.FCurrentPlayList, Global.Instance.FCurrentPlayListDuration, Mode, Global.Instance.FQueName);
+			if (FragPlaylist != null) FragPlaylist.TextQueue.Text = Global.Instance.FLMZaQueue.Items[0].QueueName;
+			dispPosition();
+		}
+
+		private void AddCurrentPlayList(MusicData AData) {
+			if (Global.Instance.FCurrentPlayList.Contains(AData)) {
+				// すでに存在しています
+				Common.MakeToast(Resources.GetString(Resource.String.str_AlreadyHas), toastLength: ToastLength.Short, withAppName: false);
+				return;
+			}
+			Global.Instance.FCurrentPlayList.Add(AData);
+			SetCurrentPlayList(Global.Instance.FCurrentPlayList, true);
+		}
+		private void AddCurrentPlayList(List<MusicData> AList) {
+			var AddMode = false;
+			for (var i = 0; i < AList.Count; i++) {
+				var Data = AList[i];
+				if (!Global.Instance.FCurrentPlayList.Contains(Data)) {
+					Global.Instance.FCurrentPlayList.Add(Data);
+					AddMode = true;
+				}
+			}
+			if (AddMode) {
+				SetCurrentPlayList(Global.Instance.FCurrentPlayList, true);
+			}
+		}
+
+		private void InsertCurrentPlayList(MusicData AData, int APlayPosition, bool ADoPlay) {
+			if (Global.Instance.FCurrentPlayData == AData) {
+				// 再生中の楽曲は挿入しない
+				return;
+			}
+			if (Global.Instance.FCurrentPlayList.Contains(AData)) {
+				var Position = Global.Instance.FCurrentPlayList.IndexOf(AData);
+				Global.Instance.FCurrentPlayList.RemoveAt(Position);
+                if (Position < Global.Instance.FCurrentPlayListPosition) { // 2017-03-27 ADoPlay and PlayListPositionChanged
+                    Global.Instance.FCurrentPlayListPosition--;
+                    Global.Instance.FLMZaPlayer.CurrentPlayListPosition = Global.Instance.FCurrentPlayListPosition;
+                }
+            }
+
+			Global.Instance.FCurrentPlayList.Insert(Global.Instance.FCurrentPlayListPosition + 1, AData);
+			SetCurrentPlayList(Global.Instance.FCurrentPlayList, true);
+			if (ADoPlay) {
+				if (APlayPosition == 0) {
+					doNext();
+					return;
+				} else if (APlayPosition == -1) {	// 2017-03-27 ADoPlay and PlayListPositionChanged
+					APlayPosition = 0;
+				}
+				if (Global.Instance.FLMZaPlayer != null) {
+					if (FDigestPlayOn) {
+						FDigestPlayOn = !FDigestPlayOn;
+						UpdateDigestPlayButton();
+						Toast.MakeText(this, Resource.String.str_messageIfResetQueueValue, ToastLength.Short).Show();
+					}
+
+					Global.Instance.FLMZaPlayer.PlayList(Global.Instance.FCurrentPlayList, Global.Instance.FCurrentPlayListPosition + 1, APlayPosition, true);
+
+					SetCurrentPlayList(Global.Instance.FCurrentPlayList);
+		        }
+			}
+		}
+		private void InsertCurrentPlayList(List<MusicData> AList) {
+			for (var i = AList.Count - 1; i >= 0; i--) {
+				var Data = AList[i];
+				if (Global.Instance.FCurrentPlayList.Contains(Data)) {
+					var Position = Global.Instance.FCurrentPlayList.IndexOf(Data);
+					Global.Instance.FCurrentPlayList.RemoveAt(Position);
+                    if (Position < Global.Instance.FCurrentPlayListPosition) { // 2017-03-27 ADoPlay and PlayListPositionChanged
+                        Global.Instance.FCurrentPlayListPosition--;
+                        Global.Instance.FLMZaPlayer.CurrentPlayListPosition = Global.Instance.FCurrentPlayListPosition;
+                    }
+                }
+				 Global.Instance.FCurrentPlayList.Insert(Global.Instance.FCurrentPlayListPosition + 1, Data);
+			}
+			SetCurrentPlayList(Global.Instance.FCurrentPlayList, true);
+		}
+
+		public List<MusicData> makeShuffleList(List<MusicData> ASrcList, bool AUseParam = false) {
+			var InnerList = new List<MusicData>();
+			if (ASrcList == null) return InnerList;
+			for (var i = 0; i < ASrcList.Count; i++) {
+				if (ASrcList[i].DataType == MusicDataType.DirectoryMusic | ASrcList[i].DataType == MusicDataType.MediaStoreMusic) {
+					InnerList.Add(ASrcList[i]);
+				}
+			}
+			if (InnerList.Count == 0) {
+				Toast.MakeText(this, LMZa.Resource.String.str_messageIfItemIsNull, ToastLength.Short).Show();
+				return null;
+			}
+			int n = InnerList.Count;
+			while (n > 1) {
+				n--;
+				var k = rng.Next(n + 1);
+				MusicData value = InnerList[k];
+				InnerList[k] = InnerList[n];
+				InnerList[n] = value;
+			}
+			if (AUseParam) {
+				ASrcList.Clear();
+				for (var i = 0; i < InnerList.Count; i++) {
+					ASrcList.Add(InnerList[i]);
+				}
+				InnerList.Clear();
+				return ASrcList;
+			} else {
+				return InnerList;
+			}
+		}
+
+		public void FListView_ItemLongClick(int Position, byte Place) {
+			try {		
+				var item = LMZaViewPager.CurrentItem;
+                FragmentMusicList currentFragment = getCurrentFragment();
+				int ItemIndex = Position;
+                List<MusicData> CurrentView = currentFragment.CurrentMusicList;
+				if (CurrentView == null) return;
+				if (CurrentView.Count - 1 < ItemIndex) return;
+				var jyake = CurrentView[ItemIndex];
+				if (jyake == null) return;
+				var PageType = Global.Instance.FragPageList[item];
+				if (PageType == 2 && jyake.DataType == MusicDataType.Directory) {
+					if (Place == 0) {
+						DirectoryNodeClickProc(ItemIndex, true);
+
+						Global.Instance.FCurrentDirList = Global.Instance.FDirList;
+						currentFragment.CurrentMusicList = Global.Instance.FCurrentDirList;
+						AllListViewUpdate();
+					} else {
+						DispGroupMenuList(PageType, jyake);
+					}
+				} else if (jyake.DataType == MusicDataType.Category) {
+					if (Place == 0) {
+						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, true, false);
+						switch (Global.Instance.FragPageList[item]) {
+							case 0:
+								Global.Instance.FCurrentArtistList = Global.Instance.FArtistList;
+								currentFragment.CurrentMusicList = Global.Instance.FCurrentArtistList;
+								break;
+							case 1:
+								Global.Instance.FCurrentAlbumList = Global.Instance.FAlbumList;
+								currentFragment.CurrentMusicList = Global.Instance.FCurrentAlbumList;
+								break;
+							case 3:
+								Global.Instance.FCurrentGenreList = Global.Instance.FGenreList;
+								currentFragment.CurrentMusicList = Global.Instance.FCurrentGenreList;
+								break;
+						}
+						AllListViewUpdate();
+					} else {
+						DispGroupMenuList(PageType, jyake);
+					}
+				} else if (Global.Instance.FPlaylist.Selection == null) {
+					if (Place == 0 && PageType != 4) {
+						// "Enqueue"とする
+						AddCurrentPlayList(jyake);
+					} else if (PageType == 4) {
+						DispMenuList(jyake, jyake.ID);
+					} else {
+						DispMenuList(jyake);
+					}
+				}
+			} catch {
+				return;
+			}
+		}
+		private void Dispose_GourpMenuList() {
+			try {
+				FGroupMenuDialog?.Dispose();
+				FGroupMenuDialog = null;
+			} catch {
+				return;
+			}
+		}
+		public void doGroupMenuItem(int action, int AType, string AName, string APath) {
+			List<MusicData> list;
+			if (AType == 2)	// Directory
+			{
+				// FragementPage.ByDirectory は 2
+				switch (action)
+				{
+					case 0: // EnqueueThis
+						list = GetDirMusicList(APath, false);
+						AddCurrentPlayList(list);
+						break;
+					case 1: // EnqueueThisAndSub
+						list = GetDirMusicList(APath, true);
+						AddCurrentPlayList(list);
+						break;
+					case 2: // HereToPlay
+						list = GetDirMusicList(APath, false);
+						InsertCurrentPlayList(list);
+						break;
+					case 3: // HereToPlaySub
+						list = GetDirMusicList(APath, true);
+						InsertCurrentPlayList(list);
+						break;
+					case 4: // Play
+						list = GetDirMusicList(APath, false);
+						if (list.Count == 0) {
+							Common.MakeToast(Resources.GetString(Resource.String.str_messageIfNoMedia), toastLength: ToastLength.Short, withAppName: false);
+							break;
+						}
+						FPanelIcon2.Visibility = ViewStates.Invisible;
+						Global.Instance.FShufflePlay = false;
+						Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+						Global.Instance.FCurrentPlayListType = 2;
+						Global.Instance.FQueName = APath.Substring(APath.LastIndexOf('/')+1);
+						playCurrentListPosMusic(list, 0, true, 0, true);
+						break;
+                    case 5: // Play(Sub)
+                        list = GetDirMusicList(APath, true);
+                        if (list.Count == 0) break;
+                        Global.Instance.FShufflePlay = false;
+                        Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+                        Global.Instance.FCurrentPlayListType = 2;
+                        Global.Instance.FQueName = APath.Substring(APath.LastIndexOf('/') + 1);
+                        playCurrentListPosMusic(list, 0, true, 0, true);
+                        break;
+                }
+			} else {
+				list = GetCategoryMusicList((int)AType, AName);
+				switch (action)
+				{
+					case 0: // Enqueue
+						list = GetCategoryMusicList((int)AType, AName);
+						AddCurrentPlayList(list);
+						break;
+					case 1: // HereToPlay
+						list = GetCategoryMusicList((int)AType, AName);
+						InsertCurrentPlayList(list);
+						break;
+					case 2: // Play
+						list = GetCategoryMusicList((int)AType, AName);
+						if (list.Count != 0) {
+							Global.Instance.FShufflePlay = false;
+							Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+							Global.Instance.FCurrentPlayListType = (int)AType;
+							Global.Instance.FQueName = AName;
+							playCurrentListPosMusic(list, 0, true, 0, true);
+						}
+						break;
+				}
+			}
+		}
+		public void DispGroupMenuList(int AType, MusicData AData) {
+			if (FGroupMenuDialog == null) {
+				FGroupMenuDialog = new GroupMenuList();
+			}
+			using (var args = new Bundle()) {
+				args.PutInt("TabType", AType);
+				args.PutString("CategoryName", AData.Title);
+				args.PutString("AbsolutePath", AData.AbsolutePath);
+				FGroupMenuDialog.Arguments = args;
+				FGroupMenuDialog.Show(this.SupportFragmentManager, "menuGroupDialog");
+			}
+		}
+		public void DispMenuList(MusicData AData, long DispPlayStopID = -1L) {
+			if (FMenuDialog == null) {
+				FMenuDialog = new MenuList();
+			}
+			using (var args = new Bundle()) {
+				args.PutLong("MediaID", AData.ID);
+				args.PutLong("DispPlayStopID", DispPlayStopID);
+				args.PutInt("FragType", getCurrentFragment().Type);
+				FMenuDialog.Arguments = args;
+				FMenuDialog.Show(this.SupportFragmentManager, "menuDialog");
+			}
+		}
+		private void Dispose_MenuList() {
+			try {
+				FMenuDialog?.Dispose();
+				FMenuDialog = null;
+			} catch {
+				return;
+			}
+		}
+
+		public void doMenuItem(int action, MusicData AData, long index = -1L) {
+			var LMZaService = Global.Instance.FLMZaPlayer;
+			var FragPlaylist = getFragmentByType(FragementPage.ByPlayList);
+			List<MusicData> list = new List<MusicData>(); // 20190217 warning measure
+			switch (action)
+			{
+				case 0: // choice to "Enqueue"
+					Global.Instance.FLMZaFavorites.CalcScore(AData.ID, FavorEvalAction.AddQueue);
+					InsertCurrentPlayList(AData, 0, true);
+					break;
+				case 1: // HereToPlay
+					Global.Instance.FLMZaFavorites.CalcScore(AData.ID, FavorEvalAction.AddQueue);
+					InsertCurrentPlayList(AData, 0, false);
+					break;
+				case 2: // Enqueue
+					Global.Instance.FLMZaFavorites.CalcScore(AData.ID, FavorEvalAction.AddQueue);
+					AddCurrentPlayList(AData);
+					break;
+				case 3: // Play
+					list.Add(AData);
+					playCurrentListPosMusic(list, 0, true, 0, true);
+					break;
+				case 4: // Play Artist|Genre|All
+					var FragCurrent = getCurrentFragment();
+					List<MusicData> store = null;
+					int pos;
+					string SongType = "";
+
+					switch (FragCurrent.Type) {
+						case 1: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeAlbum); store = Global.Instance.FAlbumList; break;
+						case 0: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeArtist); store = Global.Instance.FArtistList; break;
+						case 3: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeGenre); store = Global.Instance.FGenreList; break;
+						case 4:	// PlayListFragment ... リストから削除
+							if (AData == Global.Instance.FCurrentPlayData) return;
+							var TempPlaylist = Global.Instance.FCurrentPlayList;
+							TempPlaylist.Remove(AData);
+							SetCurrentPlayList(TempPlaylist, true);
+							return;
+					}
+
+					switch (FragCurrent.Type) {
+						case 4: break;	// do nothing
+						case 2:
+							list = GetDirMusicList("/", true);
+							pos = list.IndexOf(AData);
+							if (pos >= 0) {
+								FPanelIcon2.Visibility = ViewStates.Invisible;
+								Global.Instance.FShufflePlay = false;
+								Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+								Global.Instance.FQueName = Resources.GetString(Resource.String.SongTypeAllDir).Replace("%1", SongType);
+								playCurrentListPosMusic(list, pos);
+							}
+							break;
+						default:
+							// Dir を除外した Category, etc
+							for (var i = 0; i < store.Count; i++) {
+								if (store[i].DataType == MusicDataType.Category) {
+									var MusicDataList = GetCategoryMusicList((int)FragCurrent.Type, store[i].AbsolutePath);
+									list.AddRange(MusicDataList);
+								}
+							}
+							pos = list.IndexOf(AData);
+							if (pos >= 0) {
+								FPanelIcon2.Visibility = ViewStates.Invisible;
+								Global.Instance.FShufflePlay = false;
+								Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+								Global.Instance.FQueName = Resources.GetString(Resource.String.SongTypeAllDir).Replace("%1", SongType);
+								playCurrentListPosMusic(list, pos);
+							}
+							break;
+					}
+					break;
+				case 5: // Search Artist
+					dispSearchDialog(AData.Artist);
+					break;
+				case 6: // Search Album
+					dispSearchDialog(AData.Album);
+					break;
+			    case 7:	// 20190629 Prop
+					DispMusicProperty(AData);
+					break;
+			    case 8:	// 20191008 DigestStop
+					if (LMZaService == null || index == -1L) return;
+					LMZaService.PlayStopID = AData.ID;
+					Global.Instance.FRepeatModeWhenStopThisSong = LMZaService.RepeatMode;
+					if (Global.Instance.FRepeatModeWhenStopThisSong == LMZaMediaPlayerService.RepeatType.Repeat1) Global.Instance.FRepeatModeWhenStopThisSong = LMZaMediaPlayerService.RepeatType.NoRepeat;
+					Global.Instance.FPlayStopID = LMZaService.PlayStopID;
+					UpdatePanelRepeatIcon();
+					if (FragPlaylist != null) FragPlaylist.Update();
+					break;
+			    case 9:	// 20191008 CancelDigestStop
+					if (LMZaService == null || index == -1L) return;
+					LMZaService.PlayStopID = -1L;
+					Global.Instance.FPlayStopID = -1L;
+					UpdatePanelRepeatIcon();
+					FragPlaylist = getFragmentByType(FragementPage.ByPlayList);
+					if (FragPlaylist != null) FragPlaylist.Update();
+					break;
+			}
+		}
+
+		private void ReleaseMenuListForHistory() {
+			if (FMenuDialogForHistory != null) {
+				FMenuDialogForHistory.Dispose();
+				FMenuDialogForHistory = null;
+			}
+		}
+		private void dispMenuListForHistory(MusicData AData, long APosition) {
+			if (FMenuDialogForHistory == null) {
+				FMenuDialogForHistory = new MenuListForHistory();
+			}
+			using (var args = new Bundle()) {
+				args.PutLong("MediaID", AData.ID);
+				args.PutLong("PlayPosition", APosition);
+				FMenuDialogForHistory.Arguments = args;
+				FMenuDialogForHistory.Show(this.SupportFragmentManager, "menuDialogForHistory");
+			}
+		}
+		public void doMenuItemForHistory(int action, MusicData AData, int APosition) {
+			switch(action)
+			{
+			case 0: // here to play
+				InsertCurrentPlayList(AData, APosition, true);
+				break;
+			case 1: // here to play next
+				InsertCurrentPlayList(AData, -1, true);
+				break;
+			case 2: // enqueue
+				AddCurrentPlayList(AData);
+				break;
+			case 3: // insert next without playing
+				InsertCurrentPlayList(AData, 0, false);
+				break;
+			}
+		}
+
+		public void Lv_ItemClick(object sender, Android.Widget.AdapterView.ItemClickEventArgs e) {
+			try {
+				ListviewClickProc(e.Position);
+				return;
+			} catch {
+				return;
+			}
+		}
+		private void ListviewClickProc(int Position, bool ExpandOnly = false) {	
+				var item = LMZaViewPager.CurrentItem;
+				FragmentMusicList CurrentFragment = getCurrentFragment();
+			int ItemIndex = Position;
+			
+			List<MusicData> CurrentView = CurrentFragment.CurrentMusicList;
+			if (CurrentView == null) return;
+			if (CurrentView.Count - 1 < ItemIndex) return;
+			var store = CurrentView[ItemIndex];
+			if (store == null) return;
+			if (store.DataType == MusicDataType.Category | store.DataType == MusicDataType.Directory) {
+			List<MusicData> todir = null;
+			switch (Global.Instance.FragPageList[item]) {
+					case 0:
+						if (Global.Instance.FArtistList[ItemIndex].Duration == 0) {
+							return;
+						}
+						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
+						todir = Global.Instance.FArtistList;
+						Global.Instance.FCurrentArtistList = todir;
+					break;
+					case 1:
+						if (Global.Instance.FAlbumList[ItemIndex].Duration == 0) {
+						return;
+					}
+						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
+						todir = Global.Instance.FAlbumList;
+						Global.Instance.FCurrentAlbumList = todir;
+						break;
+					case 3:
+						if (Global.Instance.FGenreList[ItemIndex].Duration == 0) {
+						return;
+					}
+						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
+						todir = Global.Instance.FGenreList;
+						Global.Instance.FCurrentGenreList = todir;
+						break;
+					case 2:
+						var dr = Global.Instance.FDirList[ItemIndex];
+						DirectoryNodeClickProc(ItemIndex, false);
+						todir = Global.Instance.FDirList;
+						Global.Instance.FCurrentDirList = todir;
+						break;
+				    default: // DialogList, etc ... do nothing
+					    break;
+			}
+
+                // プレイリスト操作のため、カレントビューを更新
+             CurrentFragment.CurrentMusicList = todir;
+             return;
+}
+			if (Locked) {
+				Toast.MakeText(this, LMZa.Resource.String.str_messageIfLocked, ToastLength.Short).Show();
+				return;
+			}
+
+			// リストアイテムクリック
+			if (Global.Instance.FPlaylist.Selection == null) { // selectモードでないとき
+				Global.Instance.FCurrentPlayListType = Global.Instance.FragPageList[item];
+				Global.Instance.FPlaylist.PlayFrom = null;
+				Global.Instance.FLMZaFavorites.CalcScore(store.ID, FavorEvalAction.AddQueue);
+				if (Global.Instance.FragPageList[item] == 4) {
+					playCurrentListPosMusic(CurrentView, Position, true);
+				} else {
+					// シャッフル用表示切替
+					FPanelIcon2.Visibility = ViewStates.Invisible;
+					Global.Instance.FShufflePlay = false;
+					Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+					playCurrentListPosMusic(CurrentView, Position);
+				}
+				CurrentFragment.Update();
+				return;
+			}
+			// セレクトモード
+			var work = Global.Instance.FPlaylist.Selection.MusicList;
+			Global.Instance.FPlaylist.Selection.Update = true;
+			var node = CurrentView[Position];
+			if (!work.Contains(node)) {
+				work.Add(node);
+				Global.Instance.FPlaylist.Selection.Duration += node.Duration / 1000;
+				Global.Instance.FPlaylist.Selection.MusicCount += 1;
+				node.Flag = true;
+			} else {
+				work.Remove(node);
+				Global.Instance.FPlaylist.Selection.Duration -= node.Duration / 1000;
+				Global.Instance.FPlaylist.Selection.MusicCount -= 1;
+				node.Flag = false;
+			}
+			AllListViewUpdate();
+		}
+
+
+		private void AllListviewDividerUpdate() {
+			if (SupportFragmentManager.Fragments == null) {
+				return;
+			}
+			for (int i = 0; i < SupportFragmentManager.Fragments.Count; i++) {
+				if (SupportFragmentManager.Fragments[i] is FragmentMusicList) {
+					(SupportFragmentManager.Fragments[i] as FragmentMusicList)?.UpdateDividerAndSelector();
+				}
+			}
+		}
+		private void AllListViewUpdate() {
+			var item = LMZaViewPager.CurrentItem;
+			if (SupportFragmentManager.Fragments == null) {
+				return;
+			}
+			for (int i = 0; i < SupportFragmentManager.Fragments.Count; i++) {
+				if (SupportFragmentManager.Fragments[i] is FragmentMusicList) {
+					(SupportFragmentManager.Fragments[i] as FragmentMusicList).ListView.InvalidateViews();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+using Android.OS;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Java.Lang;
+using Android.Support.V4.App;
+
+namespace SolleVel
+{
+    public class LmzFragmentAdapter : FragmentPagerAdapter
+    {
+        private List<int> FPages;
+        private Context context;
+        private int FFontSize;
+        public LmzFragmentAdapter(FragmentManager fm, List<int> APages, Context AContext, int AFontSize) : base(fm)
+        {
+            FPages = APages;
+            context = AContext;
+            FFontSize = AFontSize;
+        }
+
+        public override int Count { get => FPages.Count; }
+
+        public override Fragment GetItem(int position)
+        {
+            using (Bundle bundle = new Bundle())
+            {
+                FragmentMusicList frag = new FragmentMusicList();
+                bundle.PutInt("Type", FPages[position]);
+                bundle.PutInt("MainFontSize", FFontSize);
+                frag.Arguments = bundle;
+                return frag;
+            }
+        }
+        public override ICharSequence GetPageTitleFormatted(int position)
+        {
+            switch (FPages[position])
+            {
+                case 0:
+                    return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_storage));
+                case 1:
+                    return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_sdcard));
+                case 2:
+                    return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_recent));
+                case 3:
+                    return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_artist));
+                case 4:
+                    return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_playlist));
+            }
+            return null;
+        }
+    }
+}

@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Support.V4.Content;
 
-namespace SolleVel
+namespace LMZa
 {
 	public class ColorPaletteView : View
 	{

@@ -4,7 +4,7 @@ using Android.Widget;
 using System.Collections.Generic;
 using Android.App;
 using Android.Runtime;
-using static LMZaColor;
+using static LMZa.LMZaColor;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using static Android.Widget.AdapterView;

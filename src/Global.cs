@@ -20,7 +20,7 @@ using Android.Support.V4.App;
 
 using Java.IO;
 
-namespace SolleVel
+namespace LMZa
 {
 	[Application( Icon="@drawable/icon" )]
 	public class Global : Android.App.Application
@@ -73,7 +73,7 @@ namespace SolleVel
 		public bool FHelperEnabled = true;
 
 		//選択した曲で再生中止時のリピートモード
-		public SolleVelMediaPlayerService.RepeatType FRepeatModeWhenStopThisSong = SolleVelMediaPlayerService.RepeatType.NoRepeat;
+		public LMZaMediaPlayerService.RepeatType FRepeatModeWhenStopThisSong = LMZaMediaPlayerService.RepeatType.NoRepeat;
 
 		//再生速度(0.5x ～ 2.0x)
 		public int FPlaybackSpeed = 10;
@@ -88,7 +88,7 @@ namespace SolleVel
 		public Color[] FBankPalet = new Color[6];
 
 		//処理前の色味アイテムの一時保存　戻る・進むで使うのでクラスで
-		public List<SolleVelColor.ClassColorData> FColorHistory = new List<SolleVelColor.ClassColorData>();
+		public List<LMZaColor.ClassColorData> FColorHistory = new List<LMZaColor.ClassColorData>();
 		//FColorHistoryの位置
 		public int FColorHistoryPosition = -1;
 
@@ -144,7 +144,7 @@ namespace SolleVel
 		public int FGenreDepth = 0;
 
 		//PlayStatus
-		public SolleVelMediaPlayerService.PlayerStatus FStatus = SolleVelMediaPlayerService.PlayerStatus.Stop;
+		public LMZaMediaPlayerService.PlayerStatus FStatus = LMZaMediaPlayerService.PlayerStatus.Stop;
 
 		//FCurrentPlayListType; Now = -1, Artist = 0, Album = 1, Genre = 2, Dir = 3
 		public int FCurrentPlayListType = -1;
@@ -380,7 +380,7 @@ namespace SolleVel
 		public List<int> FragPageList;
 
 		//リピートモード
-		public SolleVelMediaPlayerService.RepeatType FRepeatMode;
+		public LMZaMediaPlayerService.RepeatType FRepeatMode;
 
 		//シャッフル再生
 		public bool FShufflePlay = false;
@@ -478,7 +478,7 @@ namespace SolleVel
 		public Timer FTimer = null;
 
 		//サービス
-		public SolleVelMediaPlayerService FLMZaPlayer = null;
+		public LMZaMediaPlayerService FLMZaPlayer = null;
 
 		//現在再生中の曲の位置
 		public int FCurrentPosition = 0;
@@ -499,7 +499,7 @@ namespace SolleVel
 		public Visualizer FVS = null;
 
 		//最終の色味アイテム
-		public SolleVelColor.ColorSet FPrevColorSet;
+		public LMZaColor.ColorSet FPrevColorSet;
 		public int FPrevColorPalet = 0;
 
 		//スペアナ
@@ -545,13 +545,13 @@ namespace SolleVel
 		public bool F11to10Mode = false;
 
 		//LMZa配色パターン
-		public SolleVelColor.ClassColorPatternSet FLMZaColor = null;
+		public LMZaColor.ClassColorPatternSet FLMZaColor = null;
 
 		//配色パターンセットの選択中のインデックス
 		public int FSelectorImagePx = 0;
 
 		//ビットマップ展開のキャッシュ
-		public SolleVelBitmapCache FBitmapCache = null;
+		public LMZaBitmapCache FBitmapCache = null;
 
 		//ビットマップキャッシュのリスト
 		public Dictionary<string, string> FBitmapCacheList = new Dictionary<string, string>();

@@ -8,7 +8,7 @@ using Android.Views;
 using Android.Widget;
 using Android.Runtime;
 
-namespace SolleVel
+namespace LMZa
 {
 	public class MDXError
 	{

@@ -17,21 +17,11 @@ using Android.Support.V4.Content;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;
 using Android.Support.V7.App;
-using Android.Utilities;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Webkit;
 using Android.Widget;
 using Google.Android.Vending.Licensing;
-using AccelerometerPlay;
-using Square;
-using AudioVisualizer;
-using LMZa.PlaylistTab;
-using Utils;
-using VideoEffect;
-using Msg = LMZa.Lang;
-using Media = LMZa.Audios;
-using Cfg = LMZa.Settings;
 
 namespace LMZa
 {

@@ -10,7 +10,7 @@ using Android.Support.V7.App;
 using AlertDialog = Android.App.AlertDialog;
 using DialogFragment = Android.Support.V4.App.DialogFragment;
 
-namespace SolleVel
+namespace LMZa
 {
     public partial class MainActivity : AppCompatActivity, IServiceConnection, ViewPager.IOnPageChangeListener, ColorSettingDialog.IOnColorPatternChangedListener, View.IOnSystemUiVisibilityChangeListener, Google.Android.Vending.Licensing.ILicenseCheckerCallback
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace SolleVel
+namespace LMZa
 {
 	//---------------------------------------------------------
 	public class QueueListViewAdapter : Android.Widget.BaseAdapter<MusicQueue>

@@ -7,14 +7,9 @@ using Android.OS.Storage;
 
 using Java.IO;
 
-namespace SolleVel
+namespace LMZa
 {
 	//ストレージのタイプ
-	public enum RootType{
-		Internal,
-		SDCard
-	}
-
 	//ストレージ情報管理
 	public static class StorageData
 	{

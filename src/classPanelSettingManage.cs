@@ -14,7 +14,6 @@ using Android.Graphics.Drawables;
 using Android.Drm;
 using static Android.Print.PrintAttributes;
 using Android.Content.Res;
-using static LMZa.SelectPlaylistDialogFragment;
 using static Android.App.Assist.AssistStructure;
 using static Android.Support.V4.View.PagerAdapter;
 

@@ -12,7 +12,6 @@ using Android.Support.Constraints;
 using Android.Widget;
 using Android.Animation;
 using Android.Views;
-using Downloader;
 using System.Xml.Linq;
 using Android.Content.Res;
 using Android.Graphics;

@@ -8,7 +8,7 @@ using Android.Widget;
 using Android.OS;
 using Android.App;
 
-namespace SolleVel
+namespace LMZa
 {
     public static class Common
     {
@@ -133,18 +133,18 @@ namespace SolleVel
                 return hour.ToString("0") + ":" + min.ToString("00") + ":" + second.ToString("00");
             }
         }
-        public static SolleVelMediaPlayerService.RepeatType IntToRepeatType(int mode)
+        public static LMZaMediaPlayerService.RepeatType IntToRepeatType(int mode)
         {
             switch (mode)
             {
                 case 0:
-                    return SolleVelMediaPlayerService.RepeatType.RepeatAll;
+                    return LMZaMediaPlayerService.RepeatType.RepeatAll;
                 case 1:
-                    return SolleVelMediaPlayerService.RepeatType.Repeat1;
+                    return LMZaMediaPlayerService.RepeatType.Repeat1;
                 case 2:
-                    return SolleVelMediaPlayerService.RepeatType.NoRepeat;
+                    return LMZaMediaPlayerService.RepeatType.NoRepeat;
             }
-            return SolleVelMediaPlayerService.RepeatType.RepeatAll;
+            return LMZaMediaPlayerService.RepeatType.RepeatAll;
         }
         public static string DeletedDay = "";
         public static void Log(Exception ex, string extra)

@@ -10,7 +10,7 @@ using Android.Widget;
 using Java.Lang;
 using Android.Graphics;
 
-namespace SolleVel
+namespace LMZa
 {
     [Activity(Label = "History", Theme = "@style/NotMainActivityTheme")]
     public class HistoryActivity : Activity

@@ -10,7 +10,7 @@ using Android.Widget;
 using Java.Lang;
 using Android.Support.V4.App;
 
-namespace SolleVel
+namespace LMZa
 {
     public class LmzFragmentAdapter : FragmentPagerAdapter
     {

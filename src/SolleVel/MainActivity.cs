@@ -23,7 +23,7 @@ using Google.Android.Vending.Licensing;
 using Java.Util;
 using Uri = Android.Net.Uri;
 
-namespace SolleVel
+namespace LMZa
 {
     public partial class MainActivity : AppCompatActivity, IServiceConnection , ViewPager.IOnPageChangeListener , ColorSettingDialog.IOnColorPatternChangedListener , View.IOnSystemUiVisibilityChangeListener , ILicenseCheckerCallback
     {

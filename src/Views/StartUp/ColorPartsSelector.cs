@@ -9,7 +9,6 @@ using Android.Util;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using AndroidApp;
 using Android.Content;
 using static Android.Views.View;
 using Android.Graphics;

@@ -6,7 +6,6 @@ using Android.Views;
 using Java.Lang;
 using Android.Views.Animations;
 using Android.App;
-using AndroidApp;
 using static LMZa.LMZaColor;
 
 namespace LMZa

@@ -7,7 +7,6 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using AndroidApp;
 using Android.Content;
 using static Android.Views.View;
 using Android.Graphics;

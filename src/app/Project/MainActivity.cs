@@ -28,7 +28,6 @@ using Android.Runtime;
 using Google.Android.Vending.Licensing;
 using Java.Lang;
 
-using EQPreset = LMZa.MDX.EQPreset;
 
 namespace LMZa
 {

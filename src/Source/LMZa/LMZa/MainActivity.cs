@@ -35,7 +35,6 @@ using System.Threading.Tasks;
 
 using Google.Android.Vending.Licensing;
 
-using MusicLibrary;
 
 using Android.Content.Res;
 

@@ -1,0 +1,7 @@
+// Stand-in for Mono.Android's Android.Runtime.IJavaObject: an object with a Java-side peer.
+namespace Android.Runtime
+{
+	public partial interface IJavaObject : global::System.IDisposable
+	{
+	}
+}

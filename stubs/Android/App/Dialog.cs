@@ -1,7 +1,112 @@
-// Stand-in for Mono.Android's Android.App.Dialog: a window over an activity; shown dialogs print their text.
+// Stand-in for Mono.Android's Android.App.Dialog: a window over an activity. Showing it prints its title to
+// standard output (the screen of the stand-in); dismissing or cancelling it tells its listeners.
+using System;
+using Android.Content;
+
 namespace Android.App
 {
-	public partial class Dialog : Java.Lang.Object
+	public partial class Dialog : Java.Lang.Object, IDialogInterface
 	{
+		bool cancelable = true;
+		string title;
+
+		public Dialog(Context context)
+		{
+			Context = context;
+		}
+
+		public Dialog(Context context, int themeResId) : this(context)
+		{
+		}
+
+		public Context Context { get; }
+
+		public bool IsShowing { get; private set; }
+
+		public event EventHandler DismissEvent;
+
+		public event EventHandler CancelEvent;
+
+		public event EventHandler ShowEvent;
+
+		internal IDialogInterfaceOnDismissListener DismissListener { get; set; }
+
+		internal IDialogInterfaceOnCancelListener CancelListener { get; set; }
+
+		public virtual void SetTitle(string title)
+		{
+			this.title = title;
+		}
+
+		public virtual void SetTitle(int titleId)
+		{
+			title = Context.GetString(titleId);
+		}
+
+		public virtual void SetCancelable(bool flag)
+		{
+			cancelable = flag;
+		}
+
+		public virtual void SetCanceledOnTouchOutside(bool cancel)
+		{
+		}
+
+		public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener)
+		{
+			DismissListener = listener;
+		}
+
+		public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
+		{
+			CancelListener = listener;
+		}
+
+		public virtual void Show()
+		{
+			if (IsShowing)
+				return;
+			IsShowing = true;
+			Console.WriteLine(Describe());
+			OnStart();
+			ShowEvent?.Invoke(this, EventArgs.Empty);
+		}
+
+		// What the screen shows of the dialog (printed by Show).
+		internal virtual string Describe()
+		{
+			return "[dialog] " + title;
+		}
+
+		protected virtual void OnStart()
+		{
+		}
+
+		protected virtual void OnStop()
+		{
+		}
+
+		public virtual void Dismiss()
+		{
+			if (!IsShowing)
+				return;
+			IsShowing = false;
+			OnStop();
+			DismissEvent?.Invoke(this, EventArgs.Empty);
+			DismissListener?.OnDismiss(this);
+		}
+
+		public virtual void Cancel()
+		{
+			if (!cancelable && !IsShowing)
+				return;
+			CancelEvent?.Invoke(this, EventArgs.Empty);
+			CancelListener?.OnCancel(this);
+			Dismiss();
+		}
+
+		public virtual void Hide()
+		{
+		}
 	}
 }

@@ -1,0 +1,53 @@
+// Stand-in for Mono.Android's Android.App.TimePickerDialog: a dialog for a time of day; TimeSet reports it.
+using System;
+using Android.Content;
+
+namespace Android.App
+{
+	public partial class TimePickerDialog : AlertDialog
+	{
+		readonly EventHandler<TimeSetEventArgs> callBack;
+
+		public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
+		{
+			this.callBack = callBack;
+			HourOfDay = hourOfDay;
+			Minute = minute;
+		}
+
+		internal int HourOfDay { get; set; }
+
+		internal int Minute { get; set; }
+
+		public void UpdateTime(int hourOfDay, int minuteOfHour)
+		{
+			HourOfDay = hourOfDay;
+			Minute = minuteOfHour;
+		}
+
+		internal override string Describe()
+		{
+			return "[time] " + HourOfDay.ToString("00") + ":" + Minute.ToString("00");
+		}
+
+		// The user sets the time shown: TimeSet reports it.
+		internal void Set()
+		{
+			callBack?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute));
+			Dismiss();
+		}
+
+		public partial class TimeSetEventArgs : EventArgs
+		{
+			public TimeSetEventArgs(int hourOfDay, int minute)
+			{
+				HourOfDay = hourOfDay;
+				Minute = minute;
+			}
+
+			public int HourOfDay { get; }
+
+			public int Minute { get; }
+		}
+	}
+}

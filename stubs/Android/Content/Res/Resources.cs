@@ -1,0 +1,199 @@
+// Stand-in for Mono.Android's Android.Content.Res.Resources and Configuration: the app's resources. Ids map to
+// names through the app's generated Resource class (found by reflection: a type named *.Resource with a nested
+// Layout class); strings, string arrays, integers and dimensions are read from the values files the build
+// copies to <output>/Resources/values. The screen is the stand-in device's: a portrait phone (see DisplayMetrics).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Android.Util;
+
+namespace Android.Content.Res
+{
+	public partial class Resources : Java.Lang.Object
+	{
+		internal static readonly Resources App = new Resources();
+
+		static Type resourceClass;
+		static Dictionary<string, XElement> values;
+
+		readonly Configuration configuration = new Configuration();
+		readonly DisplayMetrics metrics = DisplayMetrics.Device();
+
+		public Configuration Configuration
+		{
+			get { return configuration; }
+		}
+
+		public DisplayMetrics DisplayMetrics
+		{
+			get { return metrics; }
+		}
+
+		// The app's Resource class (LMZa.Resource), found among the loaded assemblies.
+		internal static Type ResourceClass
+		{
+			get
+			{
+				if (resourceClass == null)
+				{
+					IEnumerable<Assembly> assemblies = new[] { Android.App.ActivityThread.App }.Where(a => a != null)
+						.Concat(AppDomain.CurrentDomain.GetAssemblies());
+					foreach (Assembly a in assemblies)
+					{
+						Type[] types;
+						try
+						{
+							types = a.GetTypes();
+						}
+						catch (ReflectionTypeLoadException e)
+						{
+							types = e.Types.Where(t => t != null).ToArray();
+						}
+						resourceClass = types.FirstOrDefault(t => t.FullName.EndsWith(".Resource", StringComparison.Ordinal)
+							&& t.GetNestedType("Layout") != null && t != typeof(Android.Resource));
+						if (resourceClass != null)
+							break;
+					}
+				}
+				return resourceClass;
+			}
+		}
+
+		// The name of a resource id within a kind (the nested class: "String", "Array", "Layout", "Id", ...).
+		internal static string NameOf(string kind, int id)
+		{
+			FieldInfo f = ResourceClass?.GetNestedType(kind)?.GetFields(BindingFlags.Public | BindingFlags.Static)
+				.FirstOrDefault(x => x.FieldType == typeof(int) && (int)x.GetValue(null) == id);
+			return f?.Name;
+		}
+
+		// The folder of the resource files: <output>/Resources.
+		internal static string Folder
+		{
+			get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
+		}
+
+		// The elements of every values/*.xml file, by "<element>/<name>" (e.g. "string/app_name").
+		static XElement Value(string element, string name)
+		{
+			if (values == null)
+			{
+				Dictionary<string, XElement> all = new Dictionary<string, XElement>();
+				string dir = Path.Combine(Folder, "values");
+				if (Directory.Exists(dir))
+					foreach (string file in Directory.GetFiles(dir, "*.xml").OrderBy(f => f, StringComparer.Ordinal))
+						foreach (XElement e in XDocument.Load(file).Root.Elements())
+							all[e.Name.LocalName + "/" + (string)e.Attribute("name")] = e;
+				values = all;
+			}
+			return name != null && values.TryGetValue(element + "/" + name, out XElement v) ? v : null;
+		}
+
+		XElement Find(string kind, string element, int id)
+		{
+			return Value(element, NameOf(kind, id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+		}
+
+		// Android's escapes in string resources: enclosing quotes, \n, \t, \', \", \\, \@, \?.
+		static string Text(XElement e)
+		{
+			string s = e.Value.Trim();
+			if (s.Length >= 2 && s[0] == '"' && s[s.Length - 1] == '"')
+				s = s.Substring(1, s.Length - 2);
+			StringBuilder b = new StringBuilder();
+			for (int i = 0; i < s.Length; i++)
+			{
+				if (s[i] == '\\' && i + 1 < s.Length)
+				{
+					char c = s[++i];
+					b.Append(c == 'n' ? '\n' : c == 't' ? '\t' : c);
+				}
+				else
+				{
+					b.Append(s[i]);
+				}
+			}
+			return b.ToString();
+		}
+
+		public string GetString(int id)
+		{
+			return Text(Find("String", "string", id));
+		}
+
+		// Java's format: %s, %d and their positional forms %1$s, %2$d.
+		public string GetString(int id, params Java.Lang.Object[] formatArgs)
+		{
+			string format = GetString(id);
+			int next = 0;
+			return Regex.Replace(format, @"%(?:(\d+)\$)?([sd%])", m =>
+			{
+				if (m.Groups[2].Value == "%")
+					return "%";
+				int i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
+				return i < formatArgs.Length ? formatArgs[i]?.ToString() ?? "null" : m.Value;
+			});
+		}
+
+		public string[] GetStringArray(int id)
+		{
+			return Find("Array", "string-array", id).Elements("item").Select(Text).ToArray();
+		}
+
+		public int[] GetIntArray(int id)
+		{
+			return Find("Array", "integer-array", id).Elements("item").Select(e => int.Parse(e.Value.Trim(), CultureInfo.InvariantCulture)).ToArray();
+		}
+
+		public int GetInteger(int id)
+		{
+			return int.Parse(Find("Integer", "integer", id).Value.Trim(), CultureInfo.InvariantCulture);
+		}
+
+		// Android's own dimensions (Android.Resource.Dimension) are the device's; the app's are read from values.
+		public int GetDimensionPixelSize(int id)
+		{
+			if (id == Android.Resource.Dimension.NotificationLargeIconWidth || id == Android.Resource.Dimension.NotificationLargeIconHeight)
+				return (int)(64 * metrics.Density);
+			Match m = Regex.Match(Find("Dimension", "dimen", id).Value.Trim(), @"^([\d.]+)\s*(dp|dip|sp|px)?$");
+			float v = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
+			return (int)(m.Groups[2].Value == "px" || m.Groups[2].Value == "" ? v : m.Groups[2].Value == "sp" ? v * metrics.ScaledDensity : v * metrics.Density);
+		}
+
+		// The id of a resource by name and kind ("string", "drawable", "id", "dimen" ...), 0 when there is none.
+		// Android's own resources (package "android") are not listed.
+		public int GetIdentifier(string name, string defType, string defPackage)
+		{
+			if (defPackage == "android" || ResourceClass == null || defType == null)
+				return 0;
+			string kind = defType == "dimen" ? "Dimension" : char.ToUpperInvariant(defType[0]) + defType.Substring(1);
+			FieldInfo f = ResourceClass.GetNestedType(kind)?.GetField(name, BindingFlags.Public | BindingFlags.Static);
+			return f == null ? 0 : (int)f.GetValue(null);
+		}
+
+		public partial class NotFoundException : Java.Lang.RuntimeException
+		{
+			public NotFoundException(string message) : base(message)
+			{
+			}
+		}
+	}
+
+	public partial class Configuration : Java.Lang.Object
+	{
+		public Orientation Orientation { get; set; } = Orientation.Portrait;
+	}
+
+	public enum Orientation
+	{
+		Undefined = 0,
+		Portrait = 1,
+		Landscape = 2,
+	}
+}

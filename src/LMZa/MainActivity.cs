@@ -37,77 +37,8 @@ using Android.Content.Res;
 
 namespace LMZa
 {
-    [Activity(Label = "LMZa", 
-          MainLauncher = true, 
-          Icon = "@mipmap/ic_launcher", 
-          RoundIcon = "@mipmap/ic_launcher_round", 
-          ResizeableActivity = false, 
-          SupportsPictureInPicture = false, 
-          WindowSoftInputMode = SoftInput.AdjustNothing,
-          ConfigurationChanges = ConfigChanges.KeyboardHidden)]
 	public partial class MainActivity : AppCompatActivity, ViewPager.IOnPageChangeListener, IServiceConnection, ColorSettingDialog.IOnColorPatternChangedListener, View.IOnSystemUiVisibilityChangeListener, ILicenseCheckerCallback
     {
-        private PopupWindow FDispButtonSettingPopup;
-        private int FVerticalButtonCount;//縦ボタン表示数
-        private int FHorizontalButtonCount;//横ボタン表示数
-        private int FExtraButtonCount;//非表示ボタン数
-        private LMZaBtnDragListener FLMZaBtnDragListener;
-
-        private bool FEqualizerIsShowing;
-        private View FEqualizerLayoutView;
-        private ColorDrawable FEqualizerLayoutBackground;
-        private Spinner FEQSpinner;
-        private LinearLayout FAreaEQ;
-        SeekBar[] FSeekBars;
-        TextView[] FSeekValues;
-        TextView[] FSeekBands;
-        private ImageButton[] FSeekResets;
-        private TextView FEQPopupTitle;
-        private ImageButton FEQAddNew;
-        private ImageButton FEQRename;
-        private ImageButton FEQDelete;
-        private SwitchCompat FEQSwitch;
-        private LinearLayout FEqulizerPopupArea;
-
-        private ImageButton FBtnLock;
-        private ImageButton FBtnSpeana;
-        private ImageButton FBtnPlayPause;
-        private ImageButton FBtnHis;
-        private ImageButton FBtnRW;
-        private ImageButton FBtnFF;
-        private ImageButton FBtnPrev;
-        private ImageButton FBtnNext;
-        private ImageButton FBtnRandom;
-        private ImageButton FBtnUpper;
-        private ImageButton FBtnRemotoCtrl;
-        private ImageButton FBtnDigestPlay;
-        private ImageButton FBtnSearch;
-        private ImageButton FBtnSleep;
-        private ImageButton FBtnAlarm;
-        private ImageButton FBtnEQ;
-        private ImageButton FBtnSetting;
-        private ImageButton FBtnAppExit;
-        private ImageButton FBtnReload;
-        private ImageButton FBtnTracking;
-        private ImageButton FBtnPlaylist;
-        private ImageButton FBtnColorEditor;
-        private ImageButton FBtnArtWork;
-        private ImageButton FBtnMDX;
-        private ImageButton FBtnLyrics;
-        private ImageButton FBtnShare;
-        private ImageButton FBtnColor;
-        private ImageButton FBtnRepeat;
-        private ImageButton FBtnProperty;
-
-        private ViewPager FViewPager;
-        private LinearLayout FHorizontalButtonArea;
-        private LinearLayout FVerticalButtonArea;
-        private TextView FInfoArea;
-        private FloatingActionButton FBtnHelper;
-        private PopupWindow FExtraButtonPopup;
-        private GridLayout FExtraButtonLayout;
-        private LinearLayout FPopupButtonArea;
-        private const int PITCH_ZERO = 100;
         private bool FEQPopupInitializing;
 
         static bool FButtonEditMode;

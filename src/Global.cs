@@ -33,6 +33,15 @@ namespace LMZa
 
 		//表示フラグメント格納リスト Artist,Album,Genre
 		public string FFragPageList = "";
+		//フラグメントの種類 (FragmentMusicListの"Type"、FragementPageと同じ値)
+		public static class PageType
+		{
+			public const int ARTIST_CATEGORY = 0, ALBUM_CATEGORY = 1, DIRECTORY = 2, GENRE_CATEGORY = 3, PLAY = 4;
+		}
+		public static class CurrentMusicType
+		{
+			public const int Artist = 0, Album = 1, Folder = 2, Genre = 3, All = 4;
+		}
 
 		//ステータスバー非表示
 		public bool FStatusbarHide = true;

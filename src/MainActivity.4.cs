@@ -394,6 +394,7 @@ namespace LMZa
 
         private enum TouchMode : int
         {
+            NONE = -1,
             Move = 0,
             Top = 1,
             Left = 2,

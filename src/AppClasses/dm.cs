@@ -27,12 +27,22 @@ namespace LMZa {
 	}
 }
 namespace LMZa {
+	public enum Categories {
+		Artist,
+		Album,
+		Directory,
+		Genre,
+	}
+}
+namespace LMZa {
 	public enum MusicDataType {
 		MediaStoreMusic,
 		DirectoryMusic,
 		Category,
 		Directory,
 		Playlist,
+		Music = MediaStoreMusic,
+		File = MediaStoreMusic,
 	}
 }
 namespace LMZa {
@@ -72,6 +82,7 @@ namespace LMZa {
 namespace LMZa {
 	public enum LMZaAppFlag {
 		None,
+		Success = None,
 		Reboot,
 		Finish,
 	}

@@ -133,7 +133,7 @@ namespace LMZa
 
 							switch(AChaset)
 							{
-								case LyricsCharset.UTF8N:
+								case LyricsCharset.UTF8:
 									list = System.IO.File.ReadAllLines(target);
 									break;
 								case LyricsCharset.SJIS:

@@ -24,6 +24,11 @@ namespace LMZa
         public const string ARTWORK_FILENAME_PNG = "PNG";
         public const string ARTWORK_FILENAME_JPG = "JPG";
         public const string NotificationButtonsDefault = "4,2,3,5,17,1";        
+        //特殊プレイリストのID (通常プレイリストは0以上)
+        public static class SpecialPlaylist
+        {
+            public const int Current = -1, RecentAdded = -2, FavoriteLatestPlayback = -3, FavoriteByPlaytimes = -4, FavoriteByEvaluation = -5;
+        }
         public static List<string> FLogFiles;
 
         public static string SafeFilename(string filename, string chr = "_")
@@ -147,7 +152,7 @@ namespace LMZa
             return LMZaMediaPlayerService.RepeatType.RepeatAll;
         }
         public static string DeletedDay = "";
-        public static void Log(Exception ex, string extra)
+        public static void Log(Exception ex, string extra = "")
         {
             try
             {
@@ -285,7 +290,7 @@ namespace LMZa
                 MainActivity.FFileDialog = null;
                 MainActivity.FFileDialog = new MainActivity.FileDialog();
                 Bundle bundle = new Bundle();
-                bundle.PutInt("mode", (int)MainActivity.FileDialog.DialogMode.LogDir);
+                bundle.PutInt("mode", (int)MainActivity.FileDialogMode.ExportLog);
                 MainActivity.FFileDialog.Arguments = bundle;
                 MainActivity.FFileDialog.Show(fm, "fileDialog");
             }

@@ -2574,7 +2574,7 @@ namespace LMZa
             return;
           }
 
-          if (AData.DataType == DataType.Local)
+          if (AData.DataType == MusicDataType.MediaStoreMusic)
           {
             Android.Net.Uri contenturi = null;
             if (AData.Genre == "***")  // ビデオの場合

@@ -218,7 +218,7 @@ namespace LMZa{
                 FHelperPopup.DismissEvent += delegate(object args1, EventArgs args2) {
                     Global.Instance. FHelperMode = false;
                     Window.ClearFlags(WindowManagerFlags.Fullscreen);
-                    DismissPopupExtraButton();
+                    DismissPopupExtraArea();
                     SetSystemUIVisibility();
                 };
 
@@ -253,7 +253,7 @@ namespace LMZa{
             if (Global.Instance.FHelperEnabled == false) return;
 
             Common.MakeToast(GetString(Resource.String.HelpNotice), ToastLength.Long, true);
-            DispPopupExtraButton();
+            DispPopupExtraArea();
 
             CreateHelperPopup();
 

@@ -52,6 +52,53 @@ namespace LMZa
 		partial class LMZaBtnDragListener : Object, View.IOnDragListener
 		{
 			enum ButtonAreaType { Vertical = 0, Horizontal = 1, Extra = 2 }
+			readonly MainActivity parent;
+			readonly ImageButton dragButton;
+			readonly LinearLayout layoutVertView, layoutHorizView;
+			readonly GridLayout layoutExtraView;
+			readonly int VertBtnCount, HorizBtnCount, ExtraBtnCount;	//横は末尾のポップアップボタン、エキストラは末尾のダミーを含む
+			readonly Rect[] listRect;									//ボタン配置順(縦、横、エキストラ)の当たり判定
+			readonly Drawable bgBackup;
+			Drawable bgNull;
+			int curIndex;
+
+			public LMZaBtnDragListener(LinearLayout AVert, LinearLayout AHoriz, GridLayout AExtra, ImageButton DragButton, MainActivity AParent, int AIndex)
+			{
+				layoutVertView = AVert;
+				layoutHorizView = AHoriz;
+				layoutExtraView = AExtra;
+				dragButton = DragButton;
+				parent = AParent;
+				curIndex = AIndex;
+				VertBtnCount = AVert.ChildCount;
+				HorizBtnCount = AHoriz.ChildCount;
+				ExtraBtnCount = AExtra.ChildCount;
+
+				var views = new List<View>();
+				for (int i = 0; i < VertBtnCount; i++) views.Add(AVert.GetChildAt(i));
+				for (int i = 0; i < HorizBtnCount - 1; i++) views.Add(AHoriz.GetChildAt(i));
+				for (int i = 0; i < ExtraBtnCount - 1; i++) views.Add(AExtra.GetChildAt(i));
+				listRect = new Rect[views.Count + 1];
+				for (int i = 0; i < listRect.Length; i++)
+				{
+					listRect[i] = new Rect();
+					if (i < views.Count) views[i].GetHitRect(listRect[i]);
+				}
+
+				bgBackup = dragButton.Background;
+				bgNull = new ColorDrawable(Android.Graphics.Color.Argb(0, 0, 0, 0));
+				dragButton.Background = bgNull;
+				dragButton.ImageAlpha = 0;
+			}
+
+			//ボタン配置順の番号を、ドラッグ中のボタンの親の中の番号に変換
+			int GetIndexInParent(int index)
+			{
+				if (dragButton.Parent == layoutVertView) return index;
+				if (dragButton.Parent == layoutHorizView) return index - VertBtnCount;
+				return index - (VertBtnCount + HorizBtnCount - 1);
+			}
+
 			bool Android.Views.View.IOnDragListener.OnDrag(View v, DragEvent e)
 			{
 				if (!(v is ViewGroup)) return false;

@@ -68,6 +68,7 @@ namespace LMZa
         private bool FEqualizerIsShowing = false;
         private View FEqualizerLayoutView = null;
         private ColorDrawable FEqualizerLayoutBackground = null;
+        private string FEQCurrentColor = null;
 
         private Spinner FEQSpinner = null;
         private LinearLayout FAreaEQ = null;
@@ -107,6 +108,11 @@ namespace LMZa
         private int FLyricsPopupDx = 0;
         private int FLyricsPopupDy = 0;
         private int FLylicsNextPos = -1;
+        private int FLyricsPopupX = -1;
+        private int FLyricsPopupY = -1;
+        private List<LyricData> FLyrics = new List<LyricData>();
+        private int FLyricsCurPos = LYRICS_ASYNC_DISABLE;
+        private bool FNoLyricsSync = false;
 
         private int OffSet;
         public bool FUserUsingListview;
@@ -132,6 +138,8 @@ namespace LMZa
         private ImageButton FPlayListButtonNew = null;
         private ImageButton FPlayListButtonRandom = null;
         private ImageButton FPlayListButtonRoot = null;
+        private static int FDraggingPosition = -1;
+        private bool IsDrawerListViewRoot { get { return Global.Instance.FDrawerListViewRoot; } set { Global.Instance.FDrawerListViewRoot = value; } }
 
         private bool FEnterSelectMode = false;
         private const int PERMISSION_REQUEST_AT_START = 9997;
@@ -379,6 +387,7 @@ namespace LMZa
         private ColorDrawable FSpeanaSpeedPopupBackground;
 
         private int FColorChangeMode = 0;
+        private int FColorChangeTimes = 1;
         private PopupWindow FColorChangerSettingPopup;
         private SeekBar FColorChangerSeek;
         private TextView FColorChangerText;
@@ -388,6 +397,7 @@ namespace LMZa
         private PopupWindow FQueueListPopup;
         private ColorDrawable FQueueListPopupBackground;
         private SortableListView FQueueListView;
+        private static int FQueDraggingPosition = -1;
 
         private bool FChangePanelFlag = false;
         private bool FInitializeViewOK = false;
@@ -416,6 +426,7 @@ namespace LMZa
 
         public bool FMDXLogo = false;
         public ShuffleDialog FShuffleDialog;
+        private System.Random rng = new System.Random();
 
         private bool FStartWithCheckDangerousPermission = false;
 
@@ -465,6 +476,7 @@ namespace LMZa
 
         private string FPanel_PlaytimeStr;
         private const int MARQUEE_START = 4;
+        private int FMarqueeStart = MARQUEE_START;
         private View FColorChangerLine;
         private PopupWindow FDigestSettingPopup;
         private ColorDrawable FDigestSettingPopupBackground;

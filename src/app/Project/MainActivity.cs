@@ -348,8 +348,8 @@ namespace LMZa
 						}
 						break;
 					case Global.CurrentMusicType.Album:
-						if (AFragmentMusicList.CategoryDepth != Global.Instance.FArtistDepth) {
-							AFragmentMusicList.CategoryDepth = Global.Instance.FArtistDepth;
+						if (AFragmentMusicList.CategoryDepth != Global.Instance.FAlbumDepth) {
+							AFragmentMusicList.CategoryDepth = Global.Instance.FAlbumDepth;
 						}
 						break;
 					case Global.CurrentMusicType.Genre:

@@ -104,7 +104,7 @@ namespace Android.App
 			OnDestroy();
 		}
 
-		internal void DeliverResult(int code, Result result, Intent data)
+		internal virtual void DeliverResult(int code, Result result, Intent data)
 		{
 			OnActivityResult(code, result, data);
 		}

@@ -9,63 +9,23 @@ namespace Android.App
 {
 	public partial class AlertDialog : Dialog
 	{
-		internal string title;
-		internal string message;
-		internal string[] items;
-		internal EventHandler<DialogClickEventArgs> itemsHandler;
-		internal Android.Views.View view;
-		internal readonly string[] buttonText = new string[3];
-		internal readonly EventHandler<DialogClickEventArgs>[] buttonHandler = new EventHandler<DialogClickEventArgs>[3];
-
-		protected AlertDialog(Context context) : base(context)
+		protected AlertDialog(Context context) : this(context, 0)
 		{
 		}
 
 		protected AlertDialog(Context context, int themeResId) : base(context, themeResId)
 		{
-		}
-
-		public override void SetTitle(string title)
-		{
-			this.title = title;
-		}
-
-		public override void SetTitle(int titleId)
-		{
-			title = Context.GetString(titleId);
+			Alert = new AlertParams();
 		}
 
 		public void SetMessage(string message)
 		{
-			this.message = message;
+			Alert.Message = message;
 		}
 
 		public void SetView(Android.Views.View view)
 		{
-			this.view = view;
-		}
-
-		internal override string Describe()
-		{
-			StringBuilder b = new StringBuilder("[dialog] ").Append(title);
-			if (message != null)
-				b.AppendLine().Append("  ").Append(message);
-			if (items != null)
-				for (int i = 0; i < items.Length; i++)
-					b.AppendLine().Append("  ").Append(i).Append(": ").Append(items[i]);
-			foreach (string t in buttonText)
-				if (t != null)
-					b.AppendLine().Append("  [").Append(t).Append(']');
-			return b.ToString();
-		}
-
-		// Presses a button (DialogButtonType: Positive -1, Negative -2, Neutral -3) or picks an item (its index):
-		// its handler runs, then the dialog closes, as on Android.
-		internal void Click(int which)
-		{
-			EventHandler<DialogClickEventArgs> handler = which >= 0 ? itemsHandler : buttonHandler[-which - 1];
-			handler?.Invoke(this, new DialogClickEventArgs(which));
-			Dismiss();
+			Alert.View = view;
 		}
 
 		sealed class Built : AlertDialog
@@ -85,44 +45,32 @@ namespace Android.App
 
 			public Builder(Context context, int themeResId)
 			{
-				Context = context;
 				dialog = new Built(context, themeResId);
 			}
 
-			public Context Context { get; }
-
-			string Text(int id)
+			public Context Context
 			{
-				return Context.GetString(id);
+				get { return dialog.Context; }
 			}
 
-			public virtual Builder SetTitle(string title) { dialog.title = title; return this; }
-			public virtual Builder SetTitle(int titleId) { dialog.title = Text(titleId); return this; }
-			public virtual Builder SetMessage(string message) { dialog.message = message; return this; }
-			public virtual Builder SetMessage(int messageId) { dialog.message = Text(messageId); return this; }
-			public virtual Builder SetView(Android.Views.View view) { dialog.view = view; return this; }
+			AlertParams P
+			{
+				get { return dialog.Alert; }
+			}
+
+			public virtual Builder SetTitle(string title) { dialog.SetTitle(title); return this; }
+			public virtual Builder SetTitle(int titleId) { dialog.SetTitle(titleId); return this; }
+			public virtual Builder SetMessage(string message) { P.Message = message; return this; }
+			public virtual Builder SetMessage(int messageId) { P.Message = Context.GetString(messageId); return this; }
+			public virtual Builder SetView(Android.Views.View view) { P.View = view; return this; }
 			public virtual Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-
-			public virtual Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-			{
-				dialog.items = items;
-				dialog.itemsHandler = handler;
-				return this;
-			}
-
-			Builder Button(int which, string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				dialog.buttonText[-which - 1] = text;
-				dialog.buttonHandler[-which - 1] = handler;
-				return this;
-			}
-
-			public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { return Button(-1, text, handler); }
-			public virtual Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return Button(-1, Text(textId), handler); }
-			public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return Button(-2, text, handler); }
-			public virtual Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return Button(-2, Text(textId), handler); }
-			public virtual Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { return Button(-3, text, handler); }
-			public virtual Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { return Button(-3, Text(textId), handler); }
+			public virtual Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { P.SetItems(items, handler); return this; }
+			public virtual Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-1, text, handler); return this; }
+			public virtual Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-1, Context.GetString(textId), handler); return this; }
+			public virtual Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-2, text, handler); return this; }
+			public virtual Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-2, Context.GetString(textId), handler); return this; }
+			public virtual Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-3, text, handler); return this; }
+			public virtual Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) { P.SetButton(-3, Context.GetString(textId), handler); return this; }
 
 			public virtual AlertDialog Create()
 			{
@@ -134,6 +82,43 @@ namespace Android.App
 				dialog.Show();
 				return dialog;
 			}
+		}
+	}
+
+	// What an alert dialog shows: message or items, an optional view, buttons with their handlers.
+	internal sealed class AlertParams
+	{
+		public string Message;
+		public string[] Items;
+		public EventHandler<DialogClickEventArgs> ItemsHandler;
+		public Android.Views.View View;
+		public readonly string[] ButtonText = new string[3];
+		public readonly EventHandler<DialogClickEventArgs>[] ButtonHandler = new EventHandler<DialogClickEventArgs>[3];
+
+		public void SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+		{
+			Items = items;
+			ItemsHandler = handler;
+		}
+
+		public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler)
+		{
+			ButtonText[-which - 1] = text;
+			ButtonHandler[-which - 1] = handler;
+		}
+
+		public string Describe(string title)
+		{
+			StringBuilder b = new StringBuilder("[dialog] ").Append(title);
+			if (Message != null)
+				b.AppendLine().Append("  ").Append(Message);
+			if (Items != null)
+				for (int i = 0; i < Items.Length; i++)
+					b.AppendLine().Append("  ").Append(i).Append(": ").Append(Items[i]);
+			foreach (string t in ButtonText)
+				if (t != null)
+					b.AppendLine().Append("  [").Append(t).Append(']');
+			return b.ToString();
 		}
 	}
 }

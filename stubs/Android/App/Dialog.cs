@@ -8,7 +8,10 @@ namespace Android.App
 	public partial class Dialog : Java.Lang.Object, IDialogInterface
 	{
 		bool cancelable = true;
-		string title;
+		internal string title;
+
+		// The content of an alert dialog (Android.App's or the support library's); null for other dialogs.
+		internal AlertParams Alert;
 
 		public Dialog(Context context)
 		{
@@ -67,7 +70,9 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			IsShowing = true;
-			Console.WriteLine(Describe());
+			string text = Describe();
+			if (text != null)
+				Console.WriteLine(text);
 			OnStart();
 			ShowEvent?.Invoke(this, EventArgs.Empty);
 		}
@@ -75,7 +80,16 @@ namespace Android.App
 		// What the screen shows of the dialog (printed by Show).
 		internal virtual string Describe()
 		{
-			return "[dialog] " + title;
+			return Alert != null ? Alert.Describe(title) : "[dialog] " + title;
+		}
+
+		// Presses a button of an alert dialog (DialogButtonType: Positive -1, Negative -2, Neutral -3) or picks
+		// an item (its index): its handler runs, then the dialog closes, as on Android.
+		internal void Click(int which)
+		{
+			EventHandler<DialogClickEventArgs> handler = which >= 0 ? Alert?.ItemsHandler : Alert?.ButtonHandler[-which - 1];
+			handler?.Invoke(this, new DialogClickEventArgs(which));
+			Dismiss();
 		}
 
 		protected virtual void OnStart()

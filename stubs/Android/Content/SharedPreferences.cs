@@ -150,18 +150,16 @@ namespace Android.Content
 			XElement map = new XElement("map");
 			foreach (KeyValuePair<string, object> v in values)
 			{
-				XElement e;
+				XAttribute name = new XAttribute("name", v.Key);
 				switch (v.Value)
 				{
-					case string s: e = new XElement("string", s); break;
-					case bool b: e = new XElement("boolean", new XAttribute("value", b ? "true" : "false")); break;
+					case string s: map.Add(new XElement("string", name, s)); break;
+					case bool b: map.Add(new XElement("boolean", name, new XAttribute("value", b ? "true" : "false"))); break;
 					default:
-						e = new XElement(v.Value is int ? "int" : v.Value is long ? "long" : "float",
-							new XAttribute("value", Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
+						map.Add(new XElement(v.Value is int ? "int" : v.Value is long ? "long" : "float", name,
+							new XAttribute("value", Convert.ToString(v.Value, CultureInfo.InvariantCulture))));
 						break;
 				}
-				e.AddFirst(new XAttribute("name", v.Key));
-				map.Add(e);
 			}
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			new XDocument(new XDeclaration("1.0", "utf-8", "yes"), map).Save(file);

@@ -1,0 +1,141 @@
+// Stand-in for Android.Support.V7.Preferences.PreferenceFragmentCompat and PreferenceDialogFragmentCompat: the
+// settings screen made from the app's preference XML, and the dialog fragment of a DialogPreference. The list
+// is not drawn (OnCreateView gives no view).
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Android.Content;
+using Android.OS;
+
+namespace Android.Support.V7.Preferences
+{
+	public abstract partial class PreferenceFragmentCompat : Android.Support.V4.App.Fragment
+	{
+		PreferenceScreen screen;
+
+		public PreferenceScreen PreferenceScreen
+		{
+			get { return screen; }
+			set
+			{
+				screen = value;
+				screen?.Attach(this);
+			}
+		}
+
+		public override void OnCreate(Bundle savedInstanceState)
+		{
+			base.OnCreate(savedInstanceState);
+			OnCreatePreferences(savedInstanceState, null);
+		}
+
+		public abstract void OnCreatePreferences(Bundle savedInstanceState, string rootKey);
+
+		public Preference FindPreference(string key)
+		{
+			return screen?.FindPreference(key);
+		}
+
+		// A DialogPreference was tapped: the app shows its own dialog fragments; the library's own dialogs
+		// (lists, texts) are not rebuilt.
+		public virtual void OnDisplayPreferenceDialog(Preference preference)
+		{
+		}
+
+		// Reads Resources/xml/<name>.xml: elements are preference classes (the library's by short name, the
+		// app's by full .NET name), attributes android:key, title, summary, defaultValue, entries, entryValues.
+		public void AddPreferencesFromResource(int preferencesResId)
+		{
+			string name = Android.Content.Res.Resources.NameOf("Xml", preferencesResId);
+			string file = Path.Combine(Android.Content.Res.Resources.Folder, "xml", name + ".xml");
+			if (name == null || !File.Exists(file))
+				throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + preferencesResId.ToString("x"));
+			PreferenceScreen root = (PreferenceScreen)Inflate(XDocument.Load(file).Root);
+			if (screen == null)
+			{
+				PreferenceScreen = root;
+				return;
+			}
+			while (root.PreferenceCount > 0)
+			{
+				Preference p = root.GetPreference(0);
+				root.RemoveFirst();
+				screen.AddPreference(p);
+			}
+		}
+
+		Preference Inflate(XElement e)
+		{
+			XmlAttributes attrs = new XmlAttributes();
+			foreach (XAttribute a in e.Attributes())
+				attrs.Values[a.Name.LocalName] = a.Value;
+			string typeName = e.Name.LocalName.Contains('.') ? e.Name.LocalName : typeof(Preference).Namespace + "." + e.Name.LocalName;
+			Type type = AppDomain.CurrentDomain.GetAssemblies().Select(x => x.GetType(typeName)).FirstOrDefault(t => t != null)
+				?? throw new InvalidOperationException("Preference class not found: " + e.Name.LocalName);
+			Context context = Activity ?? Android.App.Application.Context;
+			ConstructorInfo withAttrs = type.GetConstructor(new[] { typeof(Context), typeof(Android.Util.IAttributeSet) });
+			Preference p = (Preference)(withAttrs != null ? withAttrs.Invoke(new object[] { context, attrs })
+				: Activator.CreateInstance(type, context));
+			if (p is PreferenceGroup group)
+				foreach (XElement child in e.Elements())
+					group.AddPreference(Inflate(child));
+			return p;
+		}
+	}
+
+	public abstract partial class PreferenceDialogFragmentCompat : Android.Support.V4.App.DialogFragment
+	{
+		bool positive;
+
+		public PreferenceDialogFragmentCompat()
+		{
+		}
+
+		// The preference the dialog edits: the one named by the "key" argument in the target fragment.
+		public DialogPreference Preference
+		{
+			get
+			{
+				string key = Arguments?.GetString("key");
+				return (TargetFragment as PreferenceFragmentCompat)?.FindPreference(key) as DialogPreference;
+			}
+		}
+
+		// An alert dialog with the preference's title, its layout (made by the views part) and OK / Cancel.
+		public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
+		{
+			positive = false;
+			DialogPreference pref = Preference;
+			Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(Activity)
+				.SetTitle(pref?.DialogTitle)
+				.SetPositiveButton("OK", (s, e) => positive = true)
+				.SetNegativeButton("Cancel", (s, e) => positive = false);
+			Android.Views.View view = null;
+			if (pref != null && pref.DialogLayoutResource != 0)
+				InflateDialogView(pref.DialogLayoutResource, ref view);
+			if (view != null)
+			{
+				OnBindDialogView(view);
+				builder.SetView(view);
+			}
+			return builder.Create();
+		}
+
+		// The views part makes the dialog's view from its layout (LayoutInflater).
+		partial void InflateDialogView(int layoutResId, ref Android.Views.View view);
+
+		protected virtual void OnBindDialogView(Android.Views.View view)
+		{
+		}
+
+		public abstract void OnDialogClosed(bool positiveResult);
+
+		public override void OnDismiss(IDialogInterface dialog)
+		{
+			base.OnDismiss(dialog);
+			OnDialogClosed(positive);
+		}
+	}
+}

@@ -2045,6 +2045,1263 @@ namespace LMZa {
             // aapt resource value: 0x7f0902a7
             public const int wrap_content = 2131362471;
             
+            // aapt resource value: 0x7f0a02a8
+            public const int AreaEQ = 2131362472;
+            
+            // aapt resource value: 0x7f0a02a9
+            public const int Attribute = 2131362473;
+            
+            // aapt resource value: 0x7f0a02aa
+            public const int Bcolor1 = 2131362474;
+            
+            // aapt resource value: 0x7f0a02ab
+            public const int Bcolor2 = 2131362475;
+            
+            // aapt resource value: 0x7f0a02ac
+            public const int Bcolor3 = 2131362476;
+            
+            // aapt resource value: 0x7f0a02ad
+            public const int Bcolor4 = 2131362477;
+            
+            // aapt resource value: 0x7f0a02ae
+            public const int Bcolor5 = 2131362478;
+            
+            // aapt resource value: 0x7f0a02af
+            public const int Bcolor6 = 2131362479;
+            
+            // aapt resource value: 0x7f0a02b0
+            public const int BtnErrorMDX = 2131362480;
+            
+            // aapt resource value: 0x7f0a02b1
+            public const int BtnFF = 2131362481;
+            
+            // aapt resource value: 0x7f0a02b2
+            public const int BtnLMZa = 2131362482;
+            
+            // aapt resource value: 0x7f0a02b3
+            public const int BtnNext = 2131362483;
+            
+            // aapt resource value: 0x7f0a02b4
+            public const int BtnPlayPause = 2131362484;
+            
+            // aapt resource value: 0x7f0a02b5
+            public const int BtnPrev = 2131362485;
+            
+            // aapt resource value: 0x7f0a02b6
+            public const int BtnRW = 2131362486;
+            
+            // aapt resource value: 0x7f0a02b7
+            public const int ButtonDisplay = 2131362487;
+            
+            // aapt resource value: 0x7f0a02b8
+            public const int ColorChangerModeDisable = 2131362488;
+            
+            // aapt resource value: 0x7f0a02b9
+            public const int ColorChangerModeMusic = 2131362489;
+            
+            // aapt resource value: 0x7f0a02ba
+            public const int ColorChangerModeStartup = 2131362490;
+            
+            // aapt resource value: 0x7f0a02bb
+            public const int ColorChangerTimeText = 2131362491;
+            
+            // aapt resource value: 0x7f0a02bc
+            public const int ColorChangerTimes = 2131362492;
+            
+            // aapt resource value: 0x7f0a02bd
+            public const int ColorIndicatorAttribute = 2131362493;
+            
+            // aapt resource value: 0x7f0a02be
+            public const int ColorIndicatorBK = 2131362494;
+            
+            // aapt resource value: 0x7f0a02bf
+            public const int ColorIndicatorButton1 = 2131362495;
+            
+            // aapt resource value: 0x7f0a02c0
+            public const int ColorIndicatorButtonBack = 2131362496;
+            
+            // aapt resource value: 0x7f0a02c1
+            public const int ColorIndicatorDirectory = 2131362497;
+            
+            // aapt resource value: 0x7f0a02c2
+            public const int ColorIndicatorIndicator = 2131362498;
+            
+            // aapt resource value: 0x7f0a02c3
+            public const int ColorIndicatorInfo = 2131362499;
+            
+            // aapt resource value: 0x7f0a02c4
+            public const int ColorIndicatorRB = 2131362500;
+            
+            // aapt resource value: 0x7f0a02c5
+            public const int ColorIndicatorSelector = 2131362501;
+            
+            // aapt resource value: 0x7f0a02c6
+            public const int ColorIndicatorSelectorDivider = 2131362502;
+            
+            // aapt resource value: 0x7f0a02c7
+            public const int ColorIndicatorTab = 2131362503;
+            
+            // aapt resource value: 0x7f0a02c8
+            public const int ColorIndicatorTabText = 2131362504;
+            
+            // aapt resource value: 0x7f0a02c9
+            public const int ColorIndicatorTitle = 2131362505;
+            
+            // aapt resource value: 0x7f0a02ca
+            public const int ColorIndicatorTitleFocused = 2131362506;
+            
+            // aapt resource value: 0x7f0a02cb
+            public const int ColorPanelBK2 = 2131362507;
+            
+            // aapt resource value: 0x7f0a02cc
+            public const int ColorPanelBKIndicatorPanel1 = 2131362508;
+            
+            // aapt resource value: 0x7f0a02cd
+            public const int ColorPanelText1 = 2131362509;
+            
+            // aapt resource value: 0x7f0a02ce
+            public const int ColorPanelText2 = 2131362510;
+            
+            // aapt resource value: 0x7f0a02cf
+            public const int ColorPatternEditTextEntryName = 2131362511;
+            
+            // aapt resource value: 0x7f0a02d0
+            public const int ColorPicker = 2131362512;
+            
+            // aapt resource value: 0x7f0a02d1
+            public const int ColorSamplePickerGridView1ItemColorSample = 2131362513;
+            
+            // aapt resource value: 0x7f0a02d2
+            public const int ColorSeekbarLeft = 2131362514;
+            
+            // aapt resource value: 0x7f0a02d3
+            public const int ColorSeekbarRight = 2131362515;
+            
+            // aapt resource value: 0x7f0a02d4
+            public const int ColorSeekbarThumb = 2131362516;
+            
+            // aapt resource value: 0x7f0a02d5
+            public const int ColorpatternSelectorTextPatternName = 2131362517;
+            
+            // aapt resource value: 0x7f0a02d6
+            public const int CompactNotifLayout = 2131362518;
+            
+            // aapt resource value: 0x7f0a02d7
+            public const int DigestPlayFromText = 2131362519;
+            
+            // aapt resource value: 0x7f0a02d8
+            public const int DigestPlayPeriod = 2131362520;
+            
+            // aapt resource value: 0x7f0a02d9
+            public const int DigestPlayPeriodText = 2131362521;
+            
+            // aapt resource value: 0x7f0a02da
+            public const int DigestPlayPositionFrom = 2131362522;
+            
+            // aapt resource value: 0x7f0a02db
+            public const int DigestPlayPositionTo = 2131362523;
+            
+            // aapt resource value: 0x7f0a02dc
+            public const int DigestPlayToText = 2131362524;
+            
+            // aapt resource value: 0x7f0a02dd
+            public const int Directory = 2131362525;
+            
+            // aapt resource value: 0x7f0a02de
+            public const int EQAddNew = 2131362526;
+            
+            // aapt resource value: 0x7f0a02df
+            public const int EQBandName = 2131362527;
+            
+            // aapt resource value: 0x7f0a02e0
+            public const int EQDelete = 2131362528;
+            
+            // aapt resource value: 0x7f0a02e1
+            public const int EQDisplayValue = 2131362529;
+            
+            // aapt resource value: 0x7f0a02e2
+            public const int EQPopupTitle = 2131362530;
+            
+            // aapt resource value: 0x7f0a02e3
+            public const int EQRename = 2131362531;
+            
+            // aapt resource value: 0x7f0a02e4
+            public const int EQSeekBar = 2131362532;
+            
+            // aapt resource value: 0x7f0a02e5
+            public const int EQSeekBarReset = 2131362533;
+            
+            // aapt resource value: 0x7f0a02e6
+            public const int EQSpinner = 2131362534;
+            
+            // aapt resource value: 0x7f0a02e7
+            public const int EQSwitch = 2131362535;
+            
+            // aapt resource value: 0x7f0a02e8
+            public const int EqulizerPopupArea = 2131362536;
+            
+            // aapt resource value: 0x7f0a02e9
+            public const int FBtnCustomShuffle = 2131362537;
+            
+            // aapt resource value: 0x7f0a02ea
+            public const int FBtnDummyShuffle = 2131362538;
+            
+            // aapt resource value: 0x7f0a02eb
+            public const int FBtnShuffleAll = 2131362539;
+            
+            // aapt resource value: 0x7f0a02ec
+            public const int FCheckBox = 2131362540;
+            
+            // aapt resource value: 0x7f0a02ed
+            public const int FCheckText = 2131362541;
+            
+            // aapt resource value: 0x7f0a02ee
+            public const int FLayout = 2131362542;
+            
+            // aapt resource value: 0x7f0a02ef
+            public const int FSeekTotalScore = 2131362543;
+            
+            // aapt resource value: 0x7f0a02f0
+            public const int FSpinAllAlbum = 2131362544;
+            
+            // aapt resource value: 0x7f0a02f1
+            public const int FSpinAllArtist = 2131362545;
+            
+            // aapt resource value: 0x7f0a02f2
+            public const int FSpinAllGenre = 2131362546;
+            
+            // aapt resource value: 0x7f0a02f3
+            public const int FSpinFavorAlbum = 2131362547;
+            
+            // aapt resource value: 0x7f0a02f4
+            public const int FSpinFavorArtist = 2131362548;
+            
+            // aapt resource value: 0x7f0a02f5
+            public const int FSpinFavorGenre = 2131362549;
+            
+            // aapt resource value: 0x7f0a02f6
+            public const int FTexCurrenttTotalScore = 2131362550;
+            
+            // aapt resource value: 0x7f0a02f7
+            public const int FTextAllSongs = 2131362551;
+            
+            // aapt resource value: 0x7f0a02f8
+            public const int FTextTotalScore = 2131362552;
+            
+            // aapt resource value: 0x7f0a02f9
+            public const int HelpText = 2131362553;
+            
+            // aapt resource value: 0x7f0a02fa
+            public const int IndicatorBackLinearLayout = 2131362554;
+            
+            // aapt resource value: 0x7f0a02fb
+            public const int IndicatorView = 2131362555;
+            
+            // aapt resource value: 0x7f0a02fc
+            public const int InformationView = 2131362556;
+            
+            // aapt resource value: 0x7f0a02fd
+            public const int LayoutEq = 2131362557;
+            
+            // aapt resource value: 0x7f0a02fe
+            public const int No = 2131362558;
+            
+            // aapt resource value: 0x7f0a02ff
+            public const int No2 = 2131362559;
+            
+            // aapt resource value: 0x7f0a0300
+            public const int NoTab = 2131362560;
+            
+            // aapt resource value: 0x7f0a0301
+            public const int PanelBK = 2131362561;
+            
+            // aapt resource value: 0x7f0a0302
+            public const int Panel_SpeanaSetting_BarNumber = 2131362562;
+            
+            // aapt resource value: 0x7f0a0303
+            public const int Panel_SpeanaSetting_BarNumber_Text = 2131362563;
+            
+            // aapt resource value: 0x7f0a0304
+            public const int Panel_SpeanaSetting_BarWidth = 2131362564;
+            
+            // aapt resource value: 0x7f0a0305
+            public const int Panel_SpeanaSetting_BarWidth_Text = 2131362565;
+            
+            // aapt resource value: 0x7f0a0306
+            public const int Panel_SpeanaSetting_Height = 2131362566;
+            
+            // aapt resource value: 0x7f0a0307
+            public const int Panel_SpeanaSetting_Height_Text = 2131362567;
+            
+            // aapt resource value: 0x7f0a0308
+            public const int Panel_SpeanaSetting_Monochrome = 2131362568;
+            
+            // aapt resource value: 0x7f0a0309
+            public const int Panel_SpeanaSetting_Normal = 2131362569;
+            
+            // aapt resource value: 0x7f0a030a
+            public const int Panel_SpeanaSetting_PeakHoldFix = 2131362570;
+            
+            // aapt resource value: 0x7f0a030b
+            public const int Panel_SpeanaSetting_PeakHoldOff = 2131362571;
+            
+            // aapt resource value: 0x7f0a030c
+            public const int Panel_SpeanaSetting_PeakHoldSpeed = 2131362572;
+            
+            // aapt resource value: 0x7f0a030d
+            public const int Panel_SpeanaSetting_PeakHoldSpeed_Text = 2131362573;
+            
+            // aapt resource value: 0x7f0a030e
+            public const int Panel_SpeanaSetting_PeakHoldTime = 2131362574;
+            
+            // aapt resource value: 0x7f0a030f
+            public const int Panel_SpeanaSetting_PeakHoldTime_Text = 2131362575;
+            
+            // aapt resource value: 0x7f0a0310
+            public const int Panel_SpeanaSetting_PeakHoldVar = 2131362576;
+            
+            // aapt resource value: 0x7f0a0311
+            public const int Panel_SpeanaSetting_Rain = 2131362577;
+            
+            // aapt resource value: 0x7f0a0312
+            public const int Panel_SpeanaSetting_Reverse = 2131362578;
+            
+            // aapt resource value: 0x7f0a0313
+            public const int Panel_SpeanaSetting_Speed = 2131362579;
+            
+            // aapt resource value: 0x7f0a0314
+            public const int Panel_SpeanaSetting_Speed_Text = 2131362580;
+            
+            // aapt resource value: 0x7f0a0315
+            public const int ParamSelectorCancelBtn = 2131362581;
+            
+            // aapt resource value: 0x7f0a0316
+            public const int ParamSelectorOKBtn = 2131362582;
+            
+            // aapt resource value: 0x7f0a0317
+            public const int ParamSelectorTitle = 2131362583;
+            
+            // aapt resource value: 0x7f0a0318
+            public const int Pcolor1 = 2131362584;
+            
+            // aapt resource value: 0x7f0a0319
+            public const int Pcolor2 = 2131362585;
+            
+            // aapt resource value: 0x7f0a031a
+            public const int Pcolor3 = 2131362586;
+            
+            // aapt resource value: 0x7f0a031b
+            public const int Pcolor4 = 2131362587;
+            
+            // aapt resource value: 0x7f0a031c
+            public const int Pcolor5 = 2131362588;
+            
+            // aapt resource value: 0x7f0a031d
+            public const int Pcolor6 = 2131362589;
+            
+            // aapt resource value: 0x7f0a031e
+            public const int PlayTab = 2131362590;
+            
+            // aapt resource value: 0x7f0a031f
+            public const int PlaybackPitchDown = 2131362591;
+            
+            // aapt resource value: 0x7f0a0320
+            public const int PlaybackPitchReset = 2131362592;
+            
+            // aapt resource value: 0x7f0a0321
+            public const int PlaybackPitchUp = 2131362593;
+            
+            // aapt resource value: 0x7f0a0322
+            public const int PlaybackPitchValue = 2131362594;
+            
+            // aapt resource value: 0x7f0a0323
+            public const int PlaybackSpeedDown = 2131362595;
+            
+            // aapt resource value: 0x7f0a0324
+            public const int PlaybackSpeedReset = 2131362596;
+            
+            // aapt resource value: 0x7f0a0325
+            public const int PlaybackSpeedUp = 2131362597;
+            
+            // aapt resource value: 0x7f0a0326
+            public const int PlaybackSpeedValue = 2131362598;
+            
+            // aapt resource value: 0x7f0a0327
+            public const int PopLayout = 2131362599;
+            
+            // aapt resource value: 0x7f0a0328
+            public const int ProgressBackLinearLayout = 2131362600;
+            
+            // aapt resource value: 0x7f0a0329
+            public const int Redo = 2131362601;
+            
+            // aapt resource value: 0x7f0a032a
+            public const int ScanProgress = 2131362602;
+            
+            // aapt resource value: 0x7f0a032b
+            public const int SeekLoop = 2131362603;
+            
+            // aapt resource value: 0x7f0a032c
+            public const int SeekVolume = 2131362604;
+            
+            // aapt resource value: 0x7f0a032d
+            public const int SelectBD = 2131362605;
+            
+            // aapt resource value: 0x7f0a032e
+            public const int SelectBack = 2131362606;
+            
+            // aapt resource value: 0x7f0a032f
+            public const int SelectBamd = 2131362607;
+            
+            // aapt resource value: 0x7f0a0330
+            public const int SelectorTab = 2131362608;
+            
+            // aapt resource value: 0x7f0a0331
+            public const int SelectorTab0 = 2131362609;
+            
+            // aapt resource value: 0x7f0a0332
+            public const int SettingPanelLinearTab = 2131362610;
+            
+            // aapt resource value: 0x7f0a0333
+            public const int SettingPanelTextViewTab = 2131362611;
+            
+            // aapt resource value: 0x7f0a0334
+            public const int SolleVelMdxChk = 2131362612;
+            
+            // aapt resource value: 0x7f0a0335
+            public const int SolleVelMdxErr = 2131362613;
+            
+            // aapt resource value: 0x7f0a0336
+            public const int SolleVelMdxErrBtn = 2131362614;
+            
+            // aapt resource value: 0x7f0a0337
+            public const int SolleVelMdxPath = 2131362615;
+            
+            // aapt resource value: 0x7f0a0338
+            public const int SolleVelMdxTitle = 2131362616;
+            
+            // aapt resource value: 0x7f0a0339
+            public const int StartUpColorPartsSelectorListView1 = 2131362617;
+            
+            // aapt resource value: 0x7f0a033a
+            public const int StartUpColorSamplePickerGridView1 = 2131362618;
+            
+            // aapt resource value: 0x7f0a033b
+            public const int Tab = 2131362619;
+            
+            // aapt resource value: 0x7f0a033c
+            public const int TabButtonListView = 2131362620;
+            
+            // aapt resource value: 0x7f0a033d
+            public const int TextPanel = 2131362621;
+            
+            // aapt resource value: 0x7f0a033e
+            public const int TextPanel2 = 2131362622;
+            
+            // aapt resource value: 0x7f0a033f
+            public const int Undo = 2131362623;
+            
+            // aapt resource value: 0x7f0a0340
+            public const int View1 = 2131362624;
+            
+            // aapt resource value: 0x7f0a0341
+            public const int View2 = 2131362625;
+            
+            // aapt resource value: 0x7f0a0342
+            public const int View3 = 2131362626;
+            
+            // aapt resource value: 0x7f0a0343
+            public const int View4 = 2131362627;
+            
+            // aapt resource value: 0x7f0a0344
+            public const int View5 = 2131362628;
+            
+            // aapt resource value: 0x7f0a0345
+            public const int View6 = 2131362629;
+            
+            // aapt resource value: 0x7f0a0346
+            public const int ViewpagerEditorTitle = 2131362630;
+            
+            // aapt resource value: 0x7f0a0347
+            public const int WideNotifLayout = 2131362631;
+            
+            // aapt resource value: 0x7f0a0348
+            public const int a2dp_name = 2131362632;
+            
+            // aapt resource value: 0x7f0a0349
+            public const int aguainfo_album = 2131362633;
+            
+            // aapt resource value: 0x7f0a034a
+            public const int aguainfo_album_colname = 2131362634;
+            
+            // aapt resource value: 0x7f0a034b
+            public const int aguainfo_album_image = 2131362635;
+            
+            // aapt resource value: 0x7f0a034c
+            public const int aguainfo_albumartist = 2131362636;
+            
+            // aapt resource value: 0x7f0a034d
+            public const int aguainfo_albumartist_colname = 2131362637;
+            
+            // aapt resource value: 0x7f0a034e
+            public const int aguainfo_albumartist_image = 2131362638;
+            
+            // aapt resource value: 0x7f0a034f
+            public const int aguainfo_artist = 2131362639;
+            
+            // aapt resource value: 0x7f0a0350
+            public const int aguainfo_artist_colname = 2131362640;
+            
+            // aapt resource value: 0x7f0a0351
+            public const int aguainfo_artist_image = 2131362641;
+            
+            // aapt resource value: 0x7f0a0352
+            public const int aguainfo_composer = 2131362642;
+            
+            // aapt resource value: 0x7f0a0353
+            public const int aguainfo_filename = 2131362643;
+            
+            // aapt resource value: 0x7f0a0354
+            public const int aguainfo_filepath = 2131362644;
+            
+            // aapt resource value: 0x7f0a0355
+            public const int aguainfo_filepath_colname = 2131362645;
+            
+            // aapt resource value: 0x7f0a0356
+            public const int aguainfo_filepath_image = 2131362646;
+            
+            // aapt resource value: 0x7f0a0357
+            public const int aguainfo_filesize = 2131362647;
+            
+            // aapt resource value: 0x7f0a0358
+            public const int aguainfo_genre = 2131362648;
+            
+            // aapt resource value: 0x7f0a0359
+            public const int aguainfo_genre_colname = 2131362649;
+            
+            // aapt resource value: 0x7f0a035a
+            public const int aguainfo_genre_image = 2131362650;
+            
+            // aapt resource value: 0x7f0a035b
+            public const int aguainfo_playtimes = 2131362651;
+            
+            // aapt resource value: 0x7f0a035c
+            public const int aguainfo_score = 2131362652;
+            
+            // aapt resource value: 0x7f0a035d
+            public const int aguainfo_star1 = 2131362653;
+            
+            // aapt resource value: 0x7f0a035e
+            public const int aguainfo_star2 = 2131362654;
+            
+            // aapt resource value: 0x7f0a035f
+            public const int aguainfo_star3 = 2131362655;
+            
+            // aapt resource value: 0x7f0a0360
+            public const int aguainfo_star4 = 2131362656;
+            
+            // aapt resource value: 0x7f0a0361
+            public const int aguainfo_star5 = 2131362657;
+            
+            // aapt resource value: 0x7f0a0362
+            public const int aguainfo_title = 2131362658;
+            
+            // aapt resource value: 0x7f0a0363
+            public const int aguainfo_title_colname = 2131362659;
+            
+            // aapt resource value: 0x7f0a0364
+            public const int aguainfo_title_image = 2131362660;
+            
+            // aapt resource value: 0x7f0a0365
+            public const int albumArt = 2131362661;
+            
+            // aapt resource value: 0x7f0a0366
+            public const int area_visualizer = 2131362662;
+            
+            // aapt resource value: 0x7f0a0367
+            public const int btnAddNew = 2131362663;
+            
+            // aapt resource value: 0x7f0a0368
+            public const int btnDelete = 2131362664;
+            
+            // aapt resource value: 0x7f0a0369
+            public const int btnEdit = 2131362665;
+            
+            // aapt resource value: 0x7f0a036a
+            public const int btnReloadMDX = 2131362666;
+            
+            // aapt resource value: 0x7f0a036b
+            public const int btnReset = 2131362667;
+            
+            // aapt resource value: 0x7f0a036c
+            public const int btnSelectDir = 2131362668;
+            
+            // aapt resource value: 0x7f0a036d
+            public const int btnSelectMDXDir = 2131362669;
+            
+            // aapt resource value: 0x7f0a036e
+            public const int btnSelectorClearCache = 2131362670;
+            
+            // aapt resource value: 0x7f0a036f
+            public const int btn_BtoP = 2131362671;
+            
+            // aapt resource value: 0x7f0a0370
+            public const int btn_BtoPall = 2131362672;
+            
+            // aapt resource value: 0x7f0a0371
+            public const int btn_ColorSample = 2131362673;
+            
+            // aapt resource value: 0x7f0a0372
+            public const int btn_Pattern = 2131362674;
+            
+            // aapt resource value: 0x7f0a0373
+            public const int btn_PtoB = 2131362675;
+            
+            // aapt resource value: 0x7f0a0374
+            public const int btn_PtoBall = 2131362676;
+            
+            // aapt resource value: 0x7f0a0375
+            public const int btn_Sample = 2131362677;
+            
+            // aapt resource value: 0x7f0a0376
+            public const int btn_ShowList = 2131362678;
+            
+            // aapt resource value: 0x7f0a0377
+            public const int btn_colorEditorBack = 2131362679;
+            
+            // aapt resource value: 0x7f0a0378
+            public const int btn_colorEditorOK = 2131362680;
+            
+            // aapt resource value: 0x7f0a0379
+            public const int btn_folder_up = 2131362681;
+            
+            // aapt resource value: 0x7f0a037a
+            public const int btn_queue = 2131362682;
+            
+            // aapt resource value: 0x7f0a037b
+            public const int buffer = 2131362683;
+            
+            // aapt resource value: 0x7f0a037c
+            public const int button0 = 2131362684;
+            
+            // aapt resource value: 0x7f0a037d
+            public const int button1 = 2131362685;
+            
+            // aapt resource value: 0x7f0a037e
+            public const int button2 = 2131362686;
+            
+            // aapt resource value: 0x7f0a037f
+            public const int button3 = 2131362687;
+            
+            // aapt resource value: 0x7f0a0380
+            public const int button4 = 2131362688;
+            
+            // aapt resource value: 0x7f0a0381
+            public const int button5 = 2131362689;
+            
+            // aapt resource value: 0x7f0a0382
+            public const int button6 = 2131362690;
+            
+            // aapt resource value: 0x7f0a0383
+            public const int button7 = 2131362691;
+            
+            // aapt resource value: 0x7f0a0384
+            public const int button8 = 2131362692;
+            
+            // aapt resource value: 0x7f0a0385
+            public const int button9 = 2131362693;
+            
+            // aapt resource value: 0x7f0a0386
+            public const int buttonA = 2131362694;
+            
+            // aapt resource value: 0x7f0a0387
+            public const int buttonB = 2131362695;
+            
+            // aapt resource value: 0x7f0a0388
+            public const int buttonBS = 2131362696;
+            
+            // aapt resource value: 0x7f0a0389
+            public const int buttonC = 2131362697;
+            
+            // aapt resource value: 0x7f0a038a
+            public const int buttonD = 2131362698;
+            
+            // aapt resource value: 0x7f0a038b
+            public const int buttonE = 2131362699;
+            
+            // aapt resource value: 0x7f0a038c
+            public const int buttonF = 2131362700;
+            
+            // aapt resource value: 0x7f0a038d
+            public const int buttonMinus = 2131362701;
+            
+            // aapt resource value: 0x7f0a038e
+            public const int buttonOK = 2131362702;
+            
+            // aapt resource value: 0x7f0a038f
+            public const int buttonPlus = 2131362703;
+            
+            // aapt resource value: 0x7f0a0390
+            public const int check = 2131362704;
+            
+            // aapt resource value: 0x7f0a0391
+            public const int checkFadeIn = 2131362705;
+            
+            // aapt resource value: 0x7f0a0392
+            public const int checkSelectorAlbum = 2131362706;
+            
+            // aapt resource value: 0x7f0a0393
+            public const int checkSelectorArtist = 2131362707;
+            
+            // aapt resource value: 0x7f0a0394
+            public const int checkSelectorDir = 2131362708;
+            
+            // aapt resource value: 0x7f0a0395
+            public const int checkSelectorGenre = 2131362709;
+            
+            // aapt resource value: 0x7f0a0396
+            public const int checkSelectorSong = 2131362710;
+            
+            // aapt resource value: 0x7f0a0397
+            public const int chkMDXAlbumEnable = 2131362711;
+            
+            // aapt resource value: 0x7f0a0398
+            public const int chkMDXArtistEnable = 2131362712;
+            
+            // aapt resource value: 0x7f0a0399
+            public const int chkMDXEnable = 2131362713;
+            
+            // aapt resource value: 0x7f0a039a
+            public const int chkMDXGenreEnable = 2131362714;
+            
+            // aapt resource value: 0x7f0a039b
+            public const int clipbtn = 2131362715;
+            
+            // aapt resource value: 0x7f0a039c
+            public const int closeSearch = 2131362716;
+            
+            // aapt resource value: 0x7f0a039d
+            public const int colorsetRadioButton = 2131362717;
+            
+            // aapt resource value: 0x7f0a039e
+            public const int delete = 2131362718;
+            
+            // aapt resource value: 0x7f0a039f
+            public const int drop_queue_clip_end = 2131362719;
+            
+            // aapt resource value: 0x7f0a03a0
+            public const int drop_queue_clip_start = 2131362720;
+            
+            // aapt resource value: 0x7f0a03a1
+            public const int drop_queue_del = 2131362721;
+            
+            // aapt resource value: 0x7f0a03a2
+            public const int drop_queue_play = 2131362722;
+            
+            // aapt resource value: 0x7f0a03a3
+            public const int drop_queue_rename = 2131362723;
+            
+            // aapt resource value: 0x7f0a03a4
+            public const int dummyBtn = 2131362724;
+            
+            // aapt resource value: 0x7f0a03a5
+            public const int editA = 2131362725;
+            
+            // aapt resource value: 0x7f0a03a6
+            public const int editB = 2131362726;
+            
+            // aapt resource value: 0x7f0a03a7
+            public const int editG = 2131362727;
+            
+            // aapt resource value: 0x7f0a03a8
+            public const int editH = 2131362728;
+            
+            // aapt resource value: 0x7f0a03a9
+            public const int editR = 2131362729;
+            
+            // aapt resource value: 0x7f0a03aa
+            public const int editS = 2131362730;
+            
+            // aapt resource value: 0x7f0a03ab
+            public const int editType = 2131362731;
+            
+            // aapt resource value: 0x7f0a03ac
+            public const int editV = 2131362732;
+            
+            // aapt resource value: 0x7f0a03ad
+            public const int editpanel1 = 2131362733;
+            
+            // aapt resource value: 0x7f0a03ae
+            public const int evaluate_hidden = 2131362734;
+            
+            // aapt resource value: 0x7f0a03af
+            public const int extra_popup_button = 2131362735;
+            
+            // aapt resource value: 0x7f0a03b0
+            public const int file_dml_cancelbtn = 2131362736;
+            
+            // aapt resource value: 0x7f0a03b1
+            public const int file_dml_okbtn = 2131362737;
+            
+            // aapt resource value: 0x7f0a03b2
+            public const int file_dmllistview = 2131362738;
+            
+            // aapt resource value: 0x7f0a03b3
+            public const int file_dmlpath = 2131362739;
+            
+            // aapt resource value: 0x7f0a03b4
+            public const int file_dmlspinner1 = 2131362740;
+            
+            // aapt resource value: 0x7f0a03b5
+            public const int file_dmltitle = 2131362741;
+            
+            // aapt resource value: 0x7f0a03b6
+            public const int file_layoutview_checkbox = 2131362742;
+            
+            // aapt resource value: 0x7f0a03b7
+            public const int file_layoutview_filename = 2131362743;
+            
+            // aapt resource value: 0x7f0a03b8
+            public const int file_layoutview_imageview = 2131362744;
+            
+            // aapt resource value: 0x7f0a03b9
+            public const int freemem = 2131362745;
+            
+            // aapt resource value: 0x7f0a03ba
+            public const int helper_button = 2131362746;
+            
+            // aapt resource value: 0x7f0a03bb
+            public const int history_lv = 2131362747;
+            
+            // aapt resource value: 0x7f0a03bc
+            public const int history_path = 2131362748;
+            
+            // aapt resource value: 0x7f0a03bd
+            public const int history_position = 2131362749;
+            
+            // aapt resource value: 0x7f0a03be
+            public const int history_title = 2131362750;
+            
+            // aapt resource value: 0x7f0a03bf
+            public const int horizonalbuttons = 2131362751;
+            
+            // aapt resource value: 0x7f0a03c0
+            public const int imageSelector = 2131362752;
+            
+            // aapt resource value: 0x7f0a03c1
+            public const int info_area = 2131362753;
+            
+            // aapt resource value: 0x7f0a03c2
+            public const int layoutButtonArea = 2131362754;
+            
+            // aapt resource value: 0x7f0a03c3
+            public const int lib1 = 2131362755;
+            
+            // aapt resource value: 0x7f0a03c4
+            public const int lib2 = 2131362756;
+            
+            // aapt resource value: 0x7f0a03c5
+            public const int lib3 = 2131362757;
+            
+            // aapt resource value: 0x7f0a03c6
+            public const int lib4 = 2131362758;
+            
+            // aapt resource value: 0x7f0a03c7
+            public const int lib5 = 2131362759;
+            
+            // aapt resource value: 0x7f0a03c8
+            public const int lib6 = 2131362760;
+            
+            // aapt resource value: 0x7f0a03c9
+            public const int linearLayoutPanelBackSetting = 2131362761;
+            
+            // aapt resource value: 0x7f0a03ca
+            public const int linearLayoutPanelButtonWork = 2131362762;
+            
+            // aapt resource value: 0x7f0a03cb
+            public const int linearLayoutSettingSelector = 2131362763;
+            
+            // aapt resource value: 0x7f0a03cc
+            public const int listCheck = 2131362764;
+            
+            // aapt resource value: 0x7f0a03cd
+            public const int listView_colorEdit = 2131362765;
+            
+            // aapt resource value: 0x7f0a03ce
+            public const int list_icon = 2131362766;
+            
+            // aapt resource value: 0x7f0a03cf
+            public const int lv = 2131362767;
+            
+            // aapt resource value: 0x7f0a03d0
+            public const int noTextView = 2131362768;
+            
+            // aapt resource value: 0x7f0a03d1
+            public const int panel_alarm_icon = 2131362769;
+            
+            // aapt resource value: 0x7f0a03d2
+            public const int panel_alarm_time = 2131362770;
+            
+            // aapt resource value: 0x7f0a03d3
+            public const int panel_artist = 2131362771;
+            
+            // aapt resource value: 0x7f0a03d4
+            public const int panel_attribute = 2131362772;
+            
+            // aapt resource value: 0x7f0a03d5
+            public const int panel_attribute_pitch = 2131362773;
+            
+            // aapt resource value: 0x7f0a03d6
+            public const int panel_attribute_speed = 2131362774;
+            
+            // aapt resource value: 0x7f0a03d7
+            public const int panel_battery = 2131362775;
+            
+            // aapt resource value: 0x7f0a03d8
+            public const int panel_battery_area = 2131362776;
+            
+            // aapt resource value: 0x7f0a03d9
+            public const int panel_bk1 = 2131362777;
+            
+            // aapt resource value: 0x7f0a03da
+            public const int panel_bottomline = 2131362778;
+            
+            // aapt resource value: 0x7f0a03db
+            public const int panel_clock = 2131362779;
+            
+            // aapt resource value: 0x7f0a03dc
+            public const int panel_digest_time = 2131362780;
+            
+            // aapt resource value: 0x7f0a03dd
+            public const int panel_duration = 2131362781;
+            
+            // aapt resource value: 0x7f0a03de
+            public const int panel_eqv_icon = 2131362782;
+            
+            // aapt resource value: 0x7f0a03df
+            public const int panel_gapless_icon = 2131362783;
+            
+            // aapt resource value: 0x7f0a03e0
+            public const int panel_icon1 = 2131362784;
+            
+            // aapt resource value: 0x7f0a03e1
+            public const int panel_icon2 = 2131362785;
+            
+            // aapt resource value: 0x7f0a03e2
+            public const int panel_lmza = 2131362786;
+            
+            // aapt resource value: 0x7f0a03e3
+            public const int panel_lmza_icon = 2131362787;
+            
+            // aapt resource value: 0x7f0a03e4
+            public const int panel_place = 2131362788;
+            
+            // aapt resource value: 0x7f0a03e5
+            public const int panel_playposition = 2131362789;
+            
+            // aapt resource value: 0x7f0a03e6
+            public const int panel_playtime = 2131362790;
+            
+            // aapt resource value: 0x7f0a03e7
+            public const int panel_popup = 2131362791;
+            
+            // aapt resource value: 0x7f0a03e8
+            public const int panel_repeat_icon = 2131362792;
+            
+            // aapt resource value: 0x7f0a03e9
+            public const int panel_slash = 2131362793;
+            
+            // aapt resource value: 0x7f0a03ea
+            public const int panel_sleep_icon = 2131362794;
+            
+            // aapt resource value: 0x7f0a03eb
+            public const int panel_sleep_time = 2131362795;
+            
+            // aapt resource value: 0x7f0a03ec
+            public const int panel_title = 2131362796;
+            
+            // aapt resource value: 0x7f0a03ed
+            public const int panel_titlearea = 2131362797;
+            
+            // aapt resource value: 0x7f0a03ee
+            public const int panel_volume_area = 2131362798;
+            
+            // aapt resource value: 0x7f0a03ef
+            public const int panel_volume_label = 2131362799;
+            
+            // aapt resource value: 0x7f0a03f0
+            public const int panel_volume_value = 2131362800;
+            
+            // aapt resource value: 0x7f0a03f1
+            public const int panel_x68_icon = 2131362801;
+            
+            // aapt resource value: 0x7f0a03f2
+            public const int play_status = 2131362802;
+            
+            // aapt resource value: 0x7f0a03f3
+            public const int play_status_title = 2131362803;
+            
+            // aapt resource value: 0x7f0a03f4
+            public const int playlist = 2131362804;
+            
+            // aapt resource value: 0x7f0a03f5
+            public const int plspace = 2131362805;
+            
+            // aapt resource value: 0x7f0a03f6
+            public const int plspace_leftline = 2131362806;
+            
+            // aapt resource value: 0x7f0a03f7
+            public const int popup_bottomleft_resize = 2131362807;
+            
+            // aapt resource value: 0x7f0a03f8
+            public const int popup_bottomright_resize = 2131362808;
+            
+            // aapt resource value: 0x7f0a03f9
+            public const int popup_charset = 2131362809;
+            
+            // aapt resource value: 0x7f0a03fa
+            public const int popup_lyrics_main = 2131362810;
+            
+            // aapt resource value: 0x7f0a03fb
+            public const int popup_maxmin = 2131362811;
+            
+            // aapt resource value: 0x7f0a03fc
+            public const int popup_topbar = 2131362812;
+            
+            // aapt resource value: 0x7f0a03fd
+            public const int progress = 2131362813;
+            
+            // aapt resource value: 0x7f0a03fe
+            public const int progressSelUsedCacheSize = 2131362814;
+            
+            // aapt resource value: 0x7f0a03ff
+            public const int queuearea = 2131362815;
+            
+            // aapt resource value: 0x7f0a0400
+            public const int queuelist = 2131362816;
+            
+            // aapt resource value: 0x7f0a0401
+            public const int rb_compact0 = 2131362817;
+            
+            // aapt resource value: 0x7f0a0402
+            public const int rb_compact1 = 2131362818;
+            
+            // aapt resource value: 0x7f0a0403
+            public const int rb_compact2 = 2131362819;
+            
+            // aapt resource value: 0x7f0a0404
+            public const int rb_compact3 = 2131362820;
+            
+            // aapt resource value: 0x7f0a0405
+            public const int rb_wide0 = 2131362821;
+            
+            // aapt resource value: 0x7f0a0406
+            public const int rb_wide1 = 2131362822;
+            
+            // aapt resource value: 0x7f0a0407
+            public const int rb_wide2 = 2131362823;
+            
+            // aapt resource value: 0x7f0a0408
+            public const int rb_wide3 = 2131362824;
+            
+            // aapt resource value: 0x7f0a0409
+            public const int rb_wide4 = 2131362825;
+            
+            // aapt resource value: 0x7f0a040a
+            public const int rb_wide5 = 2131362826;
+            
+            // aapt resource value: 0x7f0a040b
+            public const int rename = 2131362827;
+            
+            // aapt resource value: 0x7f0a040c
+            public const int repeat_hidden = 2131362828;
+            
+            // aapt resource value: 0x7f0a040d
+            public const int root_layout = 2131362829;
+            
+            // aapt resource value: 0x7f0a040e
+            public const int row_del_cancel_icon = 2131362830;
+            
+            // aapt resource value: 0x7f0a040f
+            public const int row_del_icon = 2131362831;
+            
+            // aapt resource value: 0x7f0a0410
+            public const int row_icon = 2131362832;
+            
+            // aapt resource value: 0x7f0a0411
+            public const int row_random_icon = 2131362833;
+            
+            // aapt resource value: 0x7f0a0412
+            public const int rowtext = 2131362834;
+            
+            // aapt resource value: 0x7f0a0413
+            public const int rowtext_sub1 = 2131362835;
+            
+            // aapt resource value: 0x7f0a0414
+            public const int rowtext_sub2 = 2131362836;
+            
+            // aapt resource value: 0x7f0a0415
+            public const int rowtext_sub3 = 2131362837;
+            
+            // aapt resource value: 0x7f0a0416
+            public const int sb_eq = 2131362838;
+            
+            // aapt resource value: 0x7f0a0417
+            public const int searchAction = 2131362839;
+            
+            // aapt resource value: 0x7f0a0418
+            public const int searchHistory = 2131362840;
+            
+            // aapt resource value: 0x7f0a0419
+            public const int searchInput = 2131362841;
+            
+            // aapt resource value: 0x7f0a041a
+            public const int searchResultList = 2131362842;
+            
+            // aapt resource value: 0x7f0a041b
+            public const int searchSetting = 2131362843;
+            
+            // aapt resource value: 0x7f0a041c
+            public const int searchShuffle = 2131362844;
+            
+            // aapt resource value: 0x7f0a041d
+            public const int searchText = 2131362845;
+            
+            // aapt resource value: 0x7f0a041e
+            public const int searchbtn = 2131362846;
+            
+            // aapt resource value: 0x7f0a041f
+            public const int seekMaxCache = 2131362847;
+            
+            // aapt resource value: 0x7f0a0420
+            public const int seekMaxSelector = 2131362848;
+            
+            // aapt resource value: 0x7f0a0421
+            public const int settingButton1 = 2131362849;
+            
+            // aapt resource value: 0x7f0a0422
+            public const int sp_eqPreset = 2131362850;
+            
+            // aapt resource value: 0x7f0a0423
+            public const int subTextView1 = 2131362851;
+            
+            // aapt resource value: 0x7f0a0424
+            public const int subTextView2 = 2131362852;
+            
+            // aapt resource value: 0x7f0a0425
+            public const int subTextView3 = 2131362853;
+            
+            // aapt resource value: 0x7f0a0426
+            public const int subValueSeekbar = 2131362854;
+            
+            // aapt resource value: 0x7f0a0427
+            public const int subValueText = 2131362855;
+            
+            // aapt resource value: 0x7f0a0428
+            public const int text1 = 2131362856;
+            
+            // aapt resource value: 0x7f0a0429
+            public const int text3 = 2131362857;
+            
+            // aapt resource value: 0x7f0a042a
+            public const int text4 = 2131362858;
+            
+            // aapt resource value: 0x7f0a042b
+            public const int text5 = 2131362859;
+            
+            // aapt resource value: 0x7f0a042c
+            public const int textCount = 2131362860;
+            
+            // aapt resource value: 0x7f0a042d
+            public const int textDir = 2131362861;
+            
+            // aapt resource value: 0x7f0a042e
+            public const int textImageSize = 2131362862;
+            
+            // aapt resource value: 0x7f0a042f
+            public const int textLoop = 2131362863;
+            
+            // aapt resource value: 0x7f0a0430
+            public const int textMaxCacheSize = 2131362864;
+            
+            // aapt resource value: 0x7f0a0431
+            public const int textSelectorDir = 2131362865;
+            
+            // aapt resource value: 0x7f0a0432
+            public const int textUsedCacheSize = 2131362866;
+            
+            // aapt resource value: 0x7f0a0433
+            public const int textViewLeadAttribute = 2131362867;
+            
+            // aapt resource value: 0x7f0a0434
+            public const int textViewLeadAttributeDivider = 2131362868;
+            
+            // aapt resource value: 0x7f0a0435
+            public const int textViewLeadDirectory = 2131362869;
+            
+            // aapt resource value: 0x7f0a0436
+            public const int textViewLeadTitle = 2131362870;
+            
+            // aapt resource value: 0x7f0a0437
+            public const int textViewLeadTitleFocused = 2131362871;
+            
+            // aapt resource value: 0x7f0a0438
+            public const int textViewPanelTextFilename = 2131362872;
+            
+            // aapt resource value: 0x7f0a0439
+            public const int textViewPanelTextSetting = 2131362873;
+            
+            // aapt resource value: 0x7f0a043a
+            public const int textViewPatternName = 2131362874;
+            
+            // aapt resource value: 0x7f0a043b
+            public const int text_main = 2131362875;
+            
+            // aapt resource value: 0x7f0a043c
+            public const int text_menu = 2131362876;
+            
+            // aapt resource value: 0x7f0a043d
+            public const int text_no = 2131362877;
+            
+            // aapt resource value: 0x7f0a043e
+            public const int text_sub1 = 2131362878;
+            
+            // aapt resource value: 0x7f0a043f
+            public const int text_sub2 = 2131362879;
+            
+            // aapt resource value: 0x7f0a0440
+            public const int text_sub3 = 2131362880;
+            
+            // aapt resource value: 0x7f0a0441
+            public const int textqueue = 2131362881;
+            
+            // aapt resource value: 0x7f0a0442
+            public const int thumb = 2131362882;
+            
+            // aapt resource value: 0x7f0a0443
+            public const int titleTextView = 2131362883;
+            
+            // aapt resource value: 0x7f0a0444
+            public const int tvBandName = 2131362884;
+            
+            // aapt resource value: 0x7f0a0445
+            public const int vertical_buttons = 2131362885;
+            
+            // aapt resource value: 0x7f0a0446
+            public const int viewPager = 2131362886;
+            
+            // aapt resource value: 0x7f0a0447
+            public const int viewPanelSeekLeftParam = 2131362887;
+            
+            // aapt resource value: 0x7f0a0448
+            public const int viewPanelSeekRightParam = 2131362888;
+            
+            // aapt resource value: 0x7f0a0449
+            public const int viewPanelSeekThumb = 2131362889;
+            
+            // aapt resource value: 0x7f0a044a
+            public const int visualizer_frame = 2131362890;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

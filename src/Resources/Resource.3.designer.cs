@@ -393,6 +393,144 @@ namespace LMZa {
 			// aapt resource value: 0x7f0c0080
 			public const int viewpagerEditor = 2131492992;
 			
+			// aapt resource value: 0x7f0c0081
+			public const int AguaInfo = 2131492993;
+			
+			// aapt resource value: 0x7f0c0082
+			public const int ColorEditorActivity = 2131492994;
+			
+			// aapt resource value: 0x7f0c0083
+			public const int ColorPatternEditorListItem = 2131492995;
+			
+			// aapt resource value: 0x7f0c0084
+			public const int ColorPopupLayout = 2131492996;
+			
+			// aapt resource value: 0x7f0c0085
+			public const int DigestPlaySetting = 2131492997;
+			
+			// aapt resource value: 0x7f0c0086
+			public const int EqBar = 2131492998;
+			
+			// aapt resource value: 0x7f0c0087
+			public const int EqScreen = 2131492999;
+			
+			// aapt resource value: 0x7f0c0088
+			public const int EqualizerPopup = 2131493000;
+			
+			// aapt resource value: 0x7f0c0089
+			public const int EqualizerSlider = 2131493001;
+			
+			// aapt resource value: 0x7f0c008a
+			public const int Floating_Ctrl = 2131493002;
+			
+			// aapt resource value: 0x7f0c008b
+			public const int HelperContentsFragment = 2131493003;
+			
+			// aapt resource value: 0x7f0c008c
+			public const int HelperFragment = 2131493004;
+			
+			// aapt resource value: 0x7f0c008d
+			public const int ListItems = 2131493005;
+			
+			// aapt resource value: 0x7f0c008e
+			public const int ListRow = 2131493006;
+			
+			// aapt resource value: 0x7f0c008f
+			public const int ListRowMDXError = 2131493007;
+			
+			// aapt resource value: 0x7f0c0090
+			public const int Lyrics = 2131493008;
+			
+			// aapt resource value: 0x7f0c0091
+			public const int MDXErrorData = 2131493009;
+			
+			// aapt resource value: 0x7f0c0092
+			public const int MenuList = 2131493010;
+			
+			// aapt resource value: 0x7f0c0093
+			public const int Panel_SpeanaSetting = 2131493011;
+			
+			// aapt resource value: 0x7f0c0094
+			public const int PlaybackParamsSetting = 2131493012;
+			
+			// aapt resource value: 0x7f0c0095
+			public const int ProgressDialog = 2131493013;
+			
+			// aapt resource value: 0x7f0c0096
+			public const int StartUpColorPartsSelector = 2131493014;
+			
+			// aapt resource value: 0x7f0c0097
+			public const int StartUpColorSamplePicker = 2131493015;
+			
+			// aapt resource value: 0x7f0c0098
+			public const int StartUpColorSamplePickerGridItem = 2131493016;
+			
+			// aapt resource value: 0x7f0c0099
+			public const int colorsetting = 2131493017;
+			
+			// aapt resource value: 0x7f0c009a
+			public const int custom_spinnerlayout = 2131493018;
+			
+			// aapt resource value: 0x7f0c009b
+			public const int dlg_shuffle = 2131493019;
+			
+			// aapt resource value: 0x7f0c009c
+			public const int eq_spinner = 2131493020;
+			
+			// aapt resource value: 0x7f0c009d
+			public const int eq_spinner_dropdown = 2131493021;
+			
+			// aapt resource value: 0x7f0c009e
+			public const int file_list_dialog_inside = 2131493022;
+			
+			// aapt resource value: 0x7f0c009f
+			public const int file_list_dialog_under = 2131493023;
+			
+			// aapt resource value: 0x7f0c00a0
+			public const int history = 2131493024;
+			
+			// aapt resource value: 0x7f0c00a1
+			public const int history_item = 2131493025;
+			
+			// aapt resource value: 0x7f0c00a2
+			public const int item_list_view_adapter = 2131493026;
+			
+			// aapt resource value: 0x7f0c00a3
+			public const int listview = 2131493027;
+			
+			// aapt resource value: 0x7f0c00a4
+			public const int lyrics_list_row = 2131493028;
+			
+			// aapt resource value: 0x7f0c00a5
+			public const int main = 2131493029;
+			
+			// aapt resource value: 0x7f0c00a6
+			public const int mdxsetting = 2131493030;
+			
+			// aapt resource value: 0x7f0c00a7
+			public const int music_item = 2131493031;
+			
+			// aapt resource value: 0x7f0c00a8
+			public const int notif_button_settings = 2131493032;
+			
+			// aapt resource value: 0x7f0c00a9
+			public const int result_dialog_item = 2131493033;
+			
+			// aapt resource value: 0x7f0c00aa
+			public const int search_layout = 2131493034;
+			
+			// aapt resource value: 0x7f0c00ab
+			public const int selector_image_setting = 2131493035;
+			
+			// aapt resource value: 0x7f0c00ac
+			public const int selectqueuelistview = 2131493036;
+			
+			// aapt resource value: 0x7f0c00ad
+			public const int service_bluetooth_select_spinner = 2131493037;
+			
+			// aapt resource value: 0x7f0c00ae
+			public const int spin_favor_category = 2131493038;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -414,6 +552,81 @@ namespace LMZa {
 			
 			// aapt resource value: 0x7f0d0003
 			public const int ic_launcher_round = 2131558403;
+			
+			// aapt resource value: 0x7f0d0004
+			public const int icons8_download_white = 2131558404;
+			
+			// aapt resource value: 0x7f0d0005
+			public const int icons8_eq_white = 2131558405;
+			
+			// aapt resource value: 0x7f0d0006
+			public const int icons8_expand_white = 2131558406;
+			
+			// aapt resource value: 0x7f0d0007
+			public const int icons8_fast_forward_white = 2131558407;
+			
+			// aapt resource value: 0x7f0d0008
+			public const int icons8_grid_layout_white = 2131558408;
+			
+			// aapt resource value: 0x7f0d0009
+			public const int icons8_info_white = 2131558409;
+			
+			// aapt resource value: 0x7f0d000a
+			public const int icons8_list_white = 2131558410;
+			
+			// aapt resource value: 0x7f0d000b
+			public const int icons8_loop_white = 2131558411;
+			
+			// aapt resource value: 0x7f0d000c
+			public const int icons8_menu_white = 2131558412;
+			
+			// aapt resource value: 0x7f0d000d
+			public const int icons8_noteventrail1_green_eye_centered = 2131558413;
+			
+			// aapt resource value: 0x7f0d000e
+			public const int icons8_noteventrail2_yellow_eye_centered = 2131558414;
+			
+			// aapt resource value: 0x7f0d000f
+			public const int icons8_pause_button_white = 2131558415;
+			
+			// aapt resource value: 0x7f0d0010
+			public const int icons8_ppt_white = 2131558416;
+			
+			// aapt resource value: 0x7f0d0011
+			public const int icons8_previous_white = 2131558417;
+			
+			// aapt resource value: 0x7f0d0012
+			public const int icons8_regular_playback_white = 2131558418;
+			
+			// aapt resource value: 0x7f0d0013
+			public const int icons8_renew_white = 2131558419;
+			
+			// aapt resource value: 0x7f0d0014
+			public const int icons8_repeat_white = 2131558420;
+			
+			// aapt resource value: 0x7f0d0015
+			public const int icons8_rewind_white = 2131558421;
+			
+			// aapt resource value: 0x7f0d0016
+			public const int icons8_rich_text_white = 2131558422;
+			
+			// aapt resource value: 0x7f0d0017
+			public const int icons8_rptrail1 = 2131558423;
+			
+			// aapt resource value: 0x7f0d0018
+			public const int icons8_rptrail1_grey = 2131558424;
+			
+			// aapt resource value: 0x7f0d0019
+			public const int icons8_scan_white = 2131558425;
+			
+			// aapt resource value: 0x7f0d001a
+			public const int icons8_skip_button_white = 2131558426;
+			
+			// aapt resource value: 0x7f0d001b
+			public const int icons8_stop_white = 2131558427;
+			
+			// aapt resource value: 0x7f0d001c
+			public const int notification_icon_kuchipaku = 2131558428;
 			
 			static Mipmap() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1514,11 +1727,569 @@ namespace LMZa {
 			// aapt resource value: 0x7f0e016a
 			public const int viewpagaerEditorTitle = 2131624298;
 			
+			// aapt resource value: 0x7f0e016b
+			public const int AllMusic = 2131624299;
+			
+			// aapt resource value: 0x7f0e016c
+			public const int BtnCancel = 2131624300;
+			
+			// aapt resource value: 0x7f0e016d
+			public const int BtnOk = 2131624301;
+			
+			// aapt resource value: 0x7f0e016e
+			public const int ButtonEditMode = 2131624302;
+			
+			// aapt resource value: 0x7f0e016f
+			public const int ButtonFF = 2131624303;
+			
+			// aapt resource value: 0x7f0e0170
+			public const int ButtonNext = 2131624304;
+			
+			// aapt resource value: 0x7f0e0171
+			public const int ButtonPause = 2131624305;
+			
+			// aapt resource value: 0x7f0e0172
+			public const int ButtonPlay = 2131624306;
+			
+			// aapt resource value: 0x7f0e0173
+			public const int ButtonPrev = 2131624307;
+			
+			// aapt resource value: 0x7f0e0174
+			public const int ButtonRW = 2131624308;
+			
+			// aapt resource value: 0x7f0e0175
+			public const int Common_ButtonLabelClose = 2131624309;
+			
+			// aapt resource value: 0x7f0e0176
+			public const int Common_ButtonLabelSave = 2131624310;
+			
+			// aapt resource value: 0x7f0e0177
+			public const int Common_InternalStorage = 2131624311;
+			
+			// aapt resource value: 0x7f0e0178
+			public const int Common_SDCardStorage = 2131624312;
+			
+			// aapt resource value: 0x7f0e0179
+			public const int CustomEqAction = 2131624313;
+			
+			// aapt resource value: 0x7f0e017a
+			public const int EQDeleteQue = 2131624314;
+			
+			// aapt resource value: 0x7f0e017b
+			public const int EQDeleteTitle = 2131624315;
+			
+			// aapt resource value: 0x7f0e017c
+			public const int EQName = 2131624316;
+			
+			// aapt resource value: 0x7f0e017d
+			public const int EQNewName = 2131624317;
+			
+			// aapt resource value: 0x7f0e017e
+			public const int ExportedLogFile = 2131624318;
+			
+			// aapt resource value: 0x7f0e017f
+			public const int HelpNotice = 2131624319;
+			
+			// aapt resource value: 0x7f0e0180
+			public const int HistQueueTab = 2131624320;
+			
+			// aapt resource value: 0x7f0e0181
+			public const int Januke4 = 2131624321;
+			
+			// aapt resource value: 0x7f0e0182
+			public const int Loading = 2131624322;
+			
+			// aapt resource value: 0x7f0e0183
+			public const int MDXRootDir = 2131624323;
+			
+			// aapt resource value: 0x7f0e0184
+			public const int Monochrome = 2131624324;
+			
+			// aapt resource value: 0x7f0e0185
+			public const int Multicolor = 2131624325;
+			
+			// aapt resource value: 0x7f0e0186
+			public const int NoListning = 2131624326;
+			
+			// aapt resource value: 0x7f0e0187
+			public const int NoMetadata = 2131624327;
+			
+			// aapt resource value: 0x7f0e0188
+			public const int NoSelectedImageDir = 2131624328;
+			
+			// aapt resource value: 0x7f0e0189
+			public const int NoSelectedMDXDir = 2131624329;
+			
+			// aapt resource value: 0x7f0e018a
+			public const int NotRegMusic = 2131624330;
+			
+			// aapt resource value: 0x7f0e018b
+			public const int NotValidMusic = 2131624331;
+			
+			// aapt resource value: 0x7f0e018c
+			public const int OK = 2131624332;
+			
+			// aapt resource value: 0x7f0e018d
+			public const int PleaseSelectExportDir = 2131624333;
+			
+			// aapt resource value: 0x7f0e018e
+			public const int PleaseSelectExportDir_Color = 2131624334;
+			
+			// aapt resource value: 0x7f0e018f
+			public const int SEARCH2 = 2131624335;
+			
+			// aapt resource value: 0x7f0e0190
+			public const int SEARCH3 = 2131624336;
+			
+			// aapt resource value: 0x7f0e0191
+			public const int SelectColor = 2131624337;
+			
+			// aapt resource value: 0x7f0e0192
+			public const int SelectImageDirTitle = 2131624338;
+			
+			// aapt resource value: 0x7f0e0193
+			public const int SelectLogDir = 2131624339;
+			
+			// aapt resource value: 0x7f0e0194
+			public const int SelectOrMakeFolder = 2131624340;
+			
+			// aapt resource value: 0x7f0e0195
+			public const int SelectPlaylist = 2131624341;
+			
+			// aapt resource value: 0x7f0e0196
+			public const int SongTypeAlbum = 2131624342;
+			
+			// aapt resource value: 0x7f0e0197
+			public const int SongTypeAllDir = 2131624343;
+			
+			// aapt resource value: 0x7f0e0198
+			public const int SongTypeArtist = 2131624344;
+			
+			// aapt resource value: 0x7f0e0199
+			public const int SongTypeGenre = 2131624345;
+			
+			// aapt resource value: 0x7f0e019a
+			public const int SupportBilling = 2131624346;
+			
+			// aapt resource value: 0x7f0e019b
+			public const int TD1 = 2131624347;
+			
+			// aapt resource value: 0x7f0e019c
+			public const int TD10 = 2131624348;
+			
+			// aapt resource value: 0x7f0e019d
+			public const int TD2 = 2131624349;
+			
+			// aapt resource value: 0x7f0e019e
+			public const int TD21 = 2131624350;
+			
+			// aapt resource value: 0x7f0e019f
+			public const int Times = 2131624351;
+			
+			// aapt resource value: 0x7f0e01a0
+			public const int ViewpagerTeaxtAlbum = 2131624352;
+			
+			// aapt resource value: 0x7f0e01a1
+			public const int ViewpagerTeaxtArtist = 2131624353;
+			
+			// aapt resource value: 0x7f0e01a2
+			public const int ViewpagerTeaxtButton = 2131624354;
+			
+			// aapt resource value: 0x7f0e01a3
+			public const int ViewpagerTeaxtDirectory = 2131624355;
+			
+			// aapt resource value: 0x7f0e01a4
+			public const int ViewpagerTeaxtGenre = 2131624356;
+			
+			// aapt resource value: 0x7f0e01a5
+			public const int ViewpagerTeaxtPageOrder = 2131624357;
+			
+			// aapt resource value: 0x7f0e01a6
+			public const int ViewpagerTeaxtPlaylist = 2131624358;
+			
+			// aapt resource value: 0x7f0e01a7
+			public const int alert_cancel = 2131624359;
+			
+			// aapt resource value: 0x7f0e01a8
+			public const int alert_ok = 2131624360;
+			
+			// aapt resource value: 0x7f0e01a9
+			public const int btnCancel = 2131624361;
+			
+			// aapt resource value: 0x7f0e01aa
+			public const int btn_cancel = 2131624362;
+			
+			// aapt resource value: 0x7f0e01ab
+			public const int btn_ok = 2131624363;
+			
+			// aapt resource value: 0x7f0e01ac
+			public const int cancel = 2131624364;
+			
+			// aapt resource value: 0x7f0e01ad
+			public const int color_edit_export_ng = 2131624365;
+			
+			// aapt resource value: 0x7f0e01ae
+			public const int color_edit_export_ok = 2131624366;
+			
+			// aapt resource value: 0x7f0e01af
+			public const int color_edit_import_ng = 2131624367;
+			
+			// aapt resource value: 0x7f0e01b0
+			public const int color_edit_import_ok = 2131624368;
+			
+			// aapt resource value: 0x7f0e01b1
+			public const int color_edit_item_add = 2131624369;
+			
+			// aapt resource value: 0x7f0e01b2
+			public const int color_edit_item_delete = 2131624370;
+			
+			// aapt resource value: 0x7f0e01b3
+			public const int color_edit_item_delete_cannot = 2131624371;
+			
+			// aapt resource value: 0x7f0e01b4
+			public const int color_edit_item_delete_error = 2131624372;
+			
+			// aapt resource value: 0x7f0e01b5
+			public const int color_edit_item_new = 2131624373;
+			
+			// aapt resource value: 0x7f0e01b6
+			public const int color_edit_item_rename = 2131624374;
+			
+			// aapt resource value: 0x7f0e01b7
+			public const int color_edit_item_reset = 2131624375;
+			
+			// aapt resource value: 0x7f0e01b8
+			public const int color_edit_item_reset_message = 2131624376;
+			
+			// aapt resource value: 0x7f0e01b9
+			public const int common_minutes = 2131624377;
+			
+			// aapt resource value: 0x7f0e01ba
+			public const int common_seconds = 2131624378;
+			
+			// aapt resource value: 0x7f0e01bb
+			public const int custom = 2131624379;
+			
+			// aapt resource value: 0x7f0e01bc
+			public const int dialog_refreshmusic = 2131624380;
+			
+			// aapt resource value: 0x7f0e01bd
+			public const int dialog_require_lollipop = 2131624381;
+			
+			// aapt resource value: 0x7f0e01be
+			public const int favorite = 2131624382;
+			
+			// aapt resource value: 0x7f0e01bf
+			public const int favorite_evalLevel = 2131624383;
+			
+			// aapt resource value: 0x7f0e01c0
+			public const int favorite_favorite = 2131624384;
+			
+			// aapt resource value: 0x7f0e01c1
+			public const int favorite_playtimes = 2131624385;
+			
+			// aapt resource value: 0x7f0e01c2
+			public const int favorite_score = 2131624386;
+			
+			// aapt resource value: 0x7f0e01c3
+			public const int hint_lock_mode = 2131624387;
+			
+			// aapt resource value: 0x7f0e01c4
+			public const int hint_unplaid = 2131624388;
+			
+			// aapt resource value: 0x7f0e01c5
+			public const int item_tracks = 2131624389;
+			
+			// aapt resource value: 0x7f0e01c6
+			public const int label_reload = 2131624390;
+			
+			// aapt resource value: 0x7f0e01c7
+			public const int lastplayed = 2131624391;
+			
+			// aapt resource value: 0x7f0e01c8
+			public const int less_bass = 2131624392;
+			
+			// aapt resource value: 0x7f0e01c9
+			public const int maximum_clip_position_limit_exceeded = 2131624393;
+			
+			// aapt resource value: 0x7f0e01ca
+			public const int mdx_compleat = 2131624394;
+			
+			// aapt resource value: 0x7f0e01cb
+			public const int mdx_load_complete = 2131624395;
+			
+			// aapt resource value: 0x7f0e01cc
+			public const int mdx_no_enable = 2131624396;
+			
+			// aapt resource value: 0x7f0e01cd
+			public const int mdx_no_file = 2131624397;
+			
+			// aapt resource value: 0x7f0e01ce
+			public const int mdx_reload = 2131624398;
+			
+			// aapt resource value: 0x7f0e01cf
+			public const int mdx_scan_complete = 2131624399;
+			
+			// aapt resource value: 0x7f0e01d0
+			public const int mdx_set_root = 2131624400;
+			
+			// aapt resource value: 0x7f0e01d1
+			public const int mdx_stop = 2131624401;
+			
+			// aapt resource value: 0x7f0e01d2
+			public const int menu_vSHAll = 2131624402;
+			
+			// aapt resource value: 0x7f0e01d3
+			public const int message_export_done = 2131624403;
+			
+			// aapt resource value: 0x7f0e01d4
+			public const int ml_Album = 2131624404;
+			
+			// aapt resource value: 0x7f0e01d5
+			public const int ml_Artist = 2131624405;
+			
+			// aapt resource value: 0x7f0e01d6
+			public const int ml_Genre = 2131624406;
+			
+			// aapt resource value: 0x7f0e01d7
+			public const int ml_Selected = 2131624407;
+			
+			// aapt resource value: 0x7f0e01d8
+			public const int ml_msgNotFound = 2131624408;
+			
+			// aapt resource value: 0x7f0e01d9
+			public const int ml_noinfo = 2131624409;
+			
+			// aapt resource value: 0x7f0e01da
+			public const int ml_score_under = 2131624410;
+			
+			// aapt resource value: 0x7f0e01db
+			public const int msgHue = 2131624411;
+			
+			// aapt resource value: 0x7f0e01dc
+			public const int msgHue2 = 2131624412;
+			
+			// aapt resource value: 0x7f0e01dd
+			public const int msgNotSelectedImageDir = 2131624413;
+			
+			// aapt resource value: 0x7f0e01de
+			public const int msgRGB = 2131624414;
+			
+			// aapt resource value: 0x7f0e01df
+			public const int msgSV = 2131624415;
+			
+			// aapt resource value: 0x7f0e01e0
+			public const int msgSV2 = 2131624416;
+			
+			// aapt resource value: 0x7f0e01e1
+			public const int ok = 2131624417;
+			
+			// aapt resource value: 0x7f0e01e2
+			public const int playranking = 2131624418;
+			
+			// aapt resource value: 0x7f0e01e3
+			public const int preference_use_sleep_title = 2131624419;
+			
+			// aapt resource value: 0x7f0e01e4
+			public const int queue_rename = 2131624420;
+			
+			// aapt resource value: 0x7f0e01e5
+			public const int searchShuffleTarget = 2131624421;
+			
+			// aapt resource value: 0x7f0e01e6
+			public const int song = 2131624422;
+			
+			// aapt resource value: 0x7f0e01e7
+			public const int song2 = 2131624423;
+			
+			// aapt resource value: 0x7f0e01e8
+			public const int song_str = 2131624424;
+			
+			// aapt resource value: 0x7f0e01e9
+			public const int str_AlreadyHas = 2131624425;
+			
+			// aapt resource value: 0x7f0e01ea
+			public const int str_NeedOverlayPermission = 2131624426;
+			
+			// aapt resource value: 0x7f0e01eb
+			public const int str_locked = 2131624427;
+			
+			// aapt resource value: 0x7f0e01ec
+			public const int str_messageIfItemIsNull = 2131624428;
+			
+			// aapt resource value: 0x7f0e01ed
+			public const int str_messageIfLocked = 2131624429;
+			
+			// aapt resource value: 0x7f0e01ee
+			public const int str_messageIfNoMedia = 2131624430;
+			
+			// aapt resource value: 0x7f0e01ef
+			public const int str_messageIfResetQueueValue = 2131624431;
+			
+			// aapt resource value: 0x7f0e01f0
+			public const int str_no_music = 2131624432;
+			
+			// aapt resource value: 0x7f0e01f1
+			public const int str_yes = 2131624433;
+			
+			// aapt resource value: 0x7f0e01f2
+			public const int tab_artist = 2131624434;
+			
+			// aapt resource value: 0x7f0e01f3
+			public const int tab_playlist = 2131624435;
+			
+			// aapt resource value: 0x7f0e01f4
+			public const int tab_recent = 2131624436;
+			
+			// aapt resource value: 0x7f0e01f5
+			public const int tab_sdcard = 2131624437;
+			
+			// aapt resource value: 0x7f0e01f6
+			public const int tab_storage = 2131624438;
+			
+			// aapt resource value: 0x7f0e01f7
+			public const int tile_file_internal = 2131624439;
+			
+			// aapt resource value: 0x7f0e01f8
+			public const int tile_file_phone = 2131624440;
+			
+			// aapt resource value: 0x7f0e01f9
+			public const int tile_file_sdcard = 2131624441;
+			
+			// aapt resource value: 0x7f0e01fa
+			public const int titleSearchAction = 2131624442;
+			
+			// aapt resource value: 0x7f0e01fb
+			public const int titleSearchHistory = 2131624443;
+			
+			// aapt resource value: 0x7f0e01fc
+			public const int txtPlaylist = 2131624444;
+			
+			// aapt resource value: 0x7f0e01fd
+			public const int txtUnknownMusic = 2131624445;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private String() {
+			}
+		}
+		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f020000
+			public const int ButtonTypeValueDirection = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int CollerSetting = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int DigestValueArray = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int DigestViewPeriodValueArray = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int FileErrorMenu = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int GroupMenu = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int Helpers = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int MenuString1 = 2130837511;
+			
+			// aapt resource value: 0x7f020008
+			public const int MenuStringHistoryPopUp = 2130837512;
+			
+			// aapt resource value: 0x7f020009
+			public const int SearchActionItems = 2130837513;
+			
+			// aapt resource value: 0x7f02000a
+			public const int file_items = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int sleep_list = 2130837515;
+			
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
+		public partial class Style {
+			
+			// aapt resource value: 0x7f0f0000
+			public const int AppCompatAlertDialogStyle = 2131689472;
+			
+			// aapt resource value: 0x7f0f0001
+			public const int AppCompatAlertDialogStyleOld = 2131689473;
+			
+			// aapt resource value: 0x7f0f0002
+			public const int DialogAlert = 2131689474;
+			
+			// aapt resource value: 0x7f0f0003
+			public const int LMZaTheme = 2131689475;
+			
+			// aapt resource value: 0x7f0f0004
+			public const int MyAlertDialogStyle = 2131689476;
+			
+			// aapt resource value: 0x7f0f0005
+			public const int MyAlertDialogStyleHistory = 2131689477;
+			
+			// aapt resource value: 0x7f0f0006
+			public const int MyAlertDialogTheme = 2131689478;
+			
+			// aapt resource value: 0x7f0f0007
+			public const int SolleVelDialog = 2131689479;
+			
+			// aapt resource value: 0x7f0f0008
+			public const int ThemeOverlay_AppCompat_Dark_AlertDialog = 2131689480;
+			
+			// aapt resource value: 0x7f0f0009
+			public const int ThemeOverlay_AppCompat_Dialog = 2131689481;
+			
+			// aapt resource value: 0x7f0f000a
+			public const int ThemeOverlay_AppCompat_Dialog_Alert = 2131689482;
+			
+			// aapt resource value: 0x7f0f000b
+			public const int Theme_AppCompat_Dialog_Alert = 2131689483;
+			
+			// aapt resource value: 0x7f0f000c
+			public const int Theme_Custom_Dialog = 2131689484;
+			
+			// aapt resource value: 0x7f0f000d
+			public const int Theme_Dialog = 2131689485;
+			
+			// aapt resource value: 0x7f0f000e
+			public const int Theme_Dialog_NoFrame = 2131689486;
+			
+			// aapt resource value: 0x7f0f000f
+			public const int Theme_Dialog_Translucent = 2131689487;
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+		
+		public partial class Xml {
+			
+			// aapt resource value: 0x7f100000
+			public const int preferences = 2131755008;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
 			}
 		}
 	}

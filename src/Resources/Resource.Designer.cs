@@ -1239,6 +1239,315 @@ namespace LMZa {
 			// aapt resource value: 0x7f0800fd
 			public const int x68000shadow = 2131230973;
 			
+			// aapt resource value: 0x7f0800fe
+			public const int FF = 2131230974;
+			
+			// aapt resource value: 0x7f0800ff
+			public const int HelpMark = 2131230975;
+			
+			// aapt resource value: 0x7f080100
+			public const int LMZaIcon = 2131230976;
+			
+			// aapt resource value: 0x7f080101
+			public const int Next = 2131230977;
+			
+			// aapt resource value: 0x7f080102
+			public const int Pause = 2131230978;
+			
+			// aapt resource value: 0x7f080103
+			public const int Play = 2131230979;
+			
+			// aapt resource value: 0x7f080104
+			public const int Prev = 2131230980;
+			
+			// aapt resource value: 0x7f080105
+			public const int RW = 2131230981;
+			
+			// aapt resource value: 0x7f080106
+			public const int Stop = 2131230982;
+			
+			// aapt resource value: 0x7f080107
+			public const int baseline_add_circle_outline_48 = 2131230983;
+			
+			// aapt resource value: 0x7f080108
+			public const int baseline_app_registration_48 = 2131230984;
+			
+			// aapt resource value: 0x7f080109
+			public const int baseline_arrow_circle_up_48 = 2131230985;
+			
+			// aapt resource value: 0x7f08010a
+			public const int baseline_arrow_up_bold_circle_outline_48 = 2131230986;
+			
+			// aapt resource value: 0x7f08010b
+			public const int baseline_cancel_48 = 2131230987;
+			
+			// aapt resource value: 0x7f08010c
+			public const int baseline_gapless_48_v = 2131230988;
+			
+			// aapt resource value: 0x7f08010d
+			public const int baseline_gapless_shadow_48_v = 2131230989;
+			
+			// aapt resource value: 0x7f08010e
+			public const int baseline_graphic_eq_24 = 2131230990;
+			
+			// aapt resource value: 0x7f08010f
+			public const int baseline_graphic_eq_48 = 2131230991;
+			
+			// aapt resource value: 0x7f080110
+			public const int baseline_graphic_eq_c2_24 = 2131230992;
+			
+			// aapt resource value: 0x7f080111
+			public const int baseline_graphic_eq_c2_shadow_24 = 2131230993;
+			
+			// aapt resource value: 0x7f080112
+			public const int baseline_graphic_eq_shadow_24 = 2131230994;
+			
+			// aapt resource value: 0x7f080113
+			public const int baseline_library_add_48 = 2131230995;
+			
+			// aapt resource value: 0x7f080114
+			public const int baseline_library_music_48 = 2131230996;
+			
+			// aapt resource value: 0x7f080115
+			public const int baseline_lyrics_48 = 2131230997;
+			
+			// aapt resource value: 0x7f080116
+			public const int baseline_old_lmza_24 = 2131230998;
+			
+			// aapt resource value: 0x7f080117
+			public const int btn_default_disable = 2131230999;
+			
+			// aapt resource value: 0x7f080118
+			public const int btn_default_enable = 2131231000;
+			
+			// aapt resource value: 0x7f080119
+			public const int button_sample = 2131231001;
+			
+			// aapt resource value: 0x7f08011a
+			public const int button_switch_off = 2131231002;
+			
+			// aapt resource value: 0x7f08011b
+			public const int button_switch_on = 2131231003;
+			
+			// aapt resource value: 0x7f08011c
+			public const int checkbox_chk = 2131231004;
+			
+			// aapt resource value: 0x7f08011d
+			public const int checkbox_unchk = 2131231005;
+			
+			// aapt resource value: 0x7f08011e
+			public const int clip = 2131231006;
+			
+			// aapt resource value: 0x7f08011f
+			public const int clip_off = 2131231007;
+			
+			// aapt resource value: 0x7f080120
+			public const int decoration = 2131231008;
+			
+			// aapt resource value: 0x7f080121
+			public const int files_a = 2131231009;
+			
+			// aapt resource value: 0x7f080122
+			public const int files_b = 2131231010;
+			
+			// aapt resource value: 0x7f080123
+			public const int folder2 = 2131231011;
+			
+			// aapt resource value: 0x7f080124
+			public const int folder_open2 = 2131231012;
+			
+			// aapt resource value: 0x7f080125
+			public const int ic_add_white_24dp = 2131231013;
+			
+			// aapt resource value: 0x7f080126
+			public const int ic_alarm_on_48 = 2131231014;
+			
+			// aapt resource value: 0x7f080127
+			public const int ic_color_lens_48px = 2131231015;
+			
+			// aapt resource value: 0x7f080128
+			public const int ic_edit_48 = 2131231016;
+			
+			// aapt resource value: 0x7f080129
+			public const int ic_equalizer_50 = 2131231017;
+			
+			// aapt resource value: 0x7f08012a
+			public const int ic_exit_to_app_48px = 2131231018;
+			
+			// aapt resource value: 0x7f08012b
+			public const int ic_fast_forward_50 = 2131231019;
+			
+			// aapt resource value: 0x7f08012c
+			public const int ic_fast_rewind_50 = 2131231020;
+			
+			// aapt resource value: 0x7f08012d
+			public const int ic_get_color_48 = 2131231021;
+			
+			// aapt resource value: 0x7f08012e
+			public const int ic_history_48px = 2131231022;
+			
+			// aapt resource value: 0x7f08012f
+			public const int ic_hotel_48 = 2131231023;
+			
+			// aapt resource value: 0x7f080130
+			public const int ic_local_florist_48px = 2131231024;
+			
+			// aapt resource value: 0x7f080131
+			public const int ic_lock_open_50 = 2131231025;
+			
+			// aapt resource value: 0x7f080132
+			public const int ic_mdx_48 = 2131231026;
+			
+			// aapt resource value: 0x7f080133
+			public const int ic_my_location_48 = 2131231027;
+			
+			// aapt resource value: 0x7f080134
+			public const int ic_next_track_50 = 2131231028;
+			
+			// aapt resource value: 0x7f080135
+			public const int ic_notor = 2131231029;
+			
+			// aapt resource value: 0x7f080136
+			public const int ic_notors = 2131231030;
+			
+			// aapt resource value: 0x7f080137
+			public const int ic_prev_track_50 = 2131231031;
+			
+			// aapt resource value: 0x7f080138
+			public const int ic_property_48 = 2131231032;
+			
+			// aapt resource value: 0x7f080139
+			public const int ic_remove_circle_outline_50 = 2131231033;
+			
+			// aapt resource value: 0x7f08013a
+			public const int ic_remove_circle_outline_shadow_50 = 2131231034;
+			
+			// aapt resource value: 0x7f08013b
+			public const int ic_repeat_48 = 2131231035;
+			
+			// aapt resource value: 0x7f08013c
+			public const int ic_repeat_50 = 2131231036;
+			
+			// aapt resource value: 0x7f08013d
+			public const int ic_repeat_one_50 = 2131231037;
+			
+			// aapt resource value: 0x7f08013e
+			public const int ic_repeat_one_shadow_50 = 2131231038;
+			
+			// aapt resource value: 0x7f08013f
+			public const int ic_repeat_shadow_50 = 2131231039;
+			
+			// aapt resource value: 0x7f080140
+			public const int ic_replay_50 = 2131231040;
+			
+			// aapt resource value: 0x7f080141
+			public const int ic_rotate_180_deg_outline_48px = 2131231041;
+			
+			// aapt resource value: 0x7f080142
+			public const int ic_search_48 = 2131231042;
+			
+			// aapt resource value: 0x7f080143
+			public const int ic_select_32px = 2131231043;
+			
+			// aapt resource value: 0x7f080144
+			public const int ic_selected_32px = 2131231044;
+			
+			// aapt resource value: 0x7f080145
+			public const int ic_settings_48 = 2131231045;
+			
+			// aapt resource value: 0x7f080146
+			public const int ic_share_48 = 2131231046;
+			
+			// aapt resource value: 0x7f080147
+			public const int ic_shuffle_50 = 2131231047;
+			
+			// aapt resource value: 0x7f080148
+			public const int ic_shuffle_50_2 = 2131231048;
+			
+			// aapt resource value: 0x7f080149
+			public const int ic_shuffle_shadow_50 = 2131231049;
+			
+			// aapt resource value: 0x7f08014a
+			public const int ic_singleclip_outline_24dp = 2131231050;
+			
+			// aapt resource value: 0x7f08014b
+			public const int iconCheckbox = 2131231051;
+			
+			// aapt resource value: 0x7f08014c
+			public const int iconCheckboxUnchecked = 2131231052;
+			
+			// aapt resource value: 0x7f08014d
+			public const int key = 2131231053;
+			
+			// aapt resource value: 0x7f08014e
+			public const int library_music_48 = 2131231054;
+			
+			// aapt resource value: 0x7f08014f
+			public const int list_driver = 2131231055;
+			
+			// aapt resource value: 0x7f080150
+			public const int lmza_shadow_24 = 2131231056;
+			
+			// aapt resource value: 0x7f080151
+			public const int lock_base = 2131231057;
+			
+			// aapt resource value: 0x7f080152
+			public const int maximize = 2131231058;
+			
+			// aapt resource value: 0x7f080153
+			public const int minimize = 2131231059;
+			
+			// aapt resource value: 0x7f080154
+			public const int pause_2 = 2131231060;
+			
+			// aapt resource value: 0x7f080155
+			public const int play_2 = 2131231061;
+			
+			// aapt resource value: 0x7f080156
+			public const int runa = 2131231062;
+			
+			// aapt resource value: 0x7f080157
+			public const int shapeimgbtn = 2131231063;
+			
+			// aapt resource value: 0x7f080158
+			public const int song2 = 2131231064;
+			
+			// aapt resource value: 0x7f080159
+			public const int stop2 = 2131231065;
+			
+			// aapt resource value: 0x7f08015a
+			public const int style_a = 2131231066;
+			
+			// aapt resource value: 0x7f08015b
+			public const int switch_off = 2131231067;
+			
+			// aapt resource value: 0x7f08015c
+			public const int switch_on = 2131231068;
+			
+			// aapt resource value: 0x7f08015d
+			public const int twotone_alarm_on_24 = 2131231069;
+			
+			// aapt resource value: 0x7f08015e
+			public const int twotone_alarm_on_shadow_24 = 2131231070;
+			
+			// aapt resource value: 0x7f08015f
+			public const int twotone_hotel_24 = 2131231071;
+			
+			// aapt resource value: 0x7f080160
+			public const int twotone_hotel_shadow_24 = 2131231072;
+			
+			// aapt resource value: 0x7f080161
+			public const int twotone_library_music_24 = 2131231073;
+			
+			// aapt resource value: 0x7f080162
+			public const int twotone_library_music_shadow_24 = 2131231074;
+			
+			// aapt resource value: 0x7f080163
+			public const int twotone_radio_68k = 2131231075;
+			
+			// aapt resource value: 0x7f080164
+			public const int twotone_radio_68k_shadow = 2131231076;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

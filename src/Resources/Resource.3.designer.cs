@@ -2214,6 +2214,36 @@ namespace LMZa {
 			// aapt resource value: 0x7f02000b
 			public const int sleep_list = 2130837515;
 			
+			// aapt resource value: 0x7f02000c
+			public const int AlarmModeItems = 2130837516;
+			
+			// aapt resource value: 0x7f02000d
+			public const int AlarmModeValues = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int OrientationItems = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int OrientationValues = 2130837519;
+			
+			// aapt resource value: 0x7f020010
+			public const int PlaybackOptionItems = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int PlaybackOptionValues = 2130837521;
+			
+			// aapt resource value: 0x7f020012
+			public const int SearchActionValues = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int SecItems = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int SecValues = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int TextSizeItems = 2130837525;
+			
 			static Array() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -36,103 +36,7 @@ using HtmlAgilityPack;
 
 namespace LMZa{
     /// <summary>メインアクティビティクラス</summary>
-    [Activity(Label = "LMZa", MainLauncher = true, Icon = "@mipmap/ic_launcher", RoundIcon = "@mipmap/ic_launcher_round",
-        ResizeableActivity = false,
-        SupportsPictureInPicture = false,
-        WindowSoftInputMode = SoftInput.AdjustNothing, ConfigurationChanges = ConfigChanges.KeyboardHidden)]
     public partial class MainActivity : AppCompatActivity, IServiceConnection, ViewPager.IOnPageChangeListener, ColorSettingDialog.IOnColorPatternChangedListener, View.IOnSystemUiVisibilityChangeListener, ILicenseCheckerCallback{
-        private PopupWindow FLyricsPopup;
-        private const int REQUEST_COLORSETTING = 9994;
-
-        //テキストビュー---------------
-        private TextView FPanelTitle;
-        private TextView FPanelAttribute;
-        private TextView FPanelPlayPosition;
-        private TextView FPanelClock;
-        private TextView FPlayStatusTitle;
-
-        //イメージボタン-------------------------------
-        //三角ボタン
-        private ImageButton FBtnLock;
-        private ImageButton FBtnSpeana;
-        private ImageButton FBtnPlayPause;
-        private ImageButton FBtnHis;
-        private ImageButton FBtnRW;
-        private ImageButton FBtnFF;
-        private ImageButton FBtnPrev;
-        private ImageButton FBtnNext;
-        private ImageButton FBtnRandom;
-        private ImageButton FBtnUpper;
-        private ImageButton FBtnRemotoCtrl;
-        private ImageButton FBtnDigestPlay;
-        private ImageButton FBtnSearch;
-        private ImageButton FBtnSleep;
-        private ImageButton FBtnAlarm;
-        private ImageButton FBtnEQ;
-        private ImageButton FBtnSetting;
-        private ImageButton FBtnAppExit;
-        private ImageButton FBtnReload;
-        private ImageButton FBtnTracking;
-        private ImageButton FBtnPlaylist;
-        private ImageButton FBtnColorEditor;
-        private ImageButton FBtnArtWork;
-        private ImageButton FBtnMDX;
-        private ImageButton FBtnLyrics;
-
-        private ImageButton FPopupExtraButton;
-
-        private ImageButton FBtnShare;
-        private ImageButton FBtnColor;
-        private ImageButton FBtnRepeat;
-        private ImageButton FBtnProperty;
-
-        //プロパティ関連イメージ等
-        private View FPanelBK1;
-        private ImageView FLMZaIcon;
-        private ImageView FPanelRepeat;
-
-        private FloatingActionButton FBtnHelper;
-        private VolumeView FVolumePanel;
-
-        //その他
-        public GradientDrawable FButtonBKDrawrable;
-        public GradientDrawable FButtonBKDrawrable2;
-        private Drawable FPanelIconRepeatShadowOn;
-        private Drawable FPanelIconRepeat1ShadowOn;
-        private Drawable FPanelIconRepeatStopShadowOn;
-        private Drawable FBtnImageArtWorkOn;
-        private Drawable FBtnImageArtWorkOff;
-        private Drawable FBtnImageLyricsOn;
-        private Drawable FBtnImageLyricsOff;
-
-        //ニューポップアップ用
-        private PopupWindow FExtraButtonPopup;
-        private GridLayout FExtraButtonLayout;
-        private LinearLayout FPopupButtonArea;
-
-        public ViewPager LMZaViewPager;     //次期ビューページャー 2014-12-10
-
-        private PopupWindow FHelperPopup;
-        private RelativeLayout FHelperPopupLayout;
-        private ColorDrawable FHelperPopupBackground;
-        private List<ImageView> HelperImageViewList;
-        private PopupWindow FHelperContentsPopup;
-        private ColorDrawable FHelperContentsPopupBackground;
-        private TextView FHelpText;
-
-        private SpectrumAnalyzerSurfaceView FSpeAna;
-        private bool FSpeanaTransparent;
-        private int FSpeanaPeakHold;
-        private int FSpeanaPeakHoldSpeed;
-        private int FSpeanaPeakHoldSpeedLand;
-        private int FSpeanaPeakHoldTime;
-        private int FSpeanaPeakHoldTimeLand;
-        private int FSpeanaBarWidth;
-        private int FSpeanaBarWidthLand;
-        private int FSpeanaBarNumber;
-        private int FSpeanaBarNumberLand;
-        private int FSpeanaType;
-        private const int PITCH_ZERO = 100;
         private int FSpeanaDownSpeed;
         private int FSpeanaDownSpeedLand;
 
@@ -314,7 +218,7 @@ namespace LMZa{
                 FHelperPopup.DismissEvent += delegate(object args1, EventArgs args2) {
                     Global.Instance. FHelperMode = false;
                     Window.ClearFlags(WindowManagerFlags.Fullscreen);
-                    DismissPopupExtraButton();
+                    DismissPopupExtraArea();
                     SetSystemUIVisibility();
                 };
 
@@ -349,7 +253,7 @@ namespace LMZa{
             if (Global.Instance.FHelperEnabled == false) return;
 
             Common.MakeToast(GetString(Resource.String.HelpNotice), ToastLength.Long, true);
-            DispPopupExtraButton();
+            DispPopupExtraArea();
 
             CreateHelperPopup();
 

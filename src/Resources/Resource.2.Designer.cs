@@ -2786,21 +2786,6 @@ namespace LMZa {
             // aapt resource value: 0x7f0a039e
             public const int delete = 2131362718;
             
-            // aapt resource value: 0x7f0a039f
-            public const int drop_queue_clip_end = 2131362719;
-            
-            // aapt resource value: 0x7f0a03a0
-            public const int drop_queue_clip_start = 2131362720;
-            
-            // aapt resource value: 0x7f0a03a1
-            public const int drop_queue_del = 2131362721;
-            
-            // aapt resource value: 0x7f0a03a2
-            public const int drop_queue_play = 2131362722;
-            
-            // aapt resource value: 0x7f0a03a3
-            public const int drop_queue_rename = 2131362723;
-            
             // aapt resource value: 0x7f0a03a4
             public const int dummyBtn = 2131362724;
             

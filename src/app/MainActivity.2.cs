@@ -835,7 +835,7 @@ namespace LMZa
             {
                 switch (id)
                 {
-                    case Resource.Id.drop_queue_play:
+                    case Resource.Id.playlist:
 
                         act.DismissQueueDropDown();
                         int pos = position;
@@ -845,7 +845,7 @@ namespace LMZa
 
                         break;
 
-                    case Resource.Id.drop_queue_del:
+                    case Resource.Id.delete:
 
                         DeleteAnimListener listener = new DeleteAnimListener(this.act, parent, position, view);
                         DeleteAnim anim = new DeleteAnim(view);                       
@@ -855,7 +855,7 @@ namespace LMZa
 
                         break;
 
-                    case Resource.Id.drop_queue_clip_start:
+                    case Resource.Id.row_del_cancel_icon:
 
                         if ( position == 0 ) return;
 
@@ -871,7 +871,7 @@ namespace LMZa
 
                         break;
 
-                    case Resource.Id.drop_queue_clip_end:
+                    case Resource.Id.row_del_icon:
 
                         if (position == 0) return;
 
@@ -883,7 +883,7 @@ namespace LMZa
 
                         break;
 
-                    case Resource.Id.drop_queue_rename:
+                    case Resource.Id.rename:
 
                         SubEditText EditView;
                         using (var Dialog = new Android.App.AlertDialog.Builder(act))

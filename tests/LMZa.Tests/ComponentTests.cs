@@ -32,8 +32,10 @@ namespace LMZa.Tests
 			protected override void OnDestroy() { Log.Add("second destroy"); }
 		}
 
+		// Made as Android's runtime makes it when it has no default constructor.
 		public class Player : Service
 		{
+			public Player(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer) { }
 			public override void OnCreate() { Log.Add("service create"); }
 			public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
 			{

@@ -66,6 +66,10 @@ namespace Android.OS
 		{
 		}
 
+		public Bundle(int capacity)
+		{
+		}
+
 		public Bundle(Bundle b)
 		{
 			PutAll(b);

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Util.DisplayMetrics, TypedValue and ComplexUnitType: the stand-in device's
+// Stand-in for Mono.Android's Android.Util.DisplayMetrics and TypedValue: the stand-in device's
 // screen, 1080 x 1920 pixels at 480 dpi (density 3), and the unit conversions on it.
 namespace Android.Util
 {
@@ -47,13 +47,4 @@ namespace Android.Util
 		}
 	}
 
-	public enum ComplexUnitType
-	{
-		Px = 0,
-		Dip = 1,
-		Sp = 2,
-		Pt = 3,
-		In = 4,
-		Mm = 5,
-	}
 }

@@ -1,10 +1,15 @@
-// Stand-in for Mono.Android's Android.Views.SoftInput (declared by core for ActivityAttribute until the views
-// part declares it): how a window makes room for the soft keyboard.
+// Stand-in for Mono.Android's Android.Views.SoftInput: how a window makes room for the soft keyboard.
+using System;
+
 namespace Android.Views
 {
-	[System.Flags]
+	[Flags]
 	public enum SoftInput
 	{
+		StateUnspecified = 0,
+		StateHidden = 2,
+		AdjustResize = 16,
+		AdjustPan = 32,
 		AdjustNothing = 48,
 	}
 }

@@ -94,9 +94,35 @@ namespace Java.Lang
 			return new Boolean(value);
 		}
 
+		public static implicit operator Object(long value)
+		{
+			return new Long(value);
+		}
+
 		public static explicit operator string(Object value)
 		{
 			return value?.ToString();
+		}
+
+		public static explicit operator int(Object value)
+		{
+			return value is Integer i ? i.IntValue() : int.Parse(value.ToString());
+		}
+
+		public static explicit operator long(Object value)
+		{
+			return value is Long l ? l.LongValue() : value is Integer i ? i.IntValue() : long.Parse(value.ToString());
+		}
+
+		public static explicit operator bool(Object value)
+		{
+			return value is Boolean b ? b.BooleanValue() : bool.Parse(value.ToString());
+		}
+
+		// A Java array handed over as an object (the result of Method.Invoke, which the stand-in never gives).
+		public static explicit operator Object[](Object value)
+		{
+			return value == null ? null : throw new InvalidCastException();
 		}
 	}
 }

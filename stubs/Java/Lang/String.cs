@@ -62,6 +62,26 @@ namespace Java.Lang
 		}
 	}
 
+	public sealed partial class Long : Object
+	{
+		readonly long value;
+
+		public Long(long value)
+		{
+			this.value = value;
+		}
+
+		public long LongValue()
+		{
+			return value;
+		}
+
+		public override string ToString()
+		{
+			return value.ToString();
+		}
+	}
+
 	public sealed partial class Integer : Object
 	{
 		readonly int value;

@@ -7,10 +7,6 @@ namespace Android.Support.V4.App
 {
 	public partial class NotificationCompat : Java.Lang.Object
 	{
-		public abstract partial class Style : Java.Lang.Object
-		{
-		}
-
 		public partial class Action : Java.Lang.Object
 		{
 			public Action(int icon, string title, PendingIntent intent)

@@ -144,6 +144,217 @@ namespace LMZa
                 }
             }
         }
+        // 配色パターン（プリファレンス文字列）をメイン画面に適用する
+        private void ChangeColor(string APattern)
+        {
+            LMZaColor.ClassColorPatternSet wPattern;
+            try
+            {
+                wPattern = LMZaColor.GetClassColorPatternSet(APattern);
+            }
+            catch (FormatException)
+            {
+                wPattern = LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[0]);
+            }
+            Global.Instance.FLMZaColor = wPattern;
+            FChangePanelFlag = false;
+
+            // 文字の影とスペアナの設定は配色パターンごと
+            if (Global.Instance.FLMZaPanelSetting != null)
+            {
+                PanelSetting wSetting = Global.Instance.FLMZaPanelSetting.GetSetting(wPattern.PatternID);
+                Global.Instance.FTextDropshadow = wSetting.TextDropshadow;
+                FSpeanaTransparent = wSetting.SpeanaTransparent;
+                FSpeanaPeakHold = wSetting.PeakHold;
+                FSpeanaType = wSetting.SpeanaType;
+                FSpeanaBarNumber = wSetting.SpeanaBarNumber;
+                FSpeanaPeakHoldSpeed = wSetting.SpeanaPeakHoldSpeed;
+                FSpeanaPeakHoldTime = wSetting.SpeanaPeakHoldTime;
+                FSpeanaBarWidth = wSetting.SpeanaBarWidth;
+                FSpeanaDownSpeed = wSetting.SpeanaDownSpeed;
+                FSpeanaBarNumberLand = wSetting.SpeanaBarNumberLand;
+                FSpeanaPeakHoldSpeedLand = wSetting.SpeanaPeakHoldSpeedLand;
+                FSpeanaPeakHoldTimeLand = wSetting.SpeanaPeakHoldTimeLand;
+                FSpeanaBarWidthLand = wSetting.SpeanaBarWidthLand;
+                FSpeanaDownSpeedLand = wSetting.SpeanaDownSpeedLand;
+            }
+            bool wShadow = Global.Instance.FTextDropshadow;
+
+            // パネルの背景
+            using (GradientDrawable wPanelBack = new GradientDrawable(GradientDrawable.Orientation.LeftRight, wPattern.IntPanelBack))
+            {
+                FPanelBK1.Background = wPanelBack;
+            }
+
+            // パネルの文字
+            FTitleTextColor = wPattern.ColorPanelTitle;
+            FOtherTextColor = wPattern.ColorPanelFore;
+            FShadowTextColor = wPattern.ColorPanelForeShadow;
+            SetPanelTextColor(FPanelTitle, wPattern.ColorPanelTitle, wPattern.ColorPanelTitleShadow, wShadow);
+            foreach (TextView wText in new TextView[] { FPanelArtist, FPanel_Playtime, FPanel_Duration, FPanelSlash, FPanelPlayPosition,
+                FPanelAttribute, FPanelPitch, FPanelSpeed, FPanelPlace, FAlarmPanelTime, FSleepTime, FDigestTime, FPanelVolumeValue,
+                FPanelVolumeLabel, FPanelBattery, FPanelClock, FPlayStatus, FPlayStatusTitle, FPanelLMZaText })
+            {
+                SetPanelTextColor(wText, wPattern.ColorPanelFore, wPattern.ColorPanelForeShadow, wShadow);
+            }
+            FPanelLMZaLine.SetBackgroundColor(wPattern.ColorPanelFore);
+
+            // パネルのアイコン（影付きのレイヤー）
+            foreach (Drawable wIcon in new Drawable[] { FPanelIconRandom, FPanelIconRepeat, FPanelIconRepeat1, FPanelIconRepeatStop,
+                FPanelIconGapless, FPanelIconPartplay, FPanelIconEQ, FPanelIconEQ2, FPanelX68, FPanelLMZa, FPanelIconAlarm, FPanelIconSleep })
+            {
+                SetColorFilter(wIcon, wPattern.ColorPanelFore);
+            }
+            Color wIconShadow = wShadow ? wPattern.ColorPanelForeShadow : Color.Transparent;
+            foreach (Drawable wIcon in new Drawable[] { FPanelIconRandomShadow, FPanelIconRepeatShadow, FPanelIconRepeat1Shadow,
+                FPanelIconRepeatStopShadow, FPanelIconGaplessShadow, FPanelIconPartplayShadow, FPanelIconEQShadow, FPanelIconEQ2Shadow,
+                FPanelX68Shadow, FPanelLMZaShadow, FPanelIconAlarmShadow, FPanelIconSleepShadow })
+            {
+                SetColorFilter(wIcon, wIconShadow);
+            }
+
+            // 音量・バッテリー
+            foreach (VolumeView wVolume in new VolumeView[] { FVolumePanel, FBatteryPanel })
+            {
+                if (wVolume != null)
+                {
+                    wVolume.FVolumePaint.Color = wPattern.ColorPanelFore;
+                    wVolume.FShadowColor = wPattern.ColorPanelForeShadow;
+                    wVolume.Invalidate();
+                }
+            }
+
+            // シークバー（EQと同じ作り）
+            using (GradientDrawable wThumb = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wPattern.IntSeekBarThumb))
+            {
+                wThumb.SetSize(Common.Dp2Px(10, this), Common.Dp2Px(20, this));
+                FSeekBar.SetThumb(wThumb);
+            }
+            using (GradientDrawable wLeft = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wPattern.IntSeekBarLeft))
+            {
+                using (ClipDrawable wClipDrawable = new ClipDrawable(wLeft, Android.Views.GravityFlags.Left, ClipDrawableOrientation.Horizontal))
+                {
+                    using (GradientDrawable wRight = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wPattern.IntSeekBarRight))
+                    {
+                        using (LayerDrawable wLayerDrawable = new LayerDrawable(new Drawable[] { wRight, wClipDrawable }))
+                        {
+                            FSeekBar.ProgressDrawable = wLayerDrawable;
+                            int wPrg = FSeekBar.Progress;
+                            FSeekBar.Progress = 0;
+                            FSeekBar.Progress = wPrg;
+                        }
+                    }
+                }
+            }
+
+            // ボタン（背景・アイコン・ON/OFF）
+            using (ColorStateList wColorStateList = new ColorStateList(LMZaColor.ButtonState, new int[] { (int)wPattern.ColorButton, (int)wPattern.ColorButtonPressed }))
+            {
+                FButtonBKDrawrable.SetColor(wColorStateList);
+            }
+            if (FButtonBKDrawrable2 == null)
+            {
+                FButtonBKDrawrable2 = new GradientDrawable();
+            }
+            FButtonBKDrawrable2.SetColor((int)wPattern.ColorButtonPressed);
+            foreach (Drawable wImage in new Drawable[] { FBtnImagePlay, FBtnImagePause, FBtnImageSpeana, FBtnImageArtWork, FBtnImageLyrics,
+                FBtnImageTracking, FBtnImageTracking_Current, FBtnImageUnlocked, FBtnImageLockBase, FBtnImageLockKey, FBtnImageFloatCtrl,
+                FBtnImagePartplay, FBtnImageExtra, FBtnImageSearch, FBtnImageSleep, FBtnImageAlarm, FBtnImageEQ, FBtnImageSetting,
+                FBtnImageAppExit, FBtnImageReload, FBtnImagePlayList, FBtnImageHis, FBtnImageFF, FBtnImageRW, FBtnImageNext, FBtnImagePrev,
+                FBtnImageUpper, FBtnImageRandom, FBtnImageColorEditor, FBtnImageMDX, FBtnImageShare, FBtnImageColor, FBtnImageRepeat,
+                FBtnImageProperty, FBtnImageSelect, FBtnImagePlayListImport, FBtnImagePlayListEditName, FBtnImagePlayListExport,
+                FBtnImagePlayListRoot, FBtnImagePlaylistAddNew, FBtnImageDelete })
+            {
+                if (wImage != null)
+                {
+                    SetColorFilter(wImage, wPattern.ColorButtonFore);
+                }
+            }
+            SetColorFilter(FBtnImageSwitchOn, wPattern.ColorButtonOn);
+            SetColorFilter(FBtnImageSwitchOff, wPattern.ColorButtonOff);
+            List<ImageButton> wButtons = GetButtonList();
+            wButtons.Add(FPopupExtraButton);
+            if (FExtraAreaBtnDummy != null)
+            {
+                wButtons.Add(FExtraAreaBtnDummy);
+            }
+            foreach (ImageButton wButton in wButtons)
+            {
+                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                {
+                    wButton.Background = FButtonBKDrawrable;
+                }
+                else
+                {
+                    SetButtonBK4LolipopKitkat(wButton);
+                }
+            }
+
+            // ボタンの並ぶ所
+            FVerticalButtonArea.SetBackgroundColor(wPattern.ColorSelectorButtonBack);
+            FHorizontalButtonArea.SetBackgroundColor(wPattern.ColorSelectorButtonBack);
+            FPopupButtonArea.SetBackgroundColor(wPattern.ColorSelectorButtonBack);
+            if (FExtraButtonPopupBackground != null)
+            {
+                FExtraButtonPopupBackground.Color = wPattern.ColorSelectorButtonBack;
+            }
+
+            // セレクタ（リスト・タブ・情報欄・スペアナ）
+            FViewPager.SetBackgroundColor(wPattern.ColorSelectorBack);
+            if (FTabLayout != null)
+            {
+                FTabLayout.SetBackgroundColor(wPattern.ColorTab);
+                FTabLayout.SetSelectedTabIndicatorColor((int)wPattern.ColorTabIndicator);
+                FTabLayout.SetTabTextColors((int)wPattern.ColorTabText, (int)wPattern.ColorTitleFocused);
+            }
+            FInfoArea.SetBackgroundColor(wPattern.ColorInfoArea);
+            FInfoArea.SetTextColor(wPattern.ColorInfoText);
+            FPlaylistLine.SetBackgroundColor(wPattern.ColorSelectorDivider);
+            FLeftDrawerLayout.SetBackgroundColor(wPattern.ColorSelectorBack);
+            FSpeanaArea.SetBackgroundColor(wPattern.ColorLEDBack);
+            FPlaylistSpace.SetBackgroundColor(wPattern.ColorSelectorBack);
+            FListDividerGradientDrawable?.SetColor((int)wPattern.ColorSelectorDivider);
+            AllListviewDividerUpdate();
+            if (LMZaViewPager != null)
+            {
+                AllListViewUpdate();
+            }
+
+            // EQ表示中ならEQも
+            ChangeEQPopupColor();
+        }
+
+        // パネルの文字色と影
+        private void SetPanelTextColor(TextView AText, Color AColor, Color AShadow, bool AShadowOn)
+        {
+            AText.SetTextColor(AColor);
+            if (AShadowOn)
+            {
+                Common.SetTextShadow(AText, AShadow);
+            }
+            else
+            {
+                Common.ClearTextShadow(AText);
+            }
+        }
+
+        // 配色パターンの選択ダイアログ（選んだ結果は OnColorPatternChange に来る）
+        private void DispColorSettingDialog()
+        {
+            ColorSettingDialog wDialog = Global.Instance.FColorSettingDialog;
+            if (wDialog == null)
+            {
+                wDialog = new ColorSettingDialog();
+                Global.Instance.FColorSettingDialog = wDialog;
+            }
+            using (Bundle wArgs = new Bundle())
+            {
+                wArgs.PutString("ColorSetting", Global.Instance.FColorPattern);
+                wDialog.Arguments = wArgs;
+                wDialog.DisplayButton = false;
+                wDialog.Show(SupportFragmentManager, "ColorSettingDialog");
+            }
+        }
         // ============================ LMZaイベント ==========================
         private void FEQSpinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {

@@ -588,6 +588,254 @@ namespace LMZa
                 }
             }
         }
+
+        /// <summary>
+        /// ロゴとバージョンの表示（ステータスバーを隠しているときの設定による）
+        /// </summary>
+        private void DisplayLogo(bool AVisible)
+        {
+            Global app = (Global)Application;
+            ViewStates state = (AVisible && app.FStatusbarHide && app.FDisplaySolleVelLogo) ? ViewStates.Visible : ViewStates.Invisible;
+            FLMZaIcon.Visibility = state;
+            FPanelLMZaText.Visibility = state;
+        }
+
+        /// <summary>
+        /// 再生ステータスの表示（一時停止中は点滅）
+        /// </summary>
+        private void DisplayStatus(bool AVisible)
+        {
+            Global app = (Global)Application;
+            if (!AVisible || !app.FStatusbarHide || !app.FDisplayPlayStatus)
+            {
+                FPlayStatus.Animation = null;
+                FPlayStatus.Visibility = ViewStates.Invisible;
+                FPlayStatusTitle.Visibility = ViewStates.Invisible;
+                FPlayStatus.Text = "";
+                return;
+            }
+            FPlayStatusTitle.Visibility = ViewStates.Visible;
+            FPlayStatus.Visibility = ViewStates.Visible;
+
+            bool playing = app.FLMZaPlayer != null && app.FLMZaPlayer.IsPlaying;
+            string status = playing ? STATUS_PLAY : STATUS_PAUSE;
+            if (FPlayStatus.Text != status)
+            {
+                FPlayStatus.Text = status;
+                if (playing)
+                {
+                    FPlayStatus.Animation = null;
+                }
+                else
+                {
+                    FPlayStatus.StartAnimation(FBlinkAnim);
+                }
+            }
+        }
+
+        /// <summary>
+        /// ギャップレス再生のアイコン
+        /// </summary>
+        private void DispGaplessPanelIcon(bool AVisible)
+        {
+            FPanelGaplessIcon.Visibility = AVisible ? ViewStates.Visible : ViewStates.Invisible;
+        }
+
+        /// <summary>
+        /// 音量の表示を用意する
+        /// </summary>
+        private void InitVolumeView()
+        {
+            Global app = (Global)Application;
+            if (FVolumePanel == null)
+            {
+                FVolumePanel = new VolumeView(this, FPanelVolumeValue, FPanelVolumeLabel, app);
+                FVolumePanel.FVolumePaint.Color = FOtherTextColor;
+                FVolumePanel.FShadowColor = FShadowTextColor;
+                FPanelVolume.AddView(FVolumePanel, 0, new LinearLayout.LayoutParams(Common.Dp2Px(40, this), ViewGroup.LayoutParams.MatchParent));
+            }
+            if (app.FVolumeDisplay)
+            {
+                FPanelVolume.Visibility = ViewStates.Visible;
+                FVolumePanel.DrawVolume(0);
+            }
+            else
+            {
+                FPanelVolume.Visibility = ViewStates.Gone;
+            }
+        }
+
+        /// <summary>
+        /// バッテリー残量の表示を用意する（ステータスバーを隠しているときの設定による）
+        /// </summary>
+        private void InitBatteryView()
+        {
+            Global app = (Global)Application;
+            if (FBatteryPanel == null)
+            {
+                FBatteryPanel = new VolumeView(this, null, null, app);
+                FBatteryPanel.FVolumePaint.Color = FOtherTextColor;
+                FBatteryPanel.FShadowColor = FShadowTextColor;
+                FPanelBatteryArea.AddView(FBatteryPanel, 0, new LinearLayout.LayoutParams(Common.Dp2Px(24, this), ViewGroup.LayoutParams.MatchParent));
+            }
+            if (app.FStatusbarHide && app.FBatteryDisplay)
+            {
+                FPanelBatteryArea.Visibility = ViewStates.Visible;
+                updateBattery();
+            }
+            else
+            {
+                FPanelBatteryArea.Visibility = ViewStates.Gone;
+            }
+        }
+
+        private void updateBattery()
+        {
+            using (Intent battery = RegisterReceiver(null, new IntentFilter(Intent.ActionBatteryChanged)))
+            {
+                if (battery == null)
+                    return;
+                int level = battery.GetIntExtra(BatteryManager.ExtraLevel, -1);
+                int scale = battery.GetIntExtra(BatteryManager.ExtraScale, 100);
+                if (level < 0 || scale <= 0)
+                    return;
+                int percent = level * 100 / scale;
+                FPanelBattery.Text = percent.ToString() + "%";
+                FBatteryPanel.DrawBattery(percent);
+            }
+        }
+
+        /// <summary>
+        /// 再生位置、長さ、シークバーを再生サービスから更新
+        /// </summary>
+        private void updateTimeAndProgress()
+        {
+            Global app = (Global)Application;
+            LMZaMediaPlayerService player = app.FLMZaPlayer;
+            if (player == null || !player.Ready)
+                return;
+
+            int position = player.CurrentPosition;
+            int duration = player.Duration;
+            app.FCurrentPosition = position;
+            app.FEndPosition = player.EndPosition;
+            if (duration > 0 && duration != app.FDuration)
+            {
+                app.FDuration = duration;
+                FPanel_Duration.Text = Common.getTimeFromMSec(duration);
+                FSeekBar.Max = duration / 1000;
+            }
+            if (!FSeekbarDragging)
+            {
+                string playtime = Common.getTimeFromMSec(position);
+                if (FPanel_PlaytimeStr != playtime)
+                {
+                    FPanel_PlaytimeStr = playtime;
+                    FPanel_Playtime.Text = playtime;
+                }
+                FSeekBar.Progress = position / 1000;
+            }
+            SyncLyricsPos(position);
+        }
+
+        /// <summary>
+        /// 曲の変わり目、音量、アイコン、時計などパネルの表示を更新
+        /// </summary>
+        private void updatePanel()
+        {
+            Global app = (Global)Application;
+            LMZaMediaPlayerService player = app.FLMZaPlayer;
+            if (player != null)
+            {
+                if (player.MusicChangedForActivity)
+                {
+                    player.MusicChangedForActivity = false;
+                    app.FCurrentPlayData = player.PlayData;
+                    app.FCurrentPlayListPosition = player.CurrentPlayListPosition;
+                    dispTitleAndArtist();
+                    dispDuration();
+                    dispPosition();
+                    dispAttribute();
+                    DispGaplessPanelIcon(player.GaplessPlay && !FDigestPlayOn);
+                    UpdatePanelRepeatIcon();
+                    DispAlbumArt();
+                    if (app.FLyricsDisplay && app.FCurrentPlayData != null)
+                    {
+                        LoadLyrics(app.FCurrentPlayData);
+                    }
+                }
+                if (player.VolumeChanged)
+                {
+                    player.VolumeChanged = false;
+                    if (FVolumePanel != null && app.FVolumeDisplay)
+                        FVolumePanel.DrawVolume(0);
+                }
+                if (player.Ready)
+                {
+                    updateSleepIcon();
+                    updateAlarmIcon();
+                    updateDigestLastTime();
+                }
+            }
+            DisplayStatus(true);
+            MarqueeTitle();
+
+            //時計とバッテリーは分が変わったら
+            if (app.FStatusbarHide && app.FDisplayClock)
+            {
+                FPanelClock.Visibility = ViewStates.Visible;
+                string clock = DateTime.Now.ToString("HH:mm");
+                if (FPanelClock.Text != clock)
+                {
+                    FPanelClock.Text = clock;
+                    if (FPanelBatteryArea.Visibility == ViewStates.Visible)
+                        updateBattery();
+                }
+            }
+            else
+            {
+                FPanelClock.Visibility = ViewStates.Invisible;
+            }
+        }
+
+        private const int TIMER_INTERVAL = 250;
+
+        /// <summary>
+        /// 表示更新タイマーの開始
+        /// </summary>
+        private void startTimer()
+        {
+            stopTimer();
+            DisplayLogo(true);
+            DisplayStatus(true);
+            ((Global)Application).FTimer = new System.Threading.Timer(state =>
+            {
+                RunOnUiThread(() =>
+                {
+                    if (((Global)Application).FTimer == null)
+                        return;
+                    try
+                    {
+                        updateTimeAndProgress();
+                        updatePanel();
+                    }
+                    catch { }
+                });
+            }, null, 0, TIMER_INTERVAL);
+        }
+
+        /// <summary>
+        /// 表示更新タイマーの停止
+        /// </summary>
+        private void stopTimer()
+        {
+            System.Threading.Timer timer = ((Global)Application).FTimer;
+            if (timer != null)
+            {
+                ((Global)Application).FTimer = null;
+                timer.Dispose();
+            }
+        }
 		#endregion
 
 		#region Repeat

@@ -240,6 +240,305 @@ namespace LMZa
             catch { }
         }
 
+        //ボタン配置の設定を保存
+        private void SaveButtonSetting()
+        {
+            ISharedPreferencesEditor LEdit = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(this).Edit();
+            LEdit.PutString("buttonLocation", Global.Instance.FButtonLocation);
+            LEdit.PutString("buttonLocationLand", Global.Instance.FButtonLocationLand);
+            LEdit.PutString("buttonCount", Global.Instance.FBtnCount);
+            LEdit.PutString("buttonCountLand", Global.Instance.FBtnCountLand);
+            LEdit.Commit();
+        }
+
+        //保存されていたボタン配置を正す：ボタンの種類の重複・不明を除き、無いボタン(バージョンアップで増えた分)を末尾に補う
+        private static string ValidateButtonLocation(string ALocation, string ADefault)
+        {
+            var LList = new System.Collections.Generic.List<int>();
+            foreach (string LItem in (ALocation ?? "").Split(','))
+            {
+                int LType;
+                if (int.TryParse(LItem, out LType) && LType >= (int)ButtonType.BtnHistory && LType <= (int)ButtonType.BtnProperty && !LList.Contains(LType))
+                {
+                    LList.Add(LType);
+                }
+            }
+            if (LList.Count == 0)
+            {
+                return ADefault;
+            }
+            for (int LType = (int)ButtonType.BtnHistory; LType <= (int)ButtonType.BtnProperty; LType++)
+            {
+                if (!LList.Contains(LType))
+                {
+                    LList.Add(LType);
+                }
+            }
+            return string.Join(",", LList);
+        }
+
+        //保存されていたボタン数(縦,横,エキストラ)を正す。読めなければ既定値
+        private static string ValidateButtonCount(string ACount, string ADefault)
+        {
+            string[] LSplit = (ACount ?? "").Split(',');
+            int LVert, LHoriz, LExtra;
+            if (LSplit.Length != 3 || !int.TryParse(LSplit[0], out LVert) || !int.TryParse(LSplit[1], out LHoriz) || !int.TryParse(LSplit[2], out LExtra))
+            {
+                return ADefault;
+            }
+            if (LVert < 0 || LHoriz < 0 || LExtra < 0 || LVert + LHoriz > (int)ButtonType.BtnProperty + 1)
+            {
+                return ADefault;
+            }
+            return ACount;
+        }
+
+        //ボタン配置変更中の縦・横ボタン数の設定ポップアップ
+        private void DispButtonSettingPopup()
+        {
+            if (FDispButtonSettingPopup == null)
+            {
+                FDispButtonSettingPopup = new PopupWindow(this);
+                FDispButtonSettingPopupBackground = new ColorDrawable(Color.Argb(208, 0, 1, 17));
+                FDispButtonSettingPopup.SetBackgroundDrawable(FDispButtonSettingPopupBackground);
+                View LView = LayoutInflater.Inflate(Resource.Layout.ButtonSetting, null);
+                FDispButtonSettingPopup.ContentView = LView;
+                FDispButtonSettingPopup.Width = ViewGroup.LayoutParams.WrapContent;
+                FDispButtonSettingPopup.Height = ViewGroup.LayoutParams.WrapContent;
+                //後ろのボタンをドラッグできるようにフォーカスは取らない
+                FDispButtonSettingPopup.Focusable = false;
+                FDispButtonSettingPopup.OutsideTouchable = false;
+                FDispButtonSettingPopup.Touchable = true;
+
+                FTopBar = LView.FindViewById<LinearLayout>(Resource.Id.BtnSettingTopBar);
+                FVertBtnCnt = LView.FindViewById<TextView>(Resource.Id.textVertBtnCount);
+                FHorizBtnCnt = LView.FindViewById<TextView>(Resource.Id.textHorizBtnCount);
+                FVertBtnUp = LView.FindViewById<ImageButton>(Resource.Id.VertBtnUp);
+                FVertBtnDown = LView.FindViewById<ImageButton>(Resource.Id.VertBtnDown);
+                FHorizBtnUp = LView.FindViewById<ImageButton>(Resource.Id.HorizBtnUp);
+                FHorizBtnDown = LView.FindViewById<ImageButton>(Resource.Id.HorizBtnDown);
+                FVertBtnUp.Click += FVertBtnUp_Click;
+                FVertBtnDown.Click += FVertBtnDown_Click;
+                FHorizBtnUp.Click += FHorizBtnUp_Click;
+                FHorizBtnDown.Click += FHorizBtnDown_Click;
+                FTopBar.Touch += FTopBar_Touch;
+            }
+            UpdateButtonCountText();
+            FDispButtonSettingPopup.ShowAtLocation(FViewPager, GravityFlags.Center, 0, 0);
+        }
+
+        private void UpdateButtonCountText()
+        {
+            FVertBtnCnt.Text = FVerticalButtonCount.ToString();
+            FHorizBtnCnt.Text = FHorizontalButtonCount.ToString();
+        }
+
+        //縦・横の数が変わったら、ボタン配置順のまま縦、横、エキストラに並べ直す
+        private void RelocateButtons()
+        {
+            var LList = GetButtonList();
+            FVerticalButtonArea.RemoveAllViews();
+            FHorizontalButtonArea.RemoveAllViews();
+            FExtraButtonLayout.RemoveAllViews();
+            for (int I = 0; I < LList.Count; I++)
+            {
+                ImageButton LButton = LList[I];
+                if (I < FVerticalButtonCount)
+                {
+                    LButton.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 0, 1f);
+                    FVerticalButtonArea.AddView(LButton);
+                }
+                else if (I < FVerticalButtonCount + FHorizontalButtonCount)
+                {
+                    LButton.LayoutParameters = new LinearLayout.LayoutParams(0, ViewGroup.LayoutParams.MatchParent, 1f);
+                    FHorizontalButtonArea.AddView(LButton);
+                }
+                else
+                {
+                    LButton.LayoutParameters = new GridLayout.LayoutParams();
+                    FExtraButtonLayout.AddView(LButton);
+                }
+            }
+            FHorizontalButtonArea.AddView(FPopupExtraButton);
+            FExtraButtonLayout.AddView(FExtraAreaBtnDummy);
+            FVerticalButtonArea.Visibility = FVerticalButtonCount == 0 ? ViewStates.Gone : ViewStates.Visible;
+
+            UpdateButtonCountText();
+            ValidateButtonAreaLayout(false);
+            ValidateExtraButtonMargin();
+        }
+
+        private bool IsPortrait
+        {
+            get { return Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait; }
+        }
+
+        //縦ボタンを増やす（エキストラの先頭から）
+        private void FVertBtnUp_Click(object sender, EventArgs e)
+        {
+            int LMax = IsPortrait ? VERT_BTN_MAX : VERT_BTN_MAX_LAND;
+            if (FVerticalButtonCount >= LMax || FExtraButtonCount == 0)
+            {
+                return;
+            }
+            //横の先頭が縦の末尾に移り、エキストラの先頭が横の末尾に移る
+            FVerticalButtonCount++;
+            FExtraButtonCount--;
+            RelocateButtons();
+        }
+
+        //縦ボタンを減らす（エキストラの先頭へ）
+        private void FVertBtnDown_Click(object sender, EventArgs e)
+        {
+            int LMin = IsPortrait ? VERT_BTN_MIN : VERT_BTN_MIN_LAND;
+            if (FVerticalButtonCount <= LMin)
+            {
+                return;
+            }
+            FVerticalButtonCount--;
+            FExtraButtonCount++;
+            RelocateButtons();
+        }
+
+        //横ボタンを増やす（エキストラの先頭から）
+        private void FHorizBtnUp_Click(object sender, EventArgs e)
+        {
+            int LMax = IsPortrait ? HORIZ_BTN_MAX : HORIZ_BTN_MAX_LAND;
+            if (FHorizontalButtonCount >= LMax || FExtraButtonCount == 0)
+            {
+                return;
+            }
+            FHorizontalButtonCount++;
+            FExtraButtonCount--;
+            RelocateButtons();
+        }
+
+        //横ボタンを減らす（エキストラの先頭へ）
+        private void FHorizBtnDown_Click(object sender, EventArgs e)
+        {
+            int LMin = IsPortrait ? HORIZ_BTN_MIN : HORIZ_BTN_MIN_LAND;
+            if (FHorizontalButtonCount <= LMin)
+            {
+                return;
+            }
+            FHorizontalButtonCount--;
+            FExtraButtonCount++;
+            RelocateButtons();
+        }
+
+        //ボタン数設定ポップアップの上端をドラッグして移動
+        private void FTopBar_Touch(object sender, View.TouchEventArgs e)
+        {
+            int x = (int)e.Event.RawX;
+            int y = (int)e.Event.RawY;
+            switch (e.Event.Action)
+            {
+                case MotionEventActions.Down:
+                    int[] location = new int[2];
+                    FTopBar.GetLocationOnScreen(location);
+                    FBtnSettingPopupDx = location[0] - x;
+                    FBtnSettingPopupDy = location[1] - y;
+                    break;
+
+                case MotionEventActions.Move:
+                    FDispButtonSettingPopup.Update(x + FBtnSettingPopupDx, y + FBtnSettingPopupDy, -1, -1);
+                    break;
+
+                default:
+                    break;
+            }
+        }
+
+        //ボタンをエリアの大きさに合わせて等間隔に並べる。ACalcSpeanaMax ならスペアナの高さの最大値も求める
+        private void ValidateButtonAreaLayout(bool ACalcSpeanaMax)
+        {
+            int LVertCount = FVerticalButtonArea.ChildCount;
+            int LHorizCount = FHorizontalButtonArea.ChildCount;
+            int LVertMargin = 0;
+            int LHorizMargin = 0;
+
+            if (LVertCount > 0 && FVerticalButtonArea.Height > 0)
+            {
+                //縦ボタンは正方形(エリアの幅)まで、余りは上下の間隔にする
+                int LSize = System.Math.Min(FVerticalButtonArea.Width, FVerticalButtonArea.Height / LVertCount);
+                LVertMargin = (FVerticalButtonArea.Height - LSize * LVertCount) / (LVertCount * 2);
+                for (int I = 0; I < LVertCount; I++)
+                {
+                    var LParam = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, LSize);
+                    LParam.SetMargins(0, LVertMargin, 0, LVertMargin);
+                    FVerticalButtonArea.GetChildAt(I).LayoutParameters = LParam;
+                }
+            }
+            if (LHorizCount > 0 && FHorizontalButtonArea.Width > 0)
+            {
+                //横ボタンは正方形(エリアの高さ)まで、余りは左右の間隔にする
+                int LSize = FHorizontalButtonArea.Width / LHorizCount;
+                if (FHorizontalButtonArea.Height > 0)
+                {
+                    LSize = System.Math.Min(FHorizontalButtonArea.Height, LSize);
+                }
+                LHorizMargin = (FHorizontalButtonArea.Width - LSize * LHorizCount) / (LHorizCount * 2);
+                for (int I = 0; I < LHorizCount; I++)
+                {
+                    var LParam = new LinearLayout.LayoutParams(LSize, ViewGroup.LayoutParams.MatchParent);
+                    LParam.SetMargins(LHorizMargin, 0, LHorizMargin, 0);
+                    FHorizontalButtonArea.GetChildAt(I).LayoutParameters = LParam;
+                }
+            }
+
+            if (IsPortrait)
+            {
+                Global.Instance.FBtnVerticalMargin = LVertMargin;
+                Global.Instance.FBtnHorizontalMargin = LHorizMargin;
+            }
+            else
+            {
+                Global.Instance.FBtnVerticalMarginLand = LVertMargin;
+                Global.Instance.FBtnHorizontalMarginLand = LHorizMargin;
+            }
+
+            if (ACalcSpeanaMax && FViewPager != null && FViewPager.Height > 0)
+            {
+                //リストが最低限(4行分)残るまでスペアナを高くできる
+                int LMax = FViewPager.Height - Common.Sp2Px(Global.Instance.FListviewTextMainFontSize, this) * 8;
+                if (IsPortrait)
+                {
+                    Global.Instance.FSpeanaHeightMax = System.Math.Max(0, LMax + Global.Instance.FSpeanaHeightPlus);
+                }
+                else
+                {
+                    Global.Instance.FSpeanaHeightMaxLand = System.Math.Max(0, LMax + Global.Instance.FSpeanaHeightPlusLand);
+                }
+            }
+        }
+
+        //エキストラボタンを横ボタンと同じ大きさ・間隔で、横ボタンと同じ列数に並べる
+        private void ValidateExtraButtonMargin()
+        {
+            if (FExtraButtonLayout == null)
+            {
+                return;
+            }
+            int LColumns = System.Math.Max(1, FHorizontalButtonArea.ChildCount);
+            FExtraButtonLayout.ColumnCount = LColumns;
+
+            int LMargin = IsPortrait ? Global.Instance.FBtnHorizontalMargin : Global.Instance.FBtnHorizontalMarginLand;
+            int LSize = ViewGroup.LayoutParams.WrapContent;
+            ViewGroup.LayoutParams LHorizParam = FPopupExtraButton.LayoutParameters;
+            if (LHorizParam != null && LHorizParam.Width > 0)
+            {
+                LSize = LHorizParam.Width;
+            }
+            for (int I = 0; I < FExtraButtonLayout.ChildCount; I++)
+            {
+                var LParam = new GridLayout.LayoutParams();
+                LParam.Width = LSize;
+                LParam.Height = LSize;
+                LParam.SetMargins(LMargin, LMargin, LMargin, LMargin);
+                FExtraButtonLayout.GetChildAt(I).LayoutParameters = LParam;
+            }
+        }
+
         public void DispEqualizer()
         {
             this.FEqualizerIsShowing = true;

@@ -460,6 +460,118 @@ namespace LMZa{
             DispAlbumArt();
         }
 
+        //再生中の曲のアートワークをポップアップで表示する（表示オフ・アートワーク無しなら閉じる）
+        private void DispAlbumArt() {
+            Bitmap bmp = Global.Instance.FArtwork;
+            if (!Global.Instance.FArtworkDisplay || bmp == null) {
+                if (FAlbumArtPopup != null && FAlbumArtPopup.IsShowing) {
+                    FAlbumArtPopup.Dismiss();
+                }
+                return;
+            }
+
+            if (FAlbumArtPopup == null) {
+                FAlbumArt = new ImageView(this);
+                FAlbumArt.SetScaleType(ImageView.ScaleType.FitCenter);
+                FAlbumArt.Touch += FAlbumArt_Touch;
+
+                if (FAlbumArtWidth == 0) {
+                    //初めはスペアナの右上に、スペアナの高さで
+                    FAlbumArtWidth = System.Math.Max(FSpeanaArea.Height, Common.Dp2Px(80, this));
+                    FAlbumArtHeight = FAlbumArtWidth;
+                    int[] location = new int[2];
+                    FSpeanaArea.GetLocationOnScreen(location);
+                    FAlbumArtX = location[0] + FSpeanaArea.Width - FAlbumArtWidth;
+                    FAlbumArtY = location[1];
+                }
+                FAlbumArtPopup = new PopupWindow(FAlbumArt, FAlbumArtWidth, FAlbumArtHeight);
+                FAlbumArtPopup.Touchable = true;
+                FAlbumArtPopup.WindowLayoutType = WindowManagerTypes.ApplicationPanel;
+            }
+
+            if (FAlbumArtBitmap != bmp) {
+                FAlbumArtBitmap = bmp;
+                FAlbumArt.SetImageBitmap(bmp);
+            }
+            if (!FAlbumArtPopup.IsShowing) {
+                FAlbumArtPopup.ShowAtLocation(FRootView, GravityFlags.NoGravity, FAlbumArtX, FAlbumArtY);
+            }
+        }
+
+        //アートワークのドラッグで移動、右下の角のドラッグで大きさを変える
+        private void FAlbumArt_Touch(object sender, View.TouchEventArgs e) {
+            int abs_x = (int)e.Event.RawX;
+            int abs_y = (int)e.Event.RawY;
+            switch (e.Event.Action) {
+                case MotionEventActions.Down:
+                    int[] location = new int[2];
+                    FAlbumArt.GetLocationOnScreen(location);
+                    FAlbumArtX = location[0];
+                    FAlbumArtY = location[1];
+                    FAlbumArtWidth = FAlbumArtPopup.Width;
+                    FAlbumArtHeight = FAlbumArtPopup.Height;
+                    FStartX_Abs = abs_x;
+                    FStartY_Abs = abs_y;
+                    FDx = FAlbumArtX - abs_x;
+                    FDy = FAlbumArtY - abs_y;
+                    //右下の1/4は大きさの変更
+                    int corner = FAlbumArtWidth / 4;
+                    if (abs_x > FAlbumArtX + FAlbumArtWidth - corner && abs_y > FAlbumArtY + FAlbumArtHeight - corner) {
+                        FTouchMode = TouchMode.Right;
+                    }
+                    else {
+                        FTouchMode = TouchMode.Move;
+                    }
+                    break;
+
+                case MotionEventActions.Move:
+                    if (FTouchMode == TouchMode.Move) {
+                        FAlbumArtX = abs_x + FDx;
+                        FAlbumArtY = abs_y + FDy;
+                        FAlbumArtPopup.Update(FAlbumArtX, FAlbumArtY, -1, -1);
+                    }
+                    else if (FTouchMode == TouchMode.Right) {
+                        //正方形のまま大きさを変える
+                        int size = FAlbumArtWidth + System.Math.Max(abs_x - FStartX_Abs, abs_y - FStartY_Abs);
+                        size = System.Math.Max(Common.Dp2Px(50, this), System.Math.Min(size, FRootView.Width));
+                        FAlbumArtPopup.Update(FAlbumArtX, FAlbumArtY, size, size);
+                    }
+                    break;
+
+                case MotionEventActions.Up:
+                    FAlbumArtWidth = FAlbumArtPopup.Width;
+                    FAlbumArtHeight = FAlbumArtPopup.Height;
+                    FTouchMode = TouchMode.NONE;
+                    break;
+
+                default:
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region "画面"
+
+        //ステータスバーの表示・非表示を設定どおりにする
+        private void SetSystemUIVisibility() {
+            if (Global.Instance.FStatusbarHide) {
+                Window.AddFlags(WindowManagerFlags.Fullscreen);
+                Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.Fullscreen | SystemUiFlags.LayoutStable);
+            }
+            else {
+                Window.ClearFlags(WindowManagerFlags.Fullscreen);
+                Window.DecorView.SystemUiVisibility = (StatusBarVisibility)SystemUiFlags.Visible;
+            }
+        }
+
+        //ヘルプ表示中などは全画面（ステータスバーもナビゲーションバーも隠す）
+        private void SetFullScreen() {
+            Window.AddFlags(WindowManagerFlags.Fullscreen);
+            Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.Fullscreen | SystemUiFlags.HideNavigation
+                | SystemUiFlags.ImmersiveSticky | SystemUiFlags.LayoutStable);
+        }
+
         #endregion
 
         #region "任意カラー設定機能"

@@ -298,6 +298,122 @@ namespace LMZa
             }
         }
 
+        //スペアナの開始：Visualizer の FFT を OnDataCaptureListener でスペアナに渡す
+        private bool StartVisualizer()
+        {
+            Global app = (Global)Application;
+            if (!app.FVisualizerFlag)
+            {
+                return false;
+            }
+            LMZaMediaPlayerService player = app.FLMZaPlayer;
+            if (player == null || player.AudioSessionID < 0)
+            {
+                return false;
+            }
+            try
+            {
+                if (FSpeAna == null)
+                {
+                    FSpeAna = new SpectrumAnalyzerSurfaceView(this);
+                    FSpeanaArea.AddView(FSpeAna, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+                    app.FSpeAna = FSpeAna;
+                }
+                if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
+                {
+                    FSpeAna.PeakHoldTime = FSpeanaPeakHoldTime;
+                    FSpeAna.PeakHoldSpeed = FSpeanaPeakHoldSpeed;
+                    FSpeAna.DownSpeed = FSpeanaDownSpeed;
+                }
+                else
+                {
+                    FSpeAna.PeakHoldTime = FSpeanaPeakHoldTimeLand;
+                    FSpeAna.PeakHoldSpeed = FSpeanaPeakHoldSpeedLand;
+                    FSpeAna.DownSpeed = FSpeanaDownSpeedLand;
+                }
+                FSpeanaArea.Visibility = ViewStates.Visible;
+
+                if (FCaptureListener == null)
+                {
+                    FCaptureListener = new OnDataCaptureListener(FSpeAna);
+                }
+                Android.Media.Audiofx.Visualizer vs = app.FVS;
+                if (vs == null)
+                {
+                    vs = new Android.Media.Audiofx.Visualizer(player.AudioSessionID);
+                    int[] range = Android.Media.Audiofx.Visualizer.GetCaptureSizeRange();
+                    vs.SetCaptureSize(range[1]);
+                    app.FVS = vs;
+                }
+                vs.SetDataCaptureListener(FCaptureListener, Android.Media.Audiofx.Visualizer.MaxCaptureRate / 2, false, true);
+                vs.SetEnabled(true);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        //スペアナの終了：Visualizer を解放する（スペアナを消したときは表示エリアも隠す）
+        private bool StopVisualizer()
+        {
+            Global app = (Global)Application;
+            Android.Media.Audiofx.Visualizer vs = app.FVS;
+            app.FVS = null;
+            try
+            {
+                if (vs != null)
+                {
+                    vs.SetEnabled(false);
+                    vs.SetDataCaptureListener(null, 0, false, false);
+                    vs.Release();
+                    vs.Dispose();
+                }
+            }
+            catch
+            {
+                return false;
+            }
+            if (!app.FVisualizerFlag && FSpeanaArea != null)
+            {
+                FSpeanaArea.Visibility = ViewStates.Gone;
+            }
+            return true;
+        }
+
+        //画面が隠れている間は取り込みを止める
+        private void PauseVisualizer()
+        {
+            try
+            {
+                ((Global)Application).FVS?.SetEnabled(false);
+            }
+            catch { }
+        }
+
+        //取り込みを再開する（まだ無ければ開始）
+        private void ResumeVisualizer()
+        {
+            Global app = (Global)Application;
+            if (!app.FVisualizerFlag)
+            {
+                return;
+            }
+            try
+            {
+                if (app.FVS == null)
+                {
+                    StartVisualizer();
+                }
+                else
+                {
+                    app.FVS.SetEnabled(true);
+                }
+            }
+            catch { }
+        }
+
         private void FSpeanaBarHeightSeek_ProgressChanged(object sender, SeekBar.ProgressChangedEventArgs e)
         {
             FSpeanaBarHeightText.Text = (e.Progress + 1).ToString() + "/" + (FSpeanaBarHeightSeek.Max + 1).ToString();

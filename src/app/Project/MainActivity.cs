@@ -892,5 +892,399 @@ namespace LMZa
 			return -1;
 		}
 
+		#region 設定
+
+		//画面の向き (key_orientation  -1:指定しない 0:縦 1:横)
+		ScreenOrientation GetOrientation() {
+			switch (Global.Instance.FOrientation) {
+			case 0:
+				return ScreenOrientation.Portrait;
+			case 1:
+				return ScreenOrientation.Landscape;
+			default:
+				return ScreenOrientation.Unspecified;
+			}
+		}
+
+		//アートワークのビットマップキャッシュ（大きさは設定のMB）とリストの画像の大きさ
+		void SetupBitmapCache() {
+			Global AApp = Global.Instance;
+			AApp.FSelectorImagePx = Common.Dp2Px(AApp.FSelectorImageDP, this);
+			int ASize = AApp.FBitmapCacheSize * 1024 * 1024;
+			LMZaBitmapCache ACache = AApp.FBitmapCache;
+			if (ACache != null && ACache.MaxSize() == ASize) {
+				if (ACache.SelectorImageDP != AApp.FSelectorImageDP) {
+					//大きさが変わったら作り直す
+					ACache.EvictAll();
+					AApp.FBitmapCacheList.Clear();
+					ACache.SelectorImageDP = AApp.FSelectorImageDP;
+				}
+				return;
+			}
+			if (ACache != null) {
+				ACache.EvictAll();
+				AApp.FBitmapCacheList.Clear();
+			}
+			AApp.FBitmapCache = new LMZaBitmapCache(ASize);
+			AApp.FBitmapCache.SelectorImageDP = AApp.FSelectorImageDP;
+		}
+
+		//設定を読み込む。設定画面で「LMZaを終了」が押されていたら Finish、画面を作り直す変更があれば Reboot を返す
+		LMZaAppFlag loadSetting() {
+			Global AApp = Global.Instance;
+			ISharedPreferences APref = PreferenceManager.GetDefaultSharedPreferences(this);
+
+			if (APref.GetBoolean("Key_LMZaExit", false)) {
+				//次の起動で終わらないように戻しておく
+				APref.Edit().PutBoolean("Key_LMZaExit", false).Commit();
+				return LMZaAppFlag.Finish;
+			}
+
+			//ListPreference と ProgressDialog の値は文字列で保存される
+			int GetIntString(string AKey, int ADefault) {
+				int AValue;
+				return int.TryParse(APref.GetString(AKey, null), out AValue) ? AValue : ADefault;
+			}
+			//階層の設定 "1,3" の深さ（カテゴリ自身が 1）
+			int GetDepth(string ALevel) {
+				return ALevel == "" ? 1 : ALevel.Split(',').Length + 1;
+			}
+
+			LMZaAppFlag AResult = LMZaAppFlag.Success;
+			//起動時は前の値が無いので比べない
+			bool ALoaded = AApp.FFragPageList != "";
+
+			//表示
+			AApp.FStatusbarHide = APref.GetBoolean("key_hideStatusbar", AApp.FStatusbarHide);
+			AApp.FDisplaySolleVelLogo = APref.GetBoolean("key_chkDisplayLMZaLogo", AApp.FDisplaySolleVelLogo);
+			AApp.FDisplayPlayStatus = APref.GetBoolean("key_chkDisplayPlayStatus", AApp.FDisplayPlayStatus);
+			AApp.FDisplayClock = APref.GetBoolean("key_chkDisplayClock", AApp.FDisplayClock);
+			AApp.FBatteryDisplay = APref.GetBoolean("key_chkDisplayBattery", AApp.FBatteryDisplay);
+			AApp.FTextDropshadow = APref.GetBoolean("key_chkTextDropshadow", AApp.FTextDropshadow);
+			AApp.FOrientation = GetIntString("key_orientation", AApp.FOrientation);
+			AApp.FListviewTextMainFontSize = GetIntString("key_MainTextSize", AApp.FListviewTextMainFontSize);
+			AApp.FLyricsFontSize = GetIntString("key_LyricsTextSize", AApp.FLyricsFontSize);
+			AApp.FColorPattern = APref.GetString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]);
+
+			//再生
+			AApp.FForegroundService = APref.GetBoolean("key_chkForegroundService", AApp.FForegroundService);
+			//フォアグラウンドサービスでなければタスクを消したら終了する（設定画面と同じ）
+			AApp.FFinishWhenTaskRemove = !AApp.FForegroundService || APref.GetBoolean("key_chkFinishWhenTaskRemove", true);
+			FGaplessPlay = APref.GetBoolean("key_gapless", FGaplessPlay);
+			AApp.FEnablePlaybackParams = GetIntString("key_playbackOption", AApp.FEnablePlaybackParams);
+			AApp.FRWSpan = GetIntString("key_rewindSec", AApp.FRWSpan);
+			AApp.FFFSpan = GetIntString("key_forwardSec", AApp.FFFSpan);
+			AApp.FAlarmSongSelectMode = GetIntString("key_AlarmMode", AApp.FAlarmSongSelectMode);
+			AApp.FDigestPlayPeriod = GetIntString("key_DigestPlayPeriod", AApp.FDigestPlayPeriod);
+			AApp.FDigestPlayStart = GetIntString("key_DigestPlayStart", AApp.FDigestPlayStart);
+			AApp.FDigestPlayEnd = GetIntString("key_DigestPlayEnd", AApp.FDigestPlayEnd);
+			AApp.FSearchAction = GetIntString("key_SearchAction", AApp.FSearchAction);
+			AApp.FNotificationButtons = APref.GetString("notificationButtonProfiles", NotifButtonSettingDialogFragment.defaultNotifButtonSetting);
+
+			//アートワーク "アーティスト,アルバム,ジャンル,曲,大きさ(DP),フォルダ使用,フォルダ,キャッシュ(MB)[,フェードイン]"
+			AApp.FSelectorImageSetting = APref.GetString("key_SelectorImageSetting", ArtworkSettingDialogFragment.defaultSelectorImageSetting);
+			string[] AArtwork = AApp.FSelectorImageSetting.Split(',');
+			if (AArtwork.Length >= 8) {
+				AApp.FSelectorArtistImage = AArtwork[0] != "0";
+				AApp.FSelectorAlbumImage = AArtwork[1] != "0";
+				AApp.FSelectorGenreImage = AArtwork[2] != "0";
+				AApp.FSelectorSongImage = AArtwork[3] != "0";
+				int ADP;
+				if (int.TryParse(AArtwork[4], out ADP)) {
+					AApp.FSelectorImageDP = ADP;
+				}
+				AApp.FSearchImage = AArtwork[5] != "0";
+				AApp.FSearchImageDir = AArtwork[6];
+				int ACacheSize;
+				if (int.TryParse(AArtwork[7], out ACacheSize) && ACacheSize > 0) {
+					AApp.FBitmapCacheSize = ACacheSize;
+				}
+				AApp.FImageLoadFadeIn = AArtwork.Length >= 9 && AArtwork[8] != "0";
+			}
+			AApp.FSelectorImage = AApp.FSelectorArtistImage || AApp.FSelectorAlbumImage || AApp.FSelectorGenreImage || AApp.FSelectorSongImage;
+
+			//タブの並び
+			string AOldPageList = AApp.FFragPageList;
+			AApp.FFragPageList = APref.GetString("pageList", DEFAULT_TAB_ORDER);
+			AApp.FragPageList = new List<int>();
+			foreach (string APage in AApp.FFragPageList.Split(',')) {
+				int AType;
+				if (int.TryParse(APage, out AType)) {
+					AApp.FragPageList.Add(AType);
+				}
+			}
+			if (AApp.FragPageList.Count == 0) {
+				AApp.FFragPageList = DEFAULT_TAB_ORDER;
+				foreach (string APage in DEFAULT_TAB_ORDER.Split(',')) {
+					AApp.FragPageList.Add(int.Parse(APage));
+				}
+			}
+			if (ALoaded && AOldPageList != AApp.FFragPageList) {
+				AResult = LMZaAppFlag.Reboot;
+			}
+
+			//アーティスト・アルバム・ジャンルの階層
+			string AOldLevel = AApp.FArtistLevel + "|" + AApp.FAlbumLevel + "|" + AApp.FGenreLevel;
+			AApp.FArtistLevel = APref.GetString("artistTabLevel", "");
+			AApp.FAlbumLevel = APref.GetString("albumTabLevel", "");
+			AApp.FGenreLevel = APref.GetString("genreTabLevel", "");
+			AApp.FArtistDepth = GetDepth(AApp.FArtistLevel);
+			AApp.FAlbumDepth = GetDepth(AApp.FAlbumLevel);
+			AApp.FGenreDepth = GetDepth(AApp.FGenreLevel);
+			if (ALoaded && AOldLevel != AApp.FArtistLevel + "|" + AApp.FAlbumLevel + "|" + AApp.FGenreLevel) {
+				//ツリーを作り直す
+				AApp.FNeedReloadMusicList = true;
+				UpdateListviewCategoryDepth();
+			}
+
+			//ボタンの配置と数（縦持ち・横持ち）
+			string AOldButton = AApp.FButtonLocation + "|" + AApp.FButtonLocationLand + "|" + AApp.FBtnCount + "|" + AApp.FBtnCountLand;
+			AApp.FButtonLocation = ValidateButtonLocation(APref.GetString("buttonLocation", BUTTON_LOCATION), BUTTON_LOCATION);
+			AApp.FButtonLocationLand = ValidateButtonLocation(APref.GetString("buttonLocationLand", BUTTON_LOCATION_LAND), BUTTON_LOCATION_LAND);
+			AApp.FBtnCount = ValidateButtonCount(APref.GetString("buttonCount", BTN_COUNT_DEFAULT), BTN_COUNT_DEFAULT);
+			AApp.FBtnCountLand = ValidateButtonCount(APref.GetString("buttonCountLand", BTN_COUNT_DEFAULT_LAND), BTN_COUNT_DEFAULT_LAND);
+			if (ALoaded && AOldButton != AApp.FButtonLocation + "|" + AApp.FButtonLocationLand + "|" + AApp.FBtnCount + "|" + AApp.FBtnCountLand) {
+				//ボタンは画面を作るときに並べる
+				AResult = LMZaAppFlag.Reboot;
+			}
+
+			//スペアナ（配色パターンごとのパネル設定の既定値）
+			string AOldSpeana = SpeanaSettingString();
+			FSpeanaBarNumber = GetIntString("key_speanaBarNumber2", FSpeanaBarNumber - 8) + 8;
+			FSpeanaBarWidth = GetIntString("key_speanaBarWidth2", FSpeanaBarWidth - 1) + 1;
+			FSpeanaDownSpeed = GetIntString("key_speanaBarDownSpeed", FSpeanaDownSpeed);
+			FSpeanaPeakHoldTime = GetIntString("key_speanaPeakHoldTime", FSpeanaPeakHoldTime);
+			FSpeanaPeakHoldSpeed = GetIntString("key_speanaPeakHoldSpeed", FSpeanaPeakHoldSpeed);
+			FSpeanaBarNumberLand = GetIntString("key_speanaBarNumber2_land", FSpeanaBarNumberLand - 8) + 8;
+			FSpeanaBarWidthLand = GetIntString("key_speanaBarWidth2_land", FSpeanaBarWidthLand - 1) + 1;
+			FSpeanaDownSpeedLand = GetIntString("key_speanaBarDownSpeed_land", FSpeanaDownSpeedLand);
+			FSpeanaPeakHoldTimeLand = GetIntString("key_speanaPeakHoldTime_land", FSpeanaPeakHoldTimeLand);
+			FSpeanaPeakHoldSpeedLand = GetIntString("key_speanaPeakHoldSpeed_land", FSpeanaPeakHoldSpeedLand);
+			if (AApp.FLMZaPanelSetting == null) {
+				AApp.FLMZaPanelSetting = new PanelSettingManage();
+				if (AApp.FLMZaPanelSetting.Count == 0) {
+					AApp.FLMZaPanelSetting.SetDefault(AApp.FTextDropshadow, FSpeanaTransparent, FSpeanaPeakHold, FSpeanaType,
+						FSpeanaBarNumber, FSpeanaPeakHoldSpeed, FSpeanaPeakHoldTime, FSpeanaBarWidth, FSpeanaDownSpeed,
+						FSpeanaBarNumberLand, FSpeanaPeakHoldSpeedLand, FSpeanaPeakHoldTimeLand, FSpeanaBarWidthLand, FSpeanaDownSpeedLand);
+				}
+			}
+			if (ALoaded && AOldSpeana != SpeanaSettingString()) {
+				//設定画面で変えた値を今の配色パターンのパネル設定にする
+				UpdatePanelSetting();
+			}
+
+			//前回の画面の状態
+			AApp.FVisualizerFlag = APref.GetBoolean("visualizer", AApp.FVisualizerFlag);
+			AApp.FArtworkDisplay = APref.GetBoolean("artworkDisplay", AApp.FArtworkDisplay);
+			AApp.FLyricsDisplay = APref.GetBoolean("lyricsDisplay", AApp.FLyricsDisplay);
+			AApp.FLyricsCharset = (LyricsCharset)APref.GetInt("lyricsCharset", (int)AApp.FLyricsCharset);
+			AApp.FShufflePlay = APref.GetBoolean("shufflePlay", AApp.FShufflePlay);
+			AApp.FRepeatMode = (LMZaMediaPlayerService.RepeatType)APref.GetInt("repeatMode", (int)AApp.FRepeatMode);
+			AApp.FCurrentTracking = APref.GetBoolean("currentTracking", AApp.FCurrentTracking);
+			AApp.FRemoteCtrlOn = APref.GetBoolean("remoteCtrl", AApp.FRemoteCtrlOn);
+			AApp.FPlaybackPitch = APref.GetInt("playbackPitch", AApp.FPlaybackPitch);
+			AApp.FPlaybackSpeed = APref.GetInt("playbackSpeed", AApp.FPlaybackSpeed);
+			AApp.FCurrentEQPreset = (short)APref.GetInt("currentEQPreset", AApp.FCurrentEQPreset);
+			AApp.FCustomEQValues = APref.GetString("customEQValues", AApp.FCustomEQValues);
+			AApp.FSpeanaHeightPlus = APref.GetInt("speanaHeightPlus", AApp.FSpeanaHeightPlus);
+			AApp.FSpeanaHeightPlusLand = APref.GetInt("speanaHeightPlusLand", AApp.FSpeanaHeightPlusLand);
+			FColorChangeMode = APref.GetInt("colorChangeMode", FColorChangeMode);
+			FColorChangeTimes = APref.GetInt("colorChangeTimes", FColorChangeTimes);
+			FAlarmHour = APref.GetInt("alarmHour", FAlarmHour);
+			FAlarmMinite = APref.GetInt("alarmMinute", FAlarmMinite);
+			FDigestPlayOn = APref.GetBoolean("digestPlay", FDigestPlayOn);
+			FLyricsPopupX = APref.GetInt("lyricsPopupX", FLyricsPopupX);
+			FLyricsPopupY = APref.GetInt("lyricsPopupY", FLyricsPopupY);
+			FLyricsPopupWidth = APref.GetInt("lyricsPopupWidth", FLyricsPopupWidth);
+			FLyricsPopupHeight = APref.GetInt("lyricsPopupHeight", FLyricsPopupHeight);
+			FLyricsPopupMaximize = APref.GetBoolean("lyricsPopupMaximize", FLyricsPopupMaximize);
+
+			//再生サービスが動いていれば設定を渡す
+			LMZaMediaPlayerService AService = AApp.FLMZaPlayer;
+			if (AService != null) {
+				AService.FFSpan = AApp.FFFSpan;
+				AService.RWSpan = AApp.FRWSpan;
+				AService.DigestPlayPeriod = AApp.FDigestPlayPeriod;
+				AService.DigestPlayStart = AApp.FDigestPlayStart;
+				AService.DigestPlayEnd = AApp.FDigestPlayEnd;
+				AService.GaplessPlay = FGaplessPlay;
+				AService.EnablePlaybackParams = AApp.FEnablePlaybackParams;
+				AService.ServiceForground = AApp.FForegroundService;
+				try {
+					AService.NotifButtons = AApp.FNotificationButtons;
+				} catch {
+				}
+			}
+			return AResult;
+		}
+
+		//スペアナの設定値（変更の検出用）
+		string SpeanaSettingString() {
+			return FSpeanaBarNumber + "," + FSpeanaBarWidth + "," + FSpeanaDownSpeed + "," + FSpeanaPeakHoldTime + "," + FSpeanaPeakHoldSpeed + ","
+				+ FSpeanaBarNumberLand + "," + FSpeanaBarWidthLand + "," + FSpeanaDownSpeedLand + "," + FSpeanaPeakHoldTimeLand + "," + FSpeanaPeakHoldSpeedLand;
+		}
+
+		//画面で変わる設定を保存する（loadSetting で読む）
+		void saveSetting() {
+			Global AApp = Global.Instance;
+			ISharedPreferencesEditor AEdit = PreferenceManager.GetDefaultSharedPreferences(this).Edit();
+
+			AEdit.PutString("key_ColorPattern", AApp.FColorPattern);
+			AEdit.PutBoolean("key_chkTextDropshadow", AApp.FTextDropshadow);
+			AEdit.PutString("key_SearchAction", AApp.FSearchAction.ToString());
+			AEdit.PutString("key_speanaBarNumber2", (FSpeanaBarNumber - 8).ToString());
+			AEdit.PutString("key_speanaBarWidth2", (FSpeanaBarWidth - 1).ToString());
+			AEdit.PutString("key_speanaBarDownSpeed", FSpeanaDownSpeed.ToString());
+			AEdit.PutString("key_speanaPeakHoldTime", FSpeanaPeakHoldTime.ToString());
+			AEdit.PutString("key_speanaPeakHoldSpeed", FSpeanaPeakHoldSpeed.ToString());
+			AEdit.PutString("key_speanaBarNumber2_land", (FSpeanaBarNumberLand - 8).ToString());
+			AEdit.PutString("key_speanaBarWidth2_land", (FSpeanaBarWidthLand - 1).ToString());
+			AEdit.PutString("key_speanaBarDownSpeed_land", FSpeanaDownSpeedLand.ToString());
+			AEdit.PutString("key_speanaPeakHoldTime_land", FSpeanaPeakHoldTimeLand.ToString());
+			AEdit.PutString("key_speanaPeakHoldSpeed_land", FSpeanaPeakHoldSpeedLand.ToString());
+
+			AEdit.PutBoolean("visualizer", AApp.FVisualizerFlag);
+			AEdit.PutBoolean("artworkDisplay", AApp.FArtworkDisplay);
+			AEdit.PutBoolean("lyricsDisplay", AApp.FLyricsDisplay);
+			AEdit.PutInt("lyricsCharset", (int)AApp.FLyricsCharset);
+			AEdit.PutBoolean("shufflePlay", AApp.FShufflePlay);
+			AEdit.PutInt("repeatMode", (int)AApp.FRepeatMode);
+			AEdit.PutBoolean("currentTracking", AApp.FCurrentTracking);
+			AEdit.PutBoolean("remoteCtrl", AApp.FRemoteCtrlOn);
+			AEdit.PutInt("playbackPitch", AApp.FPlaybackPitch);
+			AEdit.PutInt("playbackSpeed", AApp.FPlaybackSpeed);
+			AEdit.PutInt("currentEQPreset", AApp.FCurrentEQPreset);
+			AEdit.PutString("customEQValues", AApp.FCustomEQValues);
+			AEdit.PutInt("speanaHeightPlus", AApp.FSpeanaHeightPlus);
+			AEdit.PutInt("speanaHeightPlusLand", AApp.FSpeanaHeightPlusLand);
+			AEdit.PutInt("colorChangeMode", FColorChangeMode);
+			AEdit.PutInt("colorChangeTimes", FColorChangeTimes);
+			AEdit.PutInt("alarmHour", FAlarmHour);
+			AEdit.PutInt("alarmMinute", FAlarmMinite);
+			AEdit.PutBoolean("digestPlay", FDigestPlayOn);
+			AEdit.PutInt("lyricsPopupX", FLyricsPopupX);
+			AEdit.PutInt("lyricsPopupY", FLyricsPopupY);
+			AEdit.PutInt("lyricsPopupWidth", FLyricsPopupWidth);
+			AEdit.PutInt("lyricsPopupHeight", FLyricsPopupHeight);
+			AEdit.PutBoolean("lyricsPopupMaximize", FLyricsPopupMaximize);
+			AEdit.Commit();
+
+			SaveButtonSetting();
+			AApp.FLMZaPanelSetting?.Save();
+		}
+
+		const int HISTORY_MAX = 100;
+
+		//再生中の曲と再生位置を履歴の先頭に記録する（HistoryActivity が Common.loadHistory で読む）
+		void saveHistory() {
+			MusicData AData = Global.Instance.FCurrentPlayData;
+			if (AData == null || string.IsNullOrEmpty(AData.AbsolutePath) || AData.AbsolutePath.Contains(",")) {
+				return;
+			}
+			List<HistoryData> AList = Global.Instance.FHistoryList;
+			if (AList == null) {
+				AList = Common.loadHistory();
+				Global.Instance.FHistoryList = AList;
+			}
+
+			HistoryData AHistory = new HistoryData();
+			AHistory.path = AData.AbsolutePath;
+			//区切りの「,」は使えない
+			AHistory.title = (AData.Title ?? "").Replace(",", " ");
+			AHistory.artist = (AData.Artist ?? "").Replace(",", " ");
+			AHistory.position = Global.Instance.FLMZaPlayer != null ? Global.Instance.FLMZaPlayer.CurrentPosition : Global.Instance.FCurrentPosition;
+			AHistory.duration = AData.Duration;
+
+			AList.RemoveAll(m => m.path == AHistory.path);
+			AList.Insert(0, AHistory);
+			if (AList.Count > HISTORY_MAX) {
+				AList.RemoveRange(HISTORY_MAX, AList.Count - HISTORY_MAX);
+			}
+
+			string[] ALines = new string[AList.Count];
+			for (int i = 0; i < AList.Count; i++) {
+				HistoryData AItem = AList[i];
+				ALines[i] = AItem.path + "," + AItem.title + "," + AItem.artist + "," + AItem.position.ToString() + "," + AItem.duration.ToString();
+			}
+			try {
+				System.IO.File.WriteAllLines(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/PlayData.txt", ALines);
+			} catch {
+			}
+		}
+
+		//再生リスト（キューの先頭、LMZa自身の再生リスト）を変わったときだけ保存する。形式はキューのファイルと同じ（曲IDの行）
+		void SavePlaylist() {
+			List<MusicData> AList = Global.Instance.FCurrentPlayList;
+			if (!Global.Instance.FCurrentPlayListNeedSave || AList == null) {
+				return;
+			}
+			string[] ALines = new string[AList.Count];
+			for (int i = 0; i < AList.Count; i++) {
+				ALines[i] = AList[i].ID.ToString();
+			}
+			try {
+				System.IO.File.WriteAllLines(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + Common.QUEUE_INFOFILENAME + "0", ALines);
+				Global.Instance.FCurrentPlayListNeedSave = false;
+			} catch {
+			}
+		}
+
+		//危険な権限があるか調べ、無ければ要求する。すべてあれば true
+		bool CheckDangerousPermissions(string[] APermissions, int ARequestCode) {
+			if ((int)Build.VERSION.SdkInt < 23) {
+				return true;
+			}
+			ISharedPreferences APref = PreferenceManager.GetDefaultSharedPreferences(this);
+			List<string> ARequest = new List<string>();
+			bool AGranted = true;
+			foreach (string APermission in APermissions) {
+				if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this, APermission) == Permission.Granted) {
+					continue;
+				}
+				AGranted = false;
+				//一度要求して「今後表示しない」で拒否されていたら、要求しても何も出ない
+				if (APref.GetBoolean("permissionRequested_" + APermission, false) && !ActivityCompat.ShouldShowRequestPermissionRationale(this, APermission)) {
+					continue;
+				}
+				ARequest.Add(APermission);
+			}
+			//許可のダイアログを出したかどうか（ShowSettingWhenRecordPermissionPermanentReject が見る）
+			FStartWithCheckDangerousPermission = ARequest.Count != 0;
+			if (ARequest.Count != 0) {
+				ISharedPreferencesEditor AEdit = APref.Edit();
+				foreach (string APermission in ARequest) {
+					AEdit.PutBoolean("permissionRequested_" + APermission, true);
+				}
+				AEdit.Commit();
+				ActivityCompat.RequestPermissions(this, ARequest.ToArray(), ARequestCode);
+			}
+			return AGranted;
+		}
+
+		//録音の権限が「今後表示しない」で拒否されているとき、アプリの設定画面を開くか尋ねる
+		void ShowSettingWhenRecordPermissionPermanentReject() {
+			if (FStartWithCheckDangerousPermission) {
+				//許可のダイアログを出しているところ
+				FStartWithCheckDangerousPermission = false;
+				return;
+			}
+			if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.RecordAudio) == Permission.Granted) {
+				return;
+			}
+			using (var dlg = new Android.App.AlertDialog.Builder(this)) {
+				dlg.SetMessage(GetString(Resource.String.Permission_RecordAudio));
+				dlg.SetPositiveButton(GetString(Resource.String.str_yes), (sender2, arg) => {
+					using (var intent = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + PackageName))) {
+						StartActivity(intent);
+					}
+				});
+				dlg.SetNegativeButton(GetString(Resource.String.BtnCancel), delegate {
+				});
+				dlg.Create().Show();
+			}
+		}
+
+		#endregion
+
 	}
 }

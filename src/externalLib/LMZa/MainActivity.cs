@@ -873,5 +873,268 @@ namespace LMZa
 
             FInitializeViewOK = true;
         }
+
+        //縦持ち・横持ちのボタン配置（ボタン種類の並び）
+        private string CurrentButtonLocation
+        {
+            get
+            {
+                if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
+                {
+                    return Global.Instance.FButtonLocation;
+                }
+                return Global.Instance.FButtonLocationLand;
+            }
+        }
+
+        //ボタン配置順(縦、横、エキストラ)のボタン一覧。横の末尾のポップアップボタン、エキストラの末尾のダミーは除く
+        private System.Collections.Generic.List<ImageButton> GetButtonList()
+        {
+            var LList = new System.Collections.Generic.List<ImageButton>();
+            for (int I = 0; I < FVerticalButtonArea.ChildCount; I++)
+            {
+                LList.Add(FVerticalButtonArea.GetChildAt(I) as ImageButton);
+            }
+            for (int I = 0; I < FHorizontalButtonArea.ChildCount; I++)
+            {
+                ImageButton LButton = FHorizontalButtonArea.GetChildAt(I) as ImageButton;
+                if (LButton != FPopupExtraButton)
+                {
+                    LList.Add(LButton);
+                }
+            }
+            if (FExtraButtonLayout != null)
+            {
+                for (int I = 0; I < FExtraButtonLayout.ChildCount; I++)
+                {
+                    ImageButton LButton = FExtraButtonLayout.GetChildAt(I) as ImageButton;
+                    if (LButton != FExtraAreaBtnDummy)
+                    {
+                        LList.Add(LButton);
+                    }
+                }
+            }
+            return LList;
+        }
+
+        //ボタンの種類からボタン配置順の番号を求める（無ければ-1）
+        private int GetButtonIndex(ButtonType AType)
+        {
+            var LList = GetButtonList();
+            for (int I = 0; I < LList.Count; I++)
+            {
+                if ((int)LList[I].Tag == (int)AType)
+                {
+                    return I;
+                }
+            }
+            return -1;
+        }
+
+        //ボタン配置順の番号のボタン
+        private ImageButton GetImageButtonFromIndex(int AIndex)
+        {
+            var LList = GetButtonList();
+            if (AIndex < 0 || AIndex >= LList.Count)
+            {
+                return null;
+            }
+            return LList[AIndex];
+        }
+
+        //ボタン配置の先頭から縦ボタン、横ボタンを作る。残りはエキストラ(CreateExtraButtonPopup)
+        private void CreateButton(int AVertCount, int AHorizCount)
+        {
+            string[] LLocation = CurrentButtonLocation.Split(',');
+
+            FVerticalButtonArea.RemoveAllViews();
+            FHorizontalButtonArea.RemoveAllViews();
+            for (int I = 0; I < LLocation.Length && I < AVertCount + AHorizCount; I++)
+            {
+                ImageButton LButton = new ImageButton(this);
+                LButton.Tag = int.Parse(LLocation[I]);
+                if (I < AVertCount)
+                {
+                    LButton.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, 0, 1f);
+                    FVerticalButtonArea.AddView(LButton);
+                }
+                else
+                {
+                    LButton.LayoutParameters = new LinearLayout.LayoutParams(0, ViewGroup.LayoutParams.MatchParent, 1f);
+                    FHorizontalButtonArea.AddView(LButton);
+                }
+            }
+            //横の末尾はエキストラボタンを開くボタン
+            FPopupExtraButton.SetImageDrawable(FBtnImageExtra);
+            FPopupExtraButton.LayoutParameters = new LinearLayout.LayoutParams(0, ViewGroup.LayoutParams.MatchParent, 1f);
+            FHorizontalButtonArea.AddView(FPopupExtraButton);
+
+            if (AVertCount == 0)
+            {
+                FVerticalButtonArea.Visibility = ViewStates.Gone;
+            }
+            else
+            {
+                FVerticalButtonArea.Visibility = ViewStates.Visible;
+            }
+        }
+
+        //縦・横に入らなかった残りのボタンをエキストラボタンのポップアップに作る
+        private void CreateExtraButtonPopup(int AExtraCount)
+        {
+            string[] LLocation = CurrentButtonLocation.Split(',');
+            int LStart = FVerticalButtonArea.ChildCount + FHorizontalButtonArea.ChildCount - 1;
+
+            if (FExtraButtonLayout == null)
+            {
+                FExtraButtonLayout = new GridLayout(this);
+            }
+            FExtraButtonLayout.RemoveAllViews();
+            for (int I = LStart; I < LLocation.Length && I < LStart + AExtraCount; I++)
+            {
+                ImageButton LButton = new ImageButton(this);
+                LButton.Tag = int.Parse(LLocation[I]);
+                FExtraButtonLayout.AddView(LButton);
+            }
+            //末尾はドラッグで移動先にするためのダミー
+            if (FExtraAreaBtnDummy == null)
+            {
+                FExtraAreaBtnDummy = new ImageButton(this);
+                FExtraAreaBtnDummy.Tag = (int)ButtonType.BtnDummy;
+            }
+            FExtraButtonLayout.AddView(FExtraAreaBtnDummy);
+
+            if (FExtraButtonPopup == null)
+            {
+                FExtraButtonPopup = new PopupWindow(this);
+                FExtraButtonPopupBackground = new ColorDrawable(Color.Argb(0, 0, 0, 0));
+                FExtraButtonPopup.SetBackgroundDrawable(FExtraButtonPopupBackground);
+                FExtraButtonPopup.Width = ViewGroup.LayoutParams.WrapContent;
+                FExtraButtonPopup.Height = ViewGroup.LayoutParams.WrapContent;
+                FExtraButtonPopup.Focusable = false;
+                FExtraButtonPopup.OutsideTouchable = true;
+                FExtraButtonPopup.Touchable = true;
+            }
+            FExtraButtonPopup.ContentView = FExtraButtonLayout;
+            ValidateExtraButtonMargin();
+        }
+
+        //エキストラボタンを閉じる（エキストラのボタンを押した後）
+        private void ClosePopupExtraButton(object sender, EventArgs e)
+        {
+            if (FExtraButtonPopup != null && FExtraButtonPopup.IsShowing)
+            {
+                FExtraButtonPopup.Dismiss();
+            }
+        }
+
+        //エキストラボタンの表示・非表示
+        private void FPopupExtraButton_Click(object sender, EventArgs e)
+        {
+            if (FButtonEditMode)
+            {
+                //ボタン編集中はエキストラボタンが画面に出ている
+                return;
+            }
+            if (FExtraButtonPopup.IsShowing)
+            {
+                FExtraButtonPopup.Dismiss();
+            }
+            else
+            {
+                FExtraButtonPopup.ShowAtLocation(FHorizontalButtonArea, GravityFlags.Bottom | GravityFlags.Right, 0, FHorizontalButtonArea.Height);
+            }
+        }
+
+        //エキストラボタン長押しでボタンの配置変更の開始・終了
+        private void FPopupExtraButton_LongClick(object sender, View.LongClickEventArgs e)
+        {
+            ClosePopupExtraButton(sender, e);
+            ButtonSettingProc();
+        }
+
+        //パネル長押しで配色パターンの選択
+        private void FPanelBK1_LongClick(object sender, View.LongClickEventArgs e)
+        {
+            DispColorSettingDialog();
+        }
+
+        //検索ボタン長押しで再生中のアーティストを検索
+        private void BtnSearch_LongClick(object sender, View.LongClickEventArgs e)
+        {
+            MusicData LData = Global.Instance.FCurrentPlayData;
+            try
+            {
+                dispSearchDialog(LData == null ? "" : LData.Artist);
+            }
+            catch { }
+        }
+
+        //終了ボタン
+        private void FBtnAppExit_Click(object sender, EventArgs e)
+        {
+            AppFinish();
+        }
+
+        //プレイリストボタン：プレイリスト(左のドロワー)の表示・非表示
+        private void FBtnPlaylist_Click(object sender, EventArgs e)
+        {
+            if (FLeftDrawerLayout.Visibility == ViewStates.Visible)
+            {
+                FLeftDrawerLayout.Visibility = ViewStates.Gone;
+                Global.Instance.FIsPlaylistDisplayed = false;
+            }
+            else
+            {
+                FLeftDrawerLayout.Visibility = ViewStates.Visible;
+                Global.Instance.FIsPlaylistDisplayed = true;
+                //歌詞はプレイリスト表示中は出さない
+                if (FLyricsPopup != null && FLyricsPopup.IsShowing)
+                {
+                    FLyricsPopup.Dismiss();
+                }
+            }
+        }
+
+        //リロードボタン：曲の情報を読み込み直す
+        private void FBtnReload_Click(object sender, EventArgs e)
+        {
+            if (Locked)
+            {
+                Toast.MakeText(this, GetString(Resource.String.str_locked), ToastLength.Short).Show();
+                return;
+            }
+            ReloadMusicData();
+        }
+
+        //カレント選択ボタン：再生中の曲をリストで選択し続けるかどうか
+        private void FBtnTracking_Click(object sender, EventArgs e)
+        {
+            Global.Instance.FCurrentTracking = !Global.Instance.FCurrentTracking;
+            if (Global.Instance.FCurrentTracking)
+            {
+                FBtnTracking.SetImageDrawable(FBtnImageTrackingOn);
+                setListViewSelection();
+            }
+            else
+            {
+                FBtnTracking.SetImageDrawable(FBtnImageTrackingOff);
+            }
+        }
+
+        //カレント選択ボタン長押し：再生中の曲のタブへ移って選択する
+        private void FBtnTracking_LongClick(object sender, View.LongClickEventArgs e)
+        {
+            int LType = Global.Instance.FCurrentPlayListType;
+            if (LType < 0 || Global.Instance.FCurrentPlayData == null)
+            {
+                return;
+            }
+            if (GetFrangmentIndexFromType(LType) >= 0)
+            {
+                SetTab(LType);
+            }
+            setListViewSelection();
+        }
     }
 }

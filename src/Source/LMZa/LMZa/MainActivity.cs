@@ -807,6 +807,66 @@ namespace LMZa
 			FFileDialog = null;
 		}
 
+		//プレイリスト（左のドロワー）の破棄
+		void Dispose_PlaylistResources()
+		{
+			if (FDrawerListView != null)
+			{
+				try
+				{
+					var LAdapter = FDrawerListView.Adapter;
+					FDrawerListView.Adapter = null;
+					LAdapter?.Dispose();
+				}
+				catch
+				{
+				}
+				try {FDrawerListView.Dispose();} catch {} finally {FDrawerListView = null;}
+			}
+			try {FDrawerListTitleText?.Dispose();} catch {} finally {FDrawerListTitleText = null;}
+			try {FDrawerTitleText?.Dispose();} catch {} finally {FDrawerTitleText = null;}
+			try {FDrawerFromText?.Dispose();} catch {} finally {FDrawerFromText = null;}
+			try {FDrawerModeText?.Dispose();} catch {} finally {FDrawerModeText = null;}
+			try {FSelectModeButton?.Dispose();} catch {} finally {FSelectModeButton = null;}
+			try {FPlayListDeleteButton?.Dispose();} catch {} finally {FPlayListDeleteButton = null;}
+			try {FPlayListEditImportButton?.Dispose();} catch {} finally {FPlayListEditImportButton = null;}
+			try {FPlayListEditNameExportButton?.Dispose();} catch {} finally {FPlayListEditNameExportButton = null;}
+			try {FPlayListButtonNew?.Dispose();} catch {} finally {FPlayListButtonNew = null;}
+			try {FPlayListButtonRandom?.Dispose();} catch {} finally {FPlayListButtonRandom = null;}
+			try {FPlayListButtonRoot?.Dispose();} catch {} finally {FPlayListButtonRoot = null;}
+			try {FDrawereLayout?.Dispose();} catch {} finally {FDrawereLayout = null;}
+			try {FLeftDrawerLayout?.Dispose();} catch {} finally {FLeftDrawerLayout = null;}
+			try {FPlaylistSpace?.Dispose();} catch {} finally {FPlaylistSpace = null;}
+		}
+
+		//音量・バッテリー表示の破棄
+		void Dispose_VolumeViewResources()
+		{
+			foreach (VolumeView LView in new VolumeView[] { FVolumePanel, FBatteryPanel })
+			{
+				if (LView == null)
+				{
+					continue;
+				}
+				LView.Dispose_VolumeViewResources();
+				try {(LView.Parent as ViewGroup)?.RemoveView(LView);} catch {}
+				try {LView.Dispose();} catch {}
+			}
+			FVolumePanel = null;
+			FBatteryPanel = null;
+		}
+
+		//破棄を待っているフラグメント（設定画面・ダイアログ）を破棄する
+		void DisposeDestroyedFragments()
+		{
+			List<Android.Support.V4.App.Fragment> LFragments = Global.Instance.FFragmentsToDispose;
+			foreach (var LFragment in LFragments)
+			{
+				try {LFragment?.Dispose();} catch {}
+			}
+			LFragments.Clear();
+		}
+
 		void Dispose_ListViewResources()
 		{
 			IList<Android.Support.V4.App.Fragment> fragments = SupportFragmentManager.Fragments;

@@ -248,6 +248,10 @@ namespace LMZa
             }
 
             // ボタン（背景・アイコン・ON/OFF）
+            if (FButtonBKDrawrable == null)
+            {
+                FButtonBKDrawrable = new GradientDrawable();
+            }
             using (ColorStateList wColorStateList = new ColorStateList(LMZaColor.ButtonState, new int[] { (int)wPattern.ColorButton, (int)wPattern.ColorButtonPressed }))
             {
                 FButtonBKDrawrable.SetColor(wColorStateList);

@@ -1079,7 +1079,7 @@ namespace LMZa
         //プレイリストボタン：プレイリスト(左のドロワー)の表示・非表示
         private void FBtnPlaylist_Click(object sender, EventArgs e)
         {
-            if (FLeftDrawerLayout.Visibility == ViewStates.Visible)
+            if (Global.Instance.FIsPlaylistDisplayed)
             {
                 FLeftDrawerLayout.Visibility = ViewStates.Gone;
                 Global.Instance.FIsPlaylistDisplayed = false;
@@ -1099,11 +1099,6 @@ namespace LMZa
         //リロードボタン：曲の情報を読み込み直す
         private void FBtnReload_Click(object sender, EventArgs e)
         {
-            if (Locked)
-            {
-                Toast.MakeText(this, GetString(Resource.String.str_locked), ToastLength.Short).Show();
-                return;
-            }
             ReloadMusicData();
         }
 

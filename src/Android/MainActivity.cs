@@ -758,11 +758,16 @@ namespace LMZa
                     dispAttribute();
                     DispGaplessPanelIcon(player.GaplessPlay && !FDigestPlayOn);
                     UpdatePanelRepeatIcon();
-                    DispAlbumArt();
                     if (app.FLyricsDisplay && app.FCurrentPlayData != null)
                     {
                         LoadLyrics(app.FCurrentPlayData);
                     }
+                }
+                //アートワークはサービスが読み込むと変わる
+                if (app.FArtworkChange4UI)
+                {
+                    app.FArtworkChange4UI = false;
+                    DispAlbumArt();
                 }
                 if (player.VolumeChanged)
                 {
@@ -781,20 +786,13 @@ namespace LMZa
             MarqueeTitle();
 
             //時計とバッテリーは分が変わったら
-            if (app.FStatusbarHide && app.FDisplayClock)
+            FPanelClock.Visibility = (app.FStatusbarHide && app.FDisplayClock) ? ViewStates.Visible : ViewStates.Invisible;
+            string clock = DateTime.Now.ToString("HH:mm");
+            if (FPanelClock.Text != clock)
             {
-                FPanelClock.Visibility = ViewStates.Visible;
-                string clock = DateTime.Now.ToString("HH:mm");
-                if (FPanelClock.Text != clock)
-                {
-                    FPanelClock.Text = clock;
-                    if (FPanelBatteryArea.Visibility == ViewStates.Visible)
-                        updateBattery();
-                }
-            }
-            else
-            {
-                FPanelClock.Visibility = ViewStates.Invisible;
+                FPanelClock.Text = clock;
+                if (FPanelBatteryArea.Visibility == ViewStates.Visible)
+                    updateBattery();
             }
         }
 

@@ -460,7 +460,11 @@ namespace LMZa
             if (LVertCount > 0 && FVerticalButtonArea.Height > 0)
             {
                 //縦ボタンは正方形(エリアの幅)まで、余りは上下の間隔にする
-                int LSize = System.Math.Min(FVerticalButtonArea.Width, FVerticalButtonArea.Height / LVertCount);
+                int LSize = FVerticalButtonArea.Height / LVertCount;
+                if (FVerticalButtonArea.Width > 0)
+                {
+                    LSize = System.Math.Min(FVerticalButtonArea.Width, LSize);
+                }
                 LVertMargin = (FVerticalButtonArea.Height - LSize * LVertCount) / (LVertCount * 2);
                 for (int I = 0; I < LVertCount; I++)
                 {

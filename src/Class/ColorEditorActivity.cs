@@ -655,6 +655,15 @@ namespace LMZa
             EnterInputMode(FEditColor, 7);
         }
 
+        //長押しで色コードをクリップボードへコピー
+        private void FEditColor_LongClick(object sender, View.LongClickEventArgs e)
+        {
+            string code = "#" + FEditColor.Text;
+            var clipboard = (Android.Content.ClipboardManager)GetSystemService(ClipboardService);
+            clipboard.PrimaryClip = ClipData.NewPlainText("color", code);
+            Toast.MakeText(this, code, ToastLength.Short).Show();
+        }
+
         private void EnterInputMode(TextView view, int id)
         {
             FInputView = view;

@@ -617,5 +617,133 @@ namespace LMZa
 			( Application as Global ).FMdxScanTask.Execute();
 			( Application as Global ).FMDXDialog.MdxScanEnabled = false;
 		}
+
+		// ファイルダイアログ (プレイリスト書き出し・読込、MDXフォルダ、ログ)
+		public static FileDialog FFileDialog;
+
+		// ファイルダイアログのOKボタン
+		public bool FileDialogEvent( FileDialogMode mode ) {
+			bool ret = false;
+			var playlist = ( Application as Global ).FPlaylist;
+			switch( mode ) {
+				case FileDialogMode.ExportPlaylist:
+					var data = GetSelectedPlaylistData();
+					if( data != null ) {
+						ret = playlist.Export( data, FFileDialog.ExportDir );
+					}
+					if( ret ) {
+						Common.MakeToast( GetString( Resource.String.message_export_done ), ToastLength.Short, true );
+					}
+					break;
+				case FileDialogMode.ImportPlaylist:
+					if( playlist == null ) break;
+					foreach( FileDialogData file in FFileDialog.ImportList ) {
+						if( ImportPlaylistFile( playlist, file ) ) {
+							ret = true;
+						}
+					}
+					playlist.Save();
+					break;
+				case FileDialogMode.SelectMDXDir:
+					ret = SetMDXDir( FFileDialog.ExportDir );
+					break;
+			}
+			return ret;
+		}
+
+		// 選択したファイル(M3U/M3U8/WPL)かメディアストアのプレイリスト("パス:ID:")を新しいプレイリストにする
+		bool ImportPlaylistFile( classPlaylist playlist, FileDialogData file ) {
+			var lines = new System.Collections.Generic.List<string>();
+			try {
+				string[] mediaStore = file.path.Split( ':' );
+				if( file.path.EndsWith( ":" ) && mediaStore.Length >= 3 ) {
+					long id = long.Parse( mediaStore[mediaStore.Length - 2] );
+					ICursor cursor = ContentResolver.Query( MediaStore.Audio.Playlists.Members.GetContentUri( "external", id ), new string[] { "audio_id" }, null, null, null );
+					if( cursor != null ) {
+						if( cursor.MoveToFirst() ) {
+							do {
+								lines.Add( cursor.GetLong( 0 ).ToString() );
+							} while( cursor.MoveToNext() );
+						}
+						cursor.Close();
+					}
+				} else {
+					string dir = System.IO.Path.GetDirectoryName( file.path );
+					string[] paths;
+					if( file.path.ToUpper().EndsWith( ".WPL" ) ) {
+						var doc = new HtmlDocument();
+						doc.Load( file.path );
+						var nodes = doc.DocumentNode.SelectNodes( "//media[@src]" );
+						paths = new string[nodes == null ? 0 : nodes.Count];
+						for( int i = 0; i < paths.Length; i++ ) {
+							paths[i] = HtmlEntity.DeEntitize( nodes[i].GetAttributeValue( "src", "" ) );
+						}
+					} else {
+						paths = File.ReadAllLines( file.path );
+					}
+					foreach( string line in paths ) {
+						string s = line.Trim().Replace( '\\', '/' );
+						if( s == "" || s.StartsWith( "#" ) ) continue;
+						lines.Add( s.StartsWith( "/" ) ? s : System.IO.Path.GetFullPath( System.IO.Path.Combine( dir, s ) ) );
+					}
+				}
+			} catch {
+				return false;
+			}
+
+			// パスの行は LoadUserPlaylistFile で曲に置き換わる
+			PlaylistTag tag = playlist.MakeNewPlaylist();
+			tag.Name = file.name.LastIndexOf( '.' ) > 0 ? file.name.Substring( 0, file.name.LastIndexOf( '.' ) ) : file.name;
+			File.WriteAllLines( System.Environment.GetFolderPath( System.Environment.SpecialFolder.Personal ) + "/" + classPlaylist.PLAYLIST_FILENAME + tag.ID.ToString() + ".M3U", lines );
+			tag.ClearMusicList();
+			playlist.AddPlaylist( tag );
+			tag.MusicCount = tag.MusicList.Count;
+			return true;
+		}
+
+		// プレイリストを書き出す (SAFで選んだフォルダ)
+		public bool ExportPlaylistBySAF( Android.Net.Uri uri ) {
+			var data = GetSelectedPlaylistData();
+			if( data == null ) return false;
+			var documentDir = Android.Support.V4.Provider.DocumentFile.FromTreeUri( this, uri );
+			bool ret = ( Application as Global ).FPlaylist.ExportBySAF( data, documentDir );
+			if( ret ) {
+				Common.MakeToast( GetString( Resource.String.message_export_done ), ToastLength.Short, true );
+			}
+			return ret;
+		}
+
+		// 選択中(編集中)のプレイリストの項目
+		MusicData GetSelectedPlaylistData() {
+			var playlist = ( Application as Global ).FPlaylist;
+			if( playlist == null || playlist.Selection == null ) return null;
+			return playlist.PlayListForListView.Find( m => m.ID == playlist.Selection.ID );
+		}
+
+		// プレイリスト編集モード(GEditMode)の表示に合わせる 終了時は選択を解除して保存
+		void EnterPlaylistEdit() {
+			var app = Application as Global;
+			var playlist = app.FPlaylist;
+			if( playlist != null ) {
+				app.FAllMusicList?.ForEach( m => m.Flag = false );
+				if( playlist.Selection != null ) {
+					if( app.GEditMode ) {
+						playlist.Selection.MusicList.ForEach( m => m.Flag = true );
+					} else {
+						playlist.Save();
+						playlist.SetSelection( null );
+					}
+				}
+			}
+			FSelectModeButton?.SetImageDrawable( app.GEditMode ? FBtnImageSelectOn : FBtnImageSelectOff );
+			if( SupportFragmentManager.Fragments == null ) return;
+			for( int i = 0; i < SupportFragmentManager.Fragments.Count; i++ ) {
+				var fragment = SupportFragmentManager.Fragments[i] as FragmentMusicList;
+				if( fragment != null && fragment.ListView != null ) {
+					fragment.InitListViewCheckedState();
+					fragment.Update();
+				}
+			}
+		}
 	}
 }

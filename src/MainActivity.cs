@@ -485,6 +485,41 @@ namespace LMZa
             }
             catch { }
         }
+        // EqualizerDialog から (true: 低音控えめ, false: カスタム) どちらもカスタム値として設定する
+        public void EqualizerSetFromEQDialog(bool ALessBass)
+        {
+            Android.Media.Audiofx.Equalizer wEQ = Global.Instance.FEQ;
+            if (wEQ == null)
+                return;
+            if (ALessBass)
+            {
+                // 250Hz未満の帯域を下限の半分まで下げる
+                short wLowerEQBand = wEQ.GetBandLevelRange()[0];
+                for (short wi = 0; wi < wEQ.NumberOfBands; wi++)
+                {
+                    if (wEQ.GetCenterFreq(wi) / 1000 < 250)
+                        wEQ.SetBandLevel(wi, (short)(wLowerEQBand / 2));
+                    else
+                        wEQ.SetBandLevel(wi, 0);
+                }
+            }
+            else if (!string.IsNullOrEmpty(Global.Instance.FCustomEQValues))
+            {
+                string[] wValues = Global.Instance.FCustomEQValues.Split(',');
+                for (short wi = 0; wi < wEQ.NumberOfBands && wi < wValues.Length; wi++)
+                {
+                    short wLevel;
+                    if (short.TryParse(wValues[wi], out wLevel))
+                        wEQ.SetBandLevel(wi, wLevel);
+                }
+            }
+            if (Global.Instance.FEQDataList != null)
+                UpdateCustomEQValues();
+            else
+                Global.Instance.FCustomEQValues = MakeEQValues();
+            Global.Instance.FCurrentEQPreset = (short)(wEQ.NumberOfPresets + 1);
+            SetEqualizer();
+        }
         private void SetEqualizer()
         {
             if (Global.Instance.FLMZaPlayer == null) return;

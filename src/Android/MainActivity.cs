@@ -243,6 +243,33 @@ namespace LMZa
         }
 
         /// <summary>
+        /// 再生対象(再生リストの元のタブとキュー名)を表示
+        /// </summary>
+        private void DispPlayTarget()
+        {
+            if (FPanelPlace == null)
+                return;
+
+            string tab;
+            switch (((Global)Application).FCurrentPlayListType)
+            {
+                case Global.PageType.ARTIST_CATEGORY: tab = GetString(Resource.String.ViewpagerTeaxtArtist); break;
+                case Global.PageType.ALBUM_CATEGORY: tab = GetString(Resource.String.ViewpagerTeaxtAlbum); break;
+                case Global.PageType.DIRECTORY: tab = GetString(Resource.String.ViewpagerTeaxtDirectory); break;
+                case Global.PageType.GENRE_CATEGORY: tab = GetString(Resource.String.ViewpagerTeaxtGenre); break;
+                case Global.PageType.PLAY: tab = GetString(Resource.String.ViewpagerTeaxtPlaylist); break;
+                default: tab = ""; break;
+            }
+            SolleVelQueue queue = ((Global)Application).FLMZaQueue;
+            string name = (queue != null && queue.Items.Count != 0) ? queue.Items[0].QueueName : ((Global)Application).FQueName;
+            if (tab == "" || string.IsNullOrEmpty(name))
+                FPanelPlace.Text = tab + name;
+            else
+                FPanelPlace.Text = tab + ":" + name;
+        }
+
+
+        /// <summary>
         /// Lボタン長押し→リストキャッシュを再読込み
         /// </summary>
         void BtnUpper_LongClick(object sender, Android.Views.View.LongClickEventArgs e)

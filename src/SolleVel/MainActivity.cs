@@ -1054,6 +1054,231 @@ namespace LMZa
         }
 
 
+        //メディアストアとMDXフォルダから曲リストを作り直す
+        public void ReloadMusicData()
+        {
+            Global app = (Global)this.Application;
+
+            app.FAllMusicList?.Clear();
+            app.FAllMusicList = null;
+            app.FArtistList.Clear();
+            app.FAlbumList.Clear();
+            app.FGenreList.Clear();
+            app.FDirList.Clear();
+            foreach (Dictionary<string, List<MusicData>> dic in new Dictionary<string, List<MusicData>>[] { app.FMusicByArtistList, app.FMusicByAlbumList, app.FMusicByGenreList, app.FFolderList })
+            {
+                if (dic != null)
+                {
+                    ClearListDictionary(dic);
+                }
+            }
+
+            getMusicContentsTask();
+
+            app.FCurrentArtistList = app.FArtistList;
+            app.FCurrentAlbumList = app.FAlbumList;
+            app.FCurrentGenreList = app.FGenreList;
+            app.FCurrentDirList = app.FDirList;
+
+            //プレイリストは曲データを参照しているので作り直す
+            if (app.FPlaylist != null)
+            {
+                app.FPlaylist = new classPlaylist(app.FAllMusicList, app.FAllMusicIDList, app);
+            }
+
+            if (SupportFragmentManager.Fragments != null)
+            {
+                foreach (Android.Support.V4.App.Fragment fragment in SupportFragmentManager.Fragments)
+                {
+                    FragmentMusicList frag = fragment as FragmentMusicList;
+                    if (frag != null && frag.ListView != null)
+                    {
+                        JumpToRoot(frag);
+                    }
+                }
+            }
+        }
+
+        //カテゴリ(APageType: 0=Artist,1=Album,3=Genre)のANameの曲を下の階層まで含めて返す
+        private List<MusicData> GetCategoryMusicList(int APageType, string AName)
+        {
+            List<MusicData> list = new List<MusicData>();
+            Dictionary<string, List<MusicData>> dictionary = GetCategoryDictionary(APageType);
+            if (dictionary == null || AName == null)
+            {
+                return list;
+            }
+            if (!dictionary.ContainsKey(AName))
+            {
+                //下の階層のカテゴリ名だけのときは、その名前で終わるパスを集める
+                foreach (string key in new List<string>(dictionary.Keys))
+                {
+                    if (key.EndsWith("\t" + AName))
+                    {
+                        list.AddRange(GetCategoryMusicList(APageType, key));
+                    }
+                }
+                return list;
+            }
+            foreach (MusicData AData in dictionary[AName])
+            {
+                if (AData.DataType == MusicDataType.Category)
+                {
+                    list.AddRange(GetCategoryMusicList(APageType, AData.AbsolutePath));
+                }
+                else
+                {
+                    list.Add(AData);
+                }
+            }
+            return list;
+        }
+
+        //フォルダAPathの曲を返す。ASubDirがtrueならサブフォルダの曲も含める
+        private List<MusicData> GetDirMusicList(string APath, bool ASubDir)
+        {
+            List<MusicData> list = new List<MusicData>();
+            Dictionary<string, List<MusicData>> dictionary = ((Global)this.Application).FFolderList;
+            if (dictionary == null || APath == null || !dictionary.ContainsKey(APath))
+            {
+                return list;
+            }
+            foreach (MusicData AData in dictionary[APath])
+            {
+                if (AData.DataType == MusicDataType.Directory)
+                {
+                    if (ASubDir)
+                    {
+                        list.AddRange(GetDirMusicList(AData.AbsolutePath, true));
+                    }
+                }
+                else
+                {
+                    list.Add(AData);
+                }
+            }
+            return list;
+        }
+
+        private Dictionary<string, List<MusicData>> GetCategoryDictionary(int APageType)
+        {
+            switch (APageType)
+            {
+                case Global.PageType.ARTIST_CATEGORY:
+                    return ((Global)this.Application).FMusicByArtistList;
+                case Global.PageType.ALBUM_CATEGORY:
+                    return ((Global)this.Application).FMusicByAlbumList;
+                case Global.PageType.GENRE_CATEGORY:
+                    return ((Global)this.Application).FMusicByGenreList;
+            }
+            return null;
+        }
+
+        //カテゴリのノードを開く・閉じる
+        //AAllLevel: 下の階層もすべて開く  AExpandOnly: 開いているときは閉じない
+        private void CategoryNodeClickProc(int APageType, int AIndex, bool AAllLevel, bool AExpandOnly)
+        {
+            List<MusicData> list;
+            switch (APageType)
+            {
+                case Global.PageType.ARTIST_CATEGORY:
+                    list = ((Global)this.Application).FArtistList;
+                    break;
+                case Global.PageType.ALBUM_CATEGORY:
+                    list = ((Global)this.Application).FAlbumList;
+                    break;
+                case Global.PageType.GENRE_CATEGORY:
+                    list = ((Global)this.Application).FGenreList;
+                    break;
+                default:
+                    return;
+            }
+            if (AIndex < 0 || AIndex >= list.Count || list[AIndex].DataType != MusicDataType.Category)
+            {
+                return;
+            }
+            MusicData node = list[AIndex];
+            if (node.Flag)
+            {
+                if (AExpandOnly)
+                {
+                    return;
+                }
+                //次の同じ階層か上の階層のカテゴリまでを消す（曲のLevelはフォルダの階層なので見ない）
+                int count = 0;
+                while (AIndex + 1 + count < list.Count)
+                {
+                    MusicData AData = list[AIndex + 1 + count];
+                    if (AData.DataType == MusicDataType.Category && AData.Level <= node.Level)
+                    {
+                        break;
+                    }
+                    count++;
+                }
+                list.RemoveRange(AIndex + 1, count);
+                node.Flag = false;
+            }
+            else
+            {
+                ExpandNode(list, GetCategoryDictionary(APageType), AIndex, AAllLevel);
+            }
+        }
+
+        //フォルダのノードを開く・閉じる AAllLevel: サブフォルダもすべて開く
+        private void DirectoryNodeClickProc(int AIndex, bool AAllLevel)
+        {
+            List<MusicData> list = ((Global)this.Application).FDirList;
+            if (AIndex < 0 || AIndex >= list.Count || list[AIndex].DataType != MusicDataType.Directory)
+            {
+                return;
+            }
+            MusicData node = list[AIndex];
+            if (node.Flag)
+            {
+                //フォルダの中身は下の階層
+                int count = 0;
+                while (AIndex + 1 + count < list.Count && list[AIndex + 1 + count].Level > node.Level)
+                {
+                    count++;
+                }
+                list.RemoveRange(AIndex + 1, count);
+                node.Flag = false;
+            }
+            else
+            {
+                ExpandNode(list, ((Global)this.Application).FFolderList, AIndex, AAllLevel);
+            }
+        }
+
+        //AIndexのノードの中身をその下に入れる。入れた数を返す
+        private int ExpandNode(List<MusicData> AList, Dictionary<string, List<MusicData>> ADictionary, int AIndex, bool AAllLevel)
+        {
+            MusicData node = AList[AIndex];
+            node.Flag = true;
+            if (ADictionary == null || !ADictionary.ContainsKey(node.AbsolutePath))
+            {
+                return 0;
+            }
+            List<MusicData> children = ADictionary[node.AbsolutePath];
+            AList.InsertRange(AIndex + 1, children);
+            int count = children.Count;
+            for (int i = AIndex + 1; i <= AIndex + count; i++)
+            {
+                MusicData AData = AList[i];
+                if (AData.DataType == node.DataType)
+                {
+                    AData.Flag = false;
+                    if (AAllLevel)
+                    {
+                        int added = ExpandNode(AList, ADictionary, i, true);
+                        count += added;
+                        i += added;
+                    }
+                }
+            }
+            return count;
+        }
+
         private void RefeshListCache()
         {
             using (Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(this))

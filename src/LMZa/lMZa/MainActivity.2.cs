@@ -59,6 +59,82 @@ namespace LMZa {
 			return CurrentFragment;
 		}
 
+		private FragmentMusicList getFragmentByType(FragementPage AType) {
+			if (SupportFragmentManager.Fragments == null) {
+				return null;
+			}
+			for (int i = 0; i < SupportFragmentManager.Fragments.Count; i++) {
+				var Fragment = SupportFragmentManager.Fragments[i] as FragmentMusicList;
+				if (Fragment != null && Fragment.Type == (int)AType) {
+					return Fragment;
+				}
+			}
+			return null;
+		}
+
+		// リストの表示中の曲(再生中の曲)を合わせる
+		public void setListViewSelection() {
+			if (SupportFragmentManager.Fragments == null) {
+				return;
+			}
+			for (int i = 0; i < SupportFragmentManager.Fragments.Count; i++) {
+				var Fragment = SupportFragmentManager.Fragments[i] as FragmentMusicList;
+				if (Fragment != null && Fragment.ListView != null && Fragment.ListView.Adapter != null) {
+					Fragment.SelectedItem = Global.Instance.FCurrentPlayData;
+				}
+			}
+		}
+
+		// 現在のタブで指定の曲を表示する(カテゴリ・フォルダを開いてスクロール)
+		private void SelectData(MusicData AData) {
+			var CurrentFragment = getCurrentFragment();
+			if (AData == null || CurrentFragment == null) return;
+			List<MusicData> list = null;
+			int start = 0;
+			switch (CurrentFragment.Type) {
+				case Global.PageType.PLAY:
+					list = Global.Instance.FCurrentPlayList;
+					break;
+				case Global.PageType.DIRECTORY:
+					list = Global.Instance.FDirList;
+					string[] dirs = AData.AbsolutePath.Split('/');
+					string DirPath = "";
+					for (int i = 1; i < dirs.Length - 1; i++) {
+						DirPath = DirPath + "/" + dirs[i];
+						int pos = list.FindIndex(start, m => m.DataType == MusicDataType.Directory && m.AbsolutePath == DirPath);
+						if (pos < 0) break;
+						if (!list[pos].Flag) DirectoryNodeClickProc(pos, false);
+						start = pos + 1;
+					}
+					break;
+				case Global.PageType.ARTIST_CATEGORY:
+				case Global.PageType.ALBUM_CATEGORY:
+				case Global.PageType.GENRE_CATEGORY:
+					switch (CurrentFragment.Type) {
+						case Global.PageType.ARTIST_CATEGORY: list = Global.Instance.FArtistList; break;
+						case Global.PageType.ALBUM_CATEGORY: list = Global.Instance.FAlbumList; break;
+						default: list = Global.Instance.FGenreList; break;
+					}
+					string[] names = GetCategoryPath(CurrentFragment.Type, AData).Split('\t');
+					string CategoryPath = "";
+					for (int i = 0; i < names.Length; i++) {
+						CategoryPath = (i == 0) ? names[0] : CategoryPath + "\t" + names[i];
+						int level = i;
+						int pos = list.FindIndex(start, m => m.DataType == MusicDataType.Category && m.Level == level && m.AbsolutePath == CategoryPath);
+						if (pos < 0) break;
+						CategoryNodeClickProc(CurrentFragment.Type, pos, false, true);
+						start = pos + 1;
+					}
+					break;
+			}
+			if (list == null) return;
+			CurrentFragment.CurrentMusicList = list;
+			int index = list.IndexOf(AData);
+			if (index < 0) return;
+			CurrentFragment.SelectedItem = AData;
+			CurrentFragment.ListView.SetSelection(index);
+		}
+
 		private void Button_Upper(object sender, System.EventArgs e) {
 			try {
 				FragmentMusicList CurrentFragment = getCurrentFragment();
@@ -265,6 +341,97 @@ namespace LMZa {
 			SetCurrentPlayList(Global.Instance.FCurrentPlayList, true);
 		}
 
+		// リストのAPosition番目の曲から再生する
+		// ADontMakePlaylist: AListをそのまま再生リストにする(falseならカテゴリ・フォルダを除いた曲のリストを作る)
+		private void playCurrentListPosMusic(List<MusicData> AList, int APosition, bool ADontMakePlaylist = false, int ASeekPosition = 0, bool ADoPlay = true) {
+			if (AList == null || APosition < 0 || APosition >= AList.Count) return;
+			var LMZaService = Global.Instance.FLMZaPlayer;
+			if (LMZaService == null) return;
+			List<MusicData> WorkList = AList;
+			int Position = APosition;
+			if (!ADontMakePlaylist) {
+				var Data = AList[APosition];
+				WorkList = AList.FindAll(m => IsPlayableSong(m));
+				Position = WorkList.IndexOf(Data);
+			}
+			if (Position < 0 || IsListHaveNoPlayableSong(WorkList)) return;
+
+			ResumeVisualizer();
+			LMZaService.PlayList(WorkList, Position, ASeekPosition, ADoPlay);
+			SetCurrentPlayList(WorkList, true);
+			Global.Instance.FCurrentPlayListPosition = Position;
+			Global.Instance.FCurrentPosition = ASeekPosition;
+			dispPosition();
+			DispPlayTarget();
+		}
+
+		private bool IsPlayableSong(MusicData AData) {
+			return (AData.DataType == MusicDataType.MediaStoreMusic || AData.DataType == MusicDataType.DirectoryMusic) && !string.IsNullOrEmpty(AData.AbsolutePath);
+		}
+
+		// 再生できる曲が一曲もなければtrue(メッセージを出す)
+		private bool IsListHaveNoPlayableSong(List<MusicData> AList) {
+			if (AList != null && AList.Exists(m => IsPlayableSong(m))) {
+				return false;
+			}
+			Toast.MakeText(this, Resource.String.str_messageIfItemIsNull, ToastLength.Short).Show();
+			return true;
+		}
+
+		// 再生リストの全長(秒)
+		private void CalcFCurrentPlayListDuration() {
+			int Duration = 0;
+			if (Global.Instance.FCurrentPlayList != null) {
+				for (var i = 0; i < Global.Instance.FCurrentPlayList.Count; i++) {
+					Duration += Global.Instance.FCurrentPlayList[i].Duration / 1000;
+				}
+			}
+			Global.Instance.FCurrentPlayListDuration = Duration;
+		}
+
+		// リストの曲からキュー名を決める(全曲が同じアーティスト等ならその名前)
+		private void SetQueueName(List<MusicData> AList) {
+			if (AList == null || AList.Count == 0) return;
+			var First = AList[0];
+			string Name;
+			switch (Global.Instance.FCurrentPlayListType) {
+				case Global.PageType.ARTIST_CATEGORY:
+					Name = AList.TrueForAll(m => m.Artist == First.Artist) ? First.Artist : Resources.GetString(Resource.String.SongTypeAllDir).Replace("%1", Resources.GetString(Resource.String.SongTypeArtist));
+					break;
+				case Global.PageType.ALBUM_CATEGORY:
+					Name = AList.TrueForAll(m => m.Album == First.Album) ? First.Album : Resources.GetString(Resource.String.SongTypeAllDir).Replace("%1", Resources.GetString(Resource.String.SongTypeAlbum));
+					break;
+				case Global.PageType.GENRE_CATEGORY:
+					Name = AList.TrueForAll(m => m.Genre == First.Genre) ? First.Genre : Resources.GetString(Resource.String.SongTypeAllDir).Replace("%1", Resources.GetString(Resource.String.SongTypeGenre));
+					break;
+				case Global.PageType.DIRECTORY:
+					string Dir = System.IO.Path.GetDirectoryName(First.AbsolutePath);
+					Name = AList.TrueForAll(m => System.IO.Path.GetDirectoryName(m.AbsolutePath) == Dir) ? System.IO.Path.GetFileName(Dir) : Resources.GetString(Resource.String.ViewpagerTeaxtDirectory);
+					break;
+				default:
+					Name = Resources.GetString(Resource.String.HistQueueTab);
+					break;
+			}
+			Global.Instance.FQueName = Name;
+		}
+
+		// キューの曲で新しいプレイリストを作る
+		public void MakePlaylistFromQueue(List<MusicData> AList, int ADuration, int ACount, string AQueueName) {
+			var Playlist = Global.Instance.FPlaylist;
+			if (Playlist == null || IsListHaveNoPlayableSong(AList)) return;
+			PlaylistTag Tag = Playlist.MakeNewPlaylist();
+			if (!string.IsNullOrEmpty(AQueueName)) {
+				Tag.Name = AQueueName;
+			}
+			Tag.MusicList.AddRange(AList);
+			Tag.Duration = ADuration;
+			Tag.MusicCount = ACount;
+			Tag.Update = true;
+			Playlist.AddPlaylist(Tag);
+			Playlist.Save();
+			(FDrawerListView?.Adapter as BaseAdapter)?.NotifyDataSetChanged();
+		}
+
 		public List<MusicData> makeShuffleList(List<MusicData> ASrcList, bool AUseParam = false) {
 			var InnerList = new List<MusicData>();
 			if (ASrcList == null) return InnerList;
@@ -454,6 +621,43 @@ namespace LMZa {
 				args.PutInt("FragType", getCurrentFragment().Type);
 				FMenuDialog.Arguments = args;
 				FMenuDialog.Show(this.SupportFragmentManager, "menuDialog");
+			}
+		}
+		// 検索ダイアログ AKeyword が "" でなければすぐに検索する
+		public void dispSearchDialog(string AKeyword) {
+			if (Global.Instance.FSearchDialog == null) {
+				Global.Instance.FSearchDialog = new SearchDialog();
+			}
+			using (var args = new Bundle()) {
+				args.PutString("keyword", AKeyword ?? "");
+				Global.Instance.FSearchDialog.Arguments = args;
+				Global.Instance.FSearchDialog.Show(this.SupportFragmentManager, "searchDialog");
+			}
+		}
+		// 検索結果のタップ (Global.FSearchAction 0:今すぐ再生 1:次に再生 2:キューの最後に追加)
+		public void SelectedFromSearch(MusicData AData) {
+			if (AData == null) return;
+			if (Locked) {
+				Toast.MakeText(this, Resource.String.str_messageIfLocked, ToastLength.Short).Show();
+				return;
+			}
+			Global.Instance.FLMZaFavorites?.CalcScore(AData.ID, FavorEvalAction.Search);
+			if (Global.Instance.FCurrentPlayList == null || Global.Instance.FCurrentPlayList.Count == 0) {
+				var list = new List<MusicData>();
+				list.Add(AData);
+				playCurrentListPosMusic(list, 0, true, 0, Global.Instance.FSearchAction == 0);
+				return;
+			}
+			switch (Global.Instance.FSearchAction) {
+				case 0:
+					InsertCurrentPlayList(AData, 0, true);
+					break;
+				case 1:
+					InsertCurrentPlayList(AData, 0, false);
+					break;
+				default:
+					AddCurrentPlayList(AData);
+					break;
 			}
 		}
 		private void Dispose_MenuList() {

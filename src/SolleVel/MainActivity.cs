@@ -1083,6 +1083,7 @@ namespace LMZa
             //プレイリストは曲データを参照しているので作り直す
             if (app.FPlaylist != null)
             {
+                app.FPlaylist.Save();
                 app.FPlaylist = new classPlaylist(app.FAllMusicList, app.FAllMusicIDList, app);
             }
 

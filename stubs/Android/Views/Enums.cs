@@ -98,16 +98,6 @@ namespace Android.Views
 		ApplicationOverlay = 2038,
 	}
 
-	[Flags]
-	public enum SoftInput
-	{
-		StateUnspecified = 0,
-		StateHidden = 2,
-		AdjustResize = 16,
-		AdjustPan = 32,
-		AdjustNothing = 48,
-	}
-
 	public enum LayerType
 	{
 		None = 0,

@@ -1,0 +1,15 @@
+// Stand-in for Mono.Android's Android.Views.SoftInput: how a window makes room for the soft keyboard.
+using System;
+
+namespace Android.Views
+{
+	[Flags]
+	public enum SoftInput
+	{
+		StateUnspecified = 0,
+		StateHidden = 2,
+		AdjustResize = 16,
+		AdjustPan = 32,
+		AdjustNothing = 48,
+	}
+}

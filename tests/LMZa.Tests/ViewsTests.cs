@@ -50,6 +50,25 @@ namespace LMZa.Tests
 			Assert.NotSame(title, row.FindViewById(Resource.Id.title));
 		}
 
+		[Fact]
+		public void EveryShippedLayoutInflates()
+		{
+			var activity = new Android.App.Activity();
+			var failures = new List<string>();
+			foreach (var field in typeof(Resource.Layout).GetFields())
+			{
+				string file = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "layout", field.Name + ".xml");
+				if (field.Name == LayoutName || !File.Exists(file)) continue;
+				try { LayoutInflater.From(activity).Inflate((int)field.GetValue(null), null); }
+				catch (InflateException e) when (e.Message.StartsWith("Error inflating class LMZa.") && e.Message.EndsWith("class not found"))
+				{
+					// an app class not joined to the build yet
+				}
+				catch (Exception e) { failures.Add(field.Name + ": " + e); }
+			}
+			Assert.True(failures.Count == 0, string.Join("\n", failures));
+		}
+
 		class Rows : BaseAdapter<string>
 		{
 			public List<string> Items = new List<string> { "a", "b", "c" };

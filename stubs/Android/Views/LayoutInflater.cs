@@ -156,7 +156,8 @@ namespace Android.Views
 					foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
 						if ((t = asm.GetType(name)) != null) break;
 				}
-				if (t == null || !typeof(View).IsAssignableFrom(t)) throw new InflateException("Error inflating class " + name);
+				if (t == null) throw new InflateException("Error inflating class " + name + ": class not found");
+				if (!typeof(View).IsAssignableFrom(t)) throw new InflateException("Error inflating class " + name + ": not a view");
 				return FTypes[name] = t;
 			}
 		}

@@ -193,6 +193,7 @@ namespace Android.Widget
 				FChecked = value;
 				FListener?.OnCheckedChanged(this, value);
 				CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+				if (value && this is RadioButton radio && radio.Group != null) radio.Group.OnButtonChecked(radio);
 			}
 		}
 
@@ -232,6 +233,16 @@ namespace Android.Widget
 		public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public RadioButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
+		internal RadioGroup Group
+		{
+			get
+			{
+				for (var p = Parent; p != null; p = p.Parent)
+					if (p is RadioGroup g) return g;
+				return null;
+			}
+		}
+
 		// A radio button is only checked by a click, never unchecked.
 		public override void Toggle()
 		{
@@ -247,5 +258,66 @@ namespace Android.Widget
 
 		public Drawable ThumbDrawable { get; set; } = new ColorDrawable();
 		public Drawable TrackDrawable { get; set; } = new ColorDrawable();
+	}
+}
+
+namespace Android.Widget
+{
+	// Radio buttons under it check one at a time: checking one unchecks the others; CheckedChange tells the id.
+	public partial class RadioGroup : LinearLayout
+	{
+		IOnCheckedChangeListener FListener;
+		bool FChanging;
+
+		public RadioGroup(Context context) : base(context) { Orientation = Orientation.Vertical; }
+		public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = Orientation.Vertical; }
+
+		public int CheckedRadioButtonId { get; private set; } = NoId;
+
+		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+		public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) { FListener = listener; }
+
+		public void Check(int id)
+		{
+			if (id == NoId) { ClearCheck(); return; }
+			if (FindViewById(id) is RadioButton b) b.Checked = true;
+		}
+
+		public void ClearCheck()
+		{
+			foreach (var v in Descendants())
+				if (v is RadioButton b) b.Checked = false;
+			Changed(NoId);
+		}
+
+		internal void OnButtonChecked(RadioButton button)
+		{
+			if (FChanging) return;
+			FChanging = true;
+			foreach (var v in Descendants())
+				if (v is RadioButton b && b != button) b.Checked = false;
+			FChanging = false;
+			Changed(button.Id);
+		}
+
+		void Changed(int id)
+		{
+			if (id == CheckedRadioButtonId) return;
+			CheckedRadioButtonId = id;
+			FListener?.OnCheckedChanged(this, id);
+			CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
+		}
+
+		public partial interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
+		{
+			void OnCheckedChanged(RadioGroup group, int checkedId);
+		}
+
+		public partial class CheckedChangeEventArgs : EventArgs
+		{
+			public CheckedChangeEventArgs(int checkedId) { CheckedId = checkedId; }
+			public int CheckedId { get; }
+		}
 	}
 }

@@ -164,7 +164,13 @@ namespace Android.Views
 
 		public View FindViewById(int id) => FindViewTraversal(id);
 
-		public T FindViewById<T>(int id) where T : View => FindViewTraversal(id) as T;
+		// As Xamarin's, a view of another class than T is an error (a layout that does not match the code).
+		public T FindViewById<T>(int id) where T : View
+		{
+			var v = FindViewTraversal(id);
+			if (v == null || v is T) return (T)v;
+			throw new InvalidCastException($"View '{AppResources.NameOf("Id", id) ?? id.ToString()}' is {v.GetType().FullName}, not {typeof(T).FullName}");
+		}
 
 		public View FindViewWithTag(Java.Lang.Object tag) => FindViewWithTagTraversal(tag);
 

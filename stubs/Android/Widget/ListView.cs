@@ -208,6 +208,7 @@ namespace Android.Widget
 		protected AbsSpinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 
 		public override ISpinnerAdapter Adapter { get => base.Adapter; set => base.Adapter = value; }
+		public override View SelectedView => GetChildAt(0);
 
 		// A new adapter with items selects its first item, and says so as Android does on the next layout.
 		internal override void OnAdapterChanged()

@@ -134,10 +134,16 @@ namespace Android.Widget
 		public static string Texts(View view)
 		{
 			var texts = new List<string>();
-			if (view != null)
-				foreach (var v in view.Descendants())
-					if (v is TextView t && t.Visibility == ViewStates.Visible && !string.IsNullOrEmpty(t.Text)) texts.Add(t.Text);
+			Collect(view, texts);
 			return string.Join(" | ", texts);
+		}
+
+		static void Collect(View view, List<string> texts)
+		{
+			if (view == null || view.Visibility != ViewStates.Visible) return;
+			if (view is TextView t && !string.IsNullOrEmpty(t.Text)) texts.Add(t.Text);
+			if (view is ViewGroup g)
+				for (int i = 0; i < g.ChildCount; i++) Collect(g.GetChildAt(i), texts);
 		}
 	}
 }

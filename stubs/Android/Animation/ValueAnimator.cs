@@ -15,7 +15,9 @@ namespace Android.Animation
 	public partial class ArgbEvaluator : Java.Lang.Object, ITypeEvaluator
 	{
 		public Java.Lang.Object Evaluate(float fraction, Java.Lang.Object startValue, Java.Lang.Object endValue)
-			=> new Boxed(Blend(fraction, Boxed.Int(startValue), Boxed.Int(endValue)));
+			=> Blend(fraction, Int(startValue), Int(endValue));
+
+		static int Int(Java.Lang.Object o) => o is Java.Lang.Integer i ? (int)i : 0;
 
 		internal static int Blend(float fraction, int start, int end)
 		{
@@ -37,13 +39,11 @@ namespace Android.Animation
 
 		readonly List<IAnimatorUpdateListener> FListeners = new List<IAnimatorUpdateListener>();
 		int[] FInts;
-		float[] FFloats;
 		ITypeEvaluator FEvaluator;
 
 		public ValueAnimator() { }
 
 		public static ValueAnimator OfInt(params int[] values) { var a = new ValueAnimator(); a.SetIntValues(values); return a; }
-		public static ValueAnimator OfFloat(params float[] values) { var a = new ValueAnimator(); a.SetFloatValues(values); return a; }
 
 		public long Duration { get; private set; } = 300;
 		public int RepeatCount { get; set; }
@@ -55,8 +55,7 @@ namespace Android.Animation
 
 		public event EventHandler<AnimatorUpdateEventArgs> Update;
 
-		public void SetIntValues(params int[] values) { FInts = values; FFloats = null; }
-		public void SetFloatValues(params float[] values) { FFloats = values; FInts = null; }
+		public void SetIntValues(params int[] values) { FInts = values; }
 		public void SetEvaluator(ITypeEvaluator value) { FEvaluator = value; }
 		public ValueAnimator SetDuration(long duration) { Duration = duration; return this; }
 		public void AddUpdateListener(IAnimatorUpdateListener listener) { FListeners.Add(listener); }
@@ -76,12 +75,7 @@ namespace Android.Animation
 			{
 				int from = FInts.Length > 1 ? FInts[0] : 0, to = FInts[FInts.Length - 1];
 				int v = FEvaluator is ArgbEvaluator ? ArgbEvaluator.Blend(fraction, from, to) : from + (int)((to - from) * fraction);
-				AnimatedValue = new Boxed(v);
-			}
-			else if (FFloats != null && FFloats.Length > 0)
-			{
-				float from = FFloats.Length > 1 ? FFloats[0] : 0, to = FFloats[FFloats.Length - 1];
-				AnimatedValue = new Boxed(from + (to - from) * fraction);
+				AnimatedValue = v;
 			}
 			foreach (var l in FListeners.ToArray()) l.OnAnimationUpdate(this);
 			Update?.Invoke(this, new AnimatorUpdateEventArgs(this));
@@ -97,15 +91,6 @@ namespace Android.Animation
 			public AnimatorUpdateEventArgs(ValueAnimator animation) { Animation = animation; }
 			public ValueAnimator Animation { get; }
 		}
-	}
-
-	// A number as a Java object (until the Java side's boxed numbers are here).
-	internal sealed class Boxed : Java.Lang.Object
-	{
-		public Boxed(object value) { Value = value; }
-		public object Value { get; }
-		public static int Int(Java.Lang.Object o) => o is Boxed b ? System.Convert.ToInt32(b.Value) : 0;
-		public override string ToString() => System.Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	// The animation of a layout's changes; plain.

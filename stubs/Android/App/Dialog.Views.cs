@@ -8,7 +8,7 @@ namespace Android.App
 	{
 		Window FWindow;
 
-		public virtual Window Window => FWindow ??= new Window(null);
+		public virtual Window Window => FWindow ??= new Window(Context);
 
 		public virtual void SetContentView(View view) { Window.SetContentView(view); }
 		public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) { Window.SetContentView(view, @params); }

@@ -103,6 +103,14 @@ namespace Android.Widget
 
 		public int ColumnCount { get; set; }
 		public int RowCount { get; set; }
+
+		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams();
+
+		public new partial class LayoutParams : MarginLayoutParams
+		{
+			public LayoutParams() : base(WrapContent, WrapContent) { }
+			public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
+		}
 	}
 
 	public partial class ScrollView : FrameLayout

@@ -112,6 +112,9 @@ namespace Android.Widget
 		public static Toast MakeText(Context context, string text, ToastLength duration)
 			=> new Toast(context) { Text = text, Duration = duration };
 
+		public static Toast MakeText(Context context, int resId, ToastLength duration)
+			=> MakeText(context, context.GetString(resId), duration);
+
 		public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration)
 			=> MakeText(context, text?.ToString(), duration);
 

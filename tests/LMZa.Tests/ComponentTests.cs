@@ -67,6 +67,36 @@ namespace LMZa.Tests
 			public override void OnDetach() { Log.Add("page detach"); }
 		}
 
+		public class Tab : Android.Support.V4.App.Fragment
+		{
+			public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle b)
+			{
+				return new Android.Widget.TextView(Activity) { Text = "tab " + Arguments.GetInt("n") };
+			}
+			public override void OnResume() { Log.Add("tab resume " + Arguments.GetInt("n")); }
+		}
+
+		sealed class Tabs : Android.Support.V4.App.FragmentPagerAdapter
+		{
+			public Tabs(Android.Support.V4.App.FragmentManager fm) : base(fm) { }
+			public override int Count => 2;
+			public override Android.Support.V4.App.Fragment GetItem(int position)
+			{
+				Tab t = new Tab { Arguments = new Bundle() };
+				t.Arguments.PutInt("n", position);
+				return t;
+			}
+		}
+
+		public class Paged : Android.Support.V7.App.AppCompatActivity
+		{
+			protected override void OnCreate(Bundle b)
+			{
+				SetContentView(Resource.Layout.main);
+				FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager).Adapter = new Tabs(SupportFragmentManager);
+			}
+		}
+
 		static T Start<T>(Context from, Intent intent) where T : Activity
 		{
 			from.StartActivity(intent);
@@ -124,6 +154,19 @@ namespace LMZa.Tests
 			Host.Application.UnregisterReceiver(r);
 
 			Assert.Equal(new[] { "received a.b.PING" }, Log);
+		}
+
+		[Fact]
+		public void AFragmentPagerAdaptersPagesFollowTheActivityIntoTheirPager()
+		{
+			Log.Clear();
+			Paged a = Start<Paged>(Host.Application, new Intent(Host.Application, typeof(Paged)));
+			Android.Support.V4.View.ViewPager pager = a.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
+
+			Assert.Equal(new[] { "tab resume 0", "tab resume 1" }, Log);
+			Assert.Equal("tab 1", ((Android.Widget.TextView)pager.GetChildAt(1)).Text);
+			a.Finish();
+			Looper.MainLooper.RunUntilIdle();
 		}
 
 		[Fact]

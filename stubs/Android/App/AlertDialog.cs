@@ -112,6 +112,9 @@ namespace Android.App
 			StringBuilder b = new StringBuilder("[dialog] ").Append(title);
 			if (Message != null)
 				b.AppendLine().Append("  ").Append(Message);
+			string texts = View == null ? "" : Android.Widget.Screen.Texts(View);
+			if (texts.Length > 0)
+				b.AppendLine().Append("  ").Append(texts);
 			if (Items != null)
 				for (int i = 0; i < Items.Length; i++)
 					b.AppendLine().Append("  ").Append(i).Append(": ").Append(Items[i]);

@@ -77,10 +77,13 @@ namespace Android.App
 			ShowEvent?.Invoke(this, EventArgs.Empty);
 		}
 
-		// What the screen shows of the dialog (printed by Show).
+		// What the screen shows of the dialog (printed by Show): its title and the texts of its content.
 		internal virtual string Describe()
 		{
-			return Alert != null ? Alert.Describe(title) : "[dialog] " + title;
+			if (Alert != null)
+				return Alert.Describe(title);
+			string texts = Android.Widget.Screen.Texts(Window.DecorView);
+			return "[dialog] " + title + (texts.Length > 0 ? (title != null ? " | " : "") + texts : "");
 		}
 
 		// Presses a button of an alert dialog (DialogButtonType: Positive -1, Negative -2, Neutral -3) or picks

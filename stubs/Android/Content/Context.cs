@@ -80,6 +80,11 @@ namespace Android.Content
 			return new[] { Folder(path) };
 		}
 
+		public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+		{
+			return Resources.GetDrawable(id);
+		}
+
 		public string GetString(int resId)
 		{
 			return Resources.GetString(resId);
@@ -95,13 +100,19 @@ namespace Android.Content
 			return SharedPreferences.Open(name);
 		}
 
-		// One service object per name for the process. The names the views and media parts answer come through
-		// their partial methods.
+		// The system's services: one object per name for the process; those of the views and media parts come
+		// through their partial methods.
 		public virtual Java.Lang.Object GetSystemService(string name)
 		{
+			Java.Lang.Object service = null;
+			GetViewsService(name, ref service);
+			if (service == null)
+				GetMediaService(name, ref service);
+			if (service != null)
+				return service;
 			lock (services)
 			{
-				if (services.TryGetValue(name, out Java.Lang.Object service))
+				if (services.TryGetValue(name, out service))
 					return service;
 				switch (name)
 				{
@@ -110,10 +121,6 @@ namespace Android.Content
 					case PowerService: service = new Android.OS.PowerManager(); break;
 					case StorageService: service = new Android.OS.Storage.StorageManager(); break;
 				}
-				if (service == null)
-					GetViewsService(name, ref service);
-				if (service == null)
-					GetMediaService(name, ref service);
 				if (service != null)
 					services[name] = service;
 				return service;

@@ -146,6 +146,31 @@ namespace Android.Content.Res
 			return Find("Array", "string-array", id).Elements("item").Select(Text).ToArray();
 		}
 
+		// Drawables are not drawn: each is a placeholder that knows its resource (Android throws for an id it
+		// does not have, so does the stand-in).
+		public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+		{
+			string name = NameOf("Drawable", id) ?? NameOf("Mipmap", id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+			return new ResourceDrawable(id, name);
+		}
+
+		internal sealed class ResourceDrawable : Android.Graphics.Drawables.Drawable
+		{
+			public ResourceDrawable(int id, string name)
+			{
+				Id = id;
+				Name = name;
+			}
+
+			public int Id { get; }
+
+			public string Name { get; }
+
+			public override void Draw(Android.Graphics.Canvas canvas)
+			{
+			}
+		}
+
 		public int[] GetIntArray(int id)
 		{
 			return Find("Array", "integer-array", id).Elements("item").Select(e => int.Parse(e.Value.Trim(), CultureInfo.InvariantCulture)).ToArray();

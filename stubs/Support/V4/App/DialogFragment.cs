@@ -98,11 +98,8 @@ namespace Android.Support.V4.App
 			}
 			base.PerformCreateView();
 			if (dialog != null && View != null)
-				SetDialogContent(dialog, View);
+				dialog.SetContentView(View);
 		}
-
-		// The views part puts the fragment's view into its dialog (Dialog.SetContentView).
-		partial void SetDialogContent(Android.App.Dialog dialog, Android.Views.View view);
 
 		internal override void PerformStart()
 		{

@@ -22,6 +22,7 @@ namespace Android.Support.V4.App
 		internal State state;
 		internal FragmentManager manager;
 		internal int containerViewId;
+		internal Android.Views.ViewGroup container;
 		internal bool removing;
 		FragmentActivity activity;
 
@@ -164,18 +165,20 @@ namespace Android.Support.V4.App
 		internal virtual void PerformDestroyView()
 		{
 			OnDestroyView();
-			manager?.DetachView(this, View);
+			if (View != null)
+				(View.Parent as Android.Views.ViewGroup)?.RemoveView(View);
 			View = null;
 		}
 
 		internal virtual void PerformCreateView()
 		{
 			Android.Views.LayoutInflater inflater = activity.GetSystemService(Context.LayoutInflaterService) as Android.Views.LayoutInflater;
-			Android.Views.ViewGroup container = manager?.Container(containerViewId);
-			View = OnCreateView(inflater, container, null);
+			Android.Views.ViewGroup parent = manager?.Container(this);
+			View = OnCreateView(inflater, parent, null);
 			if (View != null)
 			{
-				manager?.AttachView(container, View);
+				if (parent != null && View.Parent == null)
+					parent.AddView(View);
 				OnViewCreated(View, null);
 			}
 		}

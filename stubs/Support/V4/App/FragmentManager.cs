@@ -114,34 +114,14 @@ namespace Android.Support.V4.App
 			added.Clear();
 		}
 
-		// Where a fragment's view goes: the view with the container id in the activity's layout. The views
-		// part finds and fills it (a partial method of its own); without it fragments have no container.
-		internal Android.Views.ViewGroup Container(int containerViewId)
+		// Where a fragment's view goes: the container it was given (a ViewPager's page), else the view with its
+		// container id in the activity's layout.
+		internal Android.Views.ViewGroup Container(Fragment f)
 		{
-			Android.Views.ViewGroup container = null;
-			if (containerViewId != 0)
-				FindContainer(containerViewId, ref container);
-			return container;
+			if (f.container != null)
+				return f.container;
+			return f.containerViewId != 0 ? host.FindViewById(f.containerViewId) as Android.Views.ViewGroup : null;
 		}
-
-		internal void AttachView(Android.Views.ViewGroup container, Android.Views.View view)
-		{
-			if (container != null)
-				AddToContainer(container, view);
-		}
-
-		internal void DetachView(Fragment f, Android.Views.View view)
-		{
-			Android.Views.ViewGroup container = Container(f.containerViewId);
-			if (container != null && view != null)
-				RemoveFromContainer(container, view);
-		}
-
-		partial void FindContainer(int containerViewId, ref Android.Views.ViewGroup container);
-
-		partial void AddToContainer(Android.Views.ViewGroup container, Android.Views.View view);
-
-		partial void RemoveFromContainer(Android.Views.ViewGroup container, Android.Views.View view);
 
 		internal FragmentActivity Host
 		{

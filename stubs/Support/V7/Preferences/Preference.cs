@@ -392,6 +392,11 @@ namespace Android.Support.V7.Preferences
 		{
 			get { return itemView; }
 		}
+
+		public Android.Views.View FindViewById(int id)
+		{
+			return itemView.FindViewById(id);
+		}
 	}
 
 	public partial class PreferenceManager : Java.Lang.Object

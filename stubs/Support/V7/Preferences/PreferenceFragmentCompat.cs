@@ -103,7 +103,7 @@ namespace Android.Support.V7.Preferences
 			}
 		}
 
-		// An alert dialog with the preference's title, its layout (made by the views part) and OK / Cancel.
+		// An alert dialog with the preference's title, its layout and OK / Cancel.
 		public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
 		{
 			positive = false;
@@ -114,7 +114,7 @@ namespace Android.Support.V7.Preferences
 				.SetNegativeButton("Cancel", (s, e) => positive = false);
 			Android.Views.View view = null;
 			if (pref != null && pref.DialogLayoutResource != 0)
-				InflateDialogView(pref.DialogLayoutResource, ref view);
+				view = Android.Views.LayoutInflater.From(Activity).Inflate(pref.DialogLayoutResource, null);
 			if (view != null)
 			{
 				OnBindDialogView(view);
@@ -122,9 +122,6 @@ namespace Android.Support.V7.Preferences
 			}
 			return builder.Create();
 		}
-
-		// The views part makes the dialog's view from its layout (LayoutInflater).
-		partial void InflateDialogView(int layoutResId, ref Android.Views.View view);
 
 		protected virtual void OnBindDialogView(Android.Views.View view)
 		{

@@ -6,6 +6,7 @@ namespace Android
 	{
 		public sealed partial class Attribute
 		{
+			public const int StateChecked = 16842912;
 			public const int StatePressed = 16842919;
 		}
 

@@ -231,9 +231,30 @@ namespace Android.App
 
 		// --- broadcasts ---
 
-		internal static void RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
+		// The sticky broadcast of the stand-in device: its battery, full and charging.
+		static Intent Sticky(IntentFilter filter)
 		{
+			if (!filter.Matches(Intent.ActionBatteryChanged))
+				return null;
+			Intent battery = new Intent(Intent.ActionBatteryChanged);
+			battery.PutExtra(BatteryManager.ExtraLevel, 100);
+			battery.PutExtra(BatteryManager.ExtraScale, 100);
+			battery.PutExtra(BatteryManager.ExtraStatus, (int)BatteryStatus.Full);
+			battery.PutExtra(BatteryManager.ExtraPlugged, (int)BatteryPlugged.Usb);
+			return battery;
+		}
+
+		// Registers the receiver (none: only asks for the sticky broadcast); a sticky broadcast the filter takes
+		// is returned and delivered to the receiver, as Android does.
+		internal static Intent RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
+		{
+			Intent sticky = Sticky(filter);
+			if (receiver == null)
+				return sticky;
 			receivers.Add(new Registration { Receiver = receiver, Filter = filter, Context = context });
+			if (sticky != null)
+				H.Post(() => receiver.OnReceive(context, sticky));
+			return sticky;
 		}
 
 		internal static void UnregisterReceiver(BroadcastReceiver receiver)

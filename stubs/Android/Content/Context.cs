@@ -12,6 +12,7 @@ namespace Android.Content
 	{
 		public const string ActivityService = "activity";
 		public const string AudioService = "audio";
+		public const string ClipboardService = "clipboard";
 		public const string InputMethodService = "input_method";
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string NotificationService = "notification";
@@ -117,6 +118,7 @@ namespace Android.Content
 				switch (name)
 				{
 					case ActivityService: service = new ActivityManager(); break;
+					case ClipboardService: service = new ClipboardManager(); break;
 					case NotificationService: service = new NotificationManager(); break;
 					case PowerService: service = new Android.OS.PowerManager(); break;
 					case StorageService: service = new Android.OS.Storage.StorageManager(); break;
@@ -168,8 +170,7 @@ namespace Android.Content
 
 		public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
 		{
-			ActivityThread.RegisterReceiver(this, receiver, filter);
-			return null;
+			return ActivityThread.RegisterReceiver(this, receiver, filter);
 		}
 
 		public virtual void UnregisterReceiver(BroadcastReceiver receiver)

@@ -8,6 +8,7 @@ namespace Android.Content
 {
 	public partial class Intent : Java.Lang.Object
 	{
+		public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionMediaButton = "android.intent.action.MEDIA_BUTTON";
 		public const string ActionHeadsetPlug = "android.intent.action.HEADSET_PLUG";

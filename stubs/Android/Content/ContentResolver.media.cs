@@ -36,7 +36,7 @@ namespace Android.Content
 
 		static string DocumentFileOf(Android.Net.Uri uri)
 		{
-			string path = MediaStoreIndex.DocumentFileOf(uri);
+			string path = MediaStoreIndex.FileOf(uri);
 			if (path == null)
 				throw new FileNotFoundException("No content provider: " + uri);
 			return path;

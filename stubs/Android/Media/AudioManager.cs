@@ -1,0 +1,91 @@
+// Stand-in for Mono.Android's Android.Media.AudioManager: the device's stream volumes and audio focus, one set
+// for the whole device. Volumes are kept (music: 0..15); audio focus has one holder: a new request from another
+// listener posts AudioFocus.Loss to the one before. Plain otherwise.
+using System.Collections.Generic;
+using System.Threading;
+
+namespace Android.Media
+{
+	public partial class AudioManager : Java.Lang.Object
+	{
+		public const string ActionAudioBecomingNoisy = "android.media.AUDIO_BECOMING_NOISY";
+
+		public partial interface IOnAudioFocusChangeListener : Android.Runtime.IJavaObject
+		{
+			void OnAudioFocusChange(AudioFocus focusChange);
+		}
+
+		static readonly object gate = new object();
+		static readonly Dictionary<Stream, int> volumes = new Dictionary<Stream, int>();
+		static IOnAudioFocusChangeListener focusHolder;
+		static int lastSessionId;
+
+		// The stand-in's Context.GetSystemService(Context.AudioService) makes one.
+		internal AudioManager()
+		{
+		}
+
+		internal static int NewAudioSessionId()
+		{
+			return Interlocked.Increment(ref lastSessionId);
+		}
+
+		public int GenerateAudioSessionId()
+		{
+			return NewAudioSessionId();
+		}
+
+		public int GetStreamMaxVolume(Stream streamType)
+		{
+			return streamType == Stream.Music ? 15 : 7;
+		}
+
+		public int GetStreamVolume(Stream streamType)
+		{
+			lock (gate)
+				return volumes.TryGetValue(streamType, out int v) ? v : GetStreamMaxVolume(streamType) / 2;
+		}
+
+		public void SetStreamVolume(Stream streamType, int index, VolumeNotificationFlags flags)
+		{
+			lock (gate)
+				volumes[streamType] = System.Math.Max(0, System.Math.Min(index, GetStreamMaxVolume(streamType)));
+		}
+
+		public AudioFocusRequest RequestAudioFocus(AudioFocusRequestClass focusRequest)
+		{
+			return Take(focusRequest.Listener);
+		}
+
+		public AudioFocusRequest RequestAudioFocus(IOnAudioFocusChangeListener l, Stream streamType, AudioFocus durationHint)
+		{
+			return Take(l);
+		}
+
+		public AudioFocusRequest AbandonAudioFocusRequest(AudioFocusRequestClass focusRequest)
+		{
+			return AbandonAudioFocus(focusRequest.Listener);
+		}
+
+		public AudioFocusRequest AbandonAudioFocus(IOnAudioFocusChangeListener l)
+		{
+			lock (gate)
+				if (focusHolder == l)
+					focusHolder = null;
+			return AudioFocusRequest.Granted;
+		}
+
+		static AudioFocusRequest Take(IOnAudioFocusChangeListener l)
+		{
+			IOnAudioFocusChangeListener before;
+			lock (gate)
+			{
+				before = focusHolder;
+				focusHolder = l;
+			}
+			if (before != null && before != l)
+				MainThread.Post(() => before.OnAudioFocusChange(AudioFocus.Loss));
+			return AudioFocusRequest.Granted;
+		}
+	}
+}

@@ -273,7 +273,7 @@ namespace Android.Provider
 			string[] shown = projection ?? columns;
 			foreach (string c in shown)
 				if (!columns.Contains(c))
-					throw new ArgumentException("no such column: " + c);
+					throw new Android.Database.Sqlite.SQLiteException("no such column: " + c);
 			var table = new List<object[]>();
 			foreach (Dictionary<string, object> r in rows)
 				table.Add(shown.Select(c => r.TryGetValue(c, out object v) ? v : null).ToArray());
@@ -336,11 +336,11 @@ namespace Android.Provider
 						width = 6;
 					}
 					if (op <= 0)
-						throw new ArgumentException("selection not understood: " + t);
+						throw new Android.Database.Sqlite.SQLiteException("near \"" + t + "\": syntax error");
 					string column = t.Substring(0, op).Trim();
 					string value = t.Substring(op + width).Trim();
 					if (!columns.Contains(column))
-						throw new ArgumentException("no such column: " + column);
+						throw new Android.Database.Sqlite.SQLiteException("no such column: " + column);
 					if (value == "?")
 						value = args[next++];
 					else if (value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'')
@@ -378,7 +378,7 @@ namespace Android.Provider
 				string[] words = part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				string column = words[0];
 				if (!columns.Contains(column))
-					throw new ArgumentException("no such column: " + column);
+					throw new Android.Database.Sqlite.SQLiteException("no such column: " + column);
 				bool desc = words.Length > 1 && words[1].Equals("DESC", StringComparison.OrdinalIgnoreCase);
 				Func<Dictionary<string, object>, object> key = r => r.TryGetValue(column, out object v) ? v : null;
 				var cmp = Comparer<object>.Create(CompareValues);

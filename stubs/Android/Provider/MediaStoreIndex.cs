@@ -73,8 +73,8 @@ namespace Android.Provider
 			{
 				string root = global::System.Environment.GetEnvironmentVariable("ANDROID_DEVICE_ROOT");
 				if (string.IsNullOrEmpty(root))
-					root = Path.Combine(Path.GetTempPath(), "android-device");
-				return Path.Combine(root, "storage", "emulated", "0");
+					root = Path.Combine(Path.GetTempPath(), "lmza-android-device");
+				return Path.Combine(Path.GetFullPath(root), "storage", "emulated", "0");
 			}
 		}
 

@@ -34,6 +34,49 @@ namespace Android.Content
 			return new FileStream(path, FileMode.Create, FileAccess.Write);
 		}
 
+		// The stand-in keeps every grant: the documents of external storage are open to the app.
+		public void TakePersistableUriPermission(Android.Net.Uri uri, ActivityFlags modeFlags)
+		{
+		}
+
+		static readonly List<KeyValuePair<ContentObserver, Android.Net.Uri>> observers = new List<KeyValuePair<ContentObserver, Android.Net.Uri>>();
+		static readonly HashSet<ContentObserver> descendants = new HashSet<ContentObserver>();
+
+		public void RegisterContentObserver(Android.Net.Uri uri, bool notifyForDescendants, ContentObserver observer)
+		{
+			lock (observers)
+			{
+				observers.Add(new KeyValuePair<ContentObserver, Android.Net.Uri>(observer, uri));
+				if (notifyForDescendants)
+					descendants.Add(observer);
+			}
+		}
+
+		public void UnregisterContentObserver(ContentObserver observer)
+		{
+			lock (observers)
+			{
+				observers.RemoveAll(o => o.Key == observer);
+				descendants.Remove(observer);
+			}
+		}
+
+		// Tells the observers of the URI (and those of its ancestors that asked for descendants).
+		public void NotifyChange(Android.Net.Uri uri, ContentObserver observer)
+		{
+			string changed = uri.ToString();
+			var told = new List<ContentObserver>();
+			lock (observers)
+				foreach (KeyValuePair<ContentObserver, Android.Net.Uri> o in observers)
+				{
+					string watched = o.Value.ToString();
+					if (changed == watched || (descendants.Contains(o.Key) && changed.StartsWith(watched + "/")))
+						told.Add(o.Key);
+				}
+			foreach (ContentObserver o in told)
+				o.DispatchChange(o == observer);
+		}
+
 		static string DocumentFileOf(Android.Net.Uri uri)
 		{
 			string path = MediaStoreIndex.FileOf(uri);

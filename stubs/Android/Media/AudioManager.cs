@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Media.AudioManager: the device's stream volumes and audio focus, one set
 // for the whole device. Volumes are kept (music: 0..15); audio focus has one holder: a new request from another
-// listener posts AudioFocus.Loss to the one before. Plain otherwise.
+// listener posts AudioFocus.Loss to the one before; a volume change is told to the observers of
+// Settings.System.ContentUri. Plain otherwise.
 using System.Collections.Generic;
 using System.Threading;
 
@@ -46,10 +47,23 @@ namespace Android.Media
 				return volumes.TryGetValue(streamType, out int v) ? v : GetStreamMaxVolume(streamType) / 2;
 		}
 
+		// A change is written to the system settings, whose observers are told (Settings.System.ContentUri).
 		public void SetStreamVolume(Stream streamType, int index, VolumeNotificationFlags flags)
 		{
+			int before = GetStreamVolume(streamType);
 			lock (gate)
 				volumes[streamType] = System.Math.Max(0, System.Math.Min(index, GetStreamMaxVolume(streamType)));
+			if (GetStreamVolume(streamType) != before)
+				Android.App.Application.Context.ContentResolver.NotifyChange(Android.Provider.Settings.System.ContentUri, null);
+		}
+
+		// Media buttons go to the media session; the stand-in has no buttons to route.
+		public void RegisterMediaButtonEventReceiver(Android.Content.ComponentName eventReceiver)
+		{
+		}
+
+		public void UnregisterMediaButtonEventReceiver(Android.Content.ComponentName eventReceiver)
+		{
 		}
 
 		public AudioFocusRequest RequestAudioFocus(AudioFocusRequestClass focusRequest)

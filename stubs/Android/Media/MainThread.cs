@@ -1,32 +1,34 @@
-// How the media stand-ins deliver their callbacks (Prepared, Completion, SeekComplete, Error, focus changes):
-// posted to the main loop, as Android posts them to the thread that made the player.
+// How the media stand-ins deliver their callbacks (Prepared, Completion, SeekComplete, Error, focus changes,
+// the licence answer): posted to the main loop, as Android posts them to the thread that made the player.
 using System;
-using System.Threading;
+using Android.OS;
 
 namespace Android.Media
 {
 	internal static class MainThread
 	{
-		internal static void Post(Action action)
+		sealed class Pending : IDisposable
 		{
-			PostDelayed(action, 0);
+			public Handler Handler;
+			public Action Action;
+
+			public void Dispose()
+			{
+				Handler.RemoveCallbacks(Action);
+			}
 		}
 
-		// Runs the action after delayMillis; disposing the result before then cancels it.
+		internal static void Post(Action action)
+		{
+			new Handler(Looper.MainLooper).Post(action);
+		}
+
+		// Runs the action on the main loop after delayMillis; disposing the result before then cancels it.
 		internal static IDisposable PostDelayed(Action action, long delayMillis)
 		{
-			SynchronizationContext context = SynchronizationContext.Current;
-			Timer timer = null;
-			timer = new Timer(_ =>
-			{
-				timer.Dispose();
-				if (context != null)
-					context.Post(__ => action(), null);
-				else
-					action();
-			}, null, Timeout.Infinite, Timeout.Infinite);
-			timer.Change(Math.Max(0, delayMillis), Timeout.Infinite);
-			return timer;
+			var pending = new Pending { Handler = new Handler(Looper.MainLooper), Action = action };
+			pending.Handler.PostDelayed(action, Math.Max(0, delayMillis));
+			return pending;
 		}
 	}
 }

@@ -69,13 +69,7 @@ namespace Android.Provider
 		// The external storage of the stand-in device: what Environment.ExternalStorageDirectory names.
 		internal static string ExternalRoot
 		{
-			get
-			{
-				string root = global::System.Environment.GetEnvironmentVariable("ANDROID_DEVICE_ROOT");
-				if (string.IsNullOrEmpty(root))
-					root = Path.Combine(Path.GetTempPath(), "lmza-android-device");
-				return Path.Combine(Path.GetFullPath(root), "storage", "emulated", "0");
-			}
+			get { return Android.App.Host.ExternalStorage; }
 		}
 
 		internal static string MimeTypeOf(string path)

@@ -84,6 +84,15 @@ namespace Android.Support.V4.Media.Session
 			public virtual void OnSeekTo(long pos)
 			{
 			}
+
+			public virtual void OnPlayFromMediaId(string mediaId, Android.OS.Bundle extras)
+			{
+			}
+
+			public virtual bool OnMediaButtonEvent(Android.Content.Intent mediaButtonEvent)
+			{
+				return false;
+			}
 		}
 	}
 }

@@ -97,23 +97,31 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void APlaylistTheAppExportsIsListedAmongThePlaylists()
+		public void APlaylistTheAppExportsIsListedWithItsSongs()
 		{
+			string song = MusicFiles.Put("Music/Lists/song.wav", 100, "Song");
 			// classPlaylist.ExportBySAF into a folder picked from the document tree
 			var tree = Android.Net.Uri.Parse("content://com.android.externalstorage.documents/tree/primary%3APlaylists");
 			var dir = Android.Support.V4.Provider.DocumentFile.FromTreeUri(Android.App.Application.Context, tree);
 			string mime = Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension("M3U");
 			var file = dir.CreateFile(mime, "Favourites.M3U");
 			using (System.IO.Stream os = Resolver.OpenOutputStream(file.Uri))
-				os.Write(System.Text.Encoding.UTF8.GetBytes("/x.mp3\n"));
+				os.Write(System.Text.Encoding.UTF8.GetBytes(song + "\n/gone.mp3\n"));
 
-			// PlayerMX's FileDialog: the playlists of the media store
+			// PlayerMX's FileDialog lists the media store's playlists; MainActivity.3 ImportPlaylistFile reads one
 			ICursor c = Resolver.Query(MediaStore.Audio.Playlists.ExternalContentUri, null, null, null, null);
-			List<string> names = Column(c, MediaStore.Audio.Playlists.InterfaceConsts.Name);
+			long playlistId = 0;
+			while (c.MoveToNext())
+				if (c.GetString(c.GetColumnIndex(MediaStore.Audio.Playlists.InterfaceConsts.Name)) == "Favourites")
+					playlistId = c.GetLong(c.GetColumnIndex(MediaStore.Audio.Playlists.InterfaceConsts.Id));
+			c.Close();
+			List<string> members = Column(Resolver.Query(MediaStore.Audio.Playlists.Members.GetContentUri("external", playlistId),
+				new[] { "audio_id" }, null, null, null), "audio_id");
+			List<string> songId = Column(Resolver.Query(MediaStore.Audio.Media.ExternalContentUri, new[] { "_id" }, "_data = ?",
+				new[] { song }, null), "_id");
 
-			Assert.Contains("Favourites", names);
-			Assert.Equal("/x.mp3\n", System.IO.File.ReadAllText(System.IO.Path.Combine(Android.App.Host.ExternalStorage,
-				"Playlists", "Favourites.M3U")));
+			Assert.NotEqual(0, playlistId);
+			Assert.Equal(songId, members);
 		}
 	}
 }

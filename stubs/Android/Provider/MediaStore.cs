@@ -110,6 +110,15 @@ namespace Android.Provider
 					get { return Content("external", "audio/playlists"); }
 				}
 
+				// The audio files a playlist lists, in its order (audio_id, play_order and the audio columns).
+				public sealed partial class Members : Java.Lang.Object
+				{
+					public static Android.Net.Uri GetContentUri(string volumeName, long playlistId)
+					{
+						return Content(volumeName, "audio/playlists/" + playlistId + "/members");
+					}
+				}
+
 				public sealed partial class InterfaceConsts
 				{
 					public const string Id = MediaColumns.Id;

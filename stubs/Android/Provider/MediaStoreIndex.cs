@@ -227,6 +227,13 @@ namespace Android.Provider
 					rows = all;
 					break;
 				case "audio/playlists":
+					if (seg.Count == 5 && seg[4] == "members")
+					{
+						columns = AudioColumns.Concat(new[] { "audio_id", "play_order" }).ToArray();
+						Dictionary<string, object> list = all.FirstOrDefault(r => (int)r["media_type"] == (int)MediaType.Playlist
+							&& r["_id"].ToString() == seg[3]);
+						return list == null ? new List<Dictionary<string, object>>() : Members(list, all);
+					}
 					columns = PlaylistColumns;
 					rows = all.Where(r => (int)r["media_type"] == (int)MediaType.Playlist);
 					break;
@@ -250,6 +257,30 @@ namespace Android.Provider
 			if (seg.Count > tail && long.TryParse(seg[tail], out long id))
 				rows = rows.Where(r => Convert.ToInt64(r["_id"], CultureInfo.InvariantCulture) == id);
 			return rows.ToList();
+		}
+
+		// The audio rows a playlist file (.m3u/.m3u8: a path a line, # for comments; .pls: FileN=path) lists.
+		static List<Dictionary<string, object>> Members(Dictionary<string, object> playlist, List<Dictionary<string, object>> all)
+		{
+			string file = (string)playlist["_data"];
+			string dir = Path.GetDirectoryName(file);
+			var byPath = new Dictionary<string, Dictionary<string, object>>();
+			foreach (Dictionary<string, object> r in all)
+				if ((int)r["media_type"] == (int)MediaType.Audio)
+					byPath[(string)r["_data"]] = r;
+			var members = new List<Dictionary<string, object>>();
+			foreach (string raw in File.ReadAllLines(file))
+			{
+				string line = raw.Trim();
+				if (line.StartsWith("File", StringComparison.OrdinalIgnoreCase) && line.Contains('='))
+					line = line.Substring(line.IndexOf('=') + 1).Trim();
+				if (line.Length == 0 || line.StartsWith("#") || line.StartsWith("["))
+					continue;
+				string path = Path.GetFullPath(Path.Combine(dir, line.Replace('\\', '/')));
+				if (byPath.TryGetValue(path, out Dictionary<string, object> audio))
+					members.Add(new Dictionary<string, object>(audio) { ["audio_id"] = audio["_id"], ["play_order"] = members.Count + 1 });
+			}
+			return members;
 		}
 
 		internal static ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)

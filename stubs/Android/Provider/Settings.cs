@@ -6,6 +6,7 @@ namespace Android.Provider
 	public sealed partial class Settings : Java.Lang.Object
 	{
 		public const string ActionManageOverlayPermission = "android.settings.action.MANAGE_OVERLAY_PERMISSION";
+		public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
 
 		public static bool CanDrawOverlays(Android.Content.Context context)
 		{

@@ -117,8 +117,7 @@ namespace Android.Provider
 					long id = IdOf(Path.GetRelativePath(root, file).Replace('\\', '/'));
 					while (!taken.Add(id))
 						id = id == int.MaxValue ? 1 : id + 1;
-					e.Row["_id"] = id;
-					rows.Add(e.Row);
+					rows.Add(new Dictionary<string, object>(e.Row) { ["_id"] = id });
 				}
 			}
 			return rows;

@@ -359,6 +359,24 @@ namespace LMZa
                 wDialog.Show(SupportFragmentManager, "ColorSettingDialog");
             }
         }
+
+        // ColorSettingDialog で選ばれた配色パターンを反映する（キャンセルでは空文字）
+        public void OnColorPatternChange(string APattern)
+        {
+            if (string.IsNullOrEmpty(APattern))
+            {
+                return;
+            }
+            Global.Instance.FColorPattern = APattern;
+            ChangeColor(APattern);
+            try
+            {
+                SpeanaChange();
+            }
+            catch
+            {
+            }
+        }
         // ============================ LMZaイベント ==========================
         private void FEQSpinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {

@@ -512,7 +512,7 @@ namespace LMZa
             {
                 if ((int)Build.VERSION.SdkInt < 21)
                 {
-                    using (AlertDialog.Builder IndicationDialog = new AlertDialog.Builder(this))
+                    using (Android.App.AlertDialog.Builder IndicationDialog = new Android.App.AlertDialog.Builder(this))
                     {
                         IndicationDialog.SetTitle(GetString(Resource.String.dialog_require_lollipop));
                         IndicationDialog.Create().Show();
@@ -536,7 +536,7 @@ namespace LMZa
 
             try
             {
-                using (AlertDialog.Builder dlg = new AlertDialog.Builder(this))
+                using (Android.App.AlertDialog.Builder dlg = new Android.App.AlertDialog.Builder(this))
                 {
                     dlg.SetTitle(GetString(Resource.String.preference_use_sleep_title));
                     string[] items = this.Resources.GetStringArray(Resource.Array.sleep_list);
@@ -821,6 +821,38 @@ namespace LMZa
                 if (FPanelBatteryArea.Visibility == ViewStates.Visible)
                     updateBattery();
             }
+        }
+
+        /// <summary>
+        /// 再生サービスに接続した：サービスを保持して設定を渡し、パネルをサービスの状態に合わせる
+        /// </summary>
+        public void OnServiceConnected(ComponentName name, IBinder service)
+        {
+            Global app = (Global)Application;
+            LMZaMediaPlayerService player = ((LMZaMediaPlayerService.LMZaService)service).GetService();
+            app.FLMZaPlayer = player;
+            SetServiceSetting(player);
+            player.RepeatMode = app.FRepeatMode;
+            UpdateDigestPlayButton();
+            UpdatePanelRepeatIcon();
+            UpdateControlerButton();
+            if (player.IsPlaying)
+            {
+                app.FStatus = LMZaMediaPlayerService.PlayerStatus.Playing;
+                FBtnPlayPause.SetImageDrawable(FBtnImagePause);
+            }
+            //再生中の曲は次のタイマーで表示
+            if (player.PlayData != null)
+                player.MusicChangedForActivity = true;
+            ResumeVisualizer();
+        }
+
+        /// <summary>
+        /// 再生サービスとの接続が切れた
+        /// </summary>
+        public void OnServiceDisconnected(ComponentName name)
+        {
+            ((Global)Application).FLMZaPlayer = null;
         }
 
         private const int TIMER_INTERVAL = 250;

@@ -451,7 +451,7 @@ namespace LMZa
             try
             {
                 dictionary["/"][0].Title = GetString(Resource.String.tile_file_phone);
-                List<KeyValuePair<string, RootType>> list3 = StorageData.RootDirs;
+                Dictionary<string, RootType> list3 = StorageData.RootDirs;
                 foreach (KeyValuePair<string, RootType> pair in list3)
                 {
                     string[] dirs = pair.Key.Split('/');

@@ -565,6 +565,13 @@ namespace LMZa{
             }
         }
 
+        //ステータスバーが表示されたら、隠す設定のときは隠し直す
+        public void OnSystemUiVisibilityChange(StatusBarVisibility visibility) {
+            if (Global.Instance.FStatusbarHide && ((SystemUiFlags)visibility & SystemUiFlags.Fullscreen) == 0) {
+                SetSystemUIVisibility();
+            }
+        }
+
         //ヘルプ表示中などは全画面（ステータスバーもナビゲーションバーも隠す）
         private void SetFullScreen() {
             Window.AddFlags(WindowManagerFlags.Fullscreen);

@@ -269,7 +269,7 @@ namespace LMZa {
 		private void AddCurrentPlayList(MusicData AData) {
 			if (Global.Instance.FCurrentPlayList.Contains(AData)) {
 				// すでに存在しています
-				Common.MakeToast(Resources.GetString(Resource.String.str_AlreadyHas), toastLength: ToastLength.Short, withAppName: false);
+				Common.MakeToast(Resources.GetString(Resource.String.str_AlreadyHas), ToastLength.Short);
 				return;
 			}
 			Global.Instance.FCurrentPlayList.Add(AData);
@@ -554,7 +554,7 @@ namespace LMZa {
 					case 4: // Play
 						list = GetDirMusicList(APath, false);
 						if (list.Count == 0) {
-							Common.MakeToast(Resources.GetString(Resource.String.str_messageIfNoMedia), toastLength: ToastLength.Short, withAppName: false);
+							Common.MakeToast(Resources.GetString(Resource.String.str_messageIfNoMedia), ToastLength.Short);
 							break;
 						}
 						FPanelIcon2.Visibility = ViewStates.Invisible;

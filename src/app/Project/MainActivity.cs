@@ -364,9 +364,99 @@ namespace LMZa
 		#endregion
 
 
+		protected override void OnCreate(Bundle savedInstanceState)
+		{
+			base.OnCreate(savedInstanceState);
+
+			//サービス（通知の終了ボタン）から終了を指示された
+			if (Intent.GetBooleanExtra("LMZaFinish", false)) {
+				AppFinish();
+				return;
+			}
+
+			//設定の読み込み
+			LoadSettingResult = loadSetting();
+			if (LoadSettingResult == LMZaAppFlag.Finish) {
+				AppFinish();
+				return;
+			}
+
+			SetContentView(Resource.Layout.main);
+			InitializeView();
+
+			//ライブラリのタブ
+			LMZaViewPager = FViewPager;
+			LMZaViewPager.Adapter = new LmzFragmentAdapter(SupportFragmentManager, Global.Instance.FragPageList, this, Global.Instance.FListviewTextMainFontSize);
+			LMZaViewPager.AddOnPageChangeListener(this);
+			if (GetFrangmentIndexFromType(Global.Instance.FSavedViewPagerType) >= 0) {
+				SetTab(Global.Instance.FSavedViewPagerType);
+			}
+			Window.DecorView.SetOnSystemUiVisibilityChangeListener(this);
+			SetSystemUIVisibility();
+
+			if (Global.Instance.FLMZaFavorites == null) {
+				Global.Instance.FLMZaFavorites = new Favorites();
+			}
+			if (Global.Instance.FLMZaQueue == null) {
+				Global.Instance.FLMZaQueue = new SolleVelQueue();
+			}
+			StorageData.MakeRootDirsList(this);
+
+			//再生サービスを開始して接続する（接続できたら OnServiceConnected）
+			using (var intent = new Intent(this, typeof(LMZaMediaPlayerService))) {
+				StartService(intent);
+				BindService(intent, this, Bind.AutoCreate);
+			}
+
+			//ライセンスチェック（結果は Allow / DontAllow / ApplicationError）
+			FLC = new LicenseChecker(this, new StrictPolicy(), Base64PublicKey);
+			FLC.CheckAccess(this);
+
+			//曲リストが空なら読み込む
+			if (Global.Instance.FAllMusicList == null || Global.Instance.FAllMusicList.Count == 0) {
+				ReloadMusicData();
+			}
+			if (Global.Instance.FPlaylist == null) {
+				Global.Instance.FPlaylist = new classPlaylist(Global.Instance.FAllMusicList, Global.Instance.FAllMusicIDList, Global.Instance);
+			}
+		}
+
+		//ライセンスを確認できた
+		public void Allow(PolicyResponse response)
+		{
+		}
+
+		//ライセンスを確認できなかった：知らせて、ボタンで終了する
+		public void DontAllow(PolicyResponse response)
+		{
+			DispLicenceError();
+		}
+
+		public void ApplicationError(CallbackErrorCode errorCode)
+		{
+			DispLicenceError();
+		}
+
+		void DispLicenceError() {
+			RunOnUiThread(() => {
+				if (IsFinishing) {
+					return;
+				}
+				using (var dlg = new Android.App.AlertDialog.Builder(this)) {
+					dlg.SetTitle(GetString(Resource.String.LicenceTitle));
+					dlg.SetMessage(GetString(Resource.String.LicenceMsg));
+					dlg.SetCancelable(false);
+					dlg.SetPositiveButton(GetString(Resource.String.BtnOk), (sender, arg) => {
+						AppFinish();
+					});
+					dlg.Create().Show();
+				}
+			});
+		}
 
 		protected override void OnDestroy ()
 		{
+			FLC?.OnDestroy();
 			StopVisualizer();
 
 			//スレッド停止
@@ -883,6 +973,17 @@ namespace LMZa
 			LMZaViewPager.CurrentItem = ATabIndex;
 		}
 
+		//ライブラリのタブが切り替わった：表示中のタブを覚えておく（OnCreate で戻す）
+		public void OnPageSelected(int position) {
+			Global.Instance.FSavedViewPagerType = Global.Instance.FragPageList[position];
+		}
+
+		public void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels) {
+		}
+
+		public void OnPageScrollStateChanged(int state) {
+		}
+
 		int GetFrangmentIndexFromType(int AType) {
 			for (int i = 0; i < Global.Instance.FragPageList.Count; i++) {
 				if ((int)Global.Instance.FragPageList[i] == AType) {
@@ -1100,22 +1201,27 @@ namespace LMZa
 			FLyricsPopupMaximize = APref.GetBoolean("lyricsPopupMaximize", FLyricsPopupMaximize);
 
 			//再生サービスが動いていれば設定を渡す
-			LMZaMediaPlayerService AService = AApp.FLMZaPlayer;
-			if (AService != null) {
-				AService.FFSpan = AApp.FFFSpan;
-				AService.RWSpan = AApp.FRWSpan;
-				AService.DigestPlayPeriod = AApp.FDigestPlayPeriod;
-				AService.DigestPlayStart = AApp.FDigestPlayStart;
-				AService.DigestPlayEnd = AApp.FDigestPlayEnd;
-				AService.GaplessPlay = FGaplessPlay;
-				AService.EnablePlaybackParams = AApp.FEnablePlaybackParams;
-				AService.ServiceForground = AApp.FForegroundService;
-				try {
-					AService.NotifButtons = AApp.FNotificationButtons;
-				} catch {
-				}
+			if (AApp.FLMZaPlayer != null) {
+				SetServiceSetting(AApp.FLMZaPlayer);
 			}
 			return AResult;
+		}
+
+		//設定を再生サービスに渡す（loadSetting、OnServiceConnected）
+		void SetServiceSetting(LMZaMediaPlayerService AService) {
+			Global AApp = Global.Instance;
+			AService.FFSpan = AApp.FFFSpan;
+			AService.RWSpan = AApp.FRWSpan;
+			AService.DigestPlayPeriod = AApp.FDigestPlayPeriod;
+			AService.DigestPlayStart = AApp.FDigestPlayStart;
+			AService.DigestPlayEnd = AApp.FDigestPlayEnd;
+			AService.GaplessPlay = FGaplessPlay;
+			AService.EnablePlaybackParams = AApp.FEnablePlaybackParams;
+			AService.ServiceForground = AApp.FForegroundService;
+			try {
+				AService.NotifButtons = AApp.FNotificationButtons;
+			} catch {
+			}
 		}
 
 		//スペアナの設定値（変更の検出用）

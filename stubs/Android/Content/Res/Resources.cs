@@ -146,12 +146,46 @@ namespace Android.Content.Res
 			return Find("Array", "string-array", id).Elements("item").Select(Text).ToArray();
 		}
 
-		// Drawables are not drawn: each is a placeholder that knows its resource (Android throws for an id it
-		// does not have, so does the stand-in).
+		// A drawable resource: of the kind its XML file says (Resources/drawable/<name>.xml: shape, inset,
+		// layer-list, selector, color), else (an image) a placeholder that knows its resource. Nothing is drawn.
 		public Android.Graphics.Drawables.Drawable GetDrawable(int id)
 		{
 			string name = NameOf("Drawable", id) ?? NameOf("Mipmap", id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+			string file = Path.Combine(Folder, "drawable", name + ".xml");
+			if (File.Exists(file))
+				return Drawable(XDocument.Load(file).Root) ?? new ResourceDrawable(id, name);
 			return new ResourceDrawable(id, name);
+		}
+
+		Android.Graphics.Drawables.Drawable Drawable(XElement e)
+		{
+			XNamespace android = "http://schemas.android.com/apk/res/android";
+			Android.Graphics.Drawables.Drawable Inner(XElement x)
+			{
+				string reference = (string)x.Attribute(android + "drawable");
+				if (reference != null && reference.StartsWith("@drawable/", StringComparison.Ordinal))
+					return GetDrawable(GetIdentifier(reference.Substring(10), "drawable", null));
+				XElement child = x.Elements().FirstOrDefault();
+				return child == null ? null : Drawable(child);
+			}
+			switch (e.Name.LocalName)
+			{
+				case "shape":
+					return new Android.Graphics.Drawables.GradientDrawable();
+				case "inset":
+					return new Android.Graphics.Drawables.InsetDrawable(Inner(e), 0);
+				case "layer-list":
+					return new Android.Graphics.Drawables.LayerDrawable(e.Elements("item").Select(Inner).ToArray());
+				case "selector":
+					Android.Graphics.Drawables.StateListDrawable states = new Android.Graphics.Drawables.StateListDrawable();
+					foreach (XElement item in e.Elements("item"))
+						states.AddState(new int[0], Inner(item));
+					return states;
+				case "color":
+					return new Android.Graphics.Drawables.ColorDrawable();
+				default:
+					return null;
+			}
 		}
 
 		internal sealed class ResourceDrawable : Android.Graphics.Drawables.Drawable

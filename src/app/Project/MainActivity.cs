@@ -412,12 +412,16 @@ namespace LMZa
 			FLC = new LicenseChecker(this, new StrictPolicy(), Base64PublicKey);
 			FLC.CheckAccess(this);
 
-			//曲リストが空なら読み込む
-			if (Global.Instance.FAllMusicList == null || Global.Instance.FAllMusicList.Count == 0) {
-				ReloadMusicData();
-			}
-			if (Global.Instance.FPlaylist == null) {
-				Global.Instance.FPlaylist = new classPlaylist(Global.Instance.FAllMusicList, Global.Instance.FAllMusicIDList, Global.Instance);
+			//曲リストが空なら読み込む（タブのリストができてから）
+			using (Handler AHandler = new Handler()) {
+				AHandler.Post(() => {
+					if (Global.Instance.FAllMusicList == null || Global.Instance.FAllMusicList.Count == 0) {
+						ReloadMusicData();
+					}
+					if (Global.Instance.FPlaylist == null) {
+						Global.Instance.FPlaylist = new classPlaylist(Global.Instance.FAllMusicList, Global.Instance.FAllMusicIDList, Global.Instance);
+					}
+				});
 			}
 		}
 

@@ -12,28 +12,6 @@ namespace LMZa.Tests
 	[Collection("Device")]
 	public class StartTests
 	{
-		// A short silent WAV file with its tags written by TagLibSharp (what the media store reads back).
-		static void Song(string path, string title, string artist, string album, string genre)
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			const int rate = 8000;
-			using (var w = new BinaryWriter(File.Create(path)))
-			{
-				w.Write("RIFF".ToCharArray()); w.Write(36 + rate * 2); w.Write("WAVEfmt ".ToCharArray());
-				w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate * 2); w.Write((short)2); w.Write((short)16);
-				w.Write("data".ToCharArray()); w.Write(rate * 2); w.Write(new byte[rate * 2]);
-			}
-			using (TagLib.File f = TagLib.File.Create(path))
-			{
-				f.GetTag(TagLib.TagTypes.Id3v2, true);
-				f.Tag.Title = title;
-				f.Tag.Performers = new[] { artist };
-				f.Tag.Album = album;
-				f.Tag.Genres = new[] { genre };
-				f.Save();
-			}
-		}
-
 		[Fact]
 		public void TheAppStartsWithItsLibraryListsFilledAndTheLicenceRefused()
 		{
@@ -44,10 +22,9 @@ namespace LMZa.Tests
 			try
 			{
 				Environment.SetEnvironmentVariable("ANDROID_DEVICE_ROOT", root);
-				string music = Path.Combine(root, "storage", "emulated", "0", "Music");
-				Song(Path.Combine(music, "Band", "a.wav"), "Song A", "Band", "First", "Rock");
-				Song(Path.Combine(music, "Band", "b.wav"), "Song B", "Band", "First", "Rock");
-				Song(Path.Combine(music, "Other", "c.wav"), "Song C", "Other", "Second", "Jazz");
+				MusicFiles.Put("Music/Band/a.wav", 2000, "Song A", "Band", "First", "Rock");
+				MusicFiles.Put("Music/Band/b.wav", 2000, "Song B", "Band", "First", "Rock");
+				MusicFiles.Put("Music/Other/c.wav", 2000, "Song C", "Other", "Second", "Jazz");
 
 				Console.SetOut(screen);
 				Host.Start(typeof(Global).Assembly);

@@ -36,6 +36,12 @@ namespace Android.Views
 
 		static void Load(string kind)
 		{
+			lock (FByName) LoadLocked(kind);
+		}
+
+		// Tests run on several threads at once: the tables are filled under the lock.
+		static void LoadLocked(string kind)
+		{
 			if (FByName.ContainsKey(kind)) return;
 			var byName = new Dictionary<string, int>();
 			var byId = new Dictionary<int, string>();
@@ -57,14 +63,14 @@ namespace Android.Views
 		public static string NameOf(string kind, int id)
 		{
 			Load(kind);
-			return FById.TryGetValue(kind, out var d) && d.TryGetValue(id, out var n) ? n : null;
+			lock (FByName) return FById.TryGetValue(kind, out var d) && d.TryGetValue(id, out var n) ? n : null;
 		}
 
 		// The value of Resource.<kind>.<name>, or View.NoId.
 		public static int IdOf(string kind, string name)
 		{
 			Load(kind);
-			return FByName.TryGetValue(kind, out var d) && d.TryGetValue(name, out var v) ? v : View.NoId;
+			lock (FByName) return FByName.TryGetValue(kind, out var d) && d.TryGetValue(name, out var v) ? v : View.NoId;
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace LMZa.Tests
 		[Fact]
 		public void UndoAndRedoWalkTheHistory()
 		{
-			Global app = new Global();
+			Global app = new Global(System.IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer);
 			ClassColorPatternSet a = Edited(1), b = Edited(2), c = Edited(3);
 			Push(app, a, null);
 			Push(app, b, null);
@@ -85,7 +85,7 @@ namespace LMZa.Tests
 		[Fact]
 		public void PeaksHoldThenFallSlowerThanTheBars()
 		{
-			SpectrumAnalyzerSurfaceView view = new SpectrumAnalyzerSurfaceView(new Global());
+			SpectrumAnalyzerSurfaceView view = new SpectrumAnalyzerSurfaceView(new Global(System.IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer));
 			view.DownSpeed = 9;
 			view.PeakHoldTime = 2;
 			view.PeakHoldSpeed = 0;

@@ -52,6 +52,7 @@ namespace LMZa.Tests
 				Console.SetOut(console);
 				Environment.SetEnvironmentVariable("ANDROID_DEVICE_ROOT", previous);
 				Host.Start(typeof(Global).Assembly);
+				Directory.Delete(root, true);
 			}
 		}
 	}

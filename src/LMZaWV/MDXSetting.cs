@@ -109,7 +109,7 @@ namespace LMZa
         {
             string s;
 
-            string FMdxEnableFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/MDXEnable";
+            string FMdxEnableFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXEnable";
 
             bool MdxEnable = FChkMDXEnable.Checked;
             int MdxLoop = FSeekLoop.Progress;
@@ -177,8 +177,8 @@ namespace LMZa
 
                     #endregion
 
-                    string MdxEnableFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/MDXEnable";
-                    string MdxRootPathFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/MDXRootPath";
+                    string MdxEnableFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXEnable";
+                    string MdxRootPathFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXRootPath";
                     bool a = System.IO.File.Exists(MdxEnableFile);
 
                     if (System.IO.File.Exists(MdxRootPathFile))
@@ -249,7 +249,7 @@ namespace LMZa
                     {
                         MdxRootPath = System.IO.File.ReadAllText(MdxRootPathFile);
 
-                        string FMdxFileData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "/MDXData";
+                        string FMdxFileData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXData";
                         if (System.IO.File.Exists(FMdxFileData))
                         {
                             FScanProgress.Indeterminate = false;

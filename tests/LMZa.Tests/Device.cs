@@ -1,23 +1,48 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Android.App;
+using Looper = Android.OS.Looper;
 using Xunit;
 
 namespace LMZa.Tests
 {
-	// The stand-in device the tests run on: a fresh ANDROID_DEVICE_ROOT, the app started once, removed after.
+	// The stand-in device the tests run on: a fresh ANDROID_DEVICE_ROOT with five songs (Band: First a, b and
+	// Live c in a subfolder; Other: Second d, e), LMZa started on it as the host starts it (example/), removed
+	// after. What the stand-in shows (dialogs, toasts) is kept in Screen.
 	public sealed class Device : IDisposable
 	{
 		readonly string root = Path.Combine(Path.GetTempPath(), "lmza-tests-" + Guid.NewGuid().ToString("N"));
+		readonly TextWriter console = Console.Out;
+		public readonly StringWriter Screen = new StringWriter();
+		public readonly MainActivity Main;
+		public string Music => Path.Combine(Host.ExternalStorage, "Music");
 
 		public Device()
 		{
 			Environment.SetEnvironmentVariable("ANDROID_DEVICE_ROOT", root);
-			Android.App.Host.Start(typeof(PanelSettingManage).Assembly);
+			MusicFiles.Put("Music/Band/a.wav", 2000, "a", "Band", "First", "Rock");
+			MusicFiles.Put("Music/Band/b.wav", 3000, "b", "Band", "First", "Rock");
+			MusicFiles.Put("Music/Band/Live/c.wav", 2000, "c", "Band", "Live", "Rock");
+			MusicFiles.Put("Music/Other/d.wav", 2000, "d", "Other", "Second", "Jazz");
+			MusicFiles.Put("Music/Other/e.wav", 2000, "e", "Other", "Second", "Jazz");
+			Console.SetOut(Screen);
+			Host.Start(typeof(Global).Assembly);
+			Main = (MainActivity)Host.Launch();
+			Looper.MainLooper.RunFor(TimeSpan.FromSeconds(1));
+		}
+
+		// A member of the app that is not public, called as its callers in the app call it.
+		public static object Call(object target, string name, params object[] args)
+		{
+			MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			return method.Invoke(target, args);
 		}
 
 		public void Dispose()
 		{
-			Android.App.Host.Stop();
+			Host.Stop();
+			Console.SetOut(console);
 			Directory.Delete(root, true);
 		}
 	}

@@ -14,10 +14,16 @@ namespace LMZa.Tests
 	[Collection("Device")]
 	public class LibraryTests
 	{
+		readonly Device device;
+
+		public LibraryTests(Device device)
+		{
+			this.device = device;
+		}
+
 		static object Call(MainActivity main, string name, params object[] args)
 		{
-			MethodInfo method = typeof(MainActivity).GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return method.Invoke(main, args);
+			return Device.Call(main, name, args);
 		}
 
 		static string Titles(IEnumerable<MusicData> list)
@@ -25,34 +31,10 @@ namespace LMZa.Tests
 			return string.Join(",", list.Select(m => m.Title));
 		}
 
-		// On a device of its own with five songs: Band (First: a, b; Live: c in a subfolder), Other (d, e).
-		static void OnDevice(Action<MainActivity, string> test)
+		// On the test device's five songs: Band (First: a, b; Live: c in a subfolder), Other (d, e).
+		void OnDevice(Action<MainActivity, string> test)
 		{
-			string previous = Environment.GetEnvironmentVariable("ANDROID_DEVICE_ROOT");
-			string root = Path.Combine(Path.GetTempPath(), "lmza-library-" + Guid.NewGuid().ToString("N"));
-			TextWriter console = Console.Out;
-			try
-			{
-				Environment.SetEnvironmentVariable("ANDROID_DEVICE_ROOT", root);
-				MusicFiles.Put("Music/Band/a.wav", 2000, "a", "Band", "First", "Rock");
-				MusicFiles.Put("Music/Band/b.wav", 3000, "b", "Band", "First", "Rock");
-				MusicFiles.Put("Music/Band/Live/c.wav", 2000, "c", "Band", "Live", "Rock");
-				MusicFiles.Put("Music/Other/d.wav", 2000, "d", "Other", "Second", "Jazz");
-				MusicFiles.Put("Music/Other/e.wav", 2000, "e", "Other", "Second", "Jazz");
-				Console.SetOut(new StringWriter());
-				Host.Start(typeof(Global).Assembly);
-				var main = (MainActivity)Host.Launch();
-				Looper.MainLooper.RunFor(TimeSpan.FromSeconds(1));
-				test(main, Path.Combine(Host.ExternalStorage, "Music"));
-				Host.Stop();
-			}
-			finally
-			{
-				Console.SetOut(console);
-				Environment.SetEnvironmentVariable("ANDROID_DEVICE_ROOT", previous);
-				Host.Start(typeof(Global).Assembly);
-				Directory.Delete(root, true);
-			}
+			test(device.Main, device.Music);
 		}
 
 		[Fact]
@@ -84,7 +66,7 @@ namespace LMZa.Tests
 				int rows = artists.Count;
 				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, true, false);
 				Assert.True(artists[index].Flag);
-				Assert.Equal("a,b,c", Titles(artists.Skip(index + 1).Where(m => m.DataType != MusicDataType.Category).OrderBy(m => m.Title)));
+				Assert.Equal("a,b,c", Titles(artists.Skip(index + 1).TakeWhile(m => m.DataType != MusicDataType.Category || m.Title != "Other").Where(m => m.DataType != MusicDataType.Category).OrderBy(m => m.Title)));
 				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, true);
 				Assert.True(artists[index].Flag);
 				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, false);
@@ -125,10 +107,14 @@ namespace LMZa.Tests
 		{
 			OnDevice((main, music) =>
 			{
-				MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
 				main.ReloadMusicData();
-				Assert.Equal(6, Global.Instance.FAllMusicList.Count);
+				int songs = Global.Instance.FAllMusicList.Count;
+				string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
+				main.ReloadMusicData();
+				Assert.Equal(songs + 1, Global.Instance.FAllMusicList.Count);
 				Assert.Contains(Global.Instance.FArtistList, m => m.Title == "Newcomer");
+				System.IO.File.Delete(added);
+				main.ReloadMusicData();
 
 				main.dispSearchDialog(null);
 				Looper.MainLooper.RunUntilIdle();

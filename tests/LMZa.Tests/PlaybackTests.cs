@@ -138,5 +138,201 @@ namespace LMZa.Tests
 			RunUntil(() => Playing("b"));
 			Stop();
 		}
+
+		[Fact]
+		public void TheSeekBarAndTheFastForwardAndRewindButtonsMoveInTheSong()
+		{
+			string file = MusicFiles.Put("Music/Long/long.wav", 30000, "long", "Long", "Long", "Long");
+			Main.ReloadMusicData();
+			try
+			{
+				PlayFolder("Long", "long");
+				Click("FBtnFF");
+				Assert.InRange(Service.CurrentPosition, Service.FFSpan * 1000, Service.FFSpan * 1000 + 500);
+				RunUntil(() => Text(Resource.Id.panel_playtime) == "00:" + Service.FFSpan.ToString("00"));
+				Click("FBtnRW");
+				Assert.InRange(Service.CurrentPosition, 0, 1000);
+
+				SeekBar seek = Main.FindViewById<SeekBar>(Resource.Id.progress);
+				Assert.Equal(30, seek.Max);
+				seek.Layout(0, 0, 300, 20);
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 10, Android.Views.MetaKeyStates.None));
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Move, 200, 10, Android.Views.MetaKeyStates.None));
+				Assert.Equal("00:20", Text(Resource.Id.panel_playtime));
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 200, 10, Android.Views.MetaKeyStates.None));
+				Assert.InRange(Service.CurrentPosition, 20000, 20500);
+				RunUntil(() => Service.IsPlaying);
+			}
+			finally
+			{
+				Stop();
+				File.Delete(file);
+				Main.ReloadMusicData();
+			}
+		}
+
+		[Fact]
+		public void TheRepeatButtonGoesThroughTheModes()
+		{
+			RepeatType mode = Global.Instance.FRepeatMode;
+			var seen = new List<RepeatType>();
+			for (int i = 0; i < 3; i++)
+			{
+				Click("FBtnRepeat");
+				Assert.Equal(Global.Instance.FRepeatMode, Service.RepeatMode);
+				seen.Add(Service.RepeatMode);
+			}
+			Assert.Equal(mode, Service.RepeatMode);
+			Assert.Equal(3, seen.Distinct().Count());
+			Assert.Equal(RepeatType.Repeat1, seen[seen.IndexOf(RepeatType.RepeatAll) + 1 == 3 ? 0 : seen.IndexOf(RepeatType.RepeatAll) + 1]);
+		}
+
+		[Fact]
+		public void ASongThatEndsMovesToTheNext()
+		{
+			PlayFolder("Other", "d");
+			RunUntil(() => Playing("e"), 4);
+			Assert.Equal("  e", Text(Resource.Id.panel_title) == "  e" ? "  e" : RunPanel("  e"));
+			Stop();
+		}
+
+		string RunPanel(string title)
+		{
+			RunUntil(() => Text(Resource.Id.panel_title) == title);
+			return title;
+		}
+
+		[Theory]
+		[InlineData(RepeatType.RepeatAll, "d", true)]
+		[InlineData(RepeatType.Repeat1, "e", true)]
+		[InlineData(RepeatType.NoRepeat, "e", false)]
+		public void AtTheEndOfTheListTheRepeatModeSaysWhatPlays(RepeatType repeat, string then, bool playing)
+		{
+			PlayFolder("Other", "e", repeat);
+			int position = Service.CurrentPosition;
+			RunUntil(() => Service.CurrentPosition < position || !Service.IsPlaying, 4);
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(800));
+			Assert.Equal(then, Service.PlayData.Title);
+			Assert.Equal(playing, Service.IsPlaying);
+			Stop();
+		}
+
+		[Fact]
+		public void TheShuffleButtonPlaysTheTabsSongsInAnotherOrder()
+		{
+			FragmentMusicList artists = Tab((int)Categories.Artist);
+			if (!artists.CurrentMusicList.Exists(m => m.Title == "a"))
+			{
+				Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Band");
+			}
+			List<string> songs = artists.CurrentMusicList.Where(m => m.DataType == MusicDataType.MediaStoreMusic).Select(m => m.Title).OrderBy(t => t).ToList();
+			Click("FBtnRandom");
+			Assert.True(Global.Instance.FShufflePlay);
+			Assert.Equal(songs, Global.Instance.FCurrentPlayList.Select(m => m.Title).OrderBy(t => t));
+			RunUntil(() => Playing(Global.Instance.FCurrentPlayList[0].Title));
+			Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FPanelIcon2").Visibility);
+			Global.Instance.FShufflePlay = false;
+			Field<ImageView>("FPanelIcon2").Visibility = Android.Views.ViewStates.Invisible;
+			Stop();
+		}
+
+		// An MDX file: title, CR LF, EOF, PDX name, then the data's offsets and 16 tracks (tempo, a rest, end).
+		static string Mdx(string relativePath, string title)
+		{
+			string path = Path.Combine(Host.ExternalStorage, relativePath);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			var data = new List<byte>(System.Text.Encoding.GetEncoding(932).GetBytes(title + "\r\n\x1a"));
+			data.Add(0);
+			var body = new List<byte> { 0, 0 };
+			for (int i = 0; i < 16; i++)
+			{
+				int offset = 34 + i * 5;
+				body.Add((byte)(offset >> 8));
+				body.Add((byte)offset);
+			}
+			for (int i = 0; i < 16; i++)
+			{
+				body.AddRange(new byte[] { 0xff, 200, 0x7f, 0xf1, 0x00 });
+			}
+			data.AddRange(body);
+			File.WriteAllBytes(path, data.ToArray());
+			return path;
+		}
+
+		static string AppFile(string name)
+		{
+			return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + name;
+		}
+
+		static ListView List(Android.Support.V4.App.DialogFragment dialog, int id)
+		{
+			return dialog.Dialog.FindViewById<ListView>(id);
+		}
+
+		static void TapRow<T>(ListView list, Func<T, bool> row)
+		{
+			var adapter = (Android.Widget.BaseAdapter<T>)list.Adapter;
+			int position = Enumerable.Range(0, adapter.Count).First(i => row(adapter[i]));
+			list.PerformItemClick(null, position, position);
+		}
+
+		// Opens the MDX setting (the MDX button), picks the device's MDX folder in its folder dialog, lets the scan
+		// run, shows MDX songs in the genre tab, closes the setting.
+		MDXSetting ScanMdx()
+		{
+			Click("FBtnMDX");
+			Looper.MainLooper.RunUntilIdle();
+			MDXSetting setting = Global.Instance.FMDXDialog;
+			setting.Dialog.FindViewById<Button>(Resource.Id.btnSelectMDXDir).PerformClick();
+			Looper.MainLooper.RunUntilIdle();
+			MainActivity.FileDialog files = MainActivity.FFileDialog;
+			ListView rows = files.Dialog.FindViewById<ListView>(Resource.Id.file_dmllistview);
+			TapRow<MainActivity.FileDialogData>(rows, d => d.path == Host.ExternalStorage);
+			TapRow<MainActivity.FileDialogData>(rows, d => d.name == "MDX");
+			files.Dialog.FindViewById<Button>(Resource.Id.file_dml_okbtn).PerformClick();
+			RunUntil(() => Global.Instance.FMdxScanTask.ScanFinished);
+			return setting;
+		}
+
+		void RemoveMdx()
+		{
+			Stop();
+			foreach (string f in new[] { "MDXEnable", "MDXData", "MDXRootPath", "MDXError", "MDXErrorData" })
+			{
+				File.Delete(AppFile(f));
+			}
+			Directory.Delete(Path.Combine(Host.ExternalStorage, "MDX"), true);
+			Main.ReloadMusicData();
+		}
+
+		[Fact]
+		public void MdxFilesFoundByTheScanPlayThroughTheDriverAndMoveOnAtTheirEnd()
+		{
+			Mdx("MDX/Game/one.mdx", "一曲目");
+			Mdx("MDX/Game/two.mdx", "二曲目");
+			try
+			{
+				MDXSetting setting = ScanMdx();
+				Assert.Equal(2, File.ReadAllLines(AppFile("MDXData")).Length);
+				Assert.True(setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Checked);
+				setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXGenreEnable).Checked = true;
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+
+				FragmentMusicList genres = Tab((int)Categories.Genre);
+				Tap(genres, m => m.DataType == MusicDataType.Category && m.Title == "MDX");
+				Tap(genres, m => m.Title == "一曲目");
+				RunUntil(() => Playing("一曲目") && Text(Resource.Id.panel_title) == "  一曲目");
+				Assert.StartsWith("MDX", Text(Resource.Id.panel_attribute));
+				Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FX68PanelIcon").Visibility);
+
+				Service.Seek(Service.Duration - 300);
+				RunUntil(() => Playing("二曲目"), 3);
+			}
+			finally
+			{
+				RemoveMdx();
+			}
+		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Systems.Os, StructStat and ErrnoException: lstat of a file. .NET gives no
-// inode number, so StIno is a number that stands for the file's identity: a 64-bit hash of its full path (the
-// same file gives the same number).
+// inode number, so StIno is a number that stands for the file's identity: a 63-bit hash of its full path (the
+// same file gives the same number; never negative, as an inode number).
 using System.IO;
 
 namespace Android.Systems
@@ -20,7 +20,7 @@ namespace Android.Systems
 				hash ^= c;
 				hash *= 1099511628211UL;
 			}
-			return new StructStat((long)hash, info is FileInfo f ? f.Length : 0);
+			return new StructStat((long)(hash & long.MaxValue), info is FileInfo f ? f.Length : 0);
 		}
 	}
 

@@ -831,6 +831,8 @@ namespace LMZa
             Global app = (Global)Application;
             LMZaMediaPlayerService player = ((LMZaMediaPlayerService.LMZaService)service).GetService();
             app.FLMZaPlayer = player;
+            app.FEQ = player.EQ;
+            AudioEffectInitialize(true);
             SetServiceSetting(player);
             player.RepeatMode = app.FRepeatMode;
             UpdateDigestPlayButton();

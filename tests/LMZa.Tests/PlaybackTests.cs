@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using Android.App;
 using Android.Support.V4.View;
+using Android.Support.V7.Widget;
 using Android.Widget;
 using Looper = Android.OS.Looper;
 using RepeatType = LMZa.LMZaMediaPlayerService.RepeatType;
@@ -44,11 +45,26 @@ namespace LMZa.Tests
 			return Main.FindViewById<TextView>(id).Text;
 		}
 
-		FragmentMusicList Tab(int type)
+		// Shows a library tab, runs the test on it, then closes the categories it opened and shows the tab shown before.
+		void OnTab(int type, Action<FragmentMusicList> test)
 		{
 			ViewPager pager = Main.FindViewById<ViewPager>(Resource.Id.viewPager);
+			int shown = pager.CurrentItem;
 			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(type);
-			return Main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == type);
+			FragmentMusicList tab = Main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == type);
+			var closed = tab.CurrentMusicList.Where(m => m.DataType == MusicDataType.Category && !m.Flag).ToList();
+			try
+			{
+				test(tab);
+			}
+			finally
+			{
+				foreach (MusicData opened in closed.Where(m => m.Flag && tab.CurrentMusicList.Contains(m)))
+				{
+					Tap(tab, m => m == opened);
+				}
+				pager.CurrentItem = shown;
+			}
 		}
 
 		static void Tap(FragmentMusicList tab, Func<MusicData, bool> row)
@@ -64,7 +80,7 @@ namespace LMZa.Tests
 			Stopwatch watch = Stopwatch.StartNew();
 			while (!done())
 			{
-				Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
+				Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)"));
 				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(20));
 			}
 		}
@@ -91,14 +107,18 @@ namespace LMZa.Tests
 			Service.RepeatMode = Global.Instance.FRepeatMode;
 			Global.Instance.FStatus = LMZaMediaPlayerService.PlayerStatus.Pause;
 			RunUntil(() => !Service.IsPlaying);
+			// what the player still has to say (a seek done, ...) is said now, as the app's loop never stands
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(100));
 		}
 
 		[Fact]
 		public void TappingASongInALibraryTabPlaysItAndThePanelShowsIt()
 		{
-			FragmentMusicList artists = Tab((int)Categories.Artist);
-			Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Other");
-			Tap(artists, m => m.Title == "e");
+			OnTab((int)Categories.Artist, artists =>
+			{
+				Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Other");
+				Tap(artists, m => m.Title == "e");
+			});
 			RunUntil(() => Playing("e") && Text(Resource.Id.panel_title) == "  e");
 			Assert.Equal("Other", Text(Resource.Id.panel_artist));
 			Assert.Equal("00:02", Text(Resource.Id.panel_duration));
@@ -220,13 +240,16 @@ namespace LMZa.Tests
 		[Fact]
 		public void TheShuffleButtonPlaysTheTabsSongsInAnotherOrder()
 		{
-			FragmentMusicList artists = Tab((int)Categories.Artist);
-			if (!artists.CurrentMusicList.Exists(m => m.Title == "a"))
+			List<string> songs = null;
+			OnTab((int)Categories.Artist, artists =>
 			{
-				Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Band");
-			}
-			List<string> songs = artists.CurrentMusicList.Where(m => m.DataType == MusicDataType.MediaStoreMusic).Select(m => m.Title).OrderBy(t => t).ToList();
-			Click("FBtnRandom");
+				if (!artists.CurrentMusicList.Exists(m => m.Title == "a"))
+				{
+					Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Band");
+				}
+				songs = artists.CurrentMusicList.Where(m => m.DataType == MusicDataType.MediaStoreMusic).Select(m => m.Title).OrderBy(t => t).ToList();
+				Click("FBtnRandom");
+			});
 			Assert.True(Global.Instance.FShufflePlay);
 			Assert.Equal(songs, Global.Instance.FCurrentPlayList.Select(m => m.Title).OrderBy(t => t));
 			RunUntil(() => Playing(Global.Instance.FCurrentPlayList[0].Title));
@@ -319,9 +342,11 @@ namespace LMZa.Tests
 				setting.Dismiss();
 				Looper.MainLooper.RunUntilIdle();
 
-				FragmentMusicList genres = Tab((int)Categories.Genre);
-				Tap(genres, m => m.DataType == MusicDataType.Category && m.Title == "MDX");
-				Tap(genres, m => m.Title == "一曲目");
+				OnTab((int)Categories.Genre, genres =>
+				{
+					Tap(genres, m => m.DataType == MusicDataType.Category && m.Title == "MDX");
+					Tap(genres, m => m.Title == "一曲目");
+				});
 				RunUntil(() => Playing("一曲目") && Text(Resource.Id.panel_title) == "  一曲目");
 				Assert.StartsWith("MDX", Text(Resource.Id.panel_attribute));
 				Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FX68PanelIcon").Visibility);
@@ -332,6 +357,177 @@ namespace LMZa.Tests
 			finally
 			{
 				RemoveMdx();
+			}
+		}
+
+		[Fact]
+		public void AnMdxSongThatHungTheDriverIsListedAsFailedAndCanBeTakenBack()
+		{
+			string one = Mdx("MDX/Game/one.mdx", "一曲目");
+			Mdx("MDX/Game/two.mdx", "二曲目");
+			try
+			{
+				ScanMdx().Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				// the service notes the MDX song it starts; a run that hung in the driver leaves the note behind
+				string line = File.ReadAllLines(AppFile("MDXData")).Single(l => l.Contains(one));
+				File.WriteAllText(AppFile("MDXError"), line);
+				Main.ReloadMusicData();
+				Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "二曲目");
+				Assert.False(File.Exists(AppFile("MDXError")));
+
+				Click("FBtnMDX");
+				Looper.MainLooper.RunUntilIdle();
+				MDXSetting setting = Global.Instance.FMDXDialog;
+				setting.Dialog.FindViewById<Button>(Resource.Id.BtnErrorMDX).PerformClick();
+				Looper.MainLooper.RunUntilIdle();
+				MDXErrorData errors = Global.Instance.FMDXErrorData;
+				ListView rows = errors.Dialog.FindViewById<ListView>(Resource.Id.SolleVelMdxErr);
+				Assert.Equal(1, rows.Adapter.Count);
+				TapRow<MDXError>(rows, e => e.path == one && e.title == "一曲目");
+				errors.Dialog.FindViewById<Button>(Resource.Id.SolleVelMdxErrBtn).PerformClick();
+				Assert.Equal(0, rows.Adapter.Count);
+				errors.Dismiss();
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Assert.Empty(File.ReadAllLines(AppFile("MDXErrorData")));
+			}
+			finally
+			{
+				RemoveMdx();
+			}
+		}
+
+		[Fact]
+		public void TheMdxLoopAndVolumeAreKeptAndReachThePlayer()
+		{
+			Mdx("MDX/Game/one.mdx", "一曲目");
+			try
+			{
+				MDXSetting setting = ScanMdx();
+				foreach (int id in new[] { Resource.Id.SeekLoop, Resource.Id.SeekVolume })
+				{
+					SeekBar seek = setting.Dialog.FindViewById<SeekBar>(id);
+					seek.Max = 10;
+					seek.Layout(0, 0, 100, 20);
+					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 30, 10, Android.Views.MetaKeyStates.None));
+					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 30, 10, Android.Views.MetaKeyStates.None));
+				}
+				Assert.Equal("Loop:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textLoop).Text);
+				Assert.Equal("MasterVolume:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textVolume).Text);
+				Assert.Equal(new[] { "true", "3", "3" }, File.ReadAllLines(AppFile("MDXEnable")).Take(3));
+				Assert.Equal(3, Service.MDXLoop);
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+			}
+			finally
+			{
+				Service.MDXLoop = 2;
+				Service.MDXVolume = 1;
+				RemoveMdx();
+			}
+		}
+
+		// The equalizer popup (the EQ button), run by the test and closed again; unless kept, with no preset in use.
+		void WithEqualizer(Action<Spinner, SeekBar[]> test, bool keep = false)
+		{
+			Click("FBtnEQ");
+			Assert.Equal(Android.Views.ViewStates.Visible, Main.FindViewById<LinearLayout>(Resource.Id.EqulizerPopupArea).Visibility);
+			try
+			{
+				test(Field<Spinner>("FEQSpinner"), Field<SeekBar[]>("FSeekBars"));
+			}
+			finally
+			{
+				if (!keep)
+				{
+					Field<Spinner>("FEQSpinner").SetSelection(0);
+				}
+				Click("FBtnEQ");
+			}
+			Assert.Equal(Android.Views.ViewStates.Gone, Main.FindViewById<LinearLayout>(Resource.Id.EqulizerPopupArea).Visibility);
+			if (!keep)
+			{
+				Assert.All(Enumerable.Range(0, 5), b => Assert.Equal(0, Service.EQ.GetBandLevel((short)b)));
+			}
+		}
+
+		static int Progress(short level)
+		{
+			return (level + 1500) * 100 / 3000;
+		}
+
+		[Fact]
+		public void AnEqualizerPresetChosenInThePopupReachesThePlayersEqualizer()
+		{
+			WithEqualizer((presets, bands) =>
+			{
+				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
+				presets.SetSelection(jazz);
+				Assert.Equal(jazz - 1, Service.EQ.CurrentPreset);
+				Assert.Equal(Progress(Service.EQ.GetBandLevel(0)), bands[0].Progress);
+				Assert.NotEqual(50, bands[0].Progress);
+			});
+		}
+
+		[Fact]
+		public void MovingABandMakesTheEqualizerCustom()
+		{
+			WithEqualizer((presets, bands) =>
+			{
+				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
+				presets.SetSelection(jazz);
+				Looper.MainLooper.RunUntilIdle();
+				bands[0].Layout(0, 0, 100, 10);
+				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 5, Android.Views.MetaKeyStates.None));
+				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 100, 5, Android.Views.MetaKeyStates.None));
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Equal(Global.Instance.FNumberOfPresets + 1, presets.SelectedItemPosition);
+				Assert.Equal("1500,200,-200,200,500", Global.Instance.FCustomEQValues);
+				Assert.Equal("1500,200,-200,200,500", string.Join(",", Enumerable.Range(0, 5).Select(b => Service.EQ.GetBandLevel((short)b))));
+				Assert.Equal("1.5db", Field<TextView[]>("FSeekValues")[0].Text);
+			});
+		}
+
+		[Fact]
+		public void TheEqualizerSwitchKeepsAPresetForThePlayingSongAlone()
+		{
+			PlayFolder("Band", "a");
+			RunUntil(() => Global.Instance.FCurrentPlayData?.Title == "a");
+			long a = Service.PlayData.ID;
+			int rock = 0;
+			WithEqualizer((presets, bands) =>
+			{
+				SwitchCompat own = Main.FindViewById<SwitchCompat>(Resource.Id.EQSwitch);
+				Assert.True(own.Enabled);
+				own.Checked = true;
+				rock = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Rock");
+				presets.SetSelection(rock);
+				Assert.Equal("P" + rock, Global.Instance.FLMZaFavorites.GetEqualizer(a));
+				Assert.Equal(rock - 1, Service.EQ.CurrentPreset);
+			}, true);
+			try
+			{
+				Click("FBtnNext");
+				RunUntil(() => Playing("b"));
+				Assert.Equal(0, Global.Instance.FCurrentEQPreset);
+				Assert.All(Enumerable.Range(0, 5), b => Assert.Equal(0, Service.EQ.GetBandLevel((short)b)));
+				Click("FBtnPrev");
+				RunUntil(() => Playing("a"));
+				Assert.Equal(rock, Global.Instance.FCurrentEQPreset);
+				Assert.Equal(rock - 1, Service.EQ.CurrentPreset);
+			}
+			finally
+			{
+				RunUntil(() => Global.Instance.FCurrentPlayData?.Title == "a");
+				WithEqualizer((presets, bands) =>
+				{
+					Main.FindViewById<SwitchCompat>(Resource.Id.EQSwitch).Checked = false;
+					Assert.Equal("", Global.Instance.FLMZaFavorites.GetEqualizer(a));
+				});
+				Stop();
 			}
 		}
 	}

@@ -1189,7 +1189,7 @@ namespace LMZa
 			AApp.FRemoteCtrlOn = APref.GetBoolean("remoteCtrl", AApp.FRemoteCtrlOn);
 			AApp.FPlaybackPitch = APref.GetInt("playbackPitch", AApp.FPlaybackPitch);
 			AApp.FPlaybackSpeed = APref.GetInt("playbackSpeed", AApp.FPlaybackSpeed);
-			AApp.FCurrentEQPreset = (short)APref.GetInt("currentEQPreset", AApp.FCurrentEQPreset);
+			AApp.FCurrentEQPreset = (short)APref.GetInt("currentEQPreset", 0);
 			AApp.FCustomEQValues = APref.GetString("customEQValues", AApp.FCustomEQValues);
 			AApp.FSpeanaHeightPlus = APref.GetInt("speanaHeightPlus", AApp.FSpeanaHeightPlus);
 			AApp.FSpeanaHeightPlusLand = APref.GetInt("speanaHeightPlusLand", AApp.FSpeanaHeightPlusLand);

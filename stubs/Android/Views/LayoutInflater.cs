@@ -2,7 +2,7 @@
 // Resources/layout/<name>.xml (name = the Resource.Layout field of the id). Element name = view class: the short
 // name for Android.Widget, Android.Views and Android.Webkit classes, else the full .NET name. Attributes read:
 // android:id (@+id/x = Resource.Id.x), android:text, android:visibility, android:orientation,
-// android:layout_width/height. Views are made with their (Context, IAttributeSet) constructor, else (Context).
+// android:layout_width/height, an image view's android:src (@drawable/x = Resource.Drawable.x). Views are made with their (Context, IAttributeSet) constructor, else (Context).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -108,6 +108,8 @@ namespace Android.Views
 				case "gone": view.Visibility = ViewStates.Gone; break;
 				case "invisible": view.Visibility = ViewStates.Invisible; break;
 			}
+			string src = (string)e.Attribute(AndroidNs + "src");
+			if (src != null && view is ImageView iv) iv.SetImageResource(AppResources.IdOf("Drawable", src.Substring(src.IndexOf('/') + 1)));
 			string orientation = (string)e.Attribute(AndroidNs + "orientation");
 			if (orientation != null && view is LinearLayout ll)
 				ll.Orientation = orientation == "vertical" ? Orientation.Vertical : Orientation.Horizontal;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
+using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -529,6 +529,112 @@ namespace LMZa.Tests
 				});
 				Stop();
 			}
+		}
+
+		static Android.Content.ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
+
+		// A setting changed in the settings screen (the setting button, then back): the app reads it on return.
+		void Setting(string key, string value)
+		{
+			Click("FBtnSetting");
+			Looper.MainLooper.RunUntilIdle();
+			Activity settings = Host.Activities.Last();
+			Assert.IsType<SettingActivity>(settings);
+			Preferences.Edit().PutString(key, value).Commit();
+			settings.Finish();
+			Looper.MainLooper.RunUntilIdle();
+		}
+
+		// Two songs of a minute in a folder of their own, removed after the test.
+		void WithLongSongs(Action test)
+		{
+			string[] files = { MusicFiles.Put("Music/Long/long.wav", 60000, "long", "Long", "Long", "Long"),
+				MusicFiles.Put("Music/Long/long2.wav", 60000, "long2", "Long", "Long", "Long") };
+			Main.ReloadMusicData();
+			try
+			{
+				test();
+			}
+			finally
+			{
+				Stop();
+				Array.ForEach(files, File.Delete);
+				Main.ReloadMusicData();
+			}
+		}
+
+		static void Touch(SeekBar seek, int x)
+		{
+			seek.Layout(0, 0, 100, 20);
+			seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, x, 10, Android.Views.MetaKeyStates.None));
+			seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, x, 10, Android.Views.MetaKeyStates.None));
+		}
+
+		[Fact]
+		public void ThePlaybackSpeedAndPitchPopupChangesHowTheSongPlays()
+		{
+			Setting("key_playbackOption", "1");
+			WithLongSongs(() =>
+			{
+				PlayFolder("Long", "long");
+				RunUntil(() => Text(Resource.Id.panel_attribute_speed) == "x1.0");
+				Assert.Equal(Android.Views.ViewStates.Visible, Main.FindViewById<TextView>(Resource.Id.panel_attribute_pitch).Visibility);
+				Main.FindViewById<TextView>(Resource.Id.panel_attribute).PerformClick();
+				Assert.True(Field<PopupWindow>("FPlaybackParamsPopup").IsShowing);
+				for (int i = 0; i < 10; i++)
+				{
+					Click("FSpeedKeyUp");
+				}
+				Click("FPitchKeyUp");
+				Assert.Equal("x2.0", Field<TextView>("FSpeedValue").Text);
+				Assert.Equal("x2.0", Text(Resource.Id.panel_attribute_speed));
+				Assert.Equal("#+1", Text(Resource.Id.panel_attribute_pitch));
+				Assert.Equal(Math.Pow(2, 1 / 12.0), Service.Pitch, 3);
+				int at = Service.CurrentPosition;
+				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(500));
+				Assert.InRange(Service.CurrentPosition - at, 900, 1300);
+				Click("FSpeedKeyReset");
+				Click("FPitchKeyReset");
+				Assert.Equal(1f, Service.Speed);
+				Assert.Equal(1f, Service.Pitch);
+				Field<PopupWindow>("FPlaybackParamsPopup").Dismiss();
+			});
+			Setting("key_playbackOption", "0");
+			Assert.Equal(0, Service.EnablePlaybackParams);
+		}
+
+		[Fact]
+		public void DigestPlayPlaysAPartOfEachSongFromWhereItsSettingSays()
+		{
+			WithLongSongs(() =>
+			{
+				Field<ImageButton>("FBtnDigestPlay").PerformLongClick();
+				Field<SeekBar>("FDigestPlayFrom").Progress = 50;
+				Field<SeekBar>("FDigestPlayTo").Progress = 50;
+				Field<SeekBar>("FDigestPlayPeriod").Progress = 1;
+				Assert.Equal("50 /100%", Field<TextView>("FDigestPlayFromValue").Text);
+				Field<PopupWindow>("FDigestSettingPopup").Dismiss();
+				Click("FBtnDigestPlay");
+				try
+				{
+					Assert.True(Service.DigestPlay);
+					PlayFolder("Long", "long");
+					Assert.InRange(Service.CurrentPosition, 30000, 31000);
+					// the seconds left of the part
+					RunUntil(() => Text(Resource.Id.panel_digest_time) == "9" + Main.GetString(Resource.String.common_seconds));
+					// past the part's end (fast forward, not to the song's end) the next song comes
+					Click("FBtnFF");
+					RunUntil(() => Playing("long2"));
+				}
+				finally
+				{
+					Click("FBtnDigestPlay");
+					Field<SeekBar>("FDigestPlayFrom").Progress = 0;
+					Field<SeekBar>("FDigestPlayTo").Progress = 0;
+					Field<SeekBar>("FDigestPlayPeriod").Progress = 0;
+				}
+				Assert.False(Service.DigestPlay);
+			});
 		}
 	}
 }

@@ -486,6 +486,7 @@ namespace LMZa
                 FPanelSleep.SetImageDrawable(FPanelIconSleepShadowOn);
 
                 FViewPager = FindViewById<ViewPager>(Resource.Id.viewPager);
+                FTabLayout = FindViewById<Android.Support.Design.Widget.TabLayout>(Resource.Id.tabLayout);
 
                 FHorizontalButtonArea = FindViewById<LinearLayout>(Resource.Id.horizonalbuttons);
                 FVerticalButtonArea = FindViewById<LinearLayout>(Resource.Id.vertical_buttons);

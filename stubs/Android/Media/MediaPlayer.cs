@@ -243,9 +243,10 @@ namespace Android.Media
 				Require("SeekTo", State.Prepared, State.Started, State.Paused, State.Completed);
 				position = Math.Max(0, Math.Min(msec, duration));
 				since = Stopwatch.GetTimestamp();
+				// the seek is told done before the song can end from where it went
+				MainThread.Post(() => SeekComplete?.Invoke(this, EventArgs.Empty));
 				Schedule();
 			}
-			MainThread.Post(() => SeekComplete?.Invoke(this, EventArgs.Empty));
 		}
 
 		public bool IsPlaying

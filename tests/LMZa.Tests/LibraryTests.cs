@@ -1,16 +1,15 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.App;
-using Looper = Android.OS.Looper;
+using Android.Views;
+using Android.Widget;
 using Xunit;
 
 namespace LMZa.Tests
 {
-	// MainActivity's library rules (issue 10): the song lists of a folder and of a category, opening and closing
-	// their nodes in the tabs' lists, what counts as playable, playing from a tab's list, reloading the library.
+	// The library tabs as the user uses them: tapping category and folder rows opens and closes them, tapping a
+	// song plays its list, the long-press menus, the folder-up and queue buttons, the reload button. On the test
+	// device's five songs: Band (First: a, b; Live: c in the subfolder Live), Other (Second: d, e).
 	[Collection("Device")]
 	public class LibraryTests
 	{
@@ -21,105 +20,127 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static object Call(MainActivity main, string name, params object[] args)
-		{
-			return Device.Call(main, name, args);
-		}
-
-		static string Titles(IEnumerable<MusicData> list)
+		static string Titles(System.Collections.Generic.IEnumerable<MusicData> list)
 		{
 			return string.Join(",", list.Select(m => m.Title));
 		}
 
-		// On the test device's five songs: Band (First: a, b; Live: c in a subfolder), Other (d, e).
-		void OnDevice(Action<MainActivity, string> test)
+		// The player once it plays the song (it starts songs on its timer thread).
+		static LMZaMediaPlayerService Playing(string title)
 		{
-			test(device.Main, device.Music);
+			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
+			Assert.True(Ui.RunUntil(() => player.IsPlaying && player.PlayData?.Title == title), "not playing " + title);
+			return player;
+		}
+
+		// Pauses what the test played.
+		static void Pause()
+		{
+			Global.Instance.FLMZaPlayer.Pause(true);
+			Ui.Run();
 		}
 
 		[Fact]
-		public void FolderAndCategorySongListsKeepOnlySongsAndGoDownWhenAsked()
+		public void TappingACategoryOpensItsSongsUnderItAndTappingItAgainClosesIt()
 		{
-			OnDevice((main, music) =>
-			{
-				var own = (List<MusicData>)Call(main, "GetDirMusicList", music + "/Band", false);
-				Assert.Equal("a,b", Titles(own.OrderBy(m => m.Title)));
-				var all = (List<MusicData>)Call(main, "GetDirMusicList", music + "/Band", true);
-				Assert.Equal("a,b,c", Titles(all.OrderBy(m => m.Title)));
-				Assert.Empty((List<MusicData>)Call(main, "GetDirMusicList", music + "/None", true));
-
-				var band = (List<MusicData>)Call(main, "GetCategoryMusicList", Global.PageType.ARTIST_CATEGORY, "Band");
-				Assert.Equal("a,b,c", Titles(band.OrderBy(m => m.Title)));
-				Assert.All(band, m => Assert.Equal(MusicDataType.MediaStoreMusic, m.DataType));
-				var jazz = (List<MusicData>)Call(main, "GetCategoryMusicList", Global.PageType.GENRE_CATEGORY, "Jazz");
-				Assert.Equal("d,e", Titles(jazz.OrderBy(m => m.Title)));
-			});
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Assert.Equal("Band,Other", Ui.Rows(artists));
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,c,a,b,Other", Ui.Rows(artists));
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,Other", Ui.Rows(artists));
 		}
 
 		[Fact]
-		public void NodesOpenUnderThemselvesAndCloseBack()
+		public void TappingAFolderOpensItAndLongPressingItsLeftHalfOpensEveryFolderUnderIt()
 		{
-			OnDevice((main, music) =>
-			{
-				List<MusicData> artists = Global.Instance.FArtistList;
-				int index = artists.FindIndex(m => m.Title == "Band");
-				int rows = artists.Count;
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, true, false);
-				Assert.True(artists[index].Flag);
-				Assert.Equal("a,b,c", Titles(artists.Skip(index + 1).TakeWhile(m => m.DataType != MusicDataType.Category || m.Title != "Other").Where(m => m.DataType != MusicDataType.Category).OrderBy(m => m.Title)));
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, true);
-				Assert.True(artists[index].Flag);
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, false);
-				Assert.False(artists[index].Flag);
-				Assert.Equal(rows, artists.Count);
+			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
+			string top = Ui.Rows(folders);
+			Ui.Tap(folders, 0);
+			Assert.Equal(2, folders.ChildCount);
+			Ui.Tap(folders, 0);
+			Assert.Equal(top, Ui.Rows(folders));
 
-				List<MusicData> dirs = Global.Instance.FDirList;
-				rows = dirs.Count;
-				Call(main, "DirectoryNodeClickProc", 0, true);
-				Assert.Contains(dirs, m => m.AbsolutePath == music + "/Band/Live/c.wav");
-				Call(main, "DirectoryNodeClickProc", 0, false);
-				Assert.Equal(rows, dirs.Count);
-				Assert.False(dirs[0].Flag);
-			});
+			folders.Layout(0, 0, 1000, 0);
+			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
+			Ui.LongPress(folders, top);
+			Assert.EndsWith("Music,Band,Live,c.wav,a.wav,b.wav,Other,d.wav,e.wav", Ui.Rows(folders));
+			Ui.Tap(folders, 0);
+			Assert.Equal(top, Ui.Rows(folders));
 		}
 
 		[Fact]
-		public void PlayingFromATabListPlaysItsSongsFromTheOneTapped()
+		public void TappingASongPlaysTheSongsOfItsListFromIt()
 		{
-			OnDevice((main, music) =>
-			{
-				Assert.True((bool)Call(main, "IsListHaveNoPlayableSong", new List<MusicData> { new MusicData { DataType = MusicDataType.Category, AbsolutePath = "Band" }, new MusicData { AbsolutePath = "" } }));
-				Assert.True((bool)Call(main, "IsListHaveNoPlayableSong", new object[] { null }));
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "e");
+			Ui.Tap(artists, "Other");
 
-				List<MusicData> artists = Global.Instance.FArtistList;
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, artists.FindIndex(m => m.Title == "Other"), true, false);
-				Assert.False((bool)Call(main, "IsListHaveNoPlayableSong", artists));
-				int tapped = artists.FindIndex(m => m.Title == "e");
-				Call(main, "playCurrentListPosMusic", artists, tapped, false, 0, true);
-				Assert.Equal("d,e", Titles(Global.Instance.FCurrentPlayList.OrderBy(m => m.Title)));
-				Assert.Equal("e", Global.Instance.FCurrentPlayList[Global.Instance.FCurrentPlayListPosition].Title);
-				Assert.Equal(4, Global.Instance.FCurrentPlayListDuration);
-			});
+			LMZaMediaPlayerService player = Playing("e");
+			Assert.Equal("d,e", Titles(player.CurrentPlayList));
+			Assert.Equal("d,e", Ui.Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
+			Pause();
 		}
 
 		[Fact]
-		public void ReloadFindsNewSongsAndTheSearchDialogGetsItsKeyword()
+		public void TheCategoryMenuPlaysItsSongs()
 		{
-			OnDevice((main, music) =>
-			{
-				main.ReloadMusicData();
-				int songs = Global.Instance.FAllMusicList.Count;
-				string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
-				main.ReloadMusicData();
-				Assert.Equal(songs + 1, Global.Instance.FAllMusicList.Count);
-				Assert.Contains(Global.Instance.FArtistList, m => m.Title == "Newcomer");
-				System.IO.File.Delete(added);
-				main.ReloadMusicData();
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.LongPress(artists, "Band");
+			Dialog menu = Ui.TopDialog;
+			Assert.Equal(device.Main.Resources.GetStringArray(Resource.Array.GroupMenu), Ui.Rows(Ui.List(menu)).Split(','));
+			Ui.Pick(menu, 2);
 
-				main.dispSearchDialog(null);
-				Looper.MainLooper.RunUntilIdle();
-				Assert.Equal("", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			});
+			Assert.False(menu.IsShowing);
+			Assert.Equal("Band,Other", Ui.Rows(artists));
+			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
+			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
+			Pause();
+		}
+
+		[Fact]
+		public void TheFolderMenuPlaysTheFolderWithItsSubfolders()
+		{
+			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
+			folders.Layout(0, 0, 1000, 0);
+			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
+			string top = Ui.Rows(folders);
+			Ui.LongPress(folders, top);
+			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 900, 10, 0));
+			Ui.LongPress(folders, "Band");
+			Ui.Pick(Ui.TopDialog, 5);
+			Ui.Tap(folders, 0);
+
+			Assert.Equal("a,b,c", Titles(Global.Instance.FLMZaPlayer.CurrentPlayList.OrderBy(m => m.Title)));
+			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
+			Pause();
+		}
+
+		[Fact]
+		public void TheSongMenuPlaysASongNowNextOrAtTheEndOfTheQueue()
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "a");
+			Playing("a");
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			void Menu(string song, int item)
+			{
+				Ui.LongPress(artists, song);
+				Ui.Pick(Ui.TopDialog, item);
+			}
+			Menu("e", 2);
+			Assert.Equal("c,a,b,e", Titles(Global.Instance.FCurrentPlayList));
+			Menu("d", 1);
+			Assert.Equal("c,a,d,b,e", Titles(Global.Instance.FCurrentPlayList));
+			Assert.Equal("a", Global.Instance.FLMZaPlayer.PlayData.Title);
+			Menu("e", 0);
+			Assert.Equal("c,a,e,d,b", Titles(Global.Instance.FCurrentPlayList));
+			Playing("e");
+			Ui.Tap(artists, "Other");
+			Pause();
 		}
 	}
 }

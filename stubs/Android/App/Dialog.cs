@@ -70,6 +70,8 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			IsShowing = true;
+			Shown.Add(this);
+			PlaceAlertView();
 			string text = Describe();
 			if (text != null)
 				Console.WriteLine(text);
@@ -108,6 +110,7 @@ namespace Android.App
 			if (!IsShowing)
 				return;
 			IsShowing = false;
+			Shown.Remove(this);
 			OnStop();
 			DismissEvent?.Invoke(this, EventArgs.Empty);
 			DismissListener?.OnDismiss(this);

@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android's Android.Widget AbsListView, ListView, GridView, Spinner and their enums. A list
 // lays out one row per adapter position (GetView, the old row passed back as convertView) whenever its adapter
-// is set or notified, so ChildCount/GetChildAt give the rows and a row's Parent is the list. Rows stand one
-// under another (their height, or 48dp), so PointToPosition finds the row at a point. Choice modes keep the
+// is set or notified, from its first visible position (SetSelection scrolls it there) down to its height
+// (every row while it has none), so ChildCount/GetChildAt give the rows and a row's Parent is the list. Rows
+// stand one under another (their height, or 48dp), so PointToPosition finds the row at a point. Choice modes keep the
 // checked positions; a Spinner reports its selection to ItemSelected.
 using System;
 using System.Collections.Generic;
@@ -33,6 +34,7 @@ namespace Android.Widget
 
 		readonly HashSet<int> FChecked = new HashSet<int>();
 		IOnScrollListener FScrollListener;
+		int FFirst;
 
 		protected AbsListView(Context context) : base(context) { }
 		protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -82,9 +84,12 @@ namespace Android.Widget
 			return base.PerformItemClick(view, position, id) || ChoiceMode != ChoiceMode.None;
 		}
 
+		public override int FirstVisiblePosition => FFirst;
+
 		internal override void OnAdapterChanged()
 		{
 			FChecked.Clear();
+			FFirst = 0;
 			RemoveAllViews();
 			LayoutRows();
 		}
@@ -93,7 +98,13 @@ namespace Android.Widget
 
 		public void InvalidateViews() { LayoutRows(); }
 
-		// One row per position, reusing the row that stood at the position before.
+		// A new size lays the rows out again (their width is the list's).
+		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
+		{
+			if (changed) LayoutRows();
+		}
+
+		// One row per position from the first visible one, reusing the rows that stood there before.
 		void LayoutRows()
 		{
 			var adapter = RawAdapter;
@@ -101,10 +112,11 @@ namespace Android.Widget
 			var old = new List<View>();
 			for (int i = 0; i < ChildCount; i++) old.Add(GetChildAt(i));
 			RemoveAllViews();
+			FFirst = Math.Max(0, Math.Min(FFirst, count - 1));
 			int top = 0;
-			for (int position = 0; position < count; position++)
+			for (int position = FFirst; position < count && (Height <= 0 || top < Height); position++)
 			{
-				var convert = position < old.Count ? old[position] : null;
+				var convert = position - FFirst < old.Count ? old[position - FFirst] : null;
 				var row = adapter.GetView(position, convert, this);
 				if (row == null) continue;
 				if (row.Parent is ViewGroup g) g.RemoveView(row);
@@ -138,7 +150,12 @@ namespace Android.Widget
 			l?.OnScroll(this, FirstVisiblePosition, ChildCount, Count);
 		}
 
-		public override void SetSelection(int position) { }
+		public override void SetSelection(int position)
+		{
+			FFirst = position;
+			LayoutRows();
+		}
+
 		public void SmoothScrollBy(int distance, int duration) { }
 		public void SmoothScrollToPosition(int position) { }
 		public void SmoothScrollToPositionFromTop(int position, int offset) { }

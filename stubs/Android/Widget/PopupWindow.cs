@@ -68,6 +68,7 @@ namespace Android.Widget
 		{
 			if (IsShowing || ContentView == null) return;
 			IsShowing = true;
+			Shown.Add(this);
 			Screen.Write("PopupWindow", Screen.Texts(ContentView));
 		}
 
@@ -79,6 +80,7 @@ namespace Android.Widget
 		{
 			if (!IsShowing) return;
 			IsShowing = false;
+			Shown.Remove(this);
 			FListener?.OnDismiss();
 			DismissEvent?.Invoke(this, EventArgs.Empty);
 		}

@@ -20,9 +20,32 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static string Titles(System.Collections.Generic.IEnumerable<MusicData> list)
+		// Other tests put songs on the device too, and a reload of the library shows them: these look at the test
+		// device's own songs, their categories and folders only.
+		bool Ours(MusicData m)
 		{
-			return string.Join(",", list.Select(m => m.Title));
+			switch (m.DataType)
+			{
+				case MusicDataType.Category:
+					return new[] { "Band", "Other", "First", "Live", "Second", "Rock", "Jazz" }.Contains(m.Title);
+				case MusicDataType.Directory:
+					return new[] { "/Band", "/Other" }.Any(d => (device.Music + d).StartsWith(m.AbsolutePath + "/") || (m.AbsolutePath + "/").StartsWith(device.Music + d + "/"));
+				default:
+					return m.AbsolutePath.StartsWith(device.Music + "/Band/") || m.AbsolutePath.StartsWith(device.Music + "/Other/");
+			}
+		}
+
+		string Titles(System.Collections.Generic.IEnumerable<MusicData> list)
+		{
+			return string.Join(",", list.Where(Ours).Select(m => m.Title));
+		}
+
+		// The texts of a library list's rows.
+		string Rows(ListView list)
+		{
+			var adapter = (MusicListViewAdapater)list.Adapter;
+			return string.Join(",", Enumerable.Range(0, list.ChildCount).Where(i => Ours(adapter[list.FirstVisiblePosition + i]))
+				.Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.titleTextView).Text));
 		}
 
 		// The player once it plays the song (it starts songs on its timer thread).
@@ -31,6 +54,16 @@ namespace LMZa.Tests
 			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
 			Assert.True(Ui.RunUntil(() => player.IsPlaying && player.PlayData?.Title == title), "not playing " + title);
 			return player;
+		}
+
+		// A long press on the left half of a row (the list laid out 1000 wide for it); the right half is what a
+		// list without a width gets.
+		static void LongPressLeft(ListView list, string row)
+		{
+			list.Layout(0, 0, 1000, list.Height);
+			list.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
+			Ui.LongPress(list, row);
+			list.Layout(0, 0, 0, list.Height);
 		}
 
 		// Pauses what the test played.
@@ -44,29 +77,27 @@ namespace LMZa.Tests
 		public void TappingACategoryOpensItsSongsUnderItAndTappingItAgainClosesIt()
 		{
 			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Assert.Equal("Band,Other", Ui.Rows(artists));
+			Assert.Equal("Band,Other", Rows(artists));
 			Ui.Tap(artists, "Band");
-			Assert.Equal("Band,c,a,b,Other", Ui.Rows(artists));
+			Assert.Equal("Band,c,a,b,Other", Rows(artists));
 			Ui.Tap(artists, "Band");
-			Assert.Equal("Band,Other", Ui.Rows(artists));
+			Assert.Equal("Band,Other", Rows(artists));
 		}
 
 		[Fact]
 		public void TappingAFolderOpensItAndLongPressingItsLeftHalfOpensEveryFolderUnderIt()
 		{
 			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
-			string top = Ui.Rows(folders);
+			string top = Rows(folders);
 			Ui.Tap(folders, 0);
 			Assert.Equal(2, folders.ChildCount);
 			Ui.Tap(folders, 0);
-			Assert.Equal(top, Ui.Rows(folders));
+			Assert.Equal(top, Rows(folders));
 
-			folders.Layout(0, 0, 1000, 0);
-			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
-			Ui.LongPress(folders, top);
-			Assert.EndsWith("Music,Band,Live,c.wav,a.wav,b.wav,Other,d.wav,e.wav", Ui.Rows(folders));
+			LongPressLeft(folders, top);
+			Assert.EndsWith("Music,Band,Live,c.wav,a.wav,b.wav,Other,d.wav,e.wav", Rows(folders));
 			Ui.Tap(folders, 0);
-			Assert.Equal(top, Ui.Rows(folders));
+			Assert.Equal(top, Rows(folders));
 		}
 
 		[Fact]
@@ -79,7 +110,7 @@ namespace LMZa.Tests
 
 			LMZaMediaPlayerService player = Playing("e");
 			Assert.Equal("d,e", Titles(player.CurrentPlayList));
-			Assert.Equal("d,e", Ui.Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
+			Assert.Equal("d,e", Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
 			Pause();
 		}
 
@@ -93,7 +124,7 @@ namespace LMZa.Tests
 			Ui.Pick(menu, 2);
 
 			Assert.False(menu.IsShowing);
-			Assert.Equal("Band,Other", Ui.Rows(artists));
+			Assert.Equal("Band,Other", Rows(artists));
 			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
 			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
 			Pause();
@@ -103,11 +134,8 @@ namespace LMZa.Tests
 		public void TheFolderMenuPlaysTheFolderWithItsSubfolders()
 		{
 			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
-			folders.Layout(0, 0, 1000, 0);
-			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
-			string top = Ui.Rows(folders);
-			Ui.LongPress(folders, top);
-			folders.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 900, 10, 0));
+			string top = Rows(folders);
+			LongPressLeft(folders, top);
 			Ui.LongPress(folders, "Band");
 			Ui.Pick(Ui.TopDialog, 5);
 			Ui.Tap(folders, 0);
@@ -141,6 +169,85 @@ namespace LMZa.Tests
 			Playing("e");
 			Ui.Tap(artists, "Other");
 			Pause();
+		}
+	
+		[Fact]
+		public void LongPressingTheLeftHalfOfASongPutsItAtTheEndOfTheQueue()
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "d");
+			Playing("d");
+			Ui.Tap(artists, "Band");
+			LongPressLeft(artists, "b");
+			Assert.Equal("d,e,b", Titles(Global.Instance.FCurrentPlayList));
+			Assert.Equal("d,e,b", Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
+
+			Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY);
+			LongPressLeft(artists, "b");
+			Assert.Equal("d,e,b", Titles(Global.Instance.FCurrentPlayList));
+			Assert.EndsWith("[Toast] " + device.Main.GetString(Resource.String.str_AlreadyHas) + "\n", device.Screen.ToString().Replace("\r", ""));
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			Pause();
+		}
+
+		[Fact]
+		public void TheFolderUpButtonScrollsToTheCategoryAboveAndTheQueueButtonToTheOneBelow()
+		{
+			FragmentMusicList tab = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY);
+			ListView artists = tab.ListView;
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			string First() => ((MusicListViewAdapater)artists.Adapter)[artists.FirstVisiblePosition].Title;
+			artists.SetSelection(artists.GetPositionForView(Ui.Row(artists, "Band")));
+			artists.Layout(0, 0, 1000, 3 * artists.GetChildAt(0).Height);
+
+			Ui.Click(tab.ButtonDown);
+			Assert.Equal("Other", First());
+			artists.SetSelection(artists.FirstVisiblePosition + 1);
+			Ui.Click(tab.ButtonUp);
+			Assert.Equal("Other", First());
+			Ui.Click(tab.ButtonUp);
+			Assert.Equal("Band", First());
+
+			artists.Layout(0, 0, 0, 0);
+			artists.SetSelection(0);
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+		}
+
+		// The settings screen's level editor of a tab: ticks its first row (the level under the category) and
+		// presses OK, then leaves the settings.
+		void ToggleFirstLevel(string key)
+		{
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnSetting"));
+			SettingActivity settings = (SettingActivity)Host.Activities.Last();
+			settings.SupportFragmentManager.Fragments.OfType<Android.Support.V7.Preferences.PreferenceFragmentCompat>().Single().FindPreference(key).PerformClick();
+			Ui.Run();
+			AlertDialog editor = (AlertDialog)Ui.TopDialog;
+			Ui.Tap(Ui.List(editor), 0);
+			Ui.Click(editor.GetButton(-1));
+			settings.Finish();
+			Ui.Run();
+		}
+
+		[Fact]
+		public void ALevelSetInTheSettingsPutsTheAlbumsUnderTheArtists()
+		{
+			ToggleFirstLevel("artistTabLevel");
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,Live,First,Other", Rows(artists));
+			Ui.Tap(artists, "First");
+			Assert.Equal("Band,Live,First,a,b,Other", Rows(artists));
+			Ui.LongPress(artists, "Band");
+			Ui.Pick(Ui.TopDialog, 2);
+			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
+			Pause();
+
+			ToggleFirstLevel("artistTabLevel");
+			Assert.Equal("Band,Other", Rows(Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView));
 		}
 	}
 }

@@ -70,8 +70,7 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			IsShowing = true;
-			Shown.Add(this);
-			PlaceAlertView();
+			Showing.Add(this);
 			string text = Describe();
 			if (text != null)
 				Console.WriteLine(text);
@@ -110,7 +109,7 @@ namespace Android.App
 			if (!IsShowing)
 				return;
 			IsShowing = false;
-			Shown.Remove(this);
+			Showing.Remove(this);
 			OnStop();
 			DismissEvent?.Invoke(this, EventArgs.Empty);
 			DismissListener?.OnDismiss(this);

@@ -1,5 +1,5 @@
-// Stand-in for Android.Support.V7.App.AlertDialog's GetButton and ListView: the buttons and the items list
-// the compat alert dialog lays out when shown (see Android.App.Dialog's alert part).
+// Stand-in for the support library's AlertDialog.GetButton and AlertDialog.ListView, as Android.App.AlertDialog's
+// (stubs/Android/App/Dialog.Buttons.cs).
 using Android.Widget;
 
 namespace Android.Support.V7.App
@@ -14,6 +14,12 @@ namespace Android.Support.V7.App
 		public ListView ListView
 		{
 			get { return AlertList(); }
+		}
+
+		protected override void OnStart()
+		{
+			base.OnStart();
+			LayOutAlertView();
 		}
 	}
 }

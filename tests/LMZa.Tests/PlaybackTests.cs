@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,7 +31,7 @@ namespace LMZa.Tests
 
 		T Field<T>(string name)
 		{
-			return (T)typeof(MainActivity).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Main);
+			return Ui.Field<T>(Main, name);
 		}
 
 		void Click(string button)
@@ -77,12 +76,7 @@ namespace LMZa.Tests
 		// Runs the main loop until the condition holds (fails after the time).
 		static void RunUntil(Func<bool> done, double seconds = 5)
 		{
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!done())
-			{
-				Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)"));
-				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(20));
-			}
+			Assert.True(Ui.RunUntil(done, seconds), "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)"));
 		}
 
 		static bool Playing(string title)

@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's Android.App.Dialog, its view side (written by the views part of the stand-in):
-// the dialog's window and content view, FindViewById searching it (and an alert dialog's view, which Android
-// places in the window).
+// the dialog's window and content view, FindViewById searching it.
 using Android.Views;
 
 namespace Android.App
@@ -14,8 +13,8 @@ namespace Android.App
 		public virtual void SetContentView(View view) { Window.SetContentView(view); }
 		public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) { Window.SetContentView(view, @params); }
 
-		public virtual View FindViewById(int id) => Window.FindViewById(id) ?? Alert?.View?.FindViewById(id);
-		public T FindViewById<T>(int id) where T : View => Window.FindViewById<T>(id) ?? Alert?.View?.FindViewById<T>(id);
+		public virtual View FindViewById(int id) => Window.FindViewById(id);
+		public T FindViewById<T>(int id) where T : View => Window.FindViewById<T>(id);
 
 		public bool RequestWindowFeature(int featureId) => Window.RequestFeature((WindowFeatures)featureId);
 	}

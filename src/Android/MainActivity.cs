@@ -804,6 +804,13 @@ namespace LMZa
                 }
                 if (player.Ready)
                 {
+                    //サービスが自分で止めた・始めたときも再生ボタンを合わせる
+                    bool playing = player.IsPlaying;
+                    if (playing != (app.FStatus == LMZaMediaPlayerService.PlayerStatus.Playing))
+                    {
+                        app.FStatus = playing ? LMZaMediaPlayerService.PlayerStatus.Playing : LMZaMediaPlayerService.PlayerStatus.Pause;
+                        FBtnPlayPause.SetImageDrawable(playing ? FBtnImagePause : FBtnImagePlay);
+                    }
                     updateSleepIcon();
                     updateAlarmIcon();
                     updateDigestLastTime();

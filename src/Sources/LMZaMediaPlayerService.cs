@@ -481,7 +481,7 @@ namespace LMZa
           }
           else
           {
-            FSleepLastMinute = (int)(((FSleepTime - rt) / 1000 / 60) + 1);
+            FSleepLastMinute = (int)(((FSleepTime - rt - 1) / 1000 / 60) + 1);
           }
         }
       }
@@ -3839,7 +3839,7 @@ namespace LMZa
       }
       else
       {
-        if (FMP.IsPlaying)
+        if (FMP?.IsPlaying == true)
         {
           btnPlayPause.SetImageResource(Resource.Drawable.pause);
         }

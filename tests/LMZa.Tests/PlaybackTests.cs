@@ -74,9 +74,15 @@ namespace LMZa.Tests
 		}
 
 		// Runs the main loop until the condition holds (fails after the time).
-		static void RunUntil(Func<bool> done, double seconds = 5)
+		void RunUntil(Func<bool> done, double seconds = 5)
 		{
-			Assert.True(Ui.RunUntil(done, seconds), "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)"));
+			Assert.True(Ui.RunUntil(done, seconds), "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)") + (Global.Instance.FTimer == null ? ", the panel stands" : "") + ", on top: " + Host.Activities.Last().GetType().Name + (Host.Activities.Last() == Main ? "" : " (another)"));
+		}
+
+		// The play/pause button's image: FBtnImagePlay (paused) or FBtnImagePause (playing).
+		bool PlayButtonShows(string image)
+		{
+			return Field<ImageButton>("FBtnPlayPause").Drawable == Field<Android.Graphics.Drawables.Drawable>(image);
 		}
 
 		static bool Playing(string title)
@@ -91,7 +97,7 @@ namespace LMZa.Tests
 			list.Sort((x, y) => string.CompareOrdinal(x.Title, y.Title));
 			Service.RepeatMode = repeat;
 			Device.Call(Main, "playCurrentListPosMusic", list, list.FindIndex(m => m.Title == title), true, 0, true);
-			RunUntil(() => Playing(title));
+			RunUntil(() => Playing(title) && PlayButtonShows("FBtnImagePause"));
 		}
 
 		// Leaves the player as the tests found it: paused, repeating as the app's setting says.
@@ -99,8 +105,7 @@ namespace LMZa.Tests
 		{
 			Service.Pause(true);
 			Service.RepeatMode = Global.Instance.FRepeatMode;
-			Global.Instance.FStatus = LMZaMediaPlayerService.PlayerStatus.Pause;
-			RunUntil(() => !Service.IsPlaying);
+			RunUntil(() => !Service.IsPlaying && (!Service.Ready || PlayButtonShows("FBtnImagePlay")));
 			// what the player still has to say (a seek done, ...) is said now, as the app's loop never stands
 			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(100));
 		}
@@ -126,7 +131,6 @@ namespace LMZa.Tests
 		public void ThePlayPauseButtonPausesAndGoesOn()
 		{
 			PlayFolder("Band", "b");
-			Global.Instance.FStatus = LMZaMediaPlayerService.PlayerStatus.Playing;
 			Click("FBtnPlayPause");
 			RunUntil(() => !Service.IsPlaying && Text(Resource.Id.play_status) == "=PAUSE");
 			// the sound fades out for half a second, then the player stands
@@ -527,16 +531,13 @@ namespace LMZa.Tests
 
 		static Android.Content.ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
 
-		// A setting changed in the settings screen (the setting button, then back): the app reads it on return.
-		void Setting(string key, string value)
+		// A setting changed in the settings screen: saved there, read by the app when the screen returns to it.
+		void Setting(Action<Android.Content.ISharedPreferencesEditor> change)
 		{
-			Click("FBtnSetting");
-			Looper.MainLooper.RunUntilIdle();
-			Activity settings = Host.Activities.Last();
-			Assert.IsType<SettingActivity>(settings);
-			Preferences.Edit().PutString(key, value).Commit();
-			settings.Finish();
-			Looper.MainLooper.RunUntilIdle();
+			Android.Content.ISharedPreferencesEditor editor = Preferences.Edit();
+			change(editor);
+			editor.Commit();
+			Device.Call(Main, "OnActivityResult", 9992, Result.Ok, new Android.Content.Intent());
 		}
 
 		// Two songs of a minute in a folder of their own, removed after the test.
@@ -567,7 +568,7 @@ namespace LMZa.Tests
 		[Fact]
 		public void ThePlaybackSpeedAndPitchPopupChangesHowTheSongPlays()
 		{
-			Setting("key_playbackOption", "1");
+			Setting(p => p.PutString("key_playbackOption", "1"));
 			WithLongSongs(() =>
 			{
 				PlayFolder("Long", "long");
@@ -593,7 +594,7 @@ namespace LMZa.Tests
 				Assert.Equal(1f, Service.Pitch);
 				Field<PopupWindow>("FPlaybackParamsPopup").Dismiss();
 			});
-			Setting("key_playbackOption", "0");
+			Setting(p => p.PutString("key_playbackOption", "0"));
 			Assert.Equal(0, Service.EnablePlaybackParams);
 		}
 
@@ -629,6 +630,125 @@ namespace LMZa.Tests
 				}
 				Assert.False(Service.DigestPlay);
 			});
+		}
+
+		[Fact]
+		public void TheSleepButtonSetsTheTimeLeftOnThePanelAndCancelsIt()
+		{
+			// the panel shows the timers once a song is ready
+			PlayFolder("Band", "b");
+			Click("FBtnSleep");
+			Ui.Pick(Ui.TopDialog, 1);
+			Assert.Equal(15, Service.SleepLastMinute);
+			RunUntil(() => Text(Resource.Id.panel_sleep_time) == "15");
+			Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FPanelSleep").Visibility);
+			Click("FBtnSleep");
+			Ui.Pick(Ui.TopDialog, 0);
+			Assert.Equal(-1, Service.SleepLastMinute);
+			RunUntil(() => Text(Resource.Id.panel_sleep_time) == "");
+			Assert.Equal(Android.Views.ViewStates.Invisible, Field<ImageView>("FPanelSleep").Visibility);
+			Stop();
+		}
+
+		// Sets the alarm as the user does: the alarm button, a time in its picker, OK.
+		void SetAlarm(DateTime time)
+		{
+			Click("FBtnAlarm");
+			var picker = (TimePickerDialog)Ui.TopDialog;
+			picker.UpdateTime(time.Hour, time.Minute);
+			Ui.Click(picker.GetButton(-1));
+		}
+
+		[Fact]
+		public void TheAlarmButtonSetsAnAlarmShownOnThePanelAndTakesItOff()
+		{
+			PlayFolder("Band", "b");
+			DateTime time = DateTime.Now.AddHours(2);
+			SetAlarm(time);
+			Assert.True(Service.AlarmON);
+			RunUntil(() => Text(Resource.Id.panel_alarm_time) == time.Hour + ":" + time.Minute.ToString("00"));
+			Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FAlarmPanelIcon").Visibility);
+			Click("FBtnAlarm");
+			Assert.False(Service.AlarmON);
+			RunUntil(() => Text(Resource.Id.panel_alarm_time) == "");
+			Stop();
+		}
+
+		[Fact]
+		public void AnAlarmForTheMinuteNowRingsTomorrow()
+		{
+			DateTime now = DateTime.Now;
+			SetAlarm(now);
+			try
+			{
+				Assert.Equal(now.Date.AddDays(1).AddHours(now.Hour).AddMinutes(now.Minute), Service.GetAlarm());
+			}
+			finally
+			{
+				Click("FBtnAlarm");
+			}
+		}
+
+		[Fact]
+		public void AnAlarmWhoseTimeHasComePlaysItsSong()
+		{
+			PlayFolder("Other", "d");
+			Stop();
+			MusicData e = Global.Instance.FAllMusicList.Single(m => m.Title == "e");
+			Service.SetAlarm(DateTime.Now.AddSeconds(-1), e);
+			RunUntil(() => Playing("e"));
+			Assert.False(Service.AlarmON);
+			Stop();
+		}
+
+		// Headphones pulled out two seconds into a song, with the setting that pauses then.
+		void UnplugWhilePlaying(Action then)
+		{
+			Setting(p => p.PutBoolean("key_chkHeadsetOffStop", true));
+			try
+			{
+				WithLongSongs(() =>
+				{
+					PlayFolder("Long", "long");
+					Looper.MainLooper.RunFor(TimeSpan.FromSeconds(2));
+					Main.SendBroadcast(new Android.Content.Intent(Android.Media.AudioManager.ActionAudioBecomingNoisy));
+					RunUntil(() => PlayButtonShows("FBtnImagePlay"));
+					then();
+				});
+			}
+			finally
+			{
+				Setting(p => p.PutBoolean("key_chkHeadsetOffStop", false));
+			}
+		}
+
+		[Fact]
+		public void PullingTheHeadphonesOutPausesWhenTheSettingSaysSo()
+		{
+			UnplugWhilePlaying(() => Assert.Equal("long", Service.PlayData.Title));
+		}
+
+		[Fact]
+		public void PlayingAgainAfterTheHeadphonesWereOutGoesOnFromWhereItStopped()
+		{
+			UnplugWhilePlaying(() =>
+			{
+				int at = Service.CurrentPosition;
+				Assert.InRange(at, 2000, 2500);
+				Click("FBtnPlayPause");
+				RunUntil(() => Playing("long"));
+				Assert.InRange(Service.CurrentPosition, at, at + 1000);
+			});
+		}
+
+		[Fact]
+		public void OneTapOfThePlayButtonPlaysAgainAfterTheListEnded()
+		{
+			PlayFolder("Other", "e");
+			RunUntil(() => PlayButtonShows("FBtnImagePlay"), 4);
+			Click("FBtnPlayPause");
+			RunUntil(() => Service.IsPlaying);
+			Stop();
 		}
 	}
 }

@@ -1076,6 +1076,7 @@ namespace LMZa
 			//フォアグラウンドサービスでなければタスクを消したら終了する（設定画面と同じ）
 			AApp.FFinishWhenTaskRemove = !AApp.FForegroundService || APref.GetBoolean("key_chkFinishWhenTaskRemove", true);
 			FGaplessPlay = APref.GetBoolean("key_gapless", FGaplessPlay);
+			AApp.FHeadsetOffStop = APref.GetBoolean("key_chkHeadsetOffStop", AApp.FHeadsetOffStop);
 			AApp.FEnablePlaybackParams = GetIntString("key_playbackOption", AApp.FEnablePlaybackParams);
 			AApp.FRWSpan = GetIntString("key_rewindSec", AApp.FRWSpan);
 			AApp.FFFSpan = GetIntString("key_forwardSec", AApp.FFFSpan);
@@ -1220,6 +1221,7 @@ namespace LMZa
 			AService.DigestPlayStart = AApp.FDigestPlayStart;
 			AService.DigestPlayEnd = AApp.FDigestPlayEnd;
 			AService.GaplessPlay = FGaplessPlay;
+			AService.HeadsetOffStop = AApp.FHeadsetOffStop;
 			AService.EnablePlaybackParams = AApp.FEnablePlaybackParams;
 			AService.ServiceForground = AApp.FForegroundService;
 			try {

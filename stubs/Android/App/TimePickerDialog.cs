@@ -1,4 +1,5 @@
-// Stand-in for Mono.Android's Android.App.TimePickerDialog: a dialog for a time of day; TimeSet reports it.
+// Stand-in for Mono.Android's Android.App.TimePickerDialog: a dialog for a time of day (UpdateTime sets it as the
+// user's picker would); its OK button (GetButton(-1), the positive one) reports it through TimeSet.
 using System;
 using Android.Content;
 
@@ -13,6 +14,7 @@ namespace Android.App
 			this.callBack = callBack;
 			HourOfDay = hourOfDay;
 			Minute = minute;
+			Alert.SetButton(-1, "OK", (sender, e) => callBack?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute)));
 		}
 
 		internal int HourOfDay { get; set; }
@@ -28,13 +30,6 @@ namespace Android.App
 		internal override string Describe()
 		{
 			return "[time] " + HourOfDay.ToString("00") + ":" + Minute.ToString("00");
-		}
-
-		// The user sets the time shown: TimeSet reports it.
-		internal void Set()
-		{
-			callBack?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute));
-			Dismiss();
 		}
 
 		public partial class TimeSetEventArgs : EventArgs

@@ -48,11 +48,13 @@ namespace LMZa.Tests
 				.Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.titleTextView).Text));
 		}
 
-		// The player once it plays the song (it starts songs on its timer thread).
-		static LMZaMediaPlayerService Playing(string title)
+		// The player once it plays the song and the main screen shows it (the player starts songs on its timer
+		// thread, the screen follows on its display timer).
+		LMZaMediaPlayerService Playing(string title)
 		{
 			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
-			Assert.True(Ui.RunUntil(() => player.IsPlaying && player.PlayData?.Title == title), "not playing " + title);
+			TextView panel = device.Main.FindViewById<TextView>(Resource.Id.panel_title);
+			Assert.True(Ui.RunUntil(() => player.IsPlaying && player.PlayData?.Title == title && panel.Text.Trim() == title), "not playing " + title);
 			return player;
 		}
 
@@ -69,8 +71,7 @@ namespace LMZa.Tests
 		// Pauses what the test played.
 		static void Pause()
 		{
-			Global.Instance.FLMZaPlayer.Pause(true);
-			Ui.Run();
+			Ui.StopPlaying();
 		}
 
 		[Fact]

@@ -30,6 +30,15 @@ namespace LMZa.Tests
 			return true;
 		}
 
+		// Pauses the player once no song is starting on its timer thread (a pause before the start would not hold).
+		public static void StopPlaying()
+		{
+			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
+			RunUntil(() => Field<System.Threading.Timer>(player, "FPlayTimer") == null);
+			player.Pause(true);
+			Run();
+		}
+
 		// A view or object the app keeps in a field (e.g. a main-screen button).
 		public static T Field<T>(object target, string name)
 		{
@@ -85,6 +94,12 @@ namespace LMZa.Tests
 		public static void LongPress(ListView list, string text)
 		{
 			Row(list, text).PerformLongClick();
+			Run();
+		}
+
+		public static void LongPress(ListView list, int position)
+		{
+			list.GetChildAt(position - list.FirstVisiblePosition).PerformLongClick();
 			Run();
 		}
 

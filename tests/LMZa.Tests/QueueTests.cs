@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Xunit;
+
+namespace LMZa.Tests
+{
+	// The queue drop-down of the play list tab: a row for every list played (the first is the one playing), a tap
+	// plays a list again from where it was left, its icons delete, rename, clip it or make a playlist of it, a drag
+	// moves it; the queues are saved and loaded back.
+	[Collection("Device")]
+	public class QueueTests
+	{
+		readonly Device device;
+
+		public QueueTests(Device device)
+		{
+			this.device = device;
+		}
+
+		// Plays a category of the artist tab from its menu and waits until its first song plays.
+		void PlayArtist(string artist, string first)
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.LongPress(artists, artist);
+			Ui.Pick(Ui.TopDialog, 2);
+			Showing(first);
+		}
+
+		// Waits until the main screen shows the song playing.
+		void Showing(string title)
+		{
+			Assert.True(Ui.RunUntil(() => device.Main.FindViewById<TextView>(Resource.Id.panel_title).Text.Trim() == title), "not showing " + title);
+		}
+
+		// Opens the queue drop-down from the play list tab's queue name and returns its list.
+		SortableListView OpenQueues()
+		{
+			Ui.Click(Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue);
+			return (SortableListView)Ui.Find<ListView>(Host.Popups.Last().ContentView);
+		}
+
+		static string Row(ListView queues, int position)
+		{
+			return Screen.Texts(queues.GetChildAt(position));
+		}
+
+		static void Close()
+		{
+			foreach (PopupWindow popup in Host.Popups)
+				popup.Dismiss();
+			Ui.StopPlaying();
+		}
+
+		[Fact]
+		public void TheQueueListShowsThePlayedListsAndATapPlaysOneAgainFromWhereItWasLeft()
+		{
+			PlayArtist("Band", "c");
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnNext"));
+			Showing("a");
+			PlayArtist("Other", "d");
+			Assert.Equal("Other", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
+
+			SortableListView queues = OpenQueues();
+			Assert.StartsWith("1.Other | 2曲 | 00:04", Row(queues, 0));
+			Assert.StartsWith("2.Band | 3曲 | 00:07 | @2曲目", Row(queues, 1));
+			Ui.Tap(queues, 1);
+
+			Assert.Empty(Host.Popups);
+			Showing("a");
+			Assert.Equal("Band", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
+			Assert.StartsWith("1.Band", Row(OpenQueues(), 0));
+			Close();
+		}
+
+		[Fact]
+		public void TheDeleteIconRemovesAQueue()
+		{
+			PlayArtist("Band", "c");
+			PlayArtist("Other", "d");
+			SortableListView queues = OpenQueues();
+			int rows = queues.ChildCount;
+			MusicQueue band = Global.Instance.FLMZaQueue.Items[1];
+			Assert.Equal(ViewStates.Invisible, queues.GetChildAt(0).FindViewById(Resource.Id.delete).Visibility);
+			Ui.Click(queues.GetChildAt(1).FindViewById(Resource.Id.delete));
+
+			Assert.Equal(rows - 1, queues.ChildCount);
+			Assert.Equal(rows - 1, Global.Instance.FLMZaQueue.Items.Count);
+			Assert.DoesNotContain(band, Global.Instance.FLMZaQueue.Items);
+			Assert.StartsWith("1.Other", Row(queues, 0));
+			Close();
+		}
+
+		[Fact]
+		public void TheRenameIconRenamesAQueueAndSavesTheName()
+		{
+			PlayArtist("Band", "c");
+			PlayArtist("Other", "d");
+			SortableListView queues = OpenQueues();
+			Ui.Click(queues.GetChildAt(1).FindViewById(Resource.Id.rename));
+			AlertDialog rename = (AlertDialog)Ui.TopDialog;
+			EditText name = Ui.Find<EditText>(rename.Window.DecorView);
+			Assert.Equal("Band", name.Text);
+			name.Text = "My, band";
+			Ui.Click(rename.GetButton(-1));
+
+			Assert.StartsWith("2.My, band | 3曲", Row(queues, 1));
+			string saved = File.ReadAllLines(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "QueueInfo"))[0];
+			Assert.Equal(Global.Instance.FLMZaQueue.Items[1].ID + ",My_ band,7,", saved.Substring(0, saved.IndexOf(",7,") + 3));
+
+			Ui.Click(queues.GetChildAt(0).FindViewById(Resource.Id.rename));
+			rename = (AlertDialog)Ui.TopDialog;
+			Ui.Find<EditText>(rename.Window.DecorView).Text = "Now";
+			Ui.Click(rename.GetButton(-1));
+			Assert.Equal("Now", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
+			Close();
+		}
+
+		[Fact]
+		public void AClippedQueueKeepsItsPlaceWhenAnotherListIsPlayed()
+		{
+			PlayArtist("Band", "c");
+			PlayArtist("Other", "d");
+			SortableListView queues = OpenQueues();
+			View band = queues.GetChildAt(1);
+			Assert.Equal(ViewStates.Gone, band.FindViewById(Resource.Id.row_del_icon).Visibility);
+			Ui.Click(band.FindViewById(Resource.Id.row_del_cancel_icon));
+			Assert.Equal(ViewStates.Visible, queues.GetChildAt(1).FindViewById(Resource.Id.row_del_icon).Visibility);
+			Close();
+
+			PlayArtist("Other", "d");
+			queues = OpenQueues();
+			Assert.StartsWith("1.Other", Row(queues, 0));
+			Assert.StartsWith("2.Band", Row(queues, 1));
+			Assert.StartsWith("3.Other", Row(queues, 2));
+
+			Ui.Click(queues.GetChildAt(1).FindViewById(Resource.Id.row_del_icon));
+			Assert.Equal(ViewStates.Visible, queues.GetChildAt(1).FindViewById(Resource.Id.row_del_cancel_icon).Visibility);
+			Assert.All(Global.Instance.FLMZaQueue.Items, q => Assert.Equal(-1, q.IsClipped));
+			Close();
+		}
+
+		[Fact]
+		public void DraggingAQueueRowMovesItButNotAboveThePlayingOne()
+		{
+			PlayArtist("Band", "c");
+			PlayArtist("Other", "d");
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "e");
+			Ui.Tap(artists, "Other");
+			SortableListView queues = OpenQueues();
+			string second = Row(queues, 1), third = Row(queues, 2);
+
+			Ui.LongPress(queues, 2);
+			queues.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 10, queues.GetChildAt(1).Top + 10));
+			queues.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 10, queues.GetChildAt(0).Top + 10));
+			queues.DispatchDragEvent(DragEvent.Obtain(DragAction.Drop, 10, queues.GetChildAt(0).Top + 10));
+			Ui.Run();
+
+			Assert.Equal(third.Substring(2), Row(queues, 1).Substring(2));
+			Assert.Equal(second.Substring(2), Row(queues, 2).Substring(2));
+			Assert.StartsWith("1.Other", Row(queues, 0));
+			Close();
+		}
+
+		[Fact]
+		public void TheQueuesAreSavedWhenTheAppStopsAndLoadedBackAtItsNextStart()
+		{
+			PlayArtist("Band", "c");
+			PlayArtist("Other", "d");
+			MusicQueue band = Global.Instance.FLMZaQueue.Items[1];
+			band.IsClipped = 1;
+			Global.Instance.FLMZaQueue.Save();
+
+			var loaded = new SolleVelQueue();
+			MusicQueue back = loaded.Items.First(q => q.ID == band.ID);
+			Assert.Equal(Global.Instance.FLMZaQueue.Items.Count - 1, loaded.Items.Count);
+			Assert.Equal(("Band", 3, 7, 1), (back.QueueName, back.Count, back.Duration, back.IsClipped));
+			Assert.Equal("c,a,b", string.Join(",", back.GetPlaylist(Global.Instance.FAllMusicIDList).Select(m => m.Title)));
+			band.IsClipped = -1;
+			Global.Instance.FLMZaQueue.Save();
+			Close();
+		}
+	}
+}

@@ -1,0 +1,534 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Android.Support.V4.View;
+using Android.Support.V7.Widget;
+using Android.Widget;
+using Looper = Android.OS.Looper;
+using RepeatType = LMZa.LMZaMediaPlayerService.RepeatType;
+using Xunit;
+
+namespace LMZa.Tests
+{
+	// Playback (issue: play): tapping a song, the panel's buttons and seek bar, what happens at a song's end and
+	// at the list's end in each repeat mode, shuffle.
+	[Collection("Device")]
+	public class PlaybackTests
+	{
+		readonly Device device;
+
+		public PlaybackTests(Device device)
+		{
+			this.device = device;
+		}
+
+		static LMZaMediaPlayerService Service => Global.Instance.FLMZaPlayer;
+
+		MainActivity Main => device.Main;
+
+		T Field<T>(string name)
+		{
+			return (T)typeof(MainActivity).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Main);
+		}
+
+		void Click(string button)
+		{
+			Field<ImageButton>(button).PerformClick();
+		}
+
+		string Text(int id)
+		{
+			return Main.FindViewById<TextView>(id).Text;
+		}
+
+		// Shows a library tab, runs the test on it, then closes the categories it opened and shows the tab shown before.
+		void OnTab(int type, Action<FragmentMusicList> test)
+		{
+			ViewPager pager = Main.FindViewById<ViewPager>(Resource.Id.viewPager);
+			int shown = pager.CurrentItem;
+			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(type);
+			FragmentMusicList tab = Main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == type);
+			var closed = tab.CurrentMusicList.Where(m => m.DataType == MusicDataType.Category && !m.Flag).ToList();
+			try
+			{
+				test(tab);
+			}
+			finally
+			{
+				foreach (MusicData opened in closed.Where(m => m.Flag && tab.CurrentMusicList.Contains(m)))
+				{
+					Tap(tab, m => m == opened);
+				}
+				pager.CurrentItem = shown;
+			}
+		}
+
+		static void Tap(FragmentMusicList tab, Func<MusicData, bool> row)
+		{
+			int position = tab.CurrentMusicList.FindIndex(m => row(m));
+			Assert.True(position >= 0);
+			tab.ListView.PerformItemClick(null, position, position);
+		}
+
+		// Runs the main loop until the condition holds (fails after the time).
+		static void RunUntil(Func<bool> done, double seconds = 5)
+		{
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!done())
+			{
+				Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out: " + Service.PlayData?.Title + (Service.IsPlaying ? " playing" : " not playing") + (Service.Ready ? "" : " (not ready)"));
+				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(20));
+			}
+		}
+
+		static bool Playing(string title)
+		{
+			return Service.Ready && Service.IsPlaying && Service.PlayData?.Title == title;
+		}
+
+		// The songs of a folder of the device, played from the given one as the folder tab's menu plays them.
+		void PlayFolder(string folder, string title, RepeatType repeat = RepeatType.NoRepeat)
+		{
+			var list = (List<MusicData>)Device.Call(Main, "GetDirMusicList", device.Music + "/" + folder, false);
+			list.Sort((x, y) => string.CompareOrdinal(x.Title, y.Title));
+			Service.RepeatMode = repeat;
+			Device.Call(Main, "playCurrentListPosMusic", list, list.FindIndex(m => m.Title == title), true, 0, true);
+			RunUntil(() => Playing(title));
+		}
+
+		// Leaves the player as the tests found it: paused, repeating as the app's setting says.
+		void Stop()
+		{
+			Service.Pause(true);
+			Service.RepeatMode = Global.Instance.FRepeatMode;
+			Global.Instance.FStatus = LMZaMediaPlayerService.PlayerStatus.Pause;
+			RunUntil(() => !Service.IsPlaying);
+			// what the player still has to say (a seek done, ...) is said now, as the app's loop never stands
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(100));
+		}
+
+		[Fact]
+		public void TappingASongInALibraryTabPlaysItAndThePanelShowsIt()
+		{
+			OnTab((int)Categories.Artist, artists =>
+			{
+				Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Other");
+				Tap(artists, m => m.Title == "e");
+			});
+			RunUntil(() => Playing("e") && Text(Resource.Id.panel_title) == "  e");
+			Assert.Equal("Other", Text(Resource.Id.panel_artist));
+			Assert.Equal("00:02", Text(Resource.Id.panel_duration));
+			Assert.Equal("2/2", Text(Resource.Id.panel_playposition));
+			RunUntil(() => Text(Resource.Id.panel_playtime) == "00:01");
+			Assert.Equal(">PLAY", Text(Resource.Id.play_status));
+			Stop();
+		}
+
+		[Fact]
+		public void ThePlayPauseButtonPausesAndGoesOn()
+		{
+			PlayFolder("Band", "b");
+			Global.Instance.FStatus = LMZaMediaPlayerService.PlayerStatus.Playing;
+			Click("FBtnPlayPause");
+			RunUntil(() => !Service.IsPlaying && Text(Resource.Id.play_status) == "=PAUSE");
+			// the sound fades out for half a second, then the player stands
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(700));
+			int at = Service.CurrentPosition;
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(300));
+			Assert.Equal(at, Service.CurrentPosition);
+			Click("FBtnPlayPause");
+			RunUntil(() => Service.IsPlaying && Text(Resource.Id.play_status) == ">PLAY");
+			Assert.Equal("b", Service.PlayData.Title);
+			Stop();
+		}
+
+		[Fact]
+		public void NextAndPreviousButtonsMoveInTheList()
+		{
+			PlayFolder("Band", "a");
+			Click("FBtnNext");
+			RunUntil(() => Playing("b"));
+			Click("FBtnPrev");
+			RunUntil(() => Playing("a"));
+			Click("FBtnPrev");
+			RunUntil(() => Playing("b"));
+			Stop();
+		}
+
+		[Fact]
+		public void TheSeekBarAndTheFastForwardAndRewindButtonsMoveInTheSong()
+		{
+			string file = MusicFiles.Put("Music/Long/long.wav", 30000, "long", "Long", "Long", "Long");
+			Main.ReloadMusicData();
+			try
+			{
+				PlayFolder("Long", "long");
+				Click("FBtnFF");
+				Assert.InRange(Service.CurrentPosition, Service.FFSpan * 1000, Service.FFSpan * 1000 + 500);
+				RunUntil(() => Text(Resource.Id.panel_playtime) == "00:" + Service.FFSpan.ToString("00"));
+				Click("FBtnRW");
+				Assert.InRange(Service.CurrentPosition, 0, 1000);
+
+				SeekBar seek = Main.FindViewById<SeekBar>(Resource.Id.progress);
+				Assert.Equal(30, seek.Max);
+				seek.Layout(0, 0, 300, 20);
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 10, Android.Views.MetaKeyStates.None));
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Move, 200, 10, Android.Views.MetaKeyStates.None));
+				Assert.Equal("00:20", Text(Resource.Id.panel_playtime));
+				seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 200, 10, Android.Views.MetaKeyStates.None));
+				Assert.InRange(Service.CurrentPosition, 20000, 20500);
+				RunUntil(() => Service.IsPlaying);
+			}
+			finally
+			{
+				Stop();
+				File.Delete(file);
+				Main.ReloadMusicData();
+			}
+		}
+
+		[Fact]
+		public void TheRepeatButtonGoesThroughTheModes()
+		{
+			RepeatType mode = Global.Instance.FRepeatMode;
+			var seen = new List<RepeatType>();
+			for (int i = 0; i < 3; i++)
+			{
+				Click("FBtnRepeat");
+				Assert.Equal(Global.Instance.FRepeatMode, Service.RepeatMode);
+				seen.Add(Service.RepeatMode);
+			}
+			Assert.Equal(mode, Service.RepeatMode);
+			Assert.Equal(3, seen.Distinct().Count());
+			Assert.Equal(RepeatType.Repeat1, seen[seen.IndexOf(RepeatType.RepeatAll) + 1 == 3 ? 0 : seen.IndexOf(RepeatType.RepeatAll) + 1]);
+		}
+
+		[Fact]
+		public void ASongThatEndsMovesToTheNext()
+		{
+			PlayFolder("Other", "d");
+			RunUntil(() => Playing("e"), 4);
+			Assert.Equal("  e", Text(Resource.Id.panel_title) == "  e" ? "  e" : RunPanel("  e"));
+			Stop();
+		}
+
+		string RunPanel(string title)
+		{
+			RunUntil(() => Text(Resource.Id.panel_title) == title);
+			return title;
+		}
+
+		[Theory]
+		[InlineData(RepeatType.RepeatAll, "d", true)]
+		[InlineData(RepeatType.Repeat1, "e", true)]
+		[InlineData(RepeatType.NoRepeat, "e", false)]
+		public void AtTheEndOfTheListTheRepeatModeSaysWhatPlays(RepeatType repeat, string then, bool playing)
+		{
+			PlayFolder("Other", "e", repeat);
+			int position = Service.CurrentPosition;
+			RunUntil(() => Service.CurrentPosition < position || !Service.IsPlaying, 4);
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(800));
+			Assert.Equal(then, Service.PlayData.Title);
+			Assert.Equal(playing, Service.IsPlaying);
+			Stop();
+		}
+
+		[Fact]
+		public void TheShuffleButtonPlaysTheTabsSongsInAnotherOrder()
+		{
+			List<string> songs = null;
+			OnTab((int)Categories.Artist, artists =>
+			{
+				if (!artists.CurrentMusicList.Exists(m => m.Title == "a"))
+				{
+					Tap(artists, m => m.DataType == MusicDataType.Category && m.Title == "Band");
+				}
+				songs = artists.CurrentMusicList.Where(m => m.DataType == MusicDataType.MediaStoreMusic).Select(m => m.Title).OrderBy(t => t).ToList();
+				Click("FBtnRandom");
+			});
+			Assert.True(Global.Instance.FShufflePlay);
+			Assert.Equal(songs, Global.Instance.FCurrentPlayList.Select(m => m.Title).OrderBy(t => t));
+			RunUntil(() => Playing(Global.Instance.FCurrentPlayList[0].Title));
+			Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FPanelIcon2").Visibility);
+			Global.Instance.FShufflePlay = false;
+			Field<ImageView>("FPanelIcon2").Visibility = Android.Views.ViewStates.Invisible;
+			Stop();
+		}
+
+		// An MDX file: title, CR LF, EOF, PDX name, then the data's offsets and 16 tracks (tempo, a rest, end).
+		static string Mdx(string relativePath, string title)
+		{
+			string path = Path.Combine(Host.ExternalStorage, relativePath);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			var data = new List<byte>(System.Text.Encoding.GetEncoding(932).GetBytes(title + "\r\n\x1a"));
+			data.Add(0);
+			var body = new List<byte> { 0, 0 };
+			for (int i = 0; i < 16; i++)
+			{
+				int offset = 34 + i * 5;
+				body.Add((byte)(offset >> 8));
+				body.Add((byte)offset);
+			}
+			for (int i = 0; i < 16; i++)
+			{
+				body.AddRange(new byte[] { 0xff, 200, 0x7f, 0xf1, 0x00 });
+			}
+			data.AddRange(body);
+			File.WriteAllBytes(path, data.ToArray());
+			return path;
+		}
+
+		static string AppFile(string name)
+		{
+			return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + name;
+		}
+
+		static ListView List(Android.Support.V4.App.DialogFragment dialog, int id)
+		{
+			return dialog.Dialog.FindViewById<ListView>(id);
+		}
+
+		static void TapRow<T>(ListView list, Func<T, bool> row)
+		{
+			var adapter = (Android.Widget.BaseAdapter<T>)list.Adapter;
+			int position = Enumerable.Range(0, adapter.Count).First(i => row(adapter[i]));
+			list.PerformItemClick(null, position, position);
+		}
+
+		// Opens the MDX setting (the MDX button), picks the device's MDX folder in its folder dialog, lets the scan
+		// run, shows MDX songs in the genre tab, closes the setting.
+		MDXSetting ScanMdx()
+		{
+			Click("FBtnMDX");
+			Looper.MainLooper.RunUntilIdle();
+			MDXSetting setting = Global.Instance.FMDXDialog;
+			setting.Dialog.FindViewById<Button>(Resource.Id.btnSelectMDXDir).PerformClick();
+			Looper.MainLooper.RunUntilIdle();
+			MainActivity.FileDialog files = MainActivity.FFileDialog;
+			ListView rows = files.Dialog.FindViewById<ListView>(Resource.Id.file_dmllistview);
+			TapRow<MainActivity.FileDialogData>(rows, d => d.path == Host.ExternalStorage);
+			TapRow<MainActivity.FileDialogData>(rows, d => d.name == "MDX");
+			files.Dialog.FindViewById<Button>(Resource.Id.file_dml_okbtn).PerformClick();
+			RunUntil(() => Global.Instance.FMdxScanTask.ScanFinished);
+			return setting;
+		}
+
+		void RemoveMdx()
+		{
+			Stop();
+			foreach (string f in new[] { "MDXEnable", "MDXData", "MDXRootPath", "MDXError", "MDXErrorData" })
+			{
+				File.Delete(AppFile(f));
+			}
+			Directory.Delete(Path.Combine(Host.ExternalStorage, "MDX"), true);
+			Main.ReloadMusicData();
+		}
+
+		[Fact]
+		public void MdxFilesFoundByTheScanPlayThroughTheDriverAndMoveOnAtTheirEnd()
+		{
+			Mdx("MDX/Game/one.mdx", "一曲目");
+			Mdx("MDX/Game/two.mdx", "二曲目");
+			try
+			{
+				MDXSetting setting = ScanMdx();
+				Assert.Equal(2, File.ReadAllLines(AppFile("MDXData")).Length);
+				Assert.True(setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Checked);
+				setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXGenreEnable).Checked = true;
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+
+				OnTab((int)Categories.Genre, genres =>
+				{
+					Tap(genres, m => m.DataType == MusicDataType.Category && m.Title == "MDX");
+					Tap(genres, m => m.Title == "一曲目");
+				});
+				RunUntil(() => Playing("一曲目") && Text(Resource.Id.panel_title) == "  一曲目");
+				Assert.StartsWith("MDX", Text(Resource.Id.panel_attribute));
+				Assert.Equal(Android.Views.ViewStates.Visible, Field<ImageView>("FX68PanelIcon").Visibility);
+
+				Service.Seek(Service.Duration - 300);
+				RunUntil(() => Playing("二曲目"), 3);
+			}
+			finally
+			{
+				RemoveMdx();
+			}
+		}
+
+		[Fact]
+		public void AnMdxSongThatHungTheDriverIsListedAsFailedAndCanBeTakenBack()
+		{
+			string one = Mdx("MDX/Game/one.mdx", "一曲目");
+			Mdx("MDX/Game/two.mdx", "二曲目");
+			try
+			{
+				ScanMdx().Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				// the service notes the MDX song it starts; a run that hung in the driver leaves the note behind
+				string line = File.ReadAllLines(AppFile("MDXData")).Single(l => l.Contains(one));
+				File.WriteAllText(AppFile("MDXError"), line);
+				Main.ReloadMusicData();
+				Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "二曲目");
+				Assert.False(File.Exists(AppFile("MDXError")));
+
+				Click("FBtnMDX");
+				Looper.MainLooper.RunUntilIdle();
+				MDXSetting setting = Global.Instance.FMDXDialog;
+				setting.Dialog.FindViewById<Button>(Resource.Id.BtnErrorMDX).PerformClick();
+				Looper.MainLooper.RunUntilIdle();
+				MDXErrorData errors = Global.Instance.FMDXErrorData;
+				ListView rows = errors.Dialog.FindViewById<ListView>(Resource.Id.SolleVelMdxErr);
+				Assert.Equal(1, rows.Adapter.Count);
+				TapRow<MDXError>(rows, e => e.path == one && e.title == "一曲目");
+				errors.Dialog.FindViewById<Button>(Resource.Id.SolleVelMdxErrBtn).PerformClick();
+				Assert.Equal(0, rows.Adapter.Count);
+				errors.Dismiss();
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Assert.Empty(File.ReadAllLines(AppFile("MDXErrorData")));
+			}
+			finally
+			{
+				RemoveMdx();
+			}
+		}
+
+		[Fact]
+		public void TheMdxLoopAndVolumeAreKeptAndReachThePlayer()
+		{
+			Mdx("MDX/Game/one.mdx", "一曲目");
+			try
+			{
+				MDXSetting setting = ScanMdx();
+				foreach (int id in new[] { Resource.Id.SeekLoop, Resource.Id.SeekVolume })
+				{
+					SeekBar seek = setting.Dialog.FindViewById<SeekBar>(id);
+					seek.Max = 10;
+					seek.Layout(0, 0, 100, 20);
+					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 30, 10, Android.Views.MetaKeyStates.None));
+					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 30, 10, Android.Views.MetaKeyStates.None));
+				}
+				Assert.Equal("Loop:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textLoop).Text);
+				Assert.Equal("MasterVolume:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textVolume).Text);
+				Assert.Equal(new[] { "true", "3", "3" }, File.ReadAllLines(AppFile("MDXEnable")).Take(3));
+				Assert.Equal(3, Service.MDXLoop);
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+			}
+			finally
+			{
+				Service.MDXLoop = 2;
+				Service.MDXVolume = 1;
+				RemoveMdx();
+			}
+		}
+
+		// The equalizer popup (the EQ button), run by the test and closed again; unless kept, with no preset in use.
+		void WithEqualizer(Action<Spinner, SeekBar[]> test, bool keep = false)
+		{
+			Click("FBtnEQ");
+			Assert.Equal(Android.Views.ViewStates.Visible, Main.FindViewById<LinearLayout>(Resource.Id.EqulizerPopupArea).Visibility);
+			try
+			{
+				test(Field<Spinner>("FEQSpinner"), Field<SeekBar[]>("FSeekBars"));
+			}
+			finally
+			{
+				if (!keep)
+				{
+					Field<Spinner>("FEQSpinner").SetSelection(0);
+				}
+				Click("FBtnEQ");
+			}
+			Assert.Equal(Android.Views.ViewStates.Gone, Main.FindViewById<LinearLayout>(Resource.Id.EqulizerPopupArea).Visibility);
+			if (!keep)
+			{
+				Assert.All(Enumerable.Range(0, 5), b => Assert.Equal(0, Service.EQ.GetBandLevel((short)b)));
+			}
+		}
+
+		static int Progress(short level)
+		{
+			return (level + 1500) * 100 / 3000;
+		}
+
+		[Fact]
+		public void AnEqualizerPresetChosenInThePopupReachesThePlayersEqualizer()
+		{
+			WithEqualizer((presets, bands) =>
+			{
+				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
+				presets.SetSelection(jazz);
+				Assert.Equal(jazz - 1, Service.EQ.CurrentPreset);
+				Assert.Equal(Progress(Service.EQ.GetBandLevel(0)), bands[0].Progress);
+				Assert.NotEqual(50, bands[0].Progress);
+			});
+		}
+
+		[Fact]
+		public void MovingABandMakesTheEqualizerCustom()
+		{
+			WithEqualizer((presets, bands) =>
+			{
+				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
+				presets.SetSelection(jazz);
+				Looper.MainLooper.RunUntilIdle();
+				bands[0].Layout(0, 0, 100, 10);
+				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 5, Android.Views.MetaKeyStates.None));
+				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 100, 5, Android.Views.MetaKeyStates.None));
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Equal(Global.Instance.FNumberOfPresets + 1, presets.SelectedItemPosition);
+				Assert.Equal("1500,200,-200,200,500", Global.Instance.FCustomEQValues);
+				Assert.Equal("1500,200,-200,200,500", string.Join(",", Enumerable.Range(0, 5).Select(b => Service.EQ.GetBandLevel((short)b))));
+				Assert.Equal("1.5db", Field<TextView[]>("FSeekValues")[0].Text);
+			});
+		}
+
+		[Fact]
+		public void TheEqualizerSwitchKeepsAPresetForThePlayingSongAlone()
+		{
+			PlayFolder("Band", "a");
+			RunUntil(() => Global.Instance.FCurrentPlayData?.Title == "a");
+			long a = Service.PlayData.ID;
+			int rock = 0;
+			WithEqualizer((presets, bands) =>
+			{
+				SwitchCompat own = Main.FindViewById<SwitchCompat>(Resource.Id.EQSwitch);
+				Assert.True(own.Enabled);
+				own.Checked = true;
+				rock = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Rock");
+				presets.SetSelection(rock);
+				Assert.Equal("P" + rock, Global.Instance.FLMZaFavorites.GetEqualizer(a));
+				Assert.Equal(rock - 1, Service.EQ.CurrentPreset);
+			}, true);
+			try
+			{
+				Click("FBtnNext");
+				RunUntil(() => Playing("b"));
+				Assert.Equal(0, Global.Instance.FCurrentEQPreset);
+				Assert.All(Enumerable.Range(0, 5), b => Assert.Equal(0, Service.EQ.GetBandLevel((short)b)));
+				Click("FBtnPrev");
+				RunUntil(() => Playing("a"));
+				Assert.Equal(rock, Global.Instance.FCurrentEQPreset);
+				Assert.Equal(rock - 1, Service.EQ.CurrentPreset);
+			}
+			finally
+			{
+				RunUntil(() => Global.Instance.FCurrentPlayData?.Title == "a");
+				WithEqualizer((presets, bands) =>
+				{
+					Main.FindViewById<SwitchCompat>(Resource.Id.EQSwitch).Checked = false;
+					Assert.Equal("", Global.Instance.FLMZaFavorites.GetEqualizer(a));
+				});
+				Stop();
+			}
+		}
+	}
+}

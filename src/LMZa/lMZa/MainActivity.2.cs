@@ -782,7 +782,7 @@ namespace LMZa {
 			}
 			using (var args = new Bundle()) {
 				args.PutLong("MediaID", AData.ID);
-				args.PutLong("PlayPosition", APosition);
+				args.PutInt("PlayPosition", (int)APosition);
 				FMenuDialogForHistory.Arguments = args;
 				FMenuDialogForHistory.Show(this.SupportFragmentManager, "menuDialogForHistory");
 			}

@@ -3501,7 +3501,7 @@ namespace LMZa
       
       actionExit = new Android.Support.V4.App.NotificationCompat.Action(
         Resource.Drawable.Stop,
-        GetString(Resource.String.ButtonNext),
+        GetString(Resource.String.Notif_Exit),
         GetLMZaPendingIntent(LMZaActionExit)
       );
 

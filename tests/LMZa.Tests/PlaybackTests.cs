@@ -750,5 +750,127 @@ namespace LMZa.Tests
 			RunUntil(() => Service.IsPlaying);
 			Stop();
 		}
+
+		// A media button (a headset's or a car's) pressed or let go: the broadcast Android sends.
+		void MediaButton(Android.Views.KeyEventActions action, Android.Views.Keycode key)
+		{
+			var intent = new Android.Content.Intent(Android.Content.Intent.ActionMediaButton);
+			intent.PutExtra(Android.Content.Intent.ExtraKeyEvent, new Android.Views.KeyEvent(action, key));
+			Main.SendBroadcast(intent);
+			Looper.MainLooper.RunUntilIdle();
+		}
+
+		void PressMediaButton(Android.Views.Keycode key, int millis = 100)
+		{
+			MediaButton(Android.Views.KeyEventActions.Down, key);
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(millis));
+			MediaButton(Android.Views.KeyEventActions.Up, key);
+		}
+
+		[Fact]
+		public void MediaButtonsPlayPauseAndSkip()
+		{
+			PlayFolder("Band", "a");
+			PressMediaButton(Android.Views.Keycode.MediaNext);
+			RunUntil(() => Playing("b"));
+			PressMediaButton(Android.Views.Keycode.MediaPlayPause);
+			RunUntil(() => PlayButtonShows("FBtnImagePlay"));
+			// the sound fades out for half a second
+			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(700));
+			PressMediaButton(Android.Views.Keycode.MediaPlayPause);
+			RunUntil(() => Playing("b"));
+			Stop();
+		}
+
+		[Fact]
+		public void HoldingTheNextMediaButtonFastForwardsInsteadOfSkipping()
+		{
+			WithLongSongs(() =>
+			{
+				PlayFolder("Long", "long");
+				PressMediaButton(Android.Views.Keycode.MediaNext, 600);
+				Assert.Equal("long", Service.PlayData.Title);
+				Assert.InRange(Service.CurrentPosition, 18000, 25000);
+			});
+		}
+
+		static Android.App.Notification Notification => Host.Notifications[LMZaMediaPlayerService.LMZa_SERVICE_RUNNING_NOTIFICATIONID];
+
+		static string Buttons(Android.App.Notification n)
+		{
+			return string.Join(",", n.Actions.Select(a => a.Title));
+		}
+
+		// Taps the notification's button with the title.
+		static void TapNotification(string button)
+		{
+			Notification.Actions.First(a => a.Title == button).ActionIntent.Send();
+			Looper.MainLooper.RunUntilIdle();
+		}
+
+		string S(int id) => Main.GetString(id);
+
+		[Fact]
+		public void TheNotificationShowsTheSongAndItsButtonsWork()
+		{
+			PlayFolder("Band", "a");
+			Assert.Equal("a", Notification.Extras.GetString(Android.App.Notification.ExtraTitle));
+			Assert.Equal("Band", Notification.Extras.GetString(Android.App.Notification.ExtraText));
+			Assert.Equal(string.Join(",", S(Resource.String.ButtonPrev), S(Resource.String.ButtonPause), S(Resource.String.ButtonNext), S(Resource.String.Notif_Exit)), Buttons(Notification));
+			TapNotification(S(Resource.String.ButtonNext));
+			RunUntil(() => Playing("b") && Notification.Extras.GetString(Android.App.Notification.ExtraTitle) == "b");
+			TapNotification(S(Resource.String.ButtonPause));
+			RunUntil(() => !Service.IsPlaying && Buttons(Notification).Contains(S(Resource.String.ButtonPlay)));
+			TapNotification(S(Resource.String.ButtonPlay));
+			RunUntil(() => Playing("b"));
+			TapNotification(S(Resource.String.ButtonPrev));
+			RunUntil(() => Playing("a"));
+			Stop();
+		}
+
+		[Fact]
+		public void TheNotificationButtonsSettingChoosesTheButtonsFastForwardAndRewindAmongThem()
+		{
+			Setting(p => p.PutString("notificationButtonProfiles", "2,3,1,0,2,4,5,1,3,0,2,4,5,1"));
+			try
+			{
+				WithLongSongs(() =>
+				{
+					PlayFolder("Long", "long");
+					Assert.Equal(S(Resource.String.ButtonFF) + "," + S(Resource.String.ButtonRW), Buttons(Notification));
+					TapNotification(S(Resource.String.ButtonFF));
+					Assert.InRange(Service.CurrentPosition, Service.FFSpan * 1000, Service.FFSpan * 1000 + 500);
+					TapNotification(S(Resource.String.ButtonRW));
+					Assert.InRange(Service.CurrentPosition, 0, 500);
+				});
+			}
+			finally
+			{
+				Setting(p => p.PutString("notificationButtonProfiles", NotifButtonSettingDialogFragment.defaultNotifButtonSetting));
+			}
+		}
+
+		void AssertTheMainScreenAloneIsUp()
+		{
+			Looper.MainLooper.RunUntilIdle();
+			Assert.Single(Host.Activities, a => a is MainActivity && !a.IsFinishing);
+			Assert.Same(Main, Host.Activities.Last());
+		}
+
+		[Fact]
+		public void TheAppsViewBroadcastBringsUpTheMainScreen()
+		{
+			Main.SendBroadcast(new Android.Content.Intent("lantaTia.LMZa.VIEW"));
+			AssertTheMainScreenAloneIsUp();
+		}
+
+		[Fact]
+		public void TappingTheNotificationBringsUpTheMainScreen()
+		{
+			PlayFolder("Band", "a");
+			Notification.ContentIntent.Send();
+			AssertTheMainScreenAloneIsUp();
+			Stop();
+		}
 	}
 }

@@ -93,6 +93,20 @@ namespace Android.App
 		static void Launch(Type type, Intent intent, Activity caller, int requestCode)
 		{
 			Activity previous = Top;
+			// NewTask with the intent that started the task (the launcher's, a notification's): the task, in front
+			// already, is brought to the front; nothing new starts.
+			if ((intent.Flags & ActivityFlags.NewTask) != 0 && previous != null && TaskIntent != null && intent != TaskIntent
+				&& intent.Action == TaskIntent.Action && intent.Component?.ClassName == TaskIntent.Component?.ClassName
+				&& intent.Categories.OrderBy(c => c).SequenceEqual(TaskIntent.Categories.OrderBy(c => c)))
+				return;
+			if ((intent.Flags & ActivityFlags.SingleTop) != 0 && previous != null && previous.GetType() == type)
+			{
+				if (previous.resumed)
+					previous.PerformPause();
+				previous.PerformNewIntent(intent);
+				previous.PerformResume();
+				return;
+			}
 			if (previous != null && previous.resumed)
 				previous.PerformPause();
 			if (TaskIntent == null)

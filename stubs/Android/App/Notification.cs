@@ -1,5 +1,7 @@
-// Stand-in for Mono.Android's Android.App notifications: Notification, NotificationManager, NotificationChannel,
-// PendingIntent and their enums. Plain: the manager keeps the notifications posted by id; nothing is drawn.
+// Stand-in for Mono.Android's Android.App notifications: Notification (its texts in Extras, its buttons in
+// Actions), NotificationManager, NotificationChannel, PendingIntent and their enums. The device's notifications
+// posted by id are kept (Host.Notifications, not in Mono.Android); nothing is drawn. A PendingIntent's Send does
+// what tapping a notification or its button does: it starts the service or activity of its intent.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -8,12 +10,37 @@ namespace Android.App
 {
 	public partial class Notification : Java.Lang.Object
 	{
+		public const string ExtraTitle = "android.title";
+		public const string ExtraText = "android.text";
+
 		public NotificationFlags Flags { get; set; }
+
+		public Android.OS.Bundle Extras { get; set; } = new Android.OS.Bundle();
+
+		public Action[] Actions { get; set; }
+
+		public PendingIntent ContentIntent { get; set; }
+
+		public partial class Action : Java.Lang.Object
+		{
+			public Action(int icon, string title, PendingIntent intent)
+			{
+				Icon = icon;
+				Title = title;
+				ActionIntent = intent;
+			}
+
+			public int Icon { get; set; }
+
+			public string Title { get; set; }
+
+			public PendingIntent ActionIntent { get; set; }
+		}
 	}
 
 	public partial class NotificationManager : Java.Lang.Object
 	{
-		internal readonly Dictionary<int, Notification> posted = new Dictionary<int, Notification>();
+		internal static readonly Dictionary<int, Notification> posted = new Dictionary<int, Notification>();
 		readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
 		public void Notify(int id, Notification notification)
@@ -62,21 +89,43 @@ namespace Android.App
 	// What a notification's button or tap starts: the intent, kept.
 	public sealed partial class PendingIntent : Java.Lang.Object
 	{
-		PendingIntent(Intent intent)
+		readonly Context context;
+		readonly bool service;
+
+		PendingIntent(Context context, Intent intent, bool service)
 		{
+			this.context = context;
 			Intent = intent;
+			this.service = service;
 		}
 
 		internal Intent Intent { get; }
 
 		public static PendingIntent GetService(Context context, int requestCode, Intent intent, [Android.Runtime.GeneratedEnum] PendingIntentFlags flags)
 		{
-			return new PendingIntent(intent);
+			return new PendingIntent(context, intent, true);
 		}
 
 		public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [Android.Runtime.GeneratedEnum] PendingIntentFlags flags)
 		{
-			return new PendingIntent(intent);
+			return new PendingIntent(context, intent, false);
+		}
+
+		public void Send()
+		{
+			if (service)
+				context.StartService(Intent);
+			else
+				context.StartActivity(Intent);
+		}
+	}
+
+	public static partial class Host
+	{
+		// The notifications the app has posted and not cancelled, by id.
+		public static IReadOnlyDictionary<int, Notification> Notifications
+		{
+			get { return new Dictionary<int, Notification>(NotificationManager.posted); }
 		}
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for Android.Support.V4.App.NotificationCompat: the notification builder, its actions and styles.
-// Plain: the builder keeps what it is given and builds a Notification (nothing is drawn).
+// The builder keeps what it is given and builds a Notification with its title, text and buttons (nothing is
+// drawn).
 using Android.App;
 using Android.Content;
 
@@ -28,6 +29,7 @@ namespace Android.Support.V4.App
 			readonly System.Collections.Generic.List<Action> actions = new System.Collections.Generic.List<Action>();
 			string title;
 			string text;
+			PendingIntent contentIntent;
 
 			public Builder(Context context)
 			{
@@ -41,7 +43,7 @@ namespace Android.Support.V4.App
 			public Builder SetContentText(string text) { this.text = text; return this; }
 			public Builder SetSmallIcon(int icon) { return this; }
 			public Builder SetLargeIcon(Android.Graphics.Bitmap icon) { return this; }
-			public Builder SetContentIntent(PendingIntent intent) { return this; }
+			public Builder SetContentIntent(PendingIntent intent) { contentIntent = intent; return this; }
 			public Builder SetVisibility(int visibility) { return this; }
 			public Builder SetColorized(bool colorize) { return this; }
 			public Builder SetShowWhen(bool show) { return this; }
@@ -50,7 +52,12 @@ namespace Android.Support.V4.App
 
 			public Notification Build()
 			{
-				return new Notification();
+				Notification n = new Notification();
+				n.Extras.PutString(Notification.ExtraTitle, title);
+				n.Extras.PutString(Notification.ExtraText, text);
+				n.ContentIntent = contentIntent;
+				n.Actions = actions.ConvertAll(a => new Notification.Action(a.Icon, a.Title, a.ActionIntent)).ToArray();
+				return n;
 			}
 		}
 	}

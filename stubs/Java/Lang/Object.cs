@@ -104,9 +104,10 @@ namespace Java.Lang
 			return value?.ToString();
 		}
 
+		// As Convert.ToInt32: no object (a view's Tag not set yet) is 0.
 		public static explicit operator int(Object value)
 		{
-			return value is Integer i ? i.IntValue() : int.Parse(value.ToString());
+			return value == null ? 0 : value is Integer i ? i.IntValue() : int.Parse(value.ToString());
 		}
 
 		public static explicit operator long(Object value)

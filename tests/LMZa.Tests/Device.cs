@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Android.App;
 using Looper = Android.OS.Looper;
@@ -9,13 +10,14 @@ namespace LMZa.Tests
 {
 	// The stand-in device the tests run on: a fresh ANDROID_DEVICE_ROOT with five songs (Band: First a, b and
 	// Live c in a subfolder; Other: Second d, e), LMZa started on it as the host starts it (example/), removed
-	// after. What the stand-in shows (dialogs, toasts) is kept in Screen.
+	// after. What the stand-in shows (dialogs, toasts) is kept in Screen. Main is the main screen on top (a restart of
+	// the screen or of the app makes a new one).
 	public sealed class Device : IDisposable
 	{
 		readonly string root = Path.Combine(Path.GetTempPath(), "lmza-tests-" + Guid.NewGuid().ToString("N"));
 		readonly TextWriter console = Console.Out;
 		public readonly StringWriter Screen = new StringWriter();
-		public readonly MainActivity Main;
+		public MainActivity Main => Host.Activities.OfType<MainActivity>().LastOrDefault(a => !a.IsFinishing);
 		public string Music => Path.Combine(Host.ExternalStorage, "Music");
 
 		public Device()
@@ -27,8 +29,14 @@ namespace LMZa.Tests
 			MusicFiles.Put("Music/Other/d.wav", 2000, "d", "Other", "Second", "Jazz");
 			MusicFiles.Put("Music/Other/e.wav", 2000, "e", "Other", "Second", "Jazz");
 			Console.SetOut(Screen);
+			Start();
+		}
+
+		// Starts the app as the host does (again, after the app has ended itself).
+		public void Start()
+		{
 			Host.Start(typeof(Global).Assembly);
-			Main = (MainActivity)Host.Launch();
+			Host.Launch();
 			Looper.MainLooper.RunFor(TimeSpan.FromSeconds(1));
 		}
 

@@ -70,6 +70,7 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			IsShowing = true;
+			Showing.Add(this);
 			string text = Describe();
 			if (text != null)
 				Console.WriteLine(text);
@@ -108,6 +109,7 @@ namespace Android.App
 			if (!IsShowing)
 				return;
 			IsShowing = false;
+			Showing.Remove(this);
 			OnStop();
 			DismissEvent?.Invoke(this, EventArgs.Empty);
 			DismissListener?.OnDismiss(this);

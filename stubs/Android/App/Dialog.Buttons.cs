@@ -1,0 +1,58 @@
+// Stand-in for Mono.Android's AlertDialog.GetButton and AlertDialog.ListView: the buttons and the item list of a
+// shown alert dialog as views a user taps (PerformClick, PerformItemClick); a tap runs the app's handler, then the
+// dialog closes, as on Android. Host.Dialogs (not in Mono.Android): the dialogs on the screen, for the host.
+using System.Collections.Generic;
+using Android.Widget;
+
+namespace Android.App
+{
+	public partial class Dialog
+	{
+		internal static readonly List<Dialog> Showing = new List<Dialog>();
+		ListView FItemList;
+
+		internal Button AlertButton(int whichButton)
+		{
+			string text = Alert == null || whichButton > -1 || whichButton < -3 ? null : Alert.ButtonText[-whichButton - 1];
+			if (text == null)
+				return null;
+			Button button = new Button(Context) { Text = text };
+			button.Click += (s, e) => Click(whichButton);
+			return button;
+		}
+
+		internal ListView AlertList()
+		{
+			if (Alert?.Items == null)
+				return null;
+			if (FItemList == null)
+			{
+				FItemList = new ListView(Context);
+				FItemList.ItemClick += (s, e) => Click(e.Position);
+			}
+			return FItemList;
+		}
+	}
+
+	public partial class AlertDialog
+	{
+		public Button GetButton(int whichButton)
+		{
+			return AlertButton(whichButton);
+		}
+
+		public ListView ListView
+		{
+			get { return AlertList(); }
+		}
+	}
+
+	public static partial class Host
+	{
+		// The dialogs showing, oldest first.
+		public static Dialog[] Dialogs
+		{
+			get { return Dialog.Showing.ToArray(); }
+		}
+	}
+}

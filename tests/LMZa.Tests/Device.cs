@@ -40,6 +40,14 @@ namespace LMZa.Tests
 			Looper.MainLooper.RunFor(TimeSpan.FromSeconds(1));
 		}
 
+		// Stops the app and starts it again, as the user who ends it and taps its icon; `stopped` runs in between.
+		public void Restart(Action stopped = null)
+		{
+			Host.Stop();
+			stopped?.Invoke();
+			Start();
+		}
+
 		// A member of the app that is not public, called as its callers in the app call it.
 		public static object Call(object target, string name, params object[] args)
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.App;
+using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Looper = Android.OS.Looper;
@@ -80,13 +81,22 @@ namespace LMZa.Tests
 			MainActivity main = device.Main;
 			List<MusicData> songs = Global.Instance.FAllMusicList.OrderBy(m => m.Title).ToList();
 			Device.Call(main, "playCurrentListPosMusic", songs, songs.FindIndex(m => m.Title == title), false, 0, true);
-			// the panel follows the service on its timer
-			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(400));
+			// the service starts the song on its timer
+			for (int i = 0; i < 60 && Global.Instance.FLMZaPlayer.PlayData?.Title != title; i++)
+				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(50));
+			Panel();
+		}
+
+		// What the panel's timer does every 250 ms: the panel follows the service.
+		void Panel()
+		{
+			Run();
+			Device.Call(device.Main, "updatePanel");
 		}
 
 		static void Stop()
 		{
-			Global.Instance.FLMZaPlayer.Stop();
+			Global.Instance.FLMZaPlayer.Pause(true);
 			Run();
 		}
 
@@ -166,7 +176,7 @@ namespace LMZa.Tests
 			rows.PerformItemClick(null, band, 0);
 			rows.PerformItemClick(null, artists.FindIndex(m => m.Title == "c"), 0);
 			rows.PerformItemClick(null, band, 0);
-			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(400));
+			Panel();
 			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.PLAY);
 
 			Press(BtnTracking);
@@ -250,6 +260,62 @@ namespace LMZa.Tests
 			Tap(BtnTracking);
 			Assert.False(extra.IsShowing);
 			Tap(BtnTracking);
+		}
+	
+		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
+
+		static string Tags(ViewGroup row)
+		{
+			return string.Join(",", Children(row).Where(b => b.Tag != null).Select(b => (int)b.Tag));
+		}
+
+		[Fact]
+		public void AButtonMovedAndTheRowCountsChangedStayAfterARestart()
+		{
+			MainActivity main = device.Main;
+			LinearLayout vertical = main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons);
+			LinearLayout horizontal = main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons);
+			View extra = main.FindViewById(Resource.Id.extra_popup_button);
+			Assert.Equal("0,1,2,3,4,5,6,7", Tags(vertical));
+
+			extra.PerformLongClick();
+			PopupWindow counts = Field<PopupWindow>(main, "FDispButtonSettingPopup");
+			Assert.True(counts.IsShowing);
+			Assert.Equal("8", counts.ContentView.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text);
+			// the history button dragged down to the third place of the vertical row (laid out 100 px a button)
+			for (int i = 0; i < vertical.ChildCount; i++)
+				vertical.GetChildAt(i).Layout(0, i * 100, 100, i * 100 + 100);
+			vertical.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
+			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 50, 250));
+			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 50, 250));
+			Assert.Equal("1,2,0,3,4,5,6,7", Tags(vertical));
+			// one button less in the vertical row: its last goes to the front of the horizontal row
+			counts.ContentView.FindViewById(Resource.Id.VertBtnDown).PerformClick();
+			Assert.Equal("7", counts.ContentView.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text);
+			Assert.Equal("7,8,9,10,11,12,13,15", Tags(horizontal));
+			extra.PerformLongClick();
+			Assert.False(counts.IsShowing);
+			Assert.StartsWith("1,2,0,3,4,5,6,7,8,", Preferences.GetString("buttonLocation", null));
+			Assert.Equal("7,8,14", Preferences.GetString("buttonCount", null));
+
+			device.Restart();
+
+			main = device.Main;
+			Assert.Equal("1,2,0,3,4,5,6", Tags(main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+			Assert.Equal("7,8,9,10,11,12,13,15", Tags(main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons)));
+			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+			Assert.Equal("0,1,2,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+		}
+	
+		[Fact]
+		public void ExitButtonEndsTheAppAndItsService()
+		{
+			Play("a");
+			Tap(BtnExit);
+
+			Assert.Empty(Host.Activities);
+			Assert.Empty(Host.Services);
+			device.Start();
 		}
 	}
 }

@@ -81,9 +81,15 @@ namespace LMZa.Tests
 			MainActivity main = device.Main;
 			List<MusicData> songs = Global.Instance.FAllMusicList.OrderBy(m => m.Title).ToList();
 			Device.Call(main, "playCurrentListPosMusic", songs, songs.FindIndex(m => m.Title == title), false, 0, true);
-			// the service starts the song on its timer
-			for (int i = 0; i < 60 && Global.Instance.FLMZaPlayer.PlayData?.Title != title; i++)
-				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(50));
+			Playing(title);
+		}
+
+		// The service starts a song on its timer; then the panel follows it.
+		void Playing(string title)
+		{
+			LMZaMediaPlayerService service = Global.Instance.FLMZaPlayer;
+			for (int i = 0; i < 100 && !(service.Ready && service.PlayData?.Title == title && Field<MusicData>(service, "FPlayData") == null); i++)
+				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(30));
 			Panel();
 		}
 
@@ -176,7 +182,7 @@ namespace LMZa.Tests
 			rows.PerformItemClick(null, band, 0);
 			rows.PerformItemClick(null, artists.FindIndex(m => m.Title == "c"), 0);
 			rows.PerformItemClick(null, band, 0);
-			Panel();
+			Playing("c");
 			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.PLAY);
 
 			Press(BtnTracking);
@@ -316,6 +322,72 @@ namespace LMZa.Tests
 			Assert.Empty(Host.Activities);
 			Assert.Empty(Host.Services);
 			device.Start();
+		}
+	
+		[Fact]
+		public void ShareButtonSharesThePlayingSong()
+		{
+			Play("a");
+			Assert.Contains("a - Band", Shown(() => Tap(BtnShare)));
+			Stop();
+		}
+
+		[Fact]
+		public void ReloadButtonReadsTheLibraryAgain()
+		{
+			string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
+			Tap(BtnReload);
+			Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "f");
+			System.IO.File.Delete(added);
+			Tap(BtnReload);
+			Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "f");
+		}
+
+		[Fact]
+		public void RemoteControlButtonSwitchesTheFloatingController()
+		{
+			bool on = Global.Instance.FRemoteCtrlOn;
+			Tap(BtnControl);
+			Assert.Equal(!on, Global.Instance.FRemoteCtrlOn);
+			Tap(BtnControl);
+			Assert.Equal(on, Global.Instance.FRemoteCtrlOn);
+		}
+
+		[Fact]
+		public void RestoreButtonClosesTheTabsNodesAndItsLongPressReloadsTheLibraryOnOk()
+		{
+			MainActivity main = device.Main;
+			var pager = main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
+			int tab = pager.CurrentItem;
+			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.ARTIST_CATEGORY);
+			FragmentMusicList artists = main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == Global.PageType.ARTIST_CATEGORY);
+			artists.ListView.PerformItemClick(null, Global.Instance.FArtistList.FindIndex(m => m.Title == "Band"), 0);
+			Assert.Contains(artists.CurrentMusicList, m => m.Title == "a");
+			Tap(BtnRestore);
+			Assert.Equal("Band,Other", string.Join(",", artists.CurrentMusicList.Select(m => m.Title).OrderBy(t => t)));
+			pager.CurrentItem = tab;
+
+			string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
+			Press(BtnRestore);
+			AlertDialog ask = (AlertDialog)Host.Dialogs.Last();
+			ask.GetButton(-1).PerformClick();
+			Run();
+			Assert.False(ask.IsShowing);
+			Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "f");
+			System.IO.File.Delete(added);
+			Tap(BtnReload);
+		}
+
+		[Fact]
+		public void ColourEditorButtonsLongPressSetsTheColourChanger()
+		{
+			Press(BtnEditor);
+			PopupWindow changer = Field<PopupWindow>(device.Main, "FColorChangerSettingPopup");
+			Assert.True(changer.IsShowing);
+			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeMusic).PerformClick();
+			changer.Dismiss();
+			Assert.Equal(2, Field<int>(device.Main, "FColorChangeMode"));
+			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeDisable).PerformClick();
 		}
 	}
 }

@@ -84,20 +84,12 @@ namespace LMZa.Tests
 			Playing(title);
 		}
 
-		// The service starts a song on its timer; then the panel follows it.
-		void Playing(string title)
+		// The service starts a song on its timer; the panel follows the service on its own (every 250 ms).
+		static void Playing(string title)
 		{
 			LMZaMediaPlayerService service = Global.Instance.FLMZaPlayer;
-			for (int i = 0; i < 100 && !(service.Ready && service.PlayData?.Title == title && Field<MusicData>(service, "FPlayData") == null); i++)
+			for (int i = 0; i < 100 && !(service.Ready && Field<MusicData>(service, "FPlayData") == null && Global.Instance.FCurrentPlayData?.Title == title); i++)
 				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(30));
-			Panel();
-		}
-
-		// What the panel's timer does every 250 ms: the panel follows the service.
-		void Panel()
-		{
-			Run();
-			Device.Call(device.Main, "updatePanel");
 		}
 
 		static void Stop()

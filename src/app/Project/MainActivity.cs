@@ -328,7 +328,7 @@ namespace LMZa
 					}
 				}
 			}
-			(FDrawerListView.Adapter as DrawerListViewAdapter).MainFontSize = Global.Instance.FListviewTextMainFontSize;
+			(FDrawerListView?.Adapter as DrawerListViewAdapter)?.MainFontSize = Global.Instance.FListviewTextMainFontSize;
 		}
 
 		//リスト項目の階層情報を指定された数値に変更する。

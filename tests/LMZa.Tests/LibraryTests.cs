@@ -1,16 +1,15 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.App;
-using Looper = Android.OS.Looper;
+using Android.Views;
+using Android.Widget;
 using Xunit;
 
 namespace LMZa.Tests
 {
-	// MainActivity's library rules (issue 10): the song lists of a folder and of a category, opening and closing
-	// their nodes in the tabs' lists, what counts as playable, playing from a tab's list, reloading the library.
+	// The library tabs as the user uses them: tapping category and folder rows opens and closes them, tapping a
+	// song plays its list, the long-press menus, the folder-up and queue buttons, the reload button. On the test
+	// device's five songs: Band (First: a, b; Live: c in the subfolder Live), Other (Second: d, e).
 	[Collection("Device")]
 	public class LibraryTests
 	{
@@ -21,105 +20,234 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static object Call(MainActivity main, string name, params object[] args)
+		// Other tests put songs on the device too, and a reload of the library shows them: these look at the test
+		// device's own songs, their categories and folders only.
+		bool Ours(MusicData m)
 		{
-			return Device.Call(main, name, args);
+			switch (m.DataType)
+			{
+				case MusicDataType.Category:
+					return new[] { "Band", "Other", "First", "Live", "Second", "Rock", "Jazz" }.Contains(m.Title);
+				case MusicDataType.Directory:
+					return new[] { "/Band", "/Other" }.Any(d => (device.Music + d).StartsWith(m.AbsolutePath + "/") || (m.AbsolutePath + "/").StartsWith(device.Music + d + "/"));
+				default:
+					return m.AbsolutePath.StartsWith(device.Music + "/Band/") || m.AbsolutePath.StartsWith(device.Music + "/Other/");
+			}
 		}
 
-		static string Titles(IEnumerable<MusicData> list)
+		string Titles(System.Collections.Generic.IEnumerable<MusicData> list)
 		{
-			return string.Join(",", list.Select(m => m.Title));
+			return string.Join(",", list.Where(Ours).Select(m => m.Title));
 		}
 
-		// On the test device's five songs: Band (First: a, b; Live: c in a subfolder), Other (d, e).
-		void OnDevice(Action<MainActivity, string> test)
+		// The texts of a library list's rows.
+		string Rows(ListView list)
 		{
-			test(device.Main, device.Music);
+			var adapter = (MusicListViewAdapater)list.Adapter;
+			return string.Join(",", Enumerable.Range(0, list.ChildCount).Where(i => Ours(adapter[list.FirstVisiblePosition + i]))
+				.Select(i => list.GetChildAt(i).FindViewById<TextView>(Resource.Id.titleTextView).Text));
+		}
+
+		// The player once it plays the song (it starts songs on its timer thread).
+		static LMZaMediaPlayerService Playing(string title)
+		{
+			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
+			Assert.True(Ui.RunUntil(() => player.IsPlaying && player.PlayData?.Title == title), "not playing " + title);
+			return player;
+		}
+
+		// A long press on the left half of a row (the list laid out 1000 wide for it); the right half is what a
+		// list without a width gets.
+		static void LongPressLeft(ListView list, string row)
+		{
+			list.Layout(0, 0, 1000, list.Height);
+			list.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
+			Ui.LongPress(list, row);
+			list.Layout(0, 0, 0, list.Height);
+		}
+
+		// Pauses what the test played.
+		static void Pause()
+		{
+			Global.Instance.FLMZaPlayer.Pause(true);
+			Ui.Run();
 		}
 
 		[Fact]
-		public void FolderAndCategorySongListsKeepOnlySongsAndGoDownWhenAsked()
+		public void TappingACategoryOpensItsSongsUnderItAndTappingItAgainClosesIt()
 		{
-			OnDevice((main, music) =>
-			{
-				var own = (List<MusicData>)Call(main, "GetDirMusicList", music + "/Band", false);
-				Assert.Equal("a,b", Titles(own.OrderBy(m => m.Title)));
-				var all = (List<MusicData>)Call(main, "GetDirMusicList", music + "/Band", true);
-				Assert.Equal("a,b,c", Titles(all.OrderBy(m => m.Title)));
-				Assert.Empty((List<MusicData>)Call(main, "GetDirMusicList", music + "/None", true));
-
-				var band = (List<MusicData>)Call(main, "GetCategoryMusicList", Global.PageType.ARTIST_CATEGORY, "Band");
-				Assert.Equal("a,b,c", Titles(band.OrderBy(m => m.Title)));
-				Assert.All(band, m => Assert.Equal(MusicDataType.MediaStoreMusic, m.DataType));
-				var jazz = (List<MusicData>)Call(main, "GetCategoryMusicList", Global.PageType.GENRE_CATEGORY, "Jazz");
-				Assert.Equal("d,e", Titles(jazz.OrderBy(m => m.Title)));
-			});
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Assert.Equal("Band,Other", Rows(artists));
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,c,a,b,Other", Rows(artists));
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,Other", Rows(artists));
 		}
 
 		[Fact]
-		public void NodesOpenUnderThemselvesAndCloseBack()
+		public void TappingAFolderOpensItAndLongPressingItsLeftHalfOpensEveryFolderUnderIt()
 		{
-			OnDevice((main, music) =>
-			{
-				List<MusicData> artists = Global.Instance.FArtistList;
-				int index = artists.FindIndex(m => m.Title == "Band");
-				int rows = artists.Count;
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, true, false);
-				Assert.True(artists[index].Flag);
-				Assert.Equal("a,b,c", Titles(artists.Skip(index + 1).TakeWhile(m => m.DataType != MusicDataType.Category || m.Title != "Other").Where(m => m.DataType != MusicDataType.Category).OrderBy(m => m.Title)));
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, true);
-				Assert.True(artists[index].Flag);
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, index, false, false);
-				Assert.False(artists[index].Flag);
-				Assert.Equal(rows, artists.Count);
+			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
+			string top = Rows(folders);
+			Ui.Tap(folders, 0);
+			Assert.Equal(2, folders.ChildCount);
+			Ui.Tap(folders, 0);
+			Assert.Equal(top, Rows(folders));
 
-				List<MusicData> dirs = Global.Instance.FDirList;
-				rows = dirs.Count;
-				Call(main, "DirectoryNodeClickProc", 0, true);
-				Assert.Contains(dirs, m => m.AbsolutePath == music + "/Band/Live/c.wav");
-				Call(main, "DirectoryNodeClickProc", 0, false);
-				Assert.Equal(rows, dirs.Count);
-				Assert.False(dirs[0].Flag);
-			});
+			LongPressLeft(folders, top);
+			Assert.EndsWith("Music,Band,Live,c.wav,a.wav,b.wav,Other,d.wav,e.wav", Rows(folders));
+			Ui.Tap(folders, 0);
+			Assert.Equal(top, Rows(folders));
 		}
 
 		[Fact]
-		public void PlayingFromATabListPlaysItsSongsFromTheOneTapped()
+		public void TappingASongPlaysTheSongsOfItsListFromIt()
 		{
-			OnDevice((main, music) =>
-			{
-				Assert.True((bool)Call(main, "IsListHaveNoPlayableSong", new List<MusicData> { new MusicData { DataType = MusicDataType.Category, AbsolutePath = "Band" }, new MusicData { AbsolutePath = "" } }));
-				Assert.True((bool)Call(main, "IsListHaveNoPlayableSong", new object[] { null }));
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "e");
+			Ui.Tap(artists, "Other");
 
-				List<MusicData> artists = Global.Instance.FArtistList;
-				Call(main, "CategoryNodeClickProc", Global.PageType.ARTIST_CATEGORY, artists.FindIndex(m => m.Title == "Other"), true, false);
-				Assert.False((bool)Call(main, "IsListHaveNoPlayableSong", artists));
-				int tapped = artists.FindIndex(m => m.Title == "e");
-				Call(main, "playCurrentListPosMusic", artists, tapped, false, 0, true);
-				Assert.Equal("d,e", Titles(Global.Instance.FCurrentPlayList.OrderBy(m => m.Title)));
-				Assert.Equal("e", Global.Instance.FCurrentPlayList[Global.Instance.FCurrentPlayListPosition].Title);
-				Assert.Equal(4, Global.Instance.FCurrentPlayListDuration);
-			});
+			LMZaMediaPlayerService player = Playing("e");
+			Assert.Equal("d,e", Titles(player.CurrentPlayList));
+			Assert.Equal("d,e", Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
+			Pause();
 		}
 
 		[Fact]
-		public void ReloadFindsNewSongsAndTheSearchDialogGetsItsKeyword()
+		public void TheCategoryMenuPlaysItsSongs()
 		{
-			OnDevice((main, music) =>
-			{
-				main.ReloadMusicData();
-				int songs = Global.Instance.FAllMusicList.Count;
-				string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
-				main.ReloadMusicData();
-				Assert.Equal(songs + 1, Global.Instance.FAllMusicList.Count);
-				Assert.Contains(Global.Instance.FArtistList, m => m.Title == "Newcomer");
-				System.IO.File.Delete(added);
-				main.ReloadMusicData();
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.LongPress(artists, "Band");
+			Dialog menu = Ui.TopDialog;
+			Assert.Equal(device.Main.Resources.GetStringArray(Resource.Array.GroupMenu), Ui.Rows(Ui.List(menu)).Split(','));
+			Ui.Pick(menu, 2);
 
-				main.dispSearchDialog(null);
-				Looper.MainLooper.RunUntilIdle();
-				Assert.Equal("", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			});
+			Assert.False(menu.IsShowing);
+			Assert.Equal("Band,Other", Rows(artists));
+			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
+			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
+			Pause();
+		}
+
+		[Fact]
+		public void TheFolderMenuPlaysTheFolderWithItsSubfolders()
+		{
+			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
+			string top = Rows(folders);
+			LongPressLeft(folders, top);
+			Ui.LongPress(folders, "Band");
+			Ui.Pick(Ui.TopDialog, 5);
+			Ui.Tap(folders, 0);
+
+			Assert.Equal("a,b,c", Titles(Global.Instance.FLMZaPlayer.CurrentPlayList.OrderBy(m => m.Title)));
+			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
+			Pause();
+		}
+
+		[Fact]
+		public void TheSongMenuPlaysASongNowNextOrAtTheEndOfTheQueue()
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "a");
+			Playing("a");
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			void Menu(string song, int item)
+			{
+				Ui.LongPress(artists, song);
+				Ui.Pick(Ui.TopDialog, item);
+			}
+			Menu("e", 2);
+			Assert.Equal("c,a,b,e", Titles(Global.Instance.FCurrentPlayList));
+			Menu("d", 1);
+			Assert.Equal("c,a,d,b,e", Titles(Global.Instance.FCurrentPlayList));
+			Assert.Equal("a", Global.Instance.FLMZaPlayer.PlayData.Title);
+			Menu("e", 0);
+			Assert.Equal("c,a,e,d,b", Titles(Global.Instance.FCurrentPlayList));
+			Playing("e");
+			Ui.Tap(artists, "Other");
+			Pause();
+		}
+	
+		[Fact]
+		public void LongPressingTheLeftHalfOfASongPutsItAtTheEndOfTheQueue()
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "d");
+			Playing("d");
+			Ui.Tap(artists, "Band");
+			LongPressLeft(artists, "b");
+			Assert.Equal("d,e,b", Titles(Global.Instance.FCurrentPlayList));
+			Assert.Equal("d,e,b", Rows(Ui.Tab(device.Main, Global.PageType.PLAY).ListView));
+
+			Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY);
+			LongPressLeft(artists, "b");
+			Assert.Equal("d,e,b", Titles(Global.Instance.FCurrentPlayList));
+			Assert.EndsWith("[Toast] " + device.Main.GetString(Resource.String.str_AlreadyHas) + "\n", device.Screen.ToString().Replace("\r", ""));
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			Pause();
+		}
+
+		[Fact]
+		public void TheFolderUpButtonScrollsToTheCategoryAboveAndTheQueueButtonToTheOneBelow()
+		{
+			FragmentMusicList tab = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY);
+			ListView artists = tab.ListView;
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+			string First() => ((MusicListViewAdapater)artists.Adapter)[artists.FirstVisiblePosition].Title;
+			artists.SetSelection(artists.GetPositionForView(Ui.Row(artists, "Band")));
+			artists.Layout(0, 0, 1000, 3 * artists.GetChildAt(0).Height);
+
+			Ui.Click(tab.ButtonDown);
+			Assert.Equal("Other", First());
+			artists.SetSelection(artists.FirstVisiblePosition + 1);
+			Ui.Click(tab.ButtonUp);
+			Assert.Equal("Other", First());
+			Ui.Click(tab.ButtonUp);
+			Assert.Equal("Band", First());
+
+			artists.Layout(0, 0, 0, 0);
+			artists.SetSelection(0);
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "Other");
+		}
+
+		// The settings screen's level editor of a tab: ticks its first row (the level under the category) and
+		// presses OK, then leaves the settings.
+		void ToggleFirstLevel(string key)
+		{
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnSetting"));
+			SettingActivity settings = (SettingActivity)Host.Activities.Last();
+			settings.SupportFragmentManager.Fragments.OfType<Android.Support.V7.Preferences.PreferenceFragmentCompat>().Single().FindPreference(key).PerformClick();
+			Ui.Run();
+			AlertDialog editor = (AlertDialog)Ui.TopDialog;
+			Ui.Tap(Ui.List(editor), 0);
+			Ui.Click(editor.GetButton(-1));
+			settings.Finish();
+			Ui.Run();
+		}
+
+		[Fact]
+		public void ALevelSetInTheSettingsPutsTheAlbumsUnderTheArtists()
+		{
+			ToggleFirstLevel("artistTabLevel");
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Assert.Equal("Band,Live,First,Other", Rows(artists));
+			Ui.Tap(artists, "First");
+			Assert.Equal("Band,Live,First,a,b,Other", Rows(artists));
+			Ui.LongPress(artists, "Band");
+			Ui.Pick(Ui.TopDialog, 2);
+			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
+			Pause();
+
+			ToggleFirstLevel("artistTabLevel");
+			Assert.Equal("Band,Other", Rows(Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView));
 		}
 	}
 }

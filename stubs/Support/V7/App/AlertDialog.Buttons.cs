@@ -15,5 +15,11 @@ namespace Android.Support.V7.App
 		{
 			get { return AlertList(); }
 		}
+
+		protected override void OnStart()
+		{
+			base.OnStart();
+			LayOutAlertView();
+		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -9,6 +8,7 @@ using Android.Widget;
 using Looper = Android.OS.Looper;
 using Xunit;
 using static LMZa.MainActivity.ButtonType;
+using static LMZa.Tests.Ui;
 
 namespace LMZa.Tests
 {
@@ -23,16 +23,6 @@ namespace LMZa.Tests
 		public ScreenTests(Device device)
 		{
 			this.device = device;
-		}
-
-		static void Run()
-		{
-			Looper.MainLooper.RunUntilIdle();
-		}
-
-		internal static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 		}
 
 		static IEnumerable<ImageButton> Children(ViewGroup row)
@@ -88,8 +78,7 @@ namespace LMZa.Tests
 		static void Playing(string title)
 		{
 			LMZaMediaPlayerService service = Global.Instance.FLMZaPlayer;
-			for (int i = 0; i < 100 && !(service.Ready && Field<MusicData>(service, "FPlayData") == null && Global.Instance.FCurrentPlayData?.Title == title); i++)
-				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(30));
+			Assert.True(RunUntil(() => service.Ready && Field<MusicData>(service, "FPlayData") == null && Global.Instance.FCurrentPlayData?.Title == title));
 		}
 
 		static void Stop()

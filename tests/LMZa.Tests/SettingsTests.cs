@@ -48,6 +48,17 @@ namespace LMZa.Tests
 			Run();
 		}
 
+		// Puts a setting back as it was and lets the main screen read it again.
+		void Restore(string key, string value)
+		{
+			if (value == null)
+				Preferences.Edit().Remove(key).Commit();
+			else
+				Preferences.Edit().PutString(key, value).Commit();
+			Open();
+			Leave();
+		}
+
 		[Fact]
 		public void ASwitchTurnedOffIsSavedAndTheMainScreenFollowsIt()
 		{
@@ -123,6 +134,78 @@ namespace LMZa.Tests
 			Assert.Empty(Host.Activities);
 			Assert.False(Preferences.GetBoolean("Key_LMZaExit", true));
 			device.Start();
+		}
+	
+		[Fact]
+		public void TheVersionEntryShowsTheVersionAndItsTapExportsTheLogs()
+		{
+			Common.Log(new InvalidOperationException("a fault"), "");
+			string log = System.IO.Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/log").Single();
+			PreferenceFragmentCompat screen = Open();
+			Preference version = screen.FindPreference("key_version");
+			Assert.Equal(settings.PackageManager.GetPackageInfo(settings.PackageName, 0).VersionName, version.Summary);
+
+			version.PerformClick();
+			Run();
+			var files = (Android.Support.V4.App.DialogFragment)settings.SupportFragmentManager.FindFragmentByTag("fileDialog");
+			View dialog = files.Dialog.Window.DecorView;
+			Tap(dialog.FindViewById<ListView>(Resource.Id.file_dmllistview), settings.GetString(Resource.String.Common_InternalStorage));
+			Assert.Equal(Host.ExternalStorage, dialog.FindViewById<TextView>(Resource.Id.file_dmlpath).Text);
+			Click(dialog.FindViewById(Resource.Id.file_dml_okbtn));
+
+			string exported = System.IO.Path.Combine(Host.ExternalStorage, System.IO.Path.GetFileName(log));
+			Assert.Contains("a fault", System.IO.File.ReadAllText(exported));
+			Assert.Null(settings.SupportFragmentManager.FindFragmentByTag("fileDialog"));
+			System.IO.File.Delete(exported);
+			System.IO.File.Delete(log);
+			Leave();
+		}
+	
+		[Fact]
+		public void TheNotificationButtonsMovedAndCountedAreSavedForThePlayer()
+		{
+			string saved = Global.Instance.FNotificationButtons;
+			AlertDialog editor = Edit(Open(), "notificationButtonProfiles");
+			View view = editor.Window.DecorView;
+			LinearLayout wide = view.FindViewById<LinearLayout>(Resource.Id.WideNotifLayout);
+			for (int i = 0; i < wide.ChildCount; i++)
+				wide.GetChildAt(i).Layout(i * 100, 0, i * 100 + 100, 100);
+			// "previous" (the first) dragged to the third place, three buttons shown
+			wide.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
+			wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 250, 50));
+			Assert.True(wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Drop, 250, 50)));
+			wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 250, 50, null, true));
+			Click(view.FindViewById(Resource.Id.rb_wide3));
+			Click(editor.GetButton(-1));
+			Leave();
+
+			Assert.StartsWith("3,2,4,0,5,1,3,", Global.Instance.FNotificationButtons);
+			Assert.Equal(Global.Instance.FNotificationButtons, Preferences.GetString("notificationButtonProfiles", null));
+			Restore("notificationButtonProfiles", saved);
+		}
+
+		[Fact]
+		public void TheArtworkSettingIsSavedAndReadBack()
+		{
+			string saved = Preferences.GetString("key_SelectorImageSetting", null);
+			AlertDialog editor = Edit(Open(), "key_SelectorImageSetting");
+			View view = editor.Window.DecorView;
+			Click(view.FindViewById(Resource.Id.checkSelectorArtist));
+			// the folder of the images: the internal storage, picked in the folder dialog
+			Click(view.FindViewById(Resource.Id.btnSelectDir));
+			View folders = Global.Instance.FImageDirFileDialog.Dialog.Window.DecorView;
+			Tap(folders.FindViewById<ListView>(Resource.Id.file_dmllistview), settings.GetString(Resource.String.Common_InternalStorage));
+			Click(folders.FindViewById(Resource.Id.file_dml_okbtn));
+			Assert.True(view.FindViewById<CheckBox>(Resource.Id.checkSelectorDir).Checked);
+			Click(editor.GetButton(-1));
+			Leave();
+
+			Assert.True(Global.Instance.FSelectorArtistImage);
+			Assert.False(Global.Instance.FSelectorAlbumImage);
+			Assert.True(Global.Instance.FSelectorImage);
+			Assert.True(Global.Instance.FSearchImage);
+			Assert.Equal(Host.ExternalStorage, Global.Instance.FSearchImageDir);
+			Restore("key_SelectorImageSetting", saved);
 		}
 	}
 }

@@ -69,6 +69,8 @@ namespace LMZa.Tests
 		// Pauses what the test played.
 		static void Pause()
 		{
+			// the player starts the song on its timer
+			Ui.RunUntil(() => Global.Instance.FLMZaPlayer.IsPlaying);
 			Global.Instance.FLMZaPlayer.Pause(true);
 			Ui.Run();
 		}

@@ -207,5 +207,48 @@ namespace LMZa.Tests
 			Assert.Equal(Host.ExternalStorage, Global.Instance.FSearchImageDir);
 			Restore("key_SelectorImageSetting", saved);
 		}
+	
+		[Fact]
+		public void WithTheStatusBarShownThePanelsClockGoesAndItsSwitchesAreOff()
+		{
+			PreferenceFragmentCompat screen = Open();
+			screen.FindPreference("key_hideStatusbar").PerformClick();
+			Assert.All(new[] { "key_chkDisplayLMZaLogo", "key_chkDisplayPlayStatus", "key_chkDisplayClock", "key_chkDisplayBattery" },
+				key => Assert.False(screen.FindPreference(key).Enabled));
+			Leave();
+			TextView clock = device.Main.FindViewById<TextView>(Resource.Id.panel_clock);
+			Assert.True(RunUntil(() => clock.Visibility == ViewStates.Invisible));
+			device.Restart();
+			Assert.Equal(0, (int)(device.Main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+
+			screen = Open();
+			screen.FindPreference("key_hideStatusbar").PerformClick();
+			Assert.True(screen.FindPreference("key_chkDisplayClock").Enabled);
+			Leave();
+			device.Restart();
+			Assert.NotEqual(0, (int)(device.Main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+		}
+
+		[Fact]
+		public void OpeningTheSettingsChangesNoSetting()
+		{
+			string[] lists = { "key_playbackOption", "key_rewindSec", "key_forwardSec", "key_AlarmMode", "key_DigestPlayPeriod", "key_DigestPlayStart", "key_DigestPlayEnd", "key_orientation", "key_MainTextSize", "key_LyricsTextSize", "pageList" };
+			device.Restart(() =>
+			{
+				ISharedPreferencesEditor edit = Preferences.Edit();
+				foreach (string key in lists)
+					edit.Remove(key);
+				edit.Commit();
+			});
+			Global app = Global.Instance;
+			string Settings() => string.Join(",", app.FEnablePlaybackParams, app.FRWSpan, app.FFFSpan, app.FAlarmSongSelectMode, app.FDigestPlayPeriod, app.FDigestPlayStart, app.FDigestPlayEnd,
+				app.FOrientation, app.FListviewTextMainFontSize, app.FLyricsFontSize, app.FFragPageList, app.FStatusbarHide, app.FDisplayClock, app.FForegroundService, app.FFinishWhenTaskRemove);
+			string before = Settings();
+
+			Open();
+			Leave();
+
+			Assert.Equal(before, Settings());
+		}
 	}
 }

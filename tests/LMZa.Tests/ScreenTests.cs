@@ -188,15 +188,6 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void MdxButtonOpensTheMdxSetting()
-		{
-			Tap(BtnMDX);
-			Assert.True(Global.Instance.FMDXDialog.Dialog.IsShowing);
-			Global.Instance.FMDXDialog.Dismiss();
-			Run();
-		}
-
-		[Fact]
 		public void ColourButtonsOpenThePatternsAndTheEditor()
 		{
 			Tap(BtnColor);

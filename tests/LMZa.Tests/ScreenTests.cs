@@ -361,5 +361,55 @@ namespace LMZa.Tests
 			Assert.Equal(2, Field<int>(device.Main, "FColorChangeMode"));
 			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeDisable).PerformClick();
 		}
+	
+		// Drags the seek bar (laid out 10 px a step) to the value and lets it go.
+		internal static void Slide(SeekBar seek, int value)
+		{
+			seek.Layout(0, 0, seek.Max * 10, 40);
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, value * 10, 20, 0));
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, value * 10, 20, 0));
+			Run();
+		}
+
+		[Fact]
+		public void TheAnalyserButtonStopsAndStartsTheVisualiser()
+		{
+			Assert.True(Global.Instance.FVisualizerFlag);
+			View area = device.Main.FindViewById(Resource.Id.visualizer_frame);
+			Tap(BtnSpeana);
+			Assert.Equal(ViewStates.Gone, area.Visibility);
+			Assert.Null(Global.Instance.FVS);
+			Assert.False(Preferences.GetBoolean("visualizer", true));
+
+			Tap(BtnSpeana);
+			Assert.Equal(ViewStates.Visible, area.Visibility);
+			Assert.True(Global.Instance.FVS.Enabled);
+			Assert.Contains(Global.Instance.FSpeAna, Enumerable.Range(0, ((ViewGroup)area).ChildCount).Select(i => ((ViewGroup)area).GetChildAt(i)));
+			Assert.True(Preferences.GetBoolean("visualizer", false));
+		}
+
+		[Fact]
+		public void TheAnalysersLongPressSetsItsBarsAndKindForThePattern()
+		{
+			MainActivity main = device.Main;
+			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
+			PopupWindow popup = Field<PopupWindow>(main, "FSpeanaSettingPopup");
+			Assert.True(popup.IsShowing);
+			View view = popup.ContentView;
+			int bars = Field<int>(main, "FSpeanaBarNumber");
+			Assert.Equal(bars + "/128", view.FindViewById<TextView>(Resource.Id.Panel_SpeanaSetting_BarNumber_Text).Text);
+			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), 20);
+			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Rain));
+			popup.Dismiss();
+
+			PanelSetting setting = Global.Instance.FLMZaPanelSetting.GetSetting(Global.Instance.FLMZaColor.PatternID);
+			Assert.Equal((28, 2), (setting.SpeanaBarNumber, setting.SpeanaType));
+			Assert.True(Global.Instance.FVS.Enabled);
+
+			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
+			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), bars - 8);
+			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Normal));
+			popup.Dismiss();
+		}
 	}
 }

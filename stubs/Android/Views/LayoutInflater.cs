@@ -2,7 +2,8 @@
 // Resources/layout/<name>.xml (name = the Resource.Layout field of the id). Element name = view class: the short
 // name for Android.Widget, Android.Views and Android.Webkit classes, else the full .NET name. Attributes read:
 // android:id (@+id/x = Resource.Id.x), android:text, android:visibility, android:orientation,
-// android:layout_width/height, an image view's android:src (@drawable/x = Resource.Drawable.x). Views are made with their (Context, IAttributeSet) constructor, else (Context).
+// android:layout_width/height, an image view's android:src (@drawable/x = Resource.Drawable.x), a progress bar's
+// android:max. Views are made with their (Context, IAttributeSet) constructor, else (Context).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -110,6 +111,8 @@ namespace Android.Views
 			}
 			string src = (string)e.Attribute(AndroidNs + "src");
 			if (src != null && view is ImageView iv) iv.SetImageResource(AppResources.IdOf("Drawable", src.Substring(src.IndexOf('/') + 1)));
+			string max = (string)e.Attribute(AndroidNs + "max");
+			if (max != null && view is ProgressBar pb) pb.Max = int.Parse(max, CultureInfo.InvariantCulture);
 			string orientation = (string)e.Attribute(AndroidNs + "orientation");
 			if (orientation != null && view is LinearLayout ll)
 				ll.Orientation = orientation == "vertical" ? Orientation.Vertical : Orientation.Horizontal;

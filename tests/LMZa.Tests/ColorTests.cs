@@ -79,5 +79,116 @@ namespace LMZa.Tests
 			popup.Dismiss();
 			Tap(Patterns(), 0);
 		}
+	
+		// The colour editor, opened with its button on the main screen (in the extra buttons).
+		ColorEditorActivity Editor()
+		{
+			device.Main.FindViewById(Resource.Id.extra_popup_button).PerformClick();
+			Click(Field<ImageButton>(device.Main, "FBtnColorEditor"));
+			return (ColorEditorActivity)Host.Activities.Last();
+		}
+
+		[Fact]
+		public void AColourPickedInTheEditorCanBeUndoneRedoneAndOnOkColoursTheMainScreen()
+		{
+			Android.Graphics.Color picked = new Android.Graphics.Color(unchecked((int)0xFF123456));
+			Android.Graphics.Color standard = LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[0]).ColorPanelTitle;
+			ColorEditorActivity editor = Editor();
+			TextView title = editor.FindViewById<TextView>(Resource.Id.TextPanel);
+			Click(title);
+			editor.FindViewById<ColorPickerView>(Resource.Id.ColorPicker).setColor(picked, true);
+			Assert.Equal(picked, title.CurrentTextColor);
+			Assert.Equal("123456", editor.FindViewById<TextView>(Resource.Id.editColor).Text);
+
+			Click(editor.FindViewById(Resource.Id.Undo));
+			Assert.Equal(standard, title.CurrentTextColor);
+			Click(editor.FindViewById(Resource.Id.Redo));
+			Assert.Equal(picked, title.CurrentTextColor);
+
+			Click(editor.FindViewById(Resource.Id.btn_colorEditorOK));
+			Assert.DoesNotContain(editor, Host.Activities);
+			Assert.Equal(picked, LMZaColor.GetClassColorPatternSet(Preferences.GetString("key_ColorPattern", null)).ColorPanelTitle);
+			Assert.Equal(picked, device.Main.FindViewById<TextView>(Resource.Id.panel_title).CurrentTextColor);
+
+			Tap(Patterns(), 0);
+			Assert.Equal(standard, device.Main.FindViewById<TextView>(Resource.Id.panel_title).CurrentTextColor);
+		}
+	
+		// The editor's pattern dialog (with its buttons).
+		View EditorPatterns(ColorEditorActivity editor)
+		{
+			Click(editor.FindViewById(Resource.Id.btn_Pattern));
+			return Global.Instance.FColorSettingDialog.Dialog.Window.DecorView;
+		}
+
+		static ListView PatternList(View patterns) => patterns.FindViewById<ListView>(Resource.Id.lvColorPattern);
+
+		static string Names() => string.Join(",", LMZaColor.Load().Select(m => m.PatternName));
+
+		// Types the text into the dialog on top (its text box) and presses OK.
+		static void Answer(string text)
+		{
+			AlertDialog dialog = (AlertDialog)TopDialog;
+			if (text != null)
+				Find<EditText>(dialog.Window.DecorView).Text = text;
+			Click(dialog.GetButton(-1));
+		}
+
+		// Leaves the pattern dialog and the editor; the patterns and the main screen's pattern as they were.
+		void Back(ColorEditorActivity editor)
+		{
+			Global.Instance.FColorSettingDialog.Dismiss();
+			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
+			File.WriteAllLines(SettingFile, LMZaColor.LMZaColorSetting);
+			Tap(Patterns(), 0);
+		}
+
+		[Fact]
+		public void APatternAddedInTheEditorIsKeptAndRenamed()
+		{
+			ColorEditorActivity editor = Editor();
+			View patterns = EditorPatterns(editor);
+			Click(patterns.FindViewById(Resource.Id.btnAddNew));
+			Assert.Equal(editor.GetString(Resource.String.color_edit_item_new) + "1", Find<EditText>(TopDialog.Window.DecorView).Text);
+			Answer("Mine");
+			Assert.Equal("Standard,Crimson,Light,Mine", Names());
+			Assert.Equal(3, PatternList(patterns).CheckedItemPosition);
+			Assert.Equal(100, LMZaColor.Load()[3].PatternID);
+
+			Click(patterns.FindViewById(Resource.Id.btnEditName));
+			Answer("Ours");
+			Assert.Equal("Standard,Crimson,Light,Ours", Names());
+
+			Back(editor);
+		}
+
+		[Fact]
+		public void APatternIsDeletedUnlessItIsTheFirstOrInUse()
+		{
+			ColorEditorActivity editor = Editor();
+			View patterns = EditorPatterns(editor);
+			// the crimson pattern taken into the editor (a second tap on a row takes it)
+			Tap(PatternList(patterns), 1);
+			Tap(PatternList(patterns), 1);
+			patterns = EditorPatterns(editor);
+			Click(patterns.FindViewById(Resource.Id.btnAddNew));
+			Answer(null);
+			int shown = device.Screen.ToString().Length;
+
+			Tap(PatternList(patterns), 0);
+			Click(patterns.FindViewById(Resource.Id.btnDelete));
+			Tap(PatternList(patterns), 1);
+			Click(patterns.FindViewById(Resource.Id.btnDelete));
+			Assert.Contains(editor.GetString(Resource.String.color_edit_item_delete_error), device.Screen.ToString().Substring(shown));
+			Assert.Contains(editor.GetString(Resource.String.color_edit_item_delete_cannot), device.Screen.ToString().Substring(shown));
+			Assert.Equal(4, LMZaColor.Load().Count);
+
+			Tap(PatternList(patterns), 3);
+			Click(patterns.FindViewById(Resource.Id.btnDelete));
+			Answer(null);
+			Assert.Equal("Standard,Crimson,Light", Names());
+			Assert.Equal(2, PatternList(patterns).CheckedItemPosition);
+			Back(editor);
+		}
 	}
 }

@@ -190,5 +190,57 @@ namespace LMZa.Tests
 			Assert.Equal(2, PatternList(patterns).CheckedItemPosition);
 			Back(editor);
 		}
+	
+		[Fact]
+		public void ResetPutsBackTheBuiltInPatternsAndKeepsTheAddedOnes()
+		{
+			ColorEditorActivity editor = Editor();
+			View patterns = EditorPatterns(editor);
+			Click(patterns.FindViewById(Resource.Id.btnAddNew));
+			Answer("Mine");
+			Tap(PatternList(patterns), 1);
+			Click(patterns.FindViewById(Resource.Id.btnEditName));
+			Answer("Red");
+			Global.Instance.FLMZaPanelSetting.Update(1, false, true, 2, 1, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19);
+			Assert.Equal("Standard,Red,Light,Mine", Names());
+
+			Click(patterns.FindViewById(Resource.Id.btnReset));
+			Answer(null);
+
+			Assert.Equal("Standard,Crimson,Light,Mine", Names());
+			Assert.Equal(0, PatternList(patterns).CheckedItemPosition);
+			Assert.NotEqual(10, Global.Instance.FLMZaPanelSetting.GetSetting(1).SpeanaBarNumber);
+			Back(editor);
+		}
+
+		[Fact]
+		public void APatternExportedToAFolderImportsBackAsANewPattern()
+		{
+			ColorEditorActivity editor = Editor();
+			View patterns = EditorPatterns(editor);
+			Tap(PatternList(patterns), 1);
+			// exported to the internal storage, picked in the folder dialog
+			Click(patterns.FindViewById(Resource.Id.btnColorExport));
+			View folders = editor.FFileDialog.Dialog.Window.DecorView;
+			Tap(folders.FindViewById<ListView>(Resource.Id.file_dmllistview), editor.GetString(Resource.String.Common_InternalStorage));
+			Click(folders.FindViewById(Resource.Id.file_dml_okbtn));
+			string file = Path.Combine(Host.ExternalStorage, "LMZaColor_Crimson.CSV");
+			Assert.Equal(LMZaColor.LMZaColorSetting[1], File.ReadAllLines(file)[0]);
+
+			Click(patterns.FindViewById(Resource.Id.btnColorImport));
+			ListView files = editor.FFileDialog.Dialog.Window.DecorView.FindViewById<ListView>(Resource.Id.file_dmllistview);
+			Tap(files, editor.GetString(Resource.String.Common_InternalStorage));
+			Tap(files, "LMZaColor_Crimson.CSV");
+			Click(editor.FFileDialog.Dialog.Window.DecorView.FindViewById(Resource.Id.file_dml_okbtn));
+
+			LMZaColor.ClassColorPatternSet imported = LMZaColor.Load().Last();
+			Assert.Equal((100, "Crimson"), (imported.PatternID, imported.PatternName));
+			Assert.Equal(LMZaColor.LMZaColorSetting[1].Substring(2), LMZaColor.GetPreferenceString(imported).Substring(4));
+			PanelSettingManage panels = Global.Instance.FLMZaPanelSetting;
+			Assert.Equal(panels.GetCSV(panels.GetSetting(1)).Substring(2), panels.GetCSV(panels.GetSetting(100)).Substring(4));
+			File.Delete(file);
+			panels.Delete(100);
+			Back(editor);
+		}
 	}
 }

@@ -83,8 +83,7 @@ namespace LMZa.Tests
 
 		static void Stop()
 		{
-			Global.Instance.FLMZaPlayer.Pause(true);
-			Run();
+			StopPlaying();
 		}
 
 		[Fact]

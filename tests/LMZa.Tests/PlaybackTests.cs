@@ -223,6 +223,7 @@ namespace LMZa.Tests
 		public void AtTheEndOfTheListTheRepeatModeSaysWhatPlays(RepeatType repeat, string then, bool playing)
 		{
 			PlayFolder("Other", "e", repeat);
+			RunUntil(() => Service.CurrentPosition > 0);
 			int position = Service.CurrentPosition;
 			RunUntil(() => Service.CurrentPosition < position || !Service.IsPlaying, 4);
 			Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(800));

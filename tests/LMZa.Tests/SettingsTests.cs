@@ -1,0 +1,254 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Support.V7.Preferences;
+using Android.Views;
+using Android.Widget;
+using Xunit;
+using static LMZa.Tests.Ui;
+
+namespace LMZa.Tests
+{
+	// The settings screen (the settings button): a setting changed there is saved and takes effect on the main
+	// screen when the user comes back (a new tab order restarts it); its own editors (sliders, tab order, notification
+	// buttons, artwork); the exit entry; the version entry, whose tap exports the logs.
+	[Collection("Device")]
+	public class SettingsTests
+	{
+		readonly Device device;
+
+		public SettingsTests(Device device)
+		{
+			this.device = device;
+		}
+
+		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
+
+		SettingActivity settings;
+
+		PreferenceFragmentCompat Open()
+		{
+			Click(Field<ImageButton>(device.Main, "FBtnSetting"));
+			settings = (SettingActivity)Host.Activities.Last();
+			return settings.SupportFragmentManager.Fragments.OfType<PreferenceFragmentCompat>().Single();
+		}
+
+		// Taps the preference; its dialog (a DialogPreference's) on top.
+		AlertDialog Edit(PreferenceFragmentCompat screen, string key)
+		{
+			screen.FindPreference(key).PerformClick();
+			Run();
+			return TopDialog as AlertDialog;
+		}
+
+		void Leave()
+		{
+			settings.Finish();
+			Run();
+		}
+
+		// Puts a setting back as it was and lets the main screen read it again.
+		void Restore(string key, string value)
+		{
+			if (value == null)
+				Preferences.Edit().Remove(key).Commit();
+			else
+				Preferences.Edit().PutString(key, value).Commit();
+			Open();
+			Leave();
+		}
+
+		[Fact]
+		public void ASwitchTurnedOffIsSavedAndTheMainScreenFollowsIt()
+		{
+			PreferenceFragmentCompat screen = Open();
+			CheckBoxPreference clock = (CheckBoxPreference)screen.FindPreference("key_chkDisplayClock");
+			Assert.True(clock.Checked);
+			clock.PerformClick();
+			Assert.False(Preferences.GetBoolean("key_chkDisplayClock", true));
+			Leave();
+
+			Assert.False(Global.Instance.FDisplayClock);
+			TextView panelClock = device.Main.FindViewById<TextView>(Resource.Id.panel_clock);
+			Assert.True(RunUntil(() => panelClock.Visibility == ViewStates.Invisible));
+
+			Open().FindPreference("key_chkDisplayClock").PerformClick();
+			Leave();
+			Assert.True(RunUntil(() => panelClock.Visibility == ViewStates.Visible));
+		}
+
+		// Sets the slider setting's dialog to the value and presses OK.
+		void Slide(PreferenceFragmentCompat screen, string key, int value)
+		{
+			AlertDialog slider = Edit(screen, key);
+			slider.Window.DecorView.FindViewById<SeekBar>(Resource.Id.subValueSeekbar).Progress = value;
+			Assert.Equal(value.ToString(), slider.Window.DecorView.FindViewById<TextView>(Resource.Id.subValueText).Text);
+			Click(slider.GetButton(-1));
+		}
+
+		[Fact]
+		public void ASliderSettingIsSavedAndTheAnalyserTakesIt()
+		{
+			PreferenceFragmentCompat screen = Open();
+			int speed = ((ProgressDialog)screen.FindPreference("key_speanaBarDownSpeed")).Value;
+			Slide(screen, "key_speanaBarDownSpeed", 7);
+			Assert.Equal("7", Preferences.GetString("key_speanaBarDownSpeed", null));
+			Leave();
+
+			Assert.Equal(7, Field<int>(device.Main, "FSpeanaDownSpeed"));
+			// the panel setting of the colour pattern in use: its tenth value is the speed
+			Assert.Equal("7", Global.Instance.FLMZaPanelSetting.GetCSV(Global.Instance.FLMZaPanelSetting.GetSetting(Global.Instance.FLMZaColor.PatternID)).Split(',')[9]);
+			Slide(Open(), "key_speanaBarDownSpeed", speed);
+			Leave();
+		}
+
+		[Fact]
+		public void ANewTabOrderRestartsTheMainScreenWithIt()
+		{
+			string Tabs() => string.Join(",", Global.Instance.FragPageList);
+			MainActivity before = device.Main;
+			Assert.Equal("2,1,0,3,4", Tabs());
+			AlertDialog order = Edit(Open(), "pageList");
+			ListView rows = List(order);
+			Assert.Equal(device.Main.GetString(Resource.String.ViewpagerTeaxtDirectory), Rows(rows).Split(',')[0]);
+			// the first tab (folders) dragged down to the third place
+			rows.GetChildAt(0).PerformLongClick();
+			rows.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 10, 2 * rows.GetChildAt(0).Height + 10));
+			rows.DispatchDragEvent(DragEvent.Obtain(DragAction.Drop, 10, 2 * rows.GetChildAt(0).Height + 10));
+			Click(order.GetButton(-1));
+			Leave();
+
+			Assert.NotSame(before, device.Main);
+			Assert.Equal("1,0,2,3,4", Tabs());
+			Assert.Equal(device.Main.GetString(Resource.String.ViewpagerTeaxtAlbum), device.Main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager).Adapter.GetPageTitleFormatted(0).ToString());
+			device.Restart(() => Preferences.Edit().Remove("pageList").Commit());
+		}
+
+		[Fact]
+		public void TheExitEntryEndsTheApp()
+		{
+			Open().FindPreference("Key_LMZaExit").PerformClick();
+			Run();
+
+			Assert.Empty(Host.Activities);
+			Assert.False(Preferences.GetBoolean("Key_LMZaExit", true));
+			device.Start();
+		}
+	
+		[Fact]
+		public void TheVersionEntryShowsTheVersionAndItsTapExportsTheLogs()
+		{
+			Common.Log(new InvalidOperationException("a fault"), "");
+			string log = System.IO.Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/log").Single();
+			PreferenceFragmentCompat screen = Open();
+			Preference version = screen.FindPreference("key_version");
+			Assert.Equal(settings.PackageManager.GetPackageInfo(settings.PackageName, 0).VersionName, version.Summary);
+
+			version.PerformClick();
+			Run();
+			var files = (Android.Support.V4.App.DialogFragment)settings.SupportFragmentManager.FindFragmentByTag("fileDialog");
+			View dialog = files.Dialog.Window.DecorView;
+			Tap(dialog.FindViewById<ListView>(Resource.Id.file_dmllistview), settings.GetString(Resource.String.Common_InternalStorage));
+			Assert.Equal(Host.ExternalStorage, dialog.FindViewById<TextView>(Resource.Id.file_dmlpath).Text);
+			Click(dialog.FindViewById(Resource.Id.file_dml_okbtn));
+
+			string exported = System.IO.Path.Combine(Host.ExternalStorage, System.IO.Path.GetFileName(log));
+			Assert.Contains("a fault", System.IO.File.ReadAllText(exported));
+			Assert.Null(settings.SupportFragmentManager.FindFragmentByTag("fileDialog"));
+			System.IO.File.Delete(exported);
+			System.IO.File.Delete(log);
+			Leave();
+		}
+	
+		[Fact]
+		public void TheNotificationButtonsMovedAndCountedAreSavedForThePlayer()
+		{
+			string saved = Global.Instance.FNotificationButtons;
+			AlertDialog editor = Edit(Open(), "notificationButtonProfiles");
+			View view = editor.Window.DecorView;
+			LinearLayout wide = view.FindViewById<LinearLayout>(Resource.Id.WideNotifLayout);
+			for (int i = 0; i < wide.ChildCount; i++)
+				wide.GetChildAt(i).Layout(i * 100, 0, i * 100 + 100, 100);
+			// "previous" (the first) dragged to the third place, three buttons shown
+			wide.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
+			wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 250, 50));
+			Assert.True(wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Drop, 250, 50)));
+			wide.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 250, 50, null, true));
+			Click(view.FindViewById(Resource.Id.rb_wide3));
+			Click(editor.GetButton(-1));
+			Leave();
+
+			Assert.StartsWith("3,2,4,0,5,1,3,", Global.Instance.FNotificationButtons);
+			Assert.Equal(Global.Instance.FNotificationButtons, Preferences.GetString("notificationButtonProfiles", null));
+			Restore("notificationButtonProfiles", saved);
+		}
+
+		[Fact]
+		public void TheArtworkSettingIsSavedAndReadBack()
+		{
+			string saved = Preferences.GetString("key_SelectorImageSetting", null);
+			AlertDialog editor = Edit(Open(), "key_SelectorImageSetting");
+			View view = editor.Window.DecorView;
+			Click(view.FindViewById(Resource.Id.checkSelectorArtist));
+			// the folder of the images: the internal storage, picked in the folder dialog
+			Click(view.FindViewById(Resource.Id.btnSelectDir));
+			View folders = Global.Instance.FImageDirFileDialog.Dialog.Window.DecorView;
+			Tap(folders.FindViewById<ListView>(Resource.Id.file_dmllistview), settings.GetString(Resource.String.Common_InternalStorage));
+			Click(folders.FindViewById(Resource.Id.file_dml_okbtn));
+			Assert.True(view.FindViewById<CheckBox>(Resource.Id.checkSelectorDir).Checked);
+			Click(editor.GetButton(-1));
+			Leave();
+
+			Assert.True(Global.Instance.FSelectorArtistImage);
+			Assert.False(Global.Instance.FSelectorAlbumImage);
+			Assert.True(Global.Instance.FSelectorImage);
+			Assert.True(Global.Instance.FSearchImage);
+			Assert.Equal(Host.ExternalStorage, Global.Instance.FSearchImageDir);
+			Restore("key_SelectorImageSetting", saved);
+		}
+	
+		[Fact]
+		public void WithTheStatusBarShownThePanelsClockGoesAndItsSwitchesAreOff()
+		{
+			PreferenceFragmentCompat screen = Open();
+			screen.FindPreference("key_hideStatusbar").PerformClick();
+			Assert.All(new[] { "key_chkDisplayLMZaLogo", "key_chkDisplayPlayStatus", "key_chkDisplayClock", "key_chkDisplayBattery" },
+				key => Assert.False(screen.FindPreference(key).Enabled));
+			Leave();
+			TextView clock = device.Main.FindViewById<TextView>(Resource.Id.panel_clock);
+			Assert.True(RunUntil(() => clock.Visibility == ViewStates.Invisible));
+			device.Restart();
+			Assert.Equal(0, (int)(device.Main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+
+			screen = Open();
+			screen.FindPreference("key_hideStatusbar").PerformClick();
+			Assert.True(screen.FindPreference("key_chkDisplayClock").Enabled);
+			Leave();
+			device.Restart();
+			Assert.NotEqual(0, (int)(device.Main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+		}
+
+		[Fact]
+		public void OpeningTheSettingsChangesNoSetting()
+		{
+			string[] lists = { "key_playbackOption", "key_rewindSec", "key_forwardSec", "key_AlarmMode", "key_DigestPlayPeriod", "key_DigestPlayStart", "key_DigestPlayEnd", "key_orientation", "key_MainTextSize", "key_LyricsTextSize", "pageList" };
+			device.Restart(() =>
+			{
+				ISharedPreferencesEditor edit = Preferences.Edit();
+				foreach (string key in lists)
+					edit.Remove(key);
+				edit.Commit();
+			});
+			Global app = Global.Instance;
+			string Settings() => string.Join(",", app.FEnablePlaybackParams, app.FRWSpan, app.FFFSpan, app.FAlarmSongSelectMode, app.FDigestPlayPeriod, app.FDigestPlayStart, app.FDigestPlayEnd,
+				app.FOrientation, app.FListviewTextMainFontSize, app.FLyricsFontSize, app.FFragPageList, app.FStatusbarHide, app.FDisplayClock, app.FForegroundService, app.FFinishWhenTaskRemove);
+			string before = Settings();
+
+			Open();
+			Leave();
+
+			Assert.Equal(before, Settings());
+		}
+	}
+}

@@ -873,5 +873,42 @@ namespace LMZa.Tests
 			AssertTheMainScreenAloneIsUp();
 			Stop();
 		}
+
+		[Fact]
+		public void TheNotificationsExitButtonEndsTheApp()
+		{
+			PlayFolder("Band", "a");
+			TapNotification(S(Resource.String.Notif_Exit));
+			Assert.Empty(Host.Activities);
+			Assert.Empty(Host.Services);
+			device.Start();
+		}
+
+		[Fact]
+		public void TheFloatingControllerShowsWhenTheAppGoesAwayAndControlsPlayback()
+		{
+			Click("FBtnRemotoCtrl");
+			Assert.True(Global.Instance.FRemoteCtrlOn);
+			try
+			{
+				PlayFolder("Band", "a");
+				Host.Home();
+				Android.Views.View floating = Android.Views.WindowManagerImpl.For(Main).Views.Single(v => v.FindViewById(Resource.Id.BtnLMZa) != null);
+				Assert.Equal(Android.Views.ViewStates.Visible, floating.Visibility);
+				floating.FindViewById<ImageButton>(Resource.Id.BtnNext).PerformClick();
+				RunUntil(() => Playing("b"));
+				floating.FindViewById<ImageButton>(Resource.Id.BtnPlayPause).PerformClick();
+				RunUntil(() => !Service.IsPlaying);
+				floating.FindViewById<ImageButton>(Resource.Id.BtnLMZa).PerformClick();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Equal(Android.Views.ViewStates.Invisible, floating.Visibility);
+				Assert.NotNull(Global.Instance.FTimer);
+			}
+			finally
+			{
+				Click("FBtnRemotoCtrl");
+				Stop();
+			}
+		}
 	}
 }

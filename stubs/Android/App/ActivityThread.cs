@@ -93,12 +93,18 @@ namespace Android.App
 		static void Launch(Type type, Intent intent, Activity caller, int requestCode)
 		{
 			Activity previous = Top;
-			// NewTask with the intent that started the task (the launcher's, a notification's): the task, in front
-			// already, is brought to the front; nothing new starts.
+			// NewTask with the intent that started the task (the launcher's, a notification's): the task is brought
+			// to the front as it was (its top activity resumes); nothing new starts.
 			if ((intent.Flags & ActivityFlags.NewTask) != 0 && previous != null && TaskIntent != null && intent != TaskIntent
 				&& intent.Action == TaskIntent.Action && intent.Component?.ClassName == TaskIntent.Component?.ClassName
 				&& intent.Categories.OrderBy(c => c).SequenceEqual(TaskIntent.Categories.OrderBy(c => c)))
+			{
+				if (!previous.started)
+					previous.PerformRestart();
+				if (!previous.resumed)
+					previous.PerformResume();
 				return;
+			}
 			if ((intent.Flags & ActivityFlags.SingleTop) != 0 && previous != null && previous.GetType() == type)
 			{
 				if (previous.resumed)
@@ -119,6 +125,16 @@ namespace Android.App
 			a.PerformResume();
 			if (previous != null && previous.started)
 				previous.PerformStop();
+		}
+
+		// The user goes to the home screen: the activity on top pauses and stops (the task stays).
+		internal static void Home()
+		{
+			Activity top = Top;
+			if (top != null && top.resumed)
+				top.PerformPause();
+			if (top != null && top.started)
+				top.PerformStop();
 		}
 
 		// Finishes every activity of the task and removes it.

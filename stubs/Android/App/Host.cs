@@ -4,6 +4,8 @@
 //   Host.Launch()             starts the activity marked [Activity(MainLauncher = true)] (OnCreate/OnStart/
 //                             OnResume run on the main loop) and returns it;
 //   Looper.MainLooper.RunFor(time) / RunUntilIdle()   runs the main loop;
+//   Host.Home()               the user goes to the home screen: the app's screen pauses and stops (Host.Launch()
+//                             brings it up again);
 //   Host.Stop()               finishes the activities, stops the services, terminates the Application.
 using System;
 using System.IO;
@@ -103,6 +105,12 @@ namespace Android.App
 			ActivityThread.Application.StartActivity(intent);
 			Looper.MainLooper.RunUntilIdle();
 			return ActivityThread.Top;
+		}
+
+		public static void Home()
+		{
+			ActivityThread.Home();
+			Looper.MainLooper.RunUntilIdle();
 		}
 
 		public static void Stop()

@@ -250,5 +250,57 @@ namespace LMZa.Tests
 			ToggleFirstLevel("artistTabLevel");
 			Assert.Equal("Band,Other", Rows(Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView));
 		}
+	
+		[Fact]
+		public void TheSongMenuPlaysTheSongAloneOrTheWholeTabFromIt()
+		{
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Ui.LongPress(artists, "a");
+			Ui.Pick(Ui.TopDialog, 3);
+			Assert.Equal("a", Titles(Playing("a").CurrentPlayList));
+			Assert.Equal("Band a", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
+
+			Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY);
+			Ui.LongPress(artists, "b");
+			Ui.Pick(Ui.TopDialog, 4);
+			Assert.Equal("c,a,b,d,e", Titles(Playing("b").CurrentPlayList));
+			Assert.Equal("全アーティスト", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
+			Ui.Tap(Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView, "Band");
+			Pause();
+		}
+
+		[Fact]
+		public void TheWholeTabFromASongHasEverySongOnceWithTheLevelsOpen()
+		{
+			ToggleFirstLevel("artistTabLevel");
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Band");
+			Ui.Tap(artists, "First");
+			Ui.LongPress(artists, "b");
+			Ui.Pick(Ui.TopDialog, 4);
+			Assert.Equal("c,a,b,d,e", Titles(Playing("b").CurrentPlayList));
+			Pause();
+			Ui.Tap(artists, "Band");
+			ToggleFirstLevel("artistTabLevel");
+		}
+
+		[Fact]
+		public void PlayingAFolderWithoutSongsOfItsOwnSaysSoAndPlaysNothing()
+		{
+			ListView folders = Ui.Tab(device.Main, Global.PageType.DIRECTORY).ListView;
+			string top = Rows(folders);
+			LongPressLeft(folders, top);
+			MusicData playing = Global.Instance.FLMZaPlayer.PlayData;
+			Ui.LongPress(folders, "Music");
+			Ui.Pick(Ui.TopDialog, 4);
+			Assert.EndsWith("[Toast] " + device.Main.GetString(Resource.String.str_messageIfNoMedia) + "\n", device.Screen.ToString().Replace("\r", ""));
+			Assert.Same(playing, Global.Instance.FLMZaPlayer.PlayData);
+			Ui.LongPress(folders, "Band");
+			Ui.Pick(Ui.TopDialog, 4);
+			Assert.Equal("a,b", Titles(Playing("a").CurrentPlayList));
+			Ui.Tap(folders, 0);
+			Pause();
+		}
 	}
 }

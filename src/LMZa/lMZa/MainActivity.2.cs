@@ -725,7 +725,7 @@ namespace LMZa {
 						default:
 							// Dir を除外した Category, etc
 							for (var i = 0; i < store.Count; i++) {
-								if (store[i].DataType == MusicDataType.Category) {
+								if (store[i].DataType == MusicDataType.Category && store[i].Level == 0) {
 									var MusicDataList = GetCategoryMusicList((int)FragCurrent.Type, store[i].AbsolutePath);
 									list.AddRange(MusicDataList);
 								}

@@ -1,0 +1,414 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Looper = Android.OS.Looper;
+using Xunit;
+using static LMZa.MainActivity.ButtonType;
+using static LMZa.Tests.Ui;
+
+namespace LMZa.Tests
+{
+	// The main screen: its buttons (each tap and long press, the extra-button popup, moving a button and the counts
+	// of the rows, saved and rebuilt), the panel (analyser settings, visualiser, logo/status/clock/battery, artwork,
+	// status bar) and the helper.
+	[Collection("Device")]
+	public class ScreenTests
+	{
+		readonly Device device;
+
+		public ScreenTests(Device device)
+		{
+			this.device = device;
+		}
+
+		static IEnumerable<ImageButton> Children(ViewGroup row)
+		{
+			return Enumerable.Range(0, row.ChildCount).Select(i => row.GetChildAt(i)).OfType<ImageButton>();
+		}
+
+		// The button of a type as the user reaches it: in the vertical or horizontal row, else in the extra popup,
+		// which the extra button opens.
+		ImageButton Button(MainActivity.ButtonType type)
+		{
+			MainActivity main = device.Main;
+			ImageButton button = Children(main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons))
+				.Concat(Children(main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons)))
+				.FirstOrDefault(b => b.Tag != null && (int)b.Tag == (int)type);
+			if (button != null)
+				return button;
+			PopupWindow extra = Field<PopupWindow>(main, "FExtraButtonPopup");
+			if (!extra.IsShowing)
+				main.FindViewById(Resource.Id.extra_popup_button).PerformClick();
+			Assert.True(extra.IsShowing);
+			return Children((ViewGroup)extra.ContentView).Single(b => (int)b.Tag == (int)type);
+		}
+
+		void Tap(MainActivity.ButtonType type)
+		{
+			Button(type).PerformClick();
+			Run();
+		}
+
+		void Press(MainActivity.ButtonType type)
+		{
+			Button(type).PerformLongClick();
+			Run();
+		}
+
+		string Shown(Action action)
+		{
+			int from = device.Screen.ToString().Length;
+			action();
+			return device.Screen.ToString().Substring(from);
+		}
+
+		void Play(string title)
+		{
+			MainActivity main = device.Main;
+			List<MusicData> songs = Global.Instance.FAllMusicList.OrderBy(m => m.Title).ToList();
+			Device.Call(main, "playCurrentListPosMusic", songs, songs.FindIndex(m => m.Title == title), false, 0, true);
+			Playing(title);
+		}
+
+		// The service starts a song on its timer; the panel follows the service on its own (every 250 ms).
+		static void Playing(string title)
+		{
+			LMZaMediaPlayerService service = Global.Instance.FLMZaPlayer;
+			Assert.True(RunUntil(() => service.Ready && Field<MusicData>(service, "FPlayData") == null && Global.Instance.FCurrentPlayData?.Title == title));
+		}
+
+		static void Stop()
+		{
+			StopPlaying();
+		}
+
+		[Fact]
+		public void HistoryButtonListsThePlayedSongsAndOffersTheOneTapped()
+		{
+			Play("b");
+			Tap(BtnHistory);
+			HistoryActivity history = (HistoryActivity)Host.Activities.Last();
+			ListView rows = history.FindViewById<ListView>(Resource.Id.history_lv);
+			Assert.Equal("b", ((HistViewAdapater)rows.Adapter)[0].title);
+
+			rows.PerformItemClick(null, 0, 0);
+			Run();
+
+			Assert.Same(device.Main, Host.Activities.Last());
+			var menu = (Android.Support.V4.App.DialogFragment)device.Main.SupportFragmentManager.FindFragmentByTag("menuDialogForHistory");
+			Assert.True(menu.Dialog.IsShowing);
+			menu.Dismiss();
+			Stop();
+		}
+
+		[Fact]
+		public void SearchButtonOpensTheSearchAndItsLongPressSearchesThePlayingArtist()
+		{
+			Tap(BtnSearch);
+			Assert.Equal("", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
+			Global.Instance.FSearchDialog.Dismiss();
+			Run();
+
+			Play("d");
+			Press(BtnSearch);
+			Assert.Equal("Other", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
+			Global.Instance.FSearchDialog.Dismiss();
+			Stop();
+		}
+
+		[Fact]
+		public void LockButtonLocksTheOtherButtons()
+		{
+			Tap(BtnHold);
+			Assert.True(Global.Instance.FLock);
+			Assert.Contains(device.Main.GetString(Resource.String.str_locked), Shown(() => Tap(BtnNext)));
+			Tap(BtnHold);
+			Assert.False(Global.Instance.FLock);
+		}
+
+		[Fact]
+		public void PlaylistButtonShowsAndHidesThePlaylists()
+		{
+			View drawer = device.Main.FindViewById(Resource.Id.left_drawer);
+			bool shown = Global.Instance.FIsPlaylistDisplayed;
+			Tap(BtnPlaylist);
+			Assert.Equal(!shown, Global.Instance.FIsPlaylistDisplayed);
+			Assert.Equal(shown ? ViewStates.Gone : ViewStates.Visible, drawer.Visibility);
+			Tap(BtnPlaylist);
+			Assert.Equal(shown, Global.Instance.FIsPlaylistDisplayed);
+		}
+
+		[Fact]
+		public void TrackingButtonSwitchesTrackingAndItsLongPressGoesToThePlayingTab()
+		{
+			bool tracking = Global.Instance.FCurrentTracking;
+			Tap(BtnTracking);
+			Assert.Equal(!tracking, Global.Instance.FCurrentTracking);
+			Tap(BtnTracking);
+			Assert.Equal(tracking, Global.Instance.FCurrentTracking);
+
+			// a song played from the artist tab; the playing tab in front
+			MainActivity main = device.Main;
+			var pager = main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
+			int tab = pager.CurrentItem;
+			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.ARTIST_CATEGORY);
+			ListView rows = main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == Global.PageType.ARTIST_CATEGORY).ListView;
+			List<MusicData> artists = Global.Instance.FArtistList;
+			int band = artists.FindIndex(m => m.Title == "Band");
+			rows.PerformItemClick(null, band, 0);
+			rows.PerformItemClick(null, artists.FindIndex(m => m.Title == "c"), 0);
+			rows.PerformItemClick(null, band, 0);
+			Playing("c");
+			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.PLAY);
+
+			Press(BtnTracking);
+
+			Assert.Equal(Global.PageType.ARTIST_CATEGORY, Global.Instance.FragPageList[pager.CurrentItem]);
+			pager.CurrentItem = tab;
+			Stop();
+		}
+
+		[Fact]
+		public void LyricsAndArtworkButtonsSwitchTheirDisplays()
+		{
+			bool lyrics = Global.Instance.FLyricsDisplay, artwork = Global.Instance.FArtworkDisplay;
+			Tap(BtnLyrics);
+			Tap(BtnArtWork);
+			Assert.Equal(!lyrics, Global.Instance.FLyricsDisplay);
+			Assert.Equal(!artwork, Global.Instance.FArtworkDisplay);
+			Tap(BtnLyrics);
+			Tap(BtnArtWork);
+			Assert.Equal(lyrics, Global.Instance.FLyricsDisplay);
+			Assert.Equal(artwork, Global.Instance.FArtworkDisplay);
+		}
+
+		[Fact]
+		public void ColourButtonsOpenThePatternsAndTheEditor()
+		{
+			Tap(BtnColor);
+			Assert.True(Global.Instance.FColorSettingDialog.Dialog.IsShowing);
+			Global.Instance.FColorSettingDialog.Dismiss();
+			Run();
+
+			Tap(BtnEditor);
+			Activity editor = Host.Activities.Last();
+			Assert.IsType<ColorEditorActivity>(editor);
+			editor.Finish();
+			Run();
+			Assert.Same(device.Main, Host.Activities.Last());
+		}
+
+		[Fact]
+		public void PropertyButtonShowsThePlayingSong()
+		{
+			Play("e");
+			string shown = Shown(() => Tap(BtnProperty));
+			Assert.Contains("e", shown);
+			Field<PopupWindow>(device.Main, "FEvaluatePopup").Dismiss();
+			Stop();
+		}
+
+		[Fact]
+		public void SettingButtonOpensTheSettings()
+		{
+			Tap(BtnSetting);
+			Activity settings = Host.Activities.Last();
+			Assert.IsType<SettingActivity>(settings);
+			settings.Finish();
+			Run();
+			Assert.Same(device.Main, Host.Activities.Last());
+		}
+
+		[Fact]
+		public void ExtraButtonOpensAndClosesTheExtraButtons()
+		{
+			MainActivity main = device.Main;
+			PopupWindow extra = Field<PopupWindow>(main, "FExtraButtonPopup");
+			View open = main.FindViewById(Resource.Id.extra_popup_button);
+			open.PerformClick();
+			Assert.True(extra.IsShowing);
+			open.PerformClick();
+			Assert.False(extra.IsShowing);
+
+			Tap(BtnTracking);
+			Assert.False(extra.IsShowing);
+			Tap(BtnTracking);
+		}
+	
+		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
+
+		static string Tags(ViewGroup row)
+		{
+			return string.Join(",", Children(row).Where(b => b.Tag != null).Select(b => (int)b.Tag));
+		}
+
+		[Fact]
+		public void AButtonMovedAndTheRowCountsChangedStayAfterARestart()
+		{
+			MainActivity main = device.Main;
+			LinearLayout vertical = main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons);
+			LinearLayout horizontal = main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons);
+			View extra = main.FindViewById(Resource.Id.extra_popup_button);
+			Assert.Equal("0,1,2,3,4,5,6,7", Tags(vertical));
+
+			extra.PerformLongClick();
+			PopupWindow counts = Field<PopupWindow>(main, "FDispButtonSettingPopup");
+			Assert.True(counts.IsShowing);
+			Assert.Equal("8", counts.ContentView.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text);
+			// the history button dragged down to the third place of the vertical row (laid out 100 px a button)
+			for (int i = 0; i < vertical.ChildCount; i++)
+				vertical.GetChildAt(i).Layout(0, i * 100, 100, i * 100 + 100);
+			vertical.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
+			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 50, 250));
+			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 50, 250));
+			Assert.Equal("1,2,0,3,4,5,6,7", Tags(vertical));
+			// one button less in the vertical row: its last goes to the front of the horizontal row
+			counts.ContentView.FindViewById(Resource.Id.VertBtnDown).PerformClick();
+			Assert.Equal("7", counts.ContentView.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text);
+			Assert.Equal("7,8,9,10,11,12,13,15", Tags(horizontal));
+			extra.PerformLongClick();
+			Assert.False(counts.IsShowing);
+			Assert.StartsWith("1,2,0,3,4,5,6,7,8,", Preferences.GetString("buttonLocation", null));
+			Assert.Equal("7,8,14", Preferences.GetString("buttonCount", null));
+
+			device.Restart();
+
+			main = device.Main;
+			Assert.Equal("1,2,0,3,4,5,6", Tags(main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+			Assert.Equal("7,8,9,10,11,12,13,15", Tags(main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons)));
+			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+			Assert.Equal("0,1,2,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+		}
+	
+		[Fact]
+		public void ExitButtonEndsTheAppAndItsService()
+		{
+			Play("a");
+			Tap(BtnExit);
+
+			Assert.Empty(Host.Activities);
+			Assert.Empty(Host.Services);
+			device.Start();
+		}
+	
+		[Fact]
+		public void ShareButtonSharesThePlayingSong()
+		{
+			Play("a");
+			Assert.Contains("a - Band", Shown(() => Tap(BtnShare)));
+			Stop();
+		}
+
+		[Fact]
+		public void ReloadButtonReadsTheLibraryAgain()
+		{
+			string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
+			Tap(BtnReload);
+			Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "f");
+			System.IO.File.Delete(added);
+			Tap(BtnReload);
+			Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "f");
+		}
+
+		[Fact]
+		public void RemoteControlButtonSwitchesTheFloatingController()
+		{
+			bool on = Global.Instance.FRemoteCtrlOn;
+			Tap(BtnControl);
+			Assert.Equal(!on, Global.Instance.FRemoteCtrlOn);
+			Tap(BtnControl);
+			Assert.Equal(on, Global.Instance.FRemoteCtrlOn);
+		}
+
+		[Fact]
+		public void RestoreButtonClosesTheTabsNodesAndItsLongPressReloadsTheLibraryOnOk()
+		{
+			MainActivity main = device.Main;
+			var pager = main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
+			int tab = pager.CurrentItem;
+			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.ARTIST_CATEGORY);
+			FragmentMusicList artists = main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == Global.PageType.ARTIST_CATEGORY);
+			artists.ListView.PerformItemClick(null, Global.Instance.FArtistList.FindIndex(m => m.Title == "Band"), 0);
+			Assert.Contains(artists.CurrentMusicList, m => m.Title == "a");
+			Tap(BtnRestore);
+			Assert.Equal("Band,Other", string.Join(",", artists.CurrentMusicList.Select(m => m.Title).OrderBy(t => t)));
+			pager.CurrentItem = tab;
+
+			string added = MusicFiles.Put("Music/New/f.wav", 2000, "f", "Newcomer", "Third", "Pop");
+			Press(BtnRestore);
+			AlertDialog ask = (AlertDialog)Host.Dialogs.Last();
+			ask.GetButton(-1).PerformClick();
+			Run();
+			Assert.False(ask.IsShowing);
+			Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "f");
+			System.IO.File.Delete(added);
+			Tap(BtnReload);
+		}
+
+		[Fact]
+		public void ColourEditorButtonsLongPressSetsTheColourChanger()
+		{
+			Press(BtnEditor);
+			PopupWindow changer = Field<PopupWindow>(device.Main, "FColorChangerSettingPopup");
+			Assert.True(changer.IsShowing);
+			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeMusic).PerformClick();
+			changer.Dismiss();
+			Assert.Equal(2, Field<int>(device.Main, "FColorChangeMode"));
+			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeDisable).PerformClick();
+		}
+	
+		// Drags the seek bar (laid out 10 px a step) to the value and lets it go.
+		internal static void Slide(SeekBar seek, int value)
+		{
+			seek.Layout(0, 0, seek.Max * 10, 40);
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, value * 10, 20, 0));
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, value * 10, 20, 0));
+			Run();
+		}
+
+		[Fact]
+		public void TheAnalyserButtonStopsAndStartsTheVisualiser()
+		{
+			Assert.True(Global.Instance.FVisualizerFlag);
+			View area = device.Main.FindViewById(Resource.Id.visualizer_frame);
+			Tap(BtnSpeana);
+			Assert.Equal(ViewStates.Gone, area.Visibility);
+			Assert.Null(Global.Instance.FVS);
+			Assert.False(Preferences.GetBoolean("visualizer", true));
+
+			Tap(BtnSpeana);
+			Assert.Equal(ViewStates.Visible, area.Visibility);
+			Assert.True(Global.Instance.FVS.Enabled);
+			Assert.Contains(Global.Instance.FSpeAna, Enumerable.Range(0, ((ViewGroup)area).ChildCount).Select(i => ((ViewGroup)area).GetChildAt(i)));
+			Assert.True(Preferences.GetBoolean("visualizer", false));
+		}
+
+		[Fact]
+		public void TheAnalysersLongPressSetsItsBarsAndKindForThePattern()
+		{
+			MainActivity main = device.Main;
+			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
+			PopupWindow popup = Field<PopupWindow>(main, "FSpeanaSettingPopup");
+			Assert.True(popup.IsShowing);
+			View view = popup.ContentView;
+			int bars = Field<int>(main, "FSpeanaBarNumber");
+			Assert.Equal(bars + "/128", view.FindViewById<TextView>(Resource.Id.Panel_SpeanaSetting_BarNumber_Text).Text);
+			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), 20);
+			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Rain));
+			popup.Dismiss();
+
+			PanelSetting setting = Global.Instance.FLMZaPanelSetting.GetSetting(Global.Instance.FLMZaColor.PatternID);
+			Assert.Equal((28, 2), (setting.SpeanaBarNumber, setting.SpeanaType));
+			Assert.True(Global.Instance.FVS.Enabled);
+
+			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
+			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), bars - 8);
+			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Normal));
+			popup.Dismiss();
+		}
+	}
+}

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace LMZa.Tests
 {
-	// Playlists: made from a queue or read from a playlist file, saved in the app's files and loaded back when the
-	// library is read again; the special playlists (recently added, latest played, most played, best rated).
+	// Playlists: made from a queue or read from a playlist file, saved in the app's files and loaded back at the
+	// app's next start.
 	[Collection("Device")]
 	public class PlaylistTests
 	{
@@ -31,11 +31,6 @@ namespace LMZa.Tests
 			return string.Join(",", tag.MusicList.Select(m => m.Title));
 		}
 
-		void Reload()
-		{
-			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnReload"));
-		}
-
 		// Deletes a playlist the test made, its file and its line in the playlists' file.
 		static void Delete(PlaylistTag tag)
 		{
@@ -46,7 +41,7 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void TheQueuePlaylistIconMakesAPlaylistThatIsSavedAndLoadedBack()
+		public void TheQueuePlaylistIconMakesAPlaylistThatComesBackAfterARestart()
 		{
 			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
 			Ui.LongPress(artists, "Band");
@@ -62,13 +57,13 @@ namespace LMZa.Tests
 			Assert.Equal("c,a,b", Titles(band));
 			Assert.Contains(band.ID + ",Band,7,3", File.ReadAllLines(Path.Combine(Files, classPlaylist.PLAYLIST_FILENAME)));
 
-			Reload();
+			Ui.StopPlaying();
+			device.Restart();
 			PlaylistTag loaded = Tag("Band");
 			Assert.NotSame(band, loaded);
 			Assert.Equal((band.ID, 3), (loaded.ID, loaded.MusicCount));
 			Assert.Equal("c,a,b", Titles(loaded));
 			Delete(loaded);
-			Ui.StopPlaying();
 		}
 
 		[Fact]

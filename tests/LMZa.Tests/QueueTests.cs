@@ -168,21 +168,26 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void TheQueuesAreSavedWhenTheAppStopsAndLoadedBackAtItsNextStart()
+		public void TheQueuesComeBackAfterARestartAndPlayTheirSongs()
 		{
 			PlayArtist("Band", "c");
 			PlayArtist("Other", "d");
-			MusicQueue band = Global.Instance.FLMZaQueue.Items[1];
-			band.IsClipped = 1;
-			Global.Instance.FLMZaQueue.Save();
+			Close();
+			device.Restart();
 
-			var loaded = new SolleVelQueue();
-			MusicQueue back = loaded.Items.First(q => q.ID == band.ID);
-			Assert.Equal(Global.Instance.FLMZaQueue.Items.Count - 1, loaded.Items.Count);
-			Assert.Equal(("Band", 3, 7, 1), (back.QueueName, back.Count, back.Duration, back.IsClipped));
-			Assert.Equal("c,a,b", string.Join(",", back.GetPlaylist(Global.Instance.FAllMusicIDList).Select(m => m.Title)));
-			band.IsClipped = -1;
-			Global.Instance.FLMZaQueue.Save();
+			SortableListView queues = OpenQueues();
+			Assert.StartsWith("1.Band | 3曲 | 00:07", Row(queues, 0));
+			Close();
+			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Ui.Tap(artists, "Other");
+			Ui.Tap(artists, "e");
+			Ui.Tap(artists, "Other");
+			Showing("e");
+			queues = OpenQueues();
+			Assert.StartsWith("2.Band | 3曲", Row(queues, 1));
+			Ui.Tap(queues, 1);
+			Showing("c");
+			Assert.Equal("c,a,b", string.Join(",", Global.Instance.FCurrentPlayList.Select(m => m.Title)));
 			Close();
 		}
 	}

@@ -910,5 +910,60 @@ namespace LMZa.Tests
 				Stop();
 			}
 		}
+
+		[Fact]
+		public void ASongMarkedToStopAfterEndsThePlayingThoughTheListRepeats()
+		{
+			PlayFolder("Other", "d", RepeatType.RepeatAll);
+			MusicData d = Service.PlayData;
+			// the queue's song menu: stop after this song
+			Device.Call(Main, "doMenuItem", 8, d, 0L);
+			try
+			{
+				Assert.Equal(d.ID, Service.PlayStopID);
+				RunUntil(() => PlayButtonShows("FBtnImagePlay"), 4);
+				Assert.Equal("d", Service.PlayData.Title);
+				Click("FBtnPlayPause");
+				RunUntil(() => Playing("e"));
+			}
+			finally
+			{
+				Device.Call(Main, "doMenuItem", 9, d, 0L);
+				Stop();
+			}
+			Assert.Equal(-1, Service.PlayStopID);
+		}
+
+		[Fact]
+		public void PreviousAfterTheFirstSecondsGoesBackToTheStartOfTheSong()
+		{
+			WithLongSongs(() =>
+			{
+				PlayFolder("Long", "long2");
+				RunUntil(() => Service.CurrentPosition >= 2600);
+				Click("FBtnPrev");
+				Assert.Equal("long2", Service.PlayData.Title);
+				Assert.InRange(Service.CurrentPosition, 0, 500);
+			});
+		}
+
+		[Fact]
+		public void GaplessPlayStartsTheNextSongAsTheSongEnds()
+		{
+			Setting(p => p.PutBoolean("key_gapless", true));
+			try
+			{
+				PlayFolder("Other", "d");
+				// the next song's player is ready while the song plays
+				RunUntil(() => Service.GaplessPlay);
+				RunUntil(() => Field<ImageView>("FPanelGaplessIcon").Visibility == Android.Views.ViewStates.Visible);
+				RunUntil(() => Playing("e"), 4);
+			}
+			finally
+			{
+				Setting(p => p.PutBoolean("key_gapless", false));
+				Stop();
+			}
+		}
 	}
 }

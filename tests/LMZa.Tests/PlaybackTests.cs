@@ -965,5 +965,29 @@ namespace LMZa.Tests
 				Stop();
 			}
 		}
+
+		// Another app on the device asking for the sound (a navigation voice, a call).
+		sealed class OtherApp : Java.Lang.Object, Android.Media.AudioManager.IOnAudioFocusChangeListener
+		{
+			public void OnAudioFocusChange(Android.Media.AudioFocus focusChange)
+			{
+			}
+		}
+
+		[Fact]
+		public void AnotherAppsShortSoundLowersTheMusicWhileItLasts()
+		{
+			var audio = (Android.Media.AudioManager)Main.GetSystemService(Android.Content.Context.AudioService);
+			int volume = audio.GetStreamVolume(Android.Media.Stream.Music);
+			Assert.True(volume > 1);
+			PlayFolder("Band", "b");
+			var other = new OtherApp();
+			audio.RequestAudioFocus(other, Android.Media.Stream.Music, Android.Media.AudioFocus.GainTransientMayDuck);
+			RunUntil(() => audio.GetStreamVolume(Android.Media.Stream.Music) == volume / 2);
+			audio.AbandonAudioFocus(other);
+			RunUntil(() => audio.GetStreamVolume(Android.Media.Stream.Music) == volume);
+			Assert.True(Service.IsPlaying);
+			Stop();
+		}
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android's Android.Media.AudioManager: the device's stream volumes and audio focus, one set
 // for the whole device. Volumes are kept (music: 0..15); audio focus has one holder: a new request from another
-// listener posts AudioFocus.Loss to the one before; a volume change is told to the observers of
-// Settings.System.ContentUri. Plain otherwise.
+// listener posts the loss its hint means to the one before (Loss; LossTransient, LossTransientCanDuck for a
+// transient request), and when a transient holder abandons the focus, the one before gets it back (Gain); a
+// volume change is told to the observers of Settings.System.ContentUri. Plain otherwise.
 using System.Collections.Generic;
 using System.Threading;
 
@@ -19,6 +20,7 @@ namespace Android.Media
 		static readonly object gate = new object();
 		static readonly Dictionary<Stream, int> volumes = new Dictionary<Stream, int>();
 		static IOnAudioFocusChangeListener focusHolder;
+		static IOnAudioFocusChangeListener focusLent;
 		static int lastSessionId;
 
 		// The stand-in's Context.GetSystemService(Context.AudioService) makes one.
@@ -68,12 +70,12 @@ namespace Android.Media
 
 		public AudioFocusRequest RequestAudioFocus(AudioFocusRequestClass focusRequest)
 		{
-			return Take(focusRequest.Listener);
+			return Take(focusRequest.Listener, focusRequest.FocusGain);
 		}
 
 		public AudioFocusRequest RequestAudioFocus(IOnAudioFocusChangeListener l, Stream streamType, AudioFocus durationHint)
 		{
-			return Take(l);
+			return Take(l, durationHint);
 		}
 
 		public AudioFocusRequest AbandonAudioFocusRequest(AudioFocusRequestClass focusRequest)
@@ -83,22 +85,33 @@ namespace Android.Media
 
 		public AudioFocusRequest AbandonAudioFocus(IOnAudioFocusChangeListener l)
 		{
+			IOnAudioFocusChangeListener back = null;
 			lock (gate)
 				if (focusHolder == l)
-					focusHolder = null;
+				{
+					back = focusLent;
+					focusHolder = focusLent;
+					focusLent = null;
+				}
+			if (back != null)
+				MainThread.Post(() => back.OnAudioFocusChange(AudioFocus.Gain));
 			return AudioFocusRequest.Granted;
 		}
 
-		static AudioFocusRequest Take(IOnAudioFocusChangeListener l)
+		static AudioFocusRequest Take(IOnAudioFocusChangeListener l, AudioFocus hint)
 		{
 			IOnAudioFocusChangeListener before;
+			bool transient = hint == AudioFocus.GainTransient || hint == AudioFocus.GainTransientMayDuck;
 			lock (gate)
 			{
 				before = focusHolder;
 				focusHolder = l;
+				focusLent = transient && before != l ? before : null;
 			}
+			AudioFocus loss = hint == AudioFocus.GainTransient ? AudioFocus.LossTransient
+				: hint == AudioFocus.GainTransientMayDuck ? AudioFocus.LossTransientCanDuck : AudioFocus.Loss;
 			if (before != null && before != l)
-				MainThread.Post(() => before.OnAudioFocusChange(AudioFocus.Loss));
+				MainThread.Post(() => before.OnAudioFocusChange(loss));
 			return AudioFocusRequest.Granted;
 		}
 	}

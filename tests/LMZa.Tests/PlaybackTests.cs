@@ -442,7 +442,7 @@ namespace LMZa.Tests
 			{
 				if (!keep)
 				{
-					Field<Spinner>("FEQSpinner").SetSelection(0);
+					Choose(Field<Spinner>("FEQSpinner"), 0);
 				}
 				Click("FBtnEQ");
 			}
@@ -451,6 +451,13 @@ namespace LMZa.Tests
 			{
 				Assert.All(Enumerable.Range(0, 5), b => Assert.Equal(0, Service.EQ.GetBandLevel((short)b)));
 			}
+		}
+
+		// An item picked in a spinner's drop-down: the app hears of it on the next layout.
+		static void Choose(Spinner spinner, int position)
+		{
+			spinner.SetSelection(position);
+			Looper.MainLooper.RunUntilIdle();
 		}
 
 		static int Progress(short level)
@@ -464,7 +471,7 @@ namespace LMZa.Tests
 			WithEqualizer((presets, bands) =>
 			{
 				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
-				presets.SetSelection(jazz);
+				Choose(presets, jazz);
 				Assert.Equal(jazz - 1, Service.EQ.CurrentPreset);
 				Assert.Equal(Progress(Service.EQ.GetBandLevel(0)), bands[0].Progress);
 				Assert.NotEqual(50, bands[0].Progress);
@@ -477,7 +484,7 @@ namespace LMZa.Tests
 			WithEqualizer((presets, bands) =>
 			{
 				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
-				presets.SetSelection(jazz);
+				Choose(presets, jazz);
 				Looper.MainLooper.RunUntilIdle();
 				bands[0].Layout(0, 0, 100, 10);
 				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 5, Android.Views.MetaKeyStates.None));
@@ -503,7 +510,7 @@ namespace LMZa.Tests
 				Assert.True(own.Enabled);
 				own.Checked = true;
 				rock = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Rock");
-				presets.SetSelection(rock);
+				Choose(presets, rock);
 				Assert.Equal("P" + rock, Global.Instance.FLMZaFavorites.GetEqualizer(a));
 				Assert.Equal(rock - 1, Service.EQ.CurrentPreset);
 			}, true);
@@ -988,6 +995,96 @@ namespace LMZa.Tests
 			RunUntil(() => audio.GetStreamVolume(Android.Media.Stream.Music) == volume);
 			Assert.True(Service.IsPlaying);
 			Stop();
+		}
+
+		[Fact]
+		public void ASongWhoseFileIsGoneDoesNotPlayAndNextGoesOn()
+		{
+			WithLongSongs(() =>
+			{
+				File.Delete(Path.Combine(device.Music, "Long/long.wav"));
+				var list = (List<MusicData>)Device.Call(Main, "GetDirMusicList", device.Music + "/Long", false);
+				list.Sort((x, y) => string.CompareOrdinal(x.Title, y.Title));
+				Device.Call(Main, "playCurrentListPosMusic", list, 0, true, 0, true);
+				Looper.MainLooper.RunFor(TimeSpan.FromMilliseconds(500));
+				Assert.False(Service.IsPlaying);
+				Assert.Equal("long", Service.PlayData.Title);
+				Click("FBtnNext");
+				RunUntil(() => Playing("long2"));
+			});
+		}
+
+		[Fact]
+		public void MdxCannotBeSwitchedOnBeforeItsFolderIsChosen()
+		{
+			Click("FBtnMDX");
+			Looper.MainLooper.RunUntilIdle();
+			MDXSetting setting = Global.Instance.FMDXDialog;
+			CheckBox enable = setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable);
+			enable.Checked = true;
+			Assert.False(enable.Checked);
+			Assert.EndsWith("[Toast] " + S(Resource.String.mdx_set_root) + "\n", device.Screen.ToString().Replace("\r", ""));
+			setting.Dismiss();
+			Looper.MainLooper.RunUntilIdle();
+			Assert.Equal("false", File.ReadAllLines(AppFile("MDXEnable"))[0]);
+			File.Delete(AppFile("MDXEnable"));
+		}
+
+		[Fact]
+		public void SwitchingMdxOffTakesTheMdxSongsOutOfTheLibrary()
+		{
+			Mdx("MDX/Game/one.mdx", "一曲目");
+			try
+			{
+				ScanMdx().Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Click("FBtnMDX");
+				Looper.MainLooper.RunUntilIdle();
+				MDXSetting setting = Global.Instance.FMDXDialog;
+				setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Checked = false;
+				setting.Dismiss();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
+				Assert.Equal("false", File.ReadAllLines(AppFile("MDXEnable"))[0]);
+			}
+			finally
+			{
+				RemoveMdx();
+			}
+		}
+
+		// The user leaves the app for the home screen and comes back to it.
+		static void AwayAndBack()
+		{
+			Host.Home();
+			Host.Launch();
+		}
+
+		[Fact]
+		public void AnEqualizerSettingOfTheUsersOwnIsAddedKeptAndDeleted()
+		{
+			string saved = AppFile("UserEQData");
+			WithEqualizer((presets, bands) =>
+			{
+				int custom = Global.Instance.FNumberOfPresets + 1;
+				Choose(presets, custom);
+				Click("FEQAddNew");
+				var name = (AlertDialog)Ui.TopDialog;
+				Ui.Find<EditText>(name.Window.DecorView).Text = "Mine";
+				Ui.Click(name.GetButton(-1));
+				Assert.Equal("Mine", Global.Instance.FEQDataList.Last().Name);
+				Assert.Equal(custom + 1, presets.SelectedItemPosition);
+				AwayAndBack();
+				Assert.StartsWith("Mine|", File.ReadAllText(saved));
+
+				Click("FEQDelete");
+				Ui.Click(((AlertDialog)Ui.TopDialog).GetButton(-1));
+				Assert.Equal(custom + 1, Global.Instance.FEQDataList.Count);
+				Assert.Equal(0, presets.SelectedItemPosition);
+				AwayAndBack();
+				Assert.False(File.Exists(saved));
+			});
 		}
 	}
 }

@@ -227,7 +227,7 @@ namespace Android.Widget
 		public override ISpinnerAdapter Adapter { get => base.Adapter; set => base.Adapter = value; }
 		public override View SelectedView => GetChildAt(0);
 
-		// A new adapter with items selects its first item, and says so as Android does on the next layout.
+		// A new adapter with items selects its first item, and says so on the next layout.
 		internal override void OnAdapterChanged()
 		{
 			int count = Count;
@@ -243,15 +243,29 @@ namespace Android.Widget
 		public override void SetSelection(int position) { Select(position, false); }
 		public void SetSelection(int position, bool animate) { Select(position, false); }
 
-		// Selects a position and raises ItemSelected when the selection changed (or always, when forced).
+		int FNotifiedPosition = InvalidPosition;
+		bool FNotifyPending, FNotifyAlways;
+
+		// Selects a position. As on Android, the listeners hear of it on the next layout pass (posted to the main
+		// loop), once for the position selected by then, when it is not the one they last heard of (or always,
+		// when forced).
 		void Select(int position, bool always)
 		{
 			if (position >= Count) position = Count - 1;
-			bool changed = position != SelectedItemPosition;
 			SelectedItemPosition = position;
 			RemoveAllViews();
 			if (position >= 0) AddView(RawAdapter.GetView(position, null, this));
-			if (changed || always) RaiseItemSelected(position);
+			FNotifyAlways |= always;
+			if (FNotifyPending) return;
+			FNotifyPending = true;
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+			{
+				FNotifyPending = false;
+				bool notify = FNotifyAlways || SelectedItemPosition != FNotifiedPosition;
+				FNotifyAlways = false;
+				FNotifiedPosition = SelectedItemPosition;
+				if (notify) RaiseItemSelected(SelectedItemPosition);
+			});
 		}
 	}
 

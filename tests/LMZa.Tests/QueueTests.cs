@@ -190,5 +190,31 @@ namespace LMZa.Tests
 			Assert.Equal("c,a,b", string.Join(",", Global.Instance.FCurrentPlayList.Select(m => m.Title)));
 			Close();
 		}
+	
+		[Fact]
+		public void ThePlayTabsSongMenuTakesASongOutAndMarksAndUnmarksTheSongToStopAt()
+		{
+			PlayArtist("Band", "c");
+			ListView list = Ui.Tab(device.Main, Global.PageType.PLAY).ListView;
+			void Menu(string song, int item)
+			{
+				Ui.LongPress(list, song);
+				Ui.Pick(Ui.TopDialog, item);
+			}
+			Menu("a", 4);
+			Assert.Equal("c,b", Ui.Rows(list));
+			Menu("c", 4);
+			Assert.Equal("c,b", Ui.Rows(list));
+
+			Menu("b", 8);
+			Assert.Equal(ViewStates.Visible, Ui.Row(list, "b").FindViewById(Resource.Id.listIcon).Visibility);
+			Assert.Equal(Global.Instance.FAllMusicList.Single(m => m.Title == "b").ID, Global.Instance.FLMZaPlayer.PlayStopID);
+			Ui.LongPress(list, "b");
+			Assert.Equal(device.Main.GetString(Resource.String.TD2), Ui.Rows(Ui.List(Ui.TopDialog)).Split(',').Last());
+			Ui.Pick(Ui.TopDialog, 8);
+			Assert.Equal(ViewStates.Gone, Ui.Row(list, "b").FindViewById(Resource.Id.listIcon).Visibility);
+			Assert.Equal(-1, Global.Instance.FLMZaPlayer.PlayStopID);
+			Close();
+		}
 	}
 }

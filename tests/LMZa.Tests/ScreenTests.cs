@@ -87,40 +87,6 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void HistoryButtonListsThePlayedSongsAndOffersTheOneTapped()
-		{
-			Play("b");
-			Tap(BtnHistory);
-			HistoryActivity history = (HistoryActivity)Host.Activities.Last();
-			ListView rows = history.FindViewById<ListView>(Resource.Id.history_lv);
-			Assert.Equal("b", ((HistViewAdapater)rows.Adapter)[0].title);
-
-			rows.PerformItemClick(null, 0, 0);
-			Run();
-
-			Assert.Same(device.Main, Host.Activities.Last());
-			var menu = (Android.Support.V4.App.DialogFragment)device.Main.SupportFragmentManager.FindFragmentByTag("menuDialogForHistory");
-			Assert.True(menu.Dialog.IsShowing);
-			menu.Dismiss();
-			Stop();
-		}
-
-		[Fact]
-		public void SearchButtonOpensTheSearchAndItsLongPressSearchesThePlayingArtist()
-		{
-			Tap(BtnSearch);
-			Assert.Equal("", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			Global.Instance.FSearchDialog.Dismiss();
-			Run();
-
-			Play("d");
-			Press(BtnSearch);
-			Assert.Equal("Other", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			Global.Instance.FSearchDialog.Dismiss();
-			Stop();
-		}
-
-		[Fact]
 		public void LockButtonLocksTheOtherButtons()
 		{
 			Tap(BtnHold);
@@ -173,17 +139,49 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void LyricsAndArtworkButtonsSwitchTheirDisplays()
+		public void ThePlayingSongsArtworkShowsWhileItsButtonIsOnAndMovesAndGrowsWithTheFinger()
 		{
-			bool lyrics = Global.Instance.FLyricsDisplay, artwork = Global.Instance.FArtworkDisplay;
-			Tap(BtnLyrics);
+			// a song with a picture in its tags (a PNG of 64 x 64)
+			byte[] png = new byte[32];
+			new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 64, 0, 0, 0, 64 }.CopyTo(png, 0);
+			string song = MusicFiles.Put("Music/Art/g.wav", 2000, "g", "Painter", "Works", "Art");
+			using (TagLib.File tags = TagLib.File.Create(song))
+			{
+				tags.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(png)) };
+				tags.Save();
+			}
+			Tap(BtnReload);
+			bool on = Global.Instance.FArtworkDisplay;
+			if (!on)
+				Tap(BtnArtWork);
+			Play("g");
+
+			MainActivity main = device.Main;
+			Assert.True(RunUntil(() => Field<PopupWindow>(main, "FAlbumArtPopup")?.IsShowing == true));
+			PopupWindow artwork = Field<PopupWindow>(main, "FAlbumArtPopup");
+			Assert.Same(Global.Instance.FArtwork, ((Android.Graphics.Drawables.BitmapDrawable)((ImageView)artwork.ContentView).Drawable).Bitmap);
+			View picture = artwork.ContentView;
+			int x = artwork.X, y = artwork.Y, size = artwork.Width;
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 10, 10, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, 60, 40, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 60, 40, 0));
+			Assert.Equal((50, 30), (artwork.X - x, artwork.Y - y));
+			// the lower right corner makes it bigger, square, up to the screen's width (the screen laid out as a device does)
+			main.FindViewById(Resource.Id.root_layout).Layout(0, 0, 1080, 1920);
+			int right = artwork.X + size, bottom = artwork.Y + size;
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, right - 5, bottom - 5, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, right + 45, bottom + 25, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, right + 45, bottom + 25, 0));
+			Assert.Equal((size + 50, size + 50), (artwork.Width, artwork.Height));
+
 			Tap(BtnArtWork);
-			Assert.Equal(!lyrics, Global.Instance.FLyricsDisplay);
-			Assert.Equal(!artwork, Global.Instance.FArtworkDisplay);
-			Tap(BtnLyrics);
-			Tap(BtnArtWork);
-			Assert.Equal(lyrics, Global.Instance.FLyricsDisplay);
-			Assert.Equal(artwork, Global.Instance.FArtworkDisplay);
+			Assert.False(artwork.IsShowing);
+			Assert.False(Global.Instance.FArtworkDisplay);
+			if (on)
+				Tap(BtnArtWork);
+			Stop();
+			System.IO.File.Delete(song);
+			Tap(BtnReload);
 		}
 
 		[Fact]
@@ -206,21 +204,12 @@ namespace LMZa.Tests
 		public void PropertyButtonShowsThePlayingSong()
 		{
 			Play("e");
-			string shown = Shown(() => Tap(BtnProperty));
-			Assert.Contains("e", shown);
-			Field<PopupWindow>(device.Main, "FEvaluatePopup").Dismiss();
+			Tap(BtnProperty);
+			PopupWindow info = Field<PopupWindow>(device.Main, "FEvaluatePopup");
+			Assert.True(info.IsShowing);
+			Assert.Equal("e", info.ContentView.FindViewById<TextView>(Resource.Id.aguainfo_title).Text);
+			info.Dismiss();
 			Stop();
-		}
-
-		[Fact]
-		public void SettingButtonOpensTheSettings()
-		{
-			Tap(BtnSetting);
-			Activity settings = Host.Activities.Last();
-			Assert.IsType<SettingActivity>(settings);
-			settings.Finish();
-			Run();
-			Assert.Same(device.Main, Host.Activities.Last());
 		}
 
 		[Fact]

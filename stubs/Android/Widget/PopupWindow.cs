@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Widget PopupWindow, PopupMenu and Toast. A popup keeps its content,
 // size and flags; showing it writes the texts of its content to standard output (the stand-in's screen),
-// and Dismiss raises DismissEvent. A shown toast writes its text to standard output.
+// and Dismiss raises DismissEvent. Its content stands on the screen where the popup is shown or moved to. A shown
+// toast writes its text to standard output.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -69,11 +70,18 @@ namespace Android.Widget
 			if (IsShowing || ContentView == null) return;
 			IsShowing = true;
 			Shown.Add(this);
+			Place();
 			Screen.Write("PopupWindow", Screen.Texts(ContentView));
 		}
 
+		// The content at the popup's place on the screen (its size kept).
+		void Place()
+		{
+			ContentView?.Layout(X, Y, X + ContentView.Width, Y + ContentView.Height);
+		}
+
 		public void Update() { }
-		public void Update(int x, int y, int width, int height) { X = x; Y = y; if (width >= 0) Width = width; if (height >= 0) Height = height; }
+		public void Update(int x, int y, int width, int height) { X = x; Y = y; if (width >= 0) Width = width; if (height >= 0) Height = height; Place(); }
 		public void Update(int width, int height) { Width = width; Height = height; }
 
 		public void Dismiss()

@@ -242,5 +242,44 @@ namespace LMZa.Tests
 			panels.Delete(100);
 			Back(editor);
 		}
+	
+		[Fact]
+		public void ThePartsSelectorGivesAPartTheColoursOfAnotherPattern()
+		{
+			ColorEditorActivity editor = Editor();
+			TextView title = editor.FindViewById<TextView>(Resource.Id.TextPanel);
+			Click(title);
+			Click(editor.FindViewById(Resource.Id.btn_ShowList));
+			View parts = Global.Instance.FColorPartsDialog.Dialog.Window.DecorView;
+			Assert.Equal(editor.Resources.GetStringArray(Resource.Array.CollerSetting)[1].Split(':')[1], parts.FindViewById<TextView>(Resource.Id.ParamSelectorTitle).Text);
+			ListView rows = parts.FindViewById<ListView>(Resource.Id.StartUpColorPartsSelectorListView1);
+			Assert.Equal((3, 0), (rows.Count, rows.CheckedItemPosition));
+
+			Tap(rows, 1);
+
+			Assert.Null(Global.Instance.FColorPartsDialog.Dialog);
+			Assert.Equal(LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[1]).ColorPanelTitle, title.CurrentTextColor);
+			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
+			Assert.Equal(LMZaColor.LMZaColorSetting[0], Preferences.GetString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]));
+		}
+
+		[Fact]
+		public void TheSamplePickerGivesThePartAColourOfItsGrid()
+		{
+			ColorEditorActivity editor = Editor();
+			TextView title = editor.FindViewById<TextView>(Resource.Id.TextPanel);
+			Click(title);
+			Click(editor.FindViewById(Resource.Id.btn_ColorSample));
+			GridView samples = Global.Instance.FColorSamplePicker.Dialog.Window.DecorView.FindViewById<GridView>(Resource.Id.StartUpColorSamplePickerGridView1);
+			Assert.Equal(140, samples.Count);
+
+			// the 40th: blue
+			samples.PerformItemClick(samples.GetChildAt(39), 39, 39);
+			Run();
+
+			Assert.Null(Global.Instance.FColorSamplePicker.Dialog);
+			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFF0000FF)), title.CurrentTextColor);
+			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
+		}
 	}
 }

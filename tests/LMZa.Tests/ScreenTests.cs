@@ -399,5 +399,58 @@ namespace LMZa.Tests
 			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Normal));
 			popup.Dismiss();
 		}
+	
+		[Fact]
+		public void ThePanelShowsTheLogoThePlayStatusTheClockAndTheBattery()
+		{
+			MainActivity main = device.Main;
+			TextView status = main.FindViewById<TextView>(Resource.Id.play_status), clock = main.FindViewById<TextView>(Resource.Id.panel_clock);
+			View logo = main.FindViewById(Resource.Id.panel_lmza_icon);
+			Assert.Equal(ViewStates.Visible, logo.Visibility);
+			Assert.Equal("Ver.\n " + main.PackageManager.GetPackageInfo(main.PackageName, 0).VersionName, main.FindViewById<TextView>(Resource.Id.panel_lmza).Text);
+			Assert.True(RunUntil(() => status.Text == "=PAUSE" && clock.Text != ""));
+			Assert.Contains(clock.Text, new[] { DateTime.Now.AddMinutes(-1).ToString("HH:mm"), DateTime.Now.ToString("HH:mm") });
+			Assert.Equal("100%", main.FindViewById<TextView>(Resource.Id.panel_battery).Text);
+
+			Play("a");
+			Assert.True(RunUntil(() => status.Text == ">PLAY"));
+			Stop();
+			Assert.True(RunUntil(() => status.Text == "=PAUSE"));
+
+			// hidden while another screen is in front
+			Click(Field<ImageButton>(main, "FBtnSetting"));
+			Assert.Equal(ViewStates.Invisible, logo.Visibility);
+			Assert.Equal(ViewStates.Invisible, status.Visibility);
+			Host.Activities.Last().Finish();
+			Run();
+			Assert.Equal(ViewStates.Visible, logo.Visibility);
+		}
+	
+		[Fact]
+		public void TheHelperMarksTheScreenAndAMarkTappedExplainsItsPart()
+		{
+			MainActivity main = device.Main;
+			Click(main.FindViewById(Resource.Id.helper_button));
+			Assert.Contains(main.GetString(Resource.String.HelpNotice), device.Screen.ToString());
+			PopupWindow helper = Field<PopupWindow>(main, "FHelperPopup");
+			Assert.True(helper.IsShowing);
+			Assert.True(Global.Instance.FHelperMode);
+			Assert.NotEqual(0, (int)(main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+			// the extra buttons are on the screen (and marked) while the helper shows
+			Assert.Equal(Field<GridLayout>(main, "FExtraButtonLayout"), main.FindViewById<LinearLayout>(Resource.Id.panel_popup).GetChildAt(0));
+			ViewGroup marks = helper.ContentView.FindViewById<ViewGroup>(Resource.Id.PopLayout);
+			View settingMark = Enumerable.Range(0, marks.ChildCount).Select(i => marks.GetChildAt(i)).Single(m => (int)m.Tag == (int)MainActivity.HelperID.設定);
+
+			Click(settingMark);
+			PopupWindow help = Field<PopupWindow>(main, "FHelperContentsPopup");
+			Assert.True(help.IsShowing);
+			Assert.Equal(main.Resources.GetStringArray(Resource.Array.Helpers)[(int)MainActivity.HelperID.設定], help.ContentView.FindViewById<TextView>(Resource.Id.HelpText).Text);
+			help.Dismiss();
+			helper.Dismiss();
+
+			Assert.False(Global.Instance.FHelperMode);
+			Assert.Equal(0, main.FindViewById<LinearLayout>(Resource.Id.panel_popup).ChildCount);
+			Assert.Same(Field<GridLayout>(main, "FExtraButtonLayout"), Field<PopupWindow>(main, "FExtraButtonPopup").ContentView);
+		}
 	}
 }

@@ -452,5 +452,43 @@ namespace LMZa.Tests
 			Assert.Equal(0, main.FindViewById<LinearLayout>(Resource.Id.panel_popup).ChildCount);
 			Assert.Same(Field<GridLayout>(main, "FExtraButtonLayout"), Field<PopupWindow>(main, "FExtraButtonPopup").ContentView);
 		}
+	
+		[Fact]
+		public void ASavedArrangementIsRepairedAtStartAndTooManyButtonsInTheRowsFallBackToTheDefaultCounts()
+		{
+			device.Restart(() => Preferences.Edit().PutString("buttonLocation", "2,2,99,x,0,1").PutString("buttonCount", "20,20,0").Commit());
+
+			Assert.Equal("2,0,1,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+			Assert.Equal("2,0,1," + string.Join(",", Enumerable.Range(3, 26)), Global.Instance.FButtonLocation);
+			Assert.Equal("8,8,13", Global.Instance.FBtnCount);
+			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+		}
+
+		[Fact]
+		public void TheRowCountsStayWithinTheirLimits()
+		{
+			MainActivity main = device.Main;
+			View extra = main.FindViewById(Resource.Id.extra_popup_button);
+			extra.PerformLongClick();
+			View counts = Field<PopupWindow>(main, "FDispButtonSettingPopup").ContentView;
+			void Press(int button, int times)
+			{
+				for (int i = 0; i < times; i++)
+					counts.FindViewById(button).PerformClick();
+			}
+			string Counts() => counts.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text + "," + counts.FindViewById<TextView>(Resource.Id.textHorizBtnCount).Text;
+
+			Press(Resource.Id.VertBtnDown, 4);
+			Press(Resource.Id.HorizBtnUp, 2);
+			Assert.Equal("5,9", Counts());
+			Press(Resource.Id.VertBtnUp, 10);
+			Assert.Equal("14,9", Counts());
+			Press(Resource.Id.VertBtnDown, 6);
+			Press(Resource.Id.HorizBtnDown, 5);
+			Assert.Equal("8,5", Counts());
+			Press(Resource.Id.HorizBtnUp, 3);
+			extra.PerformLongClick();
+			Assert.Equal("8,8,13", Preferences.GetString("buttonCount", null));
+		}
 	}
 }

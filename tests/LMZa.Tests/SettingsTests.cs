@@ -250,5 +250,25 @@ namespace LMZa.Tests
 
 			Assert.Equal(before, Settings());
 		}
+	
+		[Fact]
+		public void ANewButtonOrderRestartsTheMainScreenWithItsButtonsMoved()
+		{
+			string Vertical() => string.Join(",", Enumerable.Range(0, 8).Select(i => (int)device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons).GetChildAt(i).Tag));
+			Assert.Equal("0,1,2,3,4,5,6,7", Vertical());
+			AlertDialog order = Edit(Open(), "buttonLocation");
+			ListView rows = List(order);
+			Assert.Equal(device.Main.Resources.GetStringArray(Resource.Array.ButtonTypeValueDirection)[0], Rows(rows).Split(',')[0]);
+			// the history button (the first) dragged down to the third place
+			rows.GetChildAt(0).PerformLongClick();
+			rows.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 10, 2 * rows.GetChildAt(0).Height + 10));
+			rows.DispatchDragEvent(DragEvent.Obtain(DragAction.Drop, 10, 2 * rows.GetChildAt(0).Height + 10));
+			Click(order.GetButton(-1));
+			Leave();
+
+			Assert.Equal("1,2,0,3,4,5,6,7", Vertical());
+			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Commit());
+			Assert.Equal("0,1,2,3,4,5,6,7", Vertical());
+		}
 	}
 }

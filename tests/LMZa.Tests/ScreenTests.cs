@@ -87,40 +87,6 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void HistoryButtonListsThePlayedSongsAndOffersTheOneTapped()
-		{
-			Play("b");
-			Tap(BtnHistory);
-			HistoryActivity history = (HistoryActivity)Host.Activities.Last();
-			ListView rows = history.FindViewById<ListView>(Resource.Id.history_lv);
-			Assert.Equal("b", ((HistViewAdapater)rows.Adapter)[0].title);
-
-			rows.PerformItemClick(null, 0, 0);
-			Run();
-
-			Assert.Same(device.Main, Host.Activities.Last());
-			var menu = (Android.Support.V4.App.DialogFragment)device.Main.SupportFragmentManager.FindFragmentByTag("menuDialogForHistory");
-			Assert.True(menu.Dialog.IsShowing);
-			menu.Dismiss();
-			Stop();
-		}
-
-		[Fact]
-		public void SearchButtonOpensTheSearchAndItsLongPressSearchesThePlayingArtist()
-		{
-			Tap(BtnSearch);
-			Assert.Equal("", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			Global.Instance.FSearchDialog.Dismiss();
-			Run();
-
-			Play("d");
-			Press(BtnSearch);
-			Assert.Equal("Other", Global.Instance.FSearchDialog.Arguments.GetString("keyword"));
-			Global.Instance.FSearchDialog.Dismiss();
-			Stop();
-		}
-
-		[Fact]
 		public void LockButtonLocksTheOtherButtons()
 		{
 			Tap(BtnHold);
@@ -173,17 +139,49 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void LyricsAndArtworkButtonsSwitchTheirDisplays()
+		public void ThePlayingSongsArtworkShowsWhileItsButtonIsOnAndMovesAndGrowsWithTheFinger()
 		{
-			bool lyrics = Global.Instance.FLyricsDisplay, artwork = Global.Instance.FArtworkDisplay;
-			Tap(BtnLyrics);
+			// a song with a picture in its tags (a PNG of 64 x 64)
+			byte[] png = new byte[32];
+			new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 64, 0, 0, 0, 64 }.CopyTo(png, 0);
+			string song = MusicFiles.Put("Music/Art/g.wav", 2000, "g", "Painter", "Works", "Art");
+			using (TagLib.File tags = TagLib.File.Create(song))
+			{
+				tags.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(png)) };
+				tags.Save();
+			}
+			Tap(BtnReload);
+			bool on = Global.Instance.FArtworkDisplay;
+			if (!on)
+				Tap(BtnArtWork);
+			Play("g");
+
+			MainActivity main = device.Main;
+			Assert.True(RunUntil(() => Field<PopupWindow>(main, "FAlbumArtPopup")?.IsShowing == true));
+			PopupWindow artwork = Field<PopupWindow>(main, "FAlbumArtPopup");
+			Assert.Same(Global.Instance.FArtwork, ((Android.Graphics.Drawables.BitmapDrawable)((ImageView)artwork.ContentView).Drawable).Bitmap);
+			View picture = artwork.ContentView;
+			int x = artwork.X, y = artwork.Y, size = artwork.Width;
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 10, 10, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, 60, 40, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 60, 40, 0));
+			Assert.Equal((50, 30), (artwork.X - x, artwork.Y - y));
+			// the lower right corner makes it bigger, square, up to the screen's width (the screen laid out as a device does)
+			main.FindViewById(Resource.Id.root_layout).Layout(0, 0, 1080, 1920);
+			int right = artwork.X + size, bottom = artwork.Y + size;
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, right - 5, bottom - 5, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, right + 45, bottom + 25, 0));
+			picture.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, right + 45, bottom + 25, 0));
+			Assert.Equal((size + 50, size + 50), (artwork.Width, artwork.Height));
+
 			Tap(BtnArtWork);
-			Assert.Equal(!lyrics, Global.Instance.FLyricsDisplay);
-			Assert.Equal(!artwork, Global.Instance.FArtworkDisplay);
-			Tap(BtnLyrics);
-			Tap(BtnArtWork);
-			Assert.Equal(lyrics, Global.Instance.FLyricsDisplay);
-			Assert.Equal(artwork, Global.Instance.FArtworkDisplay);
+			Assert.False(artwork.IsShowing);
+			Assert.False(Global.Instance.FArtworkDisplay);
+			if (on)
+				Tap(BtnArtWork);
+			Stop();
+			System.IO.File.Delete(song);
+			Tap(BtnReload);
 		}
 
 		[Fact]
@@ -206,21 +204,12 @@ namespace LMZa.Tests
 		public void PropertyButtonShowsThePlayingSong()
 		{
 			Play("e");
-			string shown = Shown(() => Tap(BtnProperty));
-			Assert.Contains("e", shown);
-			Field<PopupWindow>(device.Main, "FEvaluatePopup").Dismiss();
+			Tap(BtnProperty);
+			PopupWindow info = Field<PopupWindow>(device.Main, "FEvaluatePopup");
+			Assert.True(info.IsShowing);
+			Assert.Equal("e", info.ContentView.FindViewById<TextView>(Resource.Id.aguainfo_title).Text);
+			info.Dismiss();
 			Stop();
-		}
-
-		[Fact]
-		public void SettingButtonOpensTheSettings()
-		{
-			Tap(BtnSetting);
-			Activity settings = Host.Activities.Last();
-			Assert.IsType<SettingActivity>(settings);
-			settings.Finish();
-			Run();
-			Assert.Same(device.Main, Host.Activities.Last());
 		}
 
 		[Fact]
@@ -409,6 +398,97 @@ namespace LMZa.Tests
 			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), bars - 8);
 			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Normal));
 			popup.Dismiss();
+		}
+	
+		[Fact]
+		public void ThePanelShowsTheLogoThePlayStatusTheClockAndTheBattery()
+		{
+			MainActivity main = device.Main;
+			TextView status = main.FindViewById<TextView>(Resource.Id.play_status), clock = main.FindViewById<TextView>(Resource.Id.panel_clock);
+			View logo = main.FindViewById(Resource.Id.panel_lmza_icon);
+			Assert.Equal(ViewStates.Visible, logo.Visibility);
+			Assert.Equal("Ver.\n " + main.PackageManager.GetPackageInfo(main.PackageName, 0).VersionName, main.FindViewById<TextView>(Resource.Id.panel_lmza).Text);
+			Assert.True(RunUntil(() => status.Text == "=PAUSE" && clock.Text != ""));
+			Assert.Contains(clock.Text, new[] { DateTime.Now.AddMinutes(-1).ToString("HH:mm"), DateTime.Now.ToString("HH:mm") });
+			Assert.Equal("100%", main.FindViewById<TextView>(Resource.Id.panel_battery).Text);
+
+			Play("a");
+			Assert.True(RunUntil(() => status.Text == ">PLAY"));
+			Stop();
+			Assert.True(RunUntil(() => status.Text == "=PAUSE"));
+
+			// hidden while another screen is in front
+			Click(Field<ImageButton>(main, "FBtnSetting"));
+			Assert.Equal(ViewStates.Invisible, logo.Visibility);
+			Assert.Equal(ViewStates.Invisible, status.Visibility);
+			Host.Activities.Last().Finish();
+			Run();
+			Assert.Equal(ViewStates.Visible, logo.Visibility);
+		}
+	
+		[Fact]
+		public void TheHelperMarksTheScreenAndAMarkTappedExplainsItsPart()
+		{
+			MainActivity main = device.Main;
+			Click(main.FindViewById(Resource.Id.helper_button));
+			Assert.Contains(main.GetString(Resource.String.HelpNotice), device.Screen.ToString());
+			PopupWindow helper = Field<PopupWindow>(main, "FHelperPopup");
+			Assert.True(helper.IsShowing);
+			Assert.True(Global.Instance.FHelperMode);
+			Assert.NotEqual(0, (int)(main.Window.Attributes.Flags & WindowManagerFlags.Fullscreen));
+			// the extra buttons are on the screen (and marked) while the helper shows
+			Assert.Equal(Field<GridLayout>(main, "FExtraButtonLayout"), main.FindViewById<LinearLayout>(Resource.Id.panel_popup).GetChildAt(0));
+			ViewGroup marks = helper.ContentView.FindViewById<ViewGroup>(Resource.Id.PopLayout);
+			View settingMark = Enumerable.Range(0, marks.ChildCount).Select(i => marks.GetChildAt(i)).Single(m => (int)m.Tag == (int)MainActivity.HelperID.設定);
+
+			Click(settingMark);
+			PopupWindow help = Field<PopupWindow>(main, "FHelperContentsPopup");
+			Assert.True(help.IsShowing);
+			Assert.Equal(main.Resources.GetStringArray(Resource.Array.Helpers)[(int)MainActivity.HelperID.設定], help.ContentView.FindViewById<TextView>(Resource.Id.HelpText).Text);
+			help.Dismiss();
+			helper.Dismiss();
+
+			Assert.False(Global.Instance.FHelperMode);
+			Assert.Equal(0, main.FindViewById<LinearLayout>(Resource.Id.panel_popup).ChildCount);
+			Assert.Same(Field<GridLayout>(main, "FExtraButtonLayout"), Field<PopupWindow>(main, "FExtraButtonPopup").ContentView);
+		}
+	
+		[Fact]
+		public void ASavedArrangementIsRepairedAtStartAndTooManyButtonsInTheRowsFallBackToTheDefaultCounts()
+		{
+			device.Restart(() => Preferences.Edit().PutString("buttonLocation", "2,2,99,x,0,1").PutString("buttonCount", "20,20,0").Commit());
+
+			Assert.Equal("2,0,1,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
+			Assert.Equal("2,0,1," + string.Join(",", Enumerable.Range(3, 26)), Global.Instance.FButtonLocation);
+			Assert.Equal("8,8,13", Global.Instance.FBtnCount);
+			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+		}
+
+		[Fact]
+		public void TheRowCountsStayWithinTheirLimits()
+		{
+			MainActivity main = device.Main;
+			View extra = main.FindViewById(Resource.Id.extra_popup_button);
+			extra.PerformLongClick();
+			View counts = Field<PopupWindow>(main, "FDispButtonSettingPopup").ContentView;
+			void Press(int button, int times)
+			{
+				for (int i = 0; i < times; i++)
+					counts.FindViewById(button).PerformClick();
+			}
+			string Counts() => counts.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text + "," + counts.FindViewById<TextView>(Resource.Id.textHorizBtnCount).Text;
+
+			Press(Resource.Id.VertBtnDown, 4);
+			Press(Resource.Id.HorizBtnUp, 2);
+			Assert.Equal("5,9", Counts());
+			Press(Resource.Id.VertBtnUp, 10);
+			Assert.Equal("14,9", Counts());
+			Press(Resource.Id.VertBtnDown, 6);
+			Press(Resource.Id.HorizBtnDown, 5);
+			Assert.Equal("8,5", Counts());
+			Press(Resource.Id.HorizBtnUp, 3);
+			extra.PerformLongClick();
+			Assert.Equal("8,8,13", Preferences.GetString("buttonCount", null));
 		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.App;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
@@ -13,8 +12,10 @@ using Xunit;
 
 namespace LMZa.Tests
 {
-	// Playback (issue: play): tapping a song, the panel's buttons and seek bar, what happens at a song's end and
-	// at the list's end in each repeat mode, shuffle.
+	// Playback: tapping a song, the panel's buttons and seek bar, a song's end and the list's end in each repeat
+	// mode, shuffle; MDX (setting, scan, playing through the driver, the failed list); the equalizer popup; speed
+	// and pitch, digest play, sleep timer, alarm; headphones, media buttons, other apps' sounds, the app's VIEW
+	// broadcast, the notification and its buttons, the floating controller; the rules they rest on.
 	[Collection("Device")]
 	public class PlaybackTests
 	{

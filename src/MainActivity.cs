@@ -513,7 +513,7 @@ namespace LMZa
             if (wSelectedItemPosition == 0) return;
             Android.Media.Audiofx.Equalizer wEQ = Global.Instance.FEQ;
             short wNumberOfPresets = Global.Instance.FNumberOfPresets;
-            if (wSelectedItemPosition < wNumberOfPresets)  // プリセット
+            if (wSelectedItemPosition <= wNumberOfPresets)  // プリセット
             {
                 int wBand = (int)((sender as ImageButton).Tag);
                 wEQ.SetBandLevel((short)wBand, 0);

@@ -2402,6 +2402,11 @@ namespace LMZa
         FPlayTimer.Change(Timeout.Infinite, Timeout.Infinite);
         FPlayTimer.Dispose();
         FPlayTimer = null;
+        // 準備中に次の曲を頼まれていたら、それを再生する
+        if (FPlayData != null)
+        {
+          StartPlayTimer();
+        }
       }
       catch (System.Exception ex)
       {

@@ -1087,5 +1087,35 @@ namespace LMZa.Tests
 				Assert.False(File.Exists(saved));
 			});
 		}
+
+		[Fact]
+		public void ABandsResetButtonMakesAnyPresetCustom()
+		{
+			WithEqualizer((presets, bands) =>
+			{
+				// the last of the presets
+				int last = Global.Instance.FNumberOfPresets;
+				Choose(presets, last);
+				Field<ImageButton[]>("FSeekResets")[0].PerformClick();
+				Looper.MainLooper.RunUntilIdle();
+				Assert.Equal(last + 1, presets.SelectedItemPosition);
+				Assert.Equal(0, Service.EQ.GetBandLevel(0));
+				Assert.StartsWith("0,", Global.Instance.FCustomEQValues);
+			});
+		}
+
+		[Fact]
+		public void NextTappedWhileTheSongIsStillMadeReadyIsNotLost()
+		{
+			Stop();
+			var list = (List<MusicData>)Device.Call(Main, "GetDirMusicList", device.Music + "/Band", false);
+			list.Sort((x, y) => string.CompareOrdinal(x.Title, y.Title));
+			Device.Call(Main, "playCurrentListPosMusic", list, 0, true, 0, true);
+			// the player takes "a" and is making it ready when next is tapped
+			System.Threading.Thread.Sleep(200);
+			Click("FBtnNext");
+			RunUntil(() => Playing("b"), 1);
+			Stop();
+		}
 	}
 }

@@ -925,6 +925,7 @@ namespace LMZa {
 					(SupportFragmentManager.Fragments[i] as FragmentMusicList).ListView.InvalidateViews();
 				}
 			}
+			(FDrawerListView.Adapter as BaseAdapter).NotifyDataSetChanged();
 		}
 	}
 }

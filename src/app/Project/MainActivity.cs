@@ -328,7 +328,7 @@ namespace LMZa
 					}
 				}
 			}
-			(FDrawerListView?.Adapter as DrawerListViewAdapter)?.MainFontSize = Global.Instance.FListviewTextMainFontSize;
+			(FDrawerListView.Adapter as DrawerListViewAdapter).MainFontSize = Global.Instance.FListviewTextMainFontSize;
 		}
 
 		//リスト項目の階層情報を指定された数値に変更する。
@@ -381,6 +381,9 @@ namespace LMZa
 				return;
 			}
 
+			if (Global.Instance.FLMZaFavorites == null) {
+				Global.Instance.FLMZaFavorites = new Favorites();
+			}
 			SetContentView(Resource.Layout.main);
 			InitializeView();
 
@@ -394,9 +397,6 @@ namespace LMZa
 			Window.DecorView.SetOnSystemUiVisibilityChangeListener(this);
 			SetSystemUIVisibility();
 
-			if (Global.Instance.FLMZaFavorites == null) {
-				Global.Instance.FLMZaFavorites = new Favorites();
-			}
 			if (Global.Instance.FLMZaQueue == null) {
 				Global.Instance.FLMZaQueue = new SolleVelQueue();
 			}

@@ -494,6 +494,22 @@ namespace LMZa
                 FPanelTitleArea = FindViewById<LinearLayout>(Resource.Id.panel_titlearea);
                 FLeftDrawerLayout = FindViewById<LinearLayout>(Resource.Id.left_drawer);
                 FPlaylistLine = FindViewById<View>(Resource.Id.plspace_leftline);
+
+                //プレイリスト(左のドロワー)
+                FDrawerTitleText = FindViewById<TextView>(Resource.Id.left_drawer_title);
+                FDrawerTitleText.Text = GetString(Resource.String.PlayList_Title);
+                FDrawerListTitleText = FindViewById<TextView>(Resource.Id.left_drawer_listtitle);
+                FDrawerFromText = FindViewById<TextView>(Resource.Id.left_drawer_from);
+                FDrawerModeText = FindViewById<TextView>(Resource.Id.left_drawer_mode);
+                FPlayListButtonRoot = FindViewById<ImageButton>(Resource.Id.btnList);
+                FPlayListButtonRoot.SetImageDrawable(FBtnImagePlayListRoot);
+                FPlayListButtonRoot.Click += FPlayListButtonRoot_Click;
+                FDrawerListView = FindViewById<SortableListView>(Resource.Id.left_drawer_listview);
+                FDrawerListView.Sortable = true;
+                FDrawerListView.Adapter = new DrawerListViewAdapter(null, Global.Instance);
+                FDrawerListView.ItemClick += FDrawerListView_ItemClick;
+                FDrawerListView.setDragListener(new DragListener(Global.Instance, this, FDrawerListView, Global.Instance.FLMZaPlayer, (Action)UpdateLeftDrawer));
+
                 FPanelBK1.LongClick += FPanelBK1_LongClick;
 
                 FInfoArea = FindViewById<TextView>(Resource.Id.info);
@@ -1089,12 +1105,78 @@ namespace LMZa
             {
                 FLeftDrawerLayout.Visibility = ViewStates.Visible;
                 Global.Instance.FIsPlaylistDisplayed = true;
+                UpdateLeftDrawer();
                 //歌詞はプレイリスト表示中は出さない
                 if (FLyricsPopup != null && FLyricsPopup.IsShowing)
                 {
                     FLyricsPopup.Dismiss();
                 }
             }
+        }
+
+        //プレイリスト(左のドロワー)の表示：一覧ではプレイリスト、プレイリストの中ではその曲
+        private void UpdateLeftDrawer()
+        {
+            classPlaylist playlist = Global.Instance.FPlaylist;
+            if (playlist == null)
+            {
+                return;
+            }
+            DrawerListViewAdapter adapter = FDrawerListView.Adapter as DrawerListViewAdapter;
+            if (IsDrawerListViewRoot)
+            {
+                adapter.CurrentPlayList = playlist.PlayListForListView;
+                FDrawerListTitleText.Text = GetString(Resource.String.PlayList_Title_List);
+            }
+            else if (playlist.Selection == null)
+            {
+                //再生中のリスト
+                adapter.CurrentPlayList = playlist.CurrentPlayList;
+                FDrawerListTitleText.Text = GetString(Resource.String.txtPlaylist);
+            }
+            else
+            {
+                adapter.CurrentPlayList = playlist.Selection.MusicList;
+                FDrawerListTitleText.Text = playlist.Selection.Name;
+            }
+            adapter.SelectedItem = Global.Instance.FCurrentPlayData;
+            FDrawerFromText.Text = GetString(Resource.String.PlayList_From).Replace("%1", playlist.PlayFrom == null ? GetString(Resource.String.txtPlaylist) : playlist.PlayFrom.Name);
+            FDrawerModeText.Text = GetString(playlist.PlayedMode == PlayMode.Shuffle ? Resource.String.PlayList_Mode_Shuffle : Resource.String.PlayList_Mode_Continue);
+            adapter.NotifyDataSetChanged();
+        }
+
+        //プレイリストのタップ：一覧ではプレイリストを開き、プレイリストの中ではその曲から再生する
+        private void FDrawerListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            classPlaylist playlist = Global.Instance.FPlaylist;
+            DrawerListViewAdapter adapter = FDrawerListView.Adapter as DrawerListViewAdapter;
+            if (IsDrawerListViewRoot)
+            {
+                MusicData item = adapter[e.Position];
+                playlist.SetSelection(item.ID == Common.SpecialPlaylist.Current ? null : item);
+                IsDrawerListViewRoot = false;
+            }
+            else
+            {
+                if (playlist.Selection != null)
+                {
+                    Global.Instance.FQueName = playlist.Selection.Name;
+                }
+                playlist.PlayFrom = playlist.Selection;
+                playlist.PlayedMode = PlayMode.Sequence;
+                Global.Instance.FShufflePlay = false;
+                FPanelIcon2.Visibility = ViewStates.Invisible;
+                playCurrentListPosMusic(adapter.CurrentPlayList, e.Position, playlist.Selection == null);
+            }
+            UpdateLeftDrawer();
+        }
+
+        //プレイリスト一覧に戻る
+        private void FPlayListButtonRoot_Click(object sender, EventArgs e)
+        {
+            Global.Instance.FPlaylist.SetSelection(null);
+            IsDrawerListViewRoot = true;
+            UpdateLeftDrawer();
         }
 
         //リロードボタン：曲の情報を読み込み直す

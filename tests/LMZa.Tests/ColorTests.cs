@@ -281,5 +281,34 @@ namespace LMZa.Tests
 			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFF0000FF)), title.CurrentTextColor);
 			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
 		}
+	
+		[Fact]
+		public void AColourTypedOnThePadIsTakenAndADecimalOverTheRangeIsCut()
+		{
+			ColorEditorActivity editor = Editor();
+			TextView title = editor.FindViewById<TextView>(Resource.Id.TextPanel);
+			Click(title);
+			Click(editor.FindViewById(Resource.Id.editColor));
+			PopupWindow pad = Field<PopupWindow>(editor, "FInputPadPopup");
+			Assert.True(pad.IsShowing);
+			foreach (int key in new[] { Resource.Id.button0, Resource.Id.button0, Resource.Id.buttonF, Resource.Id.buttonF })
+				Click(pad.ContentView.FindViewById(key));
+			Click(pad.ContentView.FindViewById(Resource.Id.buttonOK));
+			// "00FF" is 00FF00
+			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFF00FF00)), title.CurrentTextColor);
+
+			// red in decimals: 399 is cut to 255
+			Click(editor.FindViewById(Resource.Id.editType));
+			Click(editor.FindViewById(Resource.Id.editR));
+			Assert.False(pad.ContentView.FindViewById(Resource.Id.buttonF).Enabled);
+			int shown = device.Screen.ToString().Length;
+			foreach (int key in new[] { Resource.Id.button3, Resource.Id.button9, Resource.Id.button9 })
+				Click(pad.ContentView.FindViewById(key));
+			Assert.Equal("255", editor.FindViewById<TextView>(Resource.Id.editR).Text);
+			Assert.Contains(editor.GetString(Resource.String.msgRGB), device.Screen.ToString().Substring(shown));
+			Click(pad.ContentView.FindViewById(Resource.Id.buttonOK));
+			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFFFFFF00)), title.CurrentTextColor);
+			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
+		}
 	}
 }

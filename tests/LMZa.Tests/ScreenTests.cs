@@ -465,7 +465,7 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void TheRowCountsStayWithinTheirLimits()
+		public void TheRowCountsStayWithinTheirLimitsAndTheirPopupMovesWithItsBar()
 		{
 			MainActivity main = device.Main;
 			View extra = main.FindViewById(Resource.Id.extra_popup_button);
@@ -487,6 +487,13 @@ namespace LMZa.Tests
 			Press(Resource.Id.HorizBtnDown, 5);
 			Assert.Equal("8,5", Counts());
 			Press(Resource.Id.HorizBtnUp, 3);
+			// the popup moves with its top bar
+			PopupWindow popup = Field<PopupWindow>(main, "FDispButtonSettingPopup");
+			int x = popup.X, y = popup.Y;
+			View bar = counts.FindViewById(Resource.Id.BtnSettingTopBar);
+			bar.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x + 10, y + 10, 0));
+			bar.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, x + 60, y + 40, 0));
+			Assert.Equal((x + 50, y + 30), (popup.X, popup.Y));
 			extra.PerformLongClick();
 			Assert.Equal("8,8,13", Preferences.GetString("buttonCount", null));
 		}

@@ -270,5 +270,18 @@ namespace LMZa.Tests
 			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Commit());
 			Assert.Equal("0,1,2,3,4,5,6,7", Vertical());
 		}
+	
+		[Fact]
+		public void AChoiceFromAListTurnsTheMainScreen()
+		{
+			// what the list's dialog does with the choice "portrait"
+			((ListPreference)Open().FindPreference("key_orientation")).Value = "0";
+			Leave();
+			Assert.Equal(Android.Content.PM.ScreenOrientation.Portrait, device.Main.RequestedOrientation);
+
+			((ListPreference)Open().FindPreference("key_orientation")).Value = "-1";
+			Leave();
+			Assert.Equal(Android.Content.PM.ScreenOrientation.Unspecified, device.Main.RequestedOrientation);
+		}
 	}
 }

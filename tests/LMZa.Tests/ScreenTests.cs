@@ -5,7 +5,6 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Looper = Android.OS.Looper;
 using Xunit;
 using static LMZa.MainActivity.ButtonType;
 using static LMZa.Tests.Ui;
@@ -81,11 +80,6 @@ namespace LMZa.Tests
 			Assert.True(RunUntil(() => service.Ready && Field<MusicData>(service, "FPlayData") == null && Global.Instance.FCurrentPlayData?.Title == title));
 		}
 
-		static void Stop()
-		{
-			StopPlaying();
-		}
-
 		[Fact]
 		public void LockButtonLocksTheOtherButtons()
 		{
@@ -135,7 +129,7 @@ namespace LMZa.Tests
 
 			Assert.Equal(Global.PageType.ARTIST_CATEGORY, Global.Instance.FragPageList[pager.CurrentItem]);
 			pager.CurrentItem = tab;
-			Stop();
+			StopPlaying();
 		}
 
 		[Fact]
@@ -179,7 +173,7 @@ namespace LMZa.Tests
 			Assert.False(Global.Instance.FArtworkDisplay);
 			if (on)
 				Tap(BtnArtWork);
-			Stop();
+			StopPlaying();
 			System.IO.File.Delete(song);
 			Tap(BtnReload);
 		}
@@ -209,7 +203,7 @@ namespace LMZa.Tests
 			Assert.True(info.IsShowing);
 			Assert.Equal("e", info.ContentView.FindViewById<TextView>(Resource.Id.aguainfo_title).Text);
 			info.Dismiss();
-			Stop();
+			StopPlaying();
 		}
 
 		[Fact]
@@ -289,7 +283,7 @@ namespace LMZa.Tests
 		{
 			Play("a");
 			Assert.Contains("a - Band", Shown(() => Tap(BtnShare)));
-			Stop();
+			StopPlaying();
 		}
 
 		[Fact]
@@ -414,7 +408,7 @@ namespace LMZa.Tests
 
 			Play("a");
 			Assert.True(RunUntil(() => status.Text == ">PLAY"));
-			Stop();
+			StopPlaying();
 			Assert.True(RunUntil(() => status.Text == "=PAUSE"));
 
 			// hidden while another screen is in front

@@ -429,7 +429,7 @@ namespace LMZa {
 			Tag.Update = true;
 			Playlist.AddPlaylist(Tag);
 			Playlist.Save();
-			(FDrawerListView?.Adapter as BaseAdapter)?.NotifyDataSetChanged();
+			(FDrawerListView.Adapter as BaseAdapter).NotifyDataSetChanged();
 		}
 
 		public List<MusicData> makeShuffleList(List<MusicData> ASrcList, bool AUseParam = false) {

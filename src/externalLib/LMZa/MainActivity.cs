@@ -1118,10 +1118,6 @@ namespace LMZa
         private void UpdateLeftDrawer()
         {
             classPlaylist playlist = Global.Instance.FPlaylist;
-            if (playlist == null)
-            {
-                return;
-            }
             DrawerListViewAdapter adapter = FDrawerListView.Adapter as DrawerListViewAdapter;
             if (IsDrawerListViewRoot)
             {

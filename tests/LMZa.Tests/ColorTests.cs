@@ -65,7 +65,7 @@ namespace LMZa.Tests
 			// the crimson pattern's bars set in the analyser's popup
 			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
 			PopupWindow popup = Field<PopupWindow>(main, "FSpeanaSettingPopup");
-			ScreenTests.Slide(popup.ContentView.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), 30);
+			Slide(popup.ContentView.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), 30);
 			popup.Dismiss();
 			Assert.Equal(38, panels.GetSetting(1).SpeanaBarNumber);
 
@@ -75,7 +75,7 @@ namespace LMZa.Tests
 			Assert.Equal(38, Field<int>(main, "FSpeanaBarNumber"));
 
 			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
-			ScreenTests.Slide(popup.ContentView.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), crimson - 8);
+			Slide(popup.ContentView.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), crimson - 8);
 			popup.Dismiss();
 			Tap(Patterns(), 0);
 		}

@@ -344,15 +344,6 @@ namespace LMZa.Tests
 			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeDisable).PerformClick();
 		}
 	
-		// Drags the seek bar (laid out 10 px a step) to the value and lets it go.
-		internal static void Slide(SeekBar seek, int value)
-		{
-			seek.Layout(0, 0, seek.Max * 10, 40);
-			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, value * 10, 20, 0));
-			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, value * 10, 20, 0));
-			Run();
-		}
-
 		[Fact]
 		public void TheAnalyserButtonStopsAndStartsTheVisualiser()
 		{

@@ -109,6 +109,15 @@ namespace LMZa.Tests
 			Run();
 		}
 
+		// Drags the seek bar (laid out 10 px a step) to the value and lets it go.
+		public static void Slide(SeekBar seek, int value)
+		{
+			seek.Layout(0, 0, seek.Max * 10, 40);
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, value * 10, 20, 0));
+			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, value * 10, 20, 0));
+			Run();
+		}
+
 		// The dialog on top of the screen, and the list it shows (its items or the list view in it).
 		public static Dialog TopDialog => Host.Dialogs.Last();
 

@@ -411,9 +411,7 @@ namespace LMZa.Tests
 				{
 					SeekBar seek = setting.Dialog.FindViewById<SeekBar>(id);
 					seek.Max = 10;
-					seek.Layout(0, 0, 100, 20);
-					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 30, 10, Android.Views.MetaKeyStates.None));
-					seek.DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 30, 10, Android.Views.MetaKeyStates.None));
+					Touch(seek, 30);
 				}
 				Assert.Equal("Loop:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textLoop).Text);
 				Assert.Equal("MasterVolume:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textVolume).Text);
@@ -487,9 +485,7 @@ namespace LMZa.Tests
 				int jazz = Enumerable.Range(0, presets.Adapter.Count).Single(i => Global.Instance.FEQDataList[i].Name == "Jazz");
 				Choose(presets, jazz);
 				Looper.MainLooper.RunUntilIdle();
-				bands[0].Layout(0, 0, 100, 10);
-				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Down, 100, 5, Android.Views.MetaKeyStates.None));
-				bands[0].DispatchTouchEvent(Android.Views.MotionEvent.Obtain(0, 0, Android.Views.MotionEventActions.Up, 100, 5, Android.Views.MetaKeyStates.None));
+				Touch(bands[0], 100);
 				Looper.MainLooper.RunUntilIdle();
 				Assert.Equal(Global.Instance.FNumberOfPresets + 1, presets.SelectedItemPosition);
 				Assert.Equal("1500,200,-200,200,500", Global.Instance.FCustomEQValues);
@@ -567,6 +563,7 @@ namespace LMZa.Tests
 			}
 		}
 
+		// A tap on the seek bar (laid out 100 px wide) at x.
 		static void Touch(SeekBar seek, int x)
 		{
 			seek.Layout(0, 0, 100, 20);

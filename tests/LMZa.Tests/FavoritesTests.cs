@@ -34,12 +34,7 @@ namespace LMZa.Tests
 		// The song's information from the song menu of the artist tab: its play count and score.
 		(int, int) Counts(string artist, string song)
 		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, artist);
-			Ui.LongPress(artists, song);
-			Ui.Pick(Ui.TopDialog, 7);
-			Ui.Tap(artists, artist);
-			PopupWindow info = Host.Popups.Last();
+			PopupWindow info = Ui.Info(device.Main, artist, song);
 			var counts = (int.Parse(info.ContentView.FindViewById<TextView>(Resource.Id.aguainfo_playtimes).Text), int.Parse(info.ContentView.FindViewById<TextView>(Resource.Id.aguainfo_score).Text));
 			info.Dismiss();
 			return counts;

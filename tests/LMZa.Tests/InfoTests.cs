@@ -20,16 +20,7 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		// Opens the information of a song from the artist tab's song menu.
-		View Info(string artist, string song)
-		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, artist);
-			Ui.LongPress(artists, song);
-			Ui.Pick(Ui.TopDialog, 7);
-			Ui.Tap(artists, artist);
-			return Host.Popups.Last().ContentView;
-		}
+		View Info(string artist, string song) => Ui.Info(device.Main, artist, song).ContentView;
 
 		static string Text(View info, int id) => info.FindViewById<TextView>(id).Text;
 

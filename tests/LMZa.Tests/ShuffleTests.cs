@@ -82,12 +82,7 @@ namespace LMZa.Tests
 		// Rates a song of the Other artist with the stars of its information popup.
 		void Rate(string song, int star)
 		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, "Other");
-			Ui.LongPress(artists, song);
-			Ui.Pick(Ui.TopDialog, 7);
-			Ui.Tap(artists, "Other");
-			Ui.Click(Host.Popups.Last().ContentView.FindViewById(new[] { 0, Resource.Id.aguainfo_star1, Resource.Id.aguainfo_star2, Resource.Id.aguainfo_star3, Resource.Id.aguainfo_star4, Resource.Id.aguainfo_star5 }[star]));
+			Ui.Click(Ui.Info(device.Main, "Other", song).ContentView.FindViewById(new[] { 0, Resource.Id.aguainfo_star1, Resource.Id.aguainfo_star2, Resource.Id.aguainfo_star3, Resource.Id.aguainfo_star4, Resource.Id.aguainfo_star5 }[star]));
 			Host.Popups.Last().Dismiss();
 		}
 

@@ -118,6 +118,17 @@ namespace LMZa.Tests
 			Run();
 		}
 
+		// Opens a song's information popup from the artist tab's song menu (its property item).
+		public static PopupWindow Info(MainActivity main, string artist, string song)
+		{
+			ListView artists = Tab(main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Tap(artists, artist);
+			LongPress(artists, song);
+			Pick(TopDialog, 7);
+			Tap(artists, artist);
+			return Host.Popups.Last();
+		}
+
 		// The dialog on top of the screen, and the list it shows (its items or the list view in it).
 		public static Dialog TopDialog => Host.Dialogs.Last();
 

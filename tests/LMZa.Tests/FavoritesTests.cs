@@ -19,17 +19,7 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		TextView Panel => device.Main.FindViewById<TextView>(Resource.Id.panel_title);
-
-		// Taps a song of the artist tab and waits until the main screen shows it playing.
-		void PlaySong(string artist, string song)
-		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, artist);
-			Ui.Tap(artists, song);
-			Ui.Tap(artists, artist);
-			Assert.True(Ui.RunUntil(() => Global.Instance.FLMZaPlayer.IsPlaying && Panel.Text.Trim() == song), "not playing " + song);
-		}
+		void PlaySong(string artist, string song) => Ui.PlaySong(device.Main, artist, song);
 
 		// The song's information from the song menu of the artist tab: its play count and score.
 		(int, int) Counts(string artist, string song)

@@ -26,11 +26,7 @@ namespace LMZa.Tests
 		// Turns the lyrics on and plays d (the popup comes with the display timer once the lyrics are read).
 		ListView PlayWithLyrics()
 		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, "Other");
-			Ui.Tap(artists, "d");
-			Ui.Tap(artists, "Other");
-			Assert.True(Ui.RunUntil(() => device.Main.FindViewById<TextView>(Resource.Id.panel_title).Text.Trim() == "d"));
+			Ui.PlaySong(device.Main, "Other", "d");
 			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnLyrics"));
 			Assert.True(Ui.RunUntil(() => Host.Popups.Any(p => p.ContentView.FindViewById(Resource.Id.popup_lyrics_main) != null)));
 			return Host.Popups.Last().ContentView.FindViewById<ListView>(Resource.Id.popup_lyrics_main);

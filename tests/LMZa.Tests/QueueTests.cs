@@ -21,20 +21,9 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		// Plays a category of the artist tab from its menu and waits until its first song plays.
-		void PlayArtist(string artist, string first)
-		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.LongPress(artists, artist);
-			Ui.Pick(Ui.TopDialog, 2);
-			Showing(first);
-		}
+		void PlayArtist(string artist, string first) => Ui.PlayArtist(device.Main, artist, first);
 
-		// Waits until the main screen shows the song playing.
-		void Showing(string title)
-		{
-			Assert.True(Ui.RunUntil(() => device.Main.FindViewById<TextView>(Resource.Id.panel_title).Text.Trim() == title), "not showing " + title);
-		}
+		void Showing(string title) => Ui.Showing(device.Main, title);
 
 		// Opens the queue drop-down from the play list tab's queue name and returns its list.
 		SortableListView OpenQueues()
@@ -178,11 +167,7 @@ namespace LMZa.Tests
 			SortableListView queues = OpenQueues();
 			Assert.StartsWith("1.Band | 3曲 | 00:07", Row(queues, 0));
 			Close();
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.Tap(artists, "Other");
-			Ui.Tap(artists, "e");
-			Ui.Tap(artists, "Other");
-			Showing("e");
+			Ui.PlaySong(device.Main, "Other", "e");
 			queues = OpenQueues();
 			Assert.StartsWith("2.Band | 3曲", Row(queues, 1));
 			Ui.Tap(queues, 1);

@@ -40,15 +40,7 @@ namespace LMZa.Tests
 			Ui.Click(search.FindViewById(Resource.Id.searchbtn));
 		}
 
-		// Plays the artist's songs from the artist tab's menu and waits until the first one plays.
-		void PlayArtist(string artist, string first)
-		{
-			ListView artists = Ui.Tab(device.Main, Global.PageType.ARTIST_CATEGORY).ListView;
-			Ui.LongPress(artists, artist);
-			Ui.Pick(Ui.TopDialog, 2);
-			TextView panel = device.Main.FindViewById<TextView>(Resource.Id.panel_title);
-			Assert.True(Ui.RunUntil(() => Global.Instance.FLMZaPlayer.IsPlaying && panel.Text.Trim() == first));
-		}
+		void PlayArtist(string artist, string first) => Ui.PlayArtist(device.Main, artist, first);
 
 		static string Queue => string.Join(",", Global.Instance.FCurrentPlayList.Select(m => m.Title));
 
@@ -187,7 +179,7 @@ namespace LMZa.Tests
 
 			Ui.Tap(artists, "e");
 			Ui.Tap(artists, "Other");
-			Assert.True(Ui.RunUntil(() => device.Main.FindViewById<TextView>(Resource.Id.panel_title).Text.Trim() == "e"));
+			Ui.Showing(device.Main, "e");
 			Ui.Field<ImageButton>(device.Main, "FBtnSearch").PerformLongClick();
 			Ui.Run();
 			search = Ui.TopDialog;

@@ -5,6 +5,7 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using Looper = Android.OS.Looper;
+using Xunit;
 
 namespace LMZa.Tests
 {
@@ -116,6 +117,32 @@ namespace LMZa.Tests
 			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, value * 10, 20, 0));
 			seek.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, value * 10, 20, 0));
 			Run();
+		}
+
+		// Waits until the player plays and the main screen's panel shows the song.
+		public static void Showing(MainActivity main, string title)
+		{
+			TextView panel = main.FindViewById<TextView>(Resource.Id.panel_title);
+			Assert.True(RunUntil(() => Global.Instance.FLMZaPlayer.IsPlaying && panel.Text.Trim() == title), "not showing " + title);
+		}
+
+		// Taps a song of the artist tab (opening its artist, closing it after) and waits until it plays.
+		public static void PlaySong(MainActivity main, string artist, string song)
+		{
+			ListView artists = Tab(main, Global.PageType.ARTIST_CATEGORY).ListView;
+			Tap(artists, artist);
+			Tap(artists, song);
+			Tap(artists, artist);
+			Showing(main, song);
+		}
+
+		// Plays the artist's songs from the artist tab's menu and waits until the first one plays.
+		public static void PlayArtist(MainActivity main, string artist, string first)
+		{
+			ListView artists = Tab(main, Global.PageType.ARTIST_CATEGORY).ListView;
+			LongPress(artists, artist);
+			Pick(TopDialog, 2);
+			Showing(main, first);
 		}
 
 		// Opens a song's information popup from the artist tab's song menu (its property item).

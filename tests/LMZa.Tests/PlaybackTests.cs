@@ -50,8 +50,7 @@ namespace LMZa.Tests
 		{
 			ViewPager pager = Main.FindViewById<ViewPager>(Resource.Id.viewPager);
 			int shown = pager.CurrentItem;
-			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(type);
-			FragmentMusicList tab = Main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == type);
+			FragmentMusicList tab = Ui.Tab(Main, type);
 			var closed = tab.CurrentMusicList.Where(m => m.DataType == MusicDataType.Category && !m.Flag).ToList();
 			try
 			{

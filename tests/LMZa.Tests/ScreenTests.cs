@@ -115,8 +115,7 @@ namespace LMZa.Tests
 			MainActivity main = device.Main;
 			var pager = main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
 			int tab = pager.CurrentItem;
-			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.ARTIST_CATEGORY);
-			ListView rows = main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == Global.PageType.ARTIST_CATEGORY).ListView;
+			ListView rows = Tab(main, Global.PageType.ARTIST_CATEGORY).ListView;
 			List<MusicData> artists = Global.Instance.FArtistList;
 			int band = artists.FindIndex(m => m.Title == "Band");
 			rows.PerformItemClick(null, band, 0);
@@ -313,8 +312,7 @@ namespace LMZa.Tests
 			MainActivity main = device.Main;
 			var pager = main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager);
 			int tab = pager.CurrentItem;
-			pager.CurrentItem = Global.Instance.FragPageList.IndexOf(Global.PageType.ARTIST_CATEGORY);
-			FragmentMusicList artists = main.SupportFragmentManager.Fragments.OfType<FragmentMusicList>().Single(f => f.Type == Global.PageType.ARTIST_CATEGORY);
+			FragmentMusicList artists = Tab(main, Global.PageType.ARTIST_CATEGORY);
 			artists.ListView.PerformItemClick(null, Global.Instance.FArtistList.FindIndex(m => m.Title == "Band"), 0);
 			Assert.Contains(artists.CurrentMusicList, m => m.Title == "a");
 			Tap(BtnRestore);

@@ -296,8 +296,7 @@ namespace Android.Provider
 				rows = Sort(rows, sortOrder, columns);
 			string[] shown = projection ?? columns;
 			foreach (string c in shown)
-				if (!columns.Contains(c))
-					throw new Android.Database.Sqlite.SQLiteException("no such column: " + c);
+				RequireColumn(c, columns);
 			var table = new List<object[]>();
 			foreach (Dictionary<string, object> r in rows)
 				table.Add(shown.Select(c => r.TryGetValue(c, out object v) ? v : null).ToArray());
@@ -339,6 +338,13 @@ namespace Android.Provider
 				+ "/document/" + Uri.EscapeDataString(id));
 		}
 
+		// SQLite's answer to a column the table does not have.
+		static void RequireColumn(string column, string[] columns)
+		{
+			if (!columns.Contains(column))
+				throw new Android.Database.Sqlite.SQLiteException("no such column: " + column);
+		}
+
 		static Func<Dictionary<string, object>, bool> Selection(string selection, string[] args, string[] columns)
 		{
 			int next = 0;
@@ -363,8 +369,7 @@ namespace Android.Provider
 						throw new Android.Database.Sqlite.SQLiteException("near \"" + t + "\": syntax error");
 					string column = t.Substring(0, op).Trim();
 					string value = t.Substring(op + width).Trim();
-					if (!columns.Contains(column))
-						throw new Android.Database.Sqlite.SQLiteException("no such column: " + column);
+					RequireColumn(column, columns);
 					if (value == "?")
 						value = args[next++];
 					else if (value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'')
@@ -401,8 +406,7 @@ namespace Android.Provider
 			{
 				string[] words = part.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				string column = words[0];
-				if (!columns.Contains(column))
-					throw new Android.Database.Sqlite.SQLiteException("no such column: " + column);
+				RequireColumn(column, columns);
 				bool desc = words.Length > 1 && words[1].Equals("DESC", StringComparison.OrdinalIgnoreCase);
 				Func<Dictionary<string, object>, object> key = r => r.TryGetValue(column, out object v) ? v : null;
 				var cmp = Comparer<object>.Create(CompareValues);

@@ -41,29 +41,31 @@ namespace Android.Net
 			}
 		}
 
-		public string Authority
+		// Hierarchical split where the authority ends: the authority (null without "//") and the path after it,
+		// still escaped.
+		(string Authority, string Path) Parts
 		{
 			get
 			{
 				string h = Hierarchical;
 				if (!h.StartsWith("//"))
-					return null;
+					return (null, h);
 				int slash = h.IndexOf('/', 2);
-				return slash < 0 ? h.Substring(2) : h.Substring(2, slash - 2);
+				return slash < 0 ? (h.Substring(2), "") : (h.Substring(2, slash - 2), h.Substring(slash));
 			}
+		}
+
+		public string Authority
+		{
+			get { return Parts.Authority; }
 		}
 
 		public string Path
 		{
 			get
 			{
-				string h = Hierarchical;
-				if (h.StartsWith("//"))
-				{
-					int slash = h.IndexOf('/', 2);
-					return slash < 0 ? "" : global::System.Uri.UnescapeDataString(h.Substring(slash));
-				}
-				return h.StartsWith("/") ? global::System.Uri.UnescapeDataString(h) : null;
+				(string authority, string path) = Parts;
+				return authority != null || path.StartsWith("/") ? global::System.Uri.UnescapeDataString(path) : null;
 			}
 		}
 
@@ -72,13 +74,7 @@ namespace Android.Net
 			get
 			{
 				var segments = new List<string>();
-				string h = Hierarchical;
-				if (h.StartsWith("//"))
-				{
-					int slash = h.IndexOf('/', 2);
-					h = slash < 0 ? "" : h.Substring(slash);
-				}
-				foreach (string s in h.Split('/'))
+				foreach (string s in Parts.Path.Split('/'))
 					if (s.Length > 0)
 						segments.Add(global::System.Uri.UnescapeDataString(s));
 				return segments;

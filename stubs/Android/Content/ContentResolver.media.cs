@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Content.ContentResolver, the part that reaches content providers:
-// queries of the media store (answered from the files under external storage, see MediaStoreIndex), streams of
-// documents and files, observers of content URIs (told of changes through NotifyChange, e.g. volume changes
+// queries of the media store (answered from the files under external storage, see MediaStoreIndex), output
+// streams of documents and files, observers of content URIs (told of changes through NotifyChange, e.g. volume changes
 // under Settings.System.ContentUri).
 using System.Collections.Generic;
 using System.IO;
@@ -20,11 +20,6 @@ namespace Android.Content
 			Android.OS.CancellationSignal cancellationSignal)
 		{
 			return Query(uri, projection, selection, selectionArgs, sortOrder);
-		}
-
-		public Stream OpenInputStream(Android.Net.Uri uri)
-		{
-			return File.OpenRead(DocumentFileOf(uri));
 		}
 
 		public Stream OpenOutputStream(Android.Net.Uri uri)

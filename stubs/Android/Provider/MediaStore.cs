@@ -25,12 +25,9 @@ namespace Android.Provider
 		{
 			public const string Id = "_id";
 			public const string Data = "_data";
-			public const string DisplayName = "_display_name";
 			public const string Size = "_size";
-			public const string MimeType = "mime_type";
 			public const string Title = "title";
 			public const string DateAdded = "date_added";
-			public const string DateModified = "date_modified";
 			public const string Duration = "duration";
 		}
 
@@ -60,13 +57,11 @@ namespace Android.Provider
 				public const string Title = MediaColumns.Title;
 				public const string Artist = "artist";
 				public const string Album = "album";
-				public const string AlbumArtist = "album_artist";
 				public const string Genre = "genre";
 				public const string Composer = "composer";
 				public const string Duration = MediaColumns.Duration;
 				public const string Track = "track";
 				public const string Year = "year";
-				public const string IsMusic = "is_music";
 			}
 
 			public sealed partial class Media : Java.Lang.Object

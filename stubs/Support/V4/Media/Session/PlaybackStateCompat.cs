@@ -12,11 +12,6 @@ namespace Android.Support.V4.Media.Session
 		public const long ActionSeekTo = 256;
 		public const long ActionPlayPause = 512;
 
-		public const int StateNone = 0;
-		public const int StateStopped = 1;
-		public const int StatePaused = 2;
-		public const int StatePlaying = 3;
-
 		public int State { get; private set; }
 
 		public long Position { get; private set; }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.App;
-using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Xunit;
@@ -23,9 +22,7 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
-
-		static string SettingFile => Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/ColorSetting.csv";
+		static string SettingFile => Device.AppFile("ColorSetting.csv");
 
 		// The pattern dialog the panel's long press opens; its list of patterns.
 		ListView Patterns()
@@ -44,7 +41,7 @@ namespace LMZa.Tests
 
 			LMZaColor.ClassColorPatternSet crimson = LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[1]);
 			Assert.Null(Global.Instance.FColorSettingDialog.Dialog);
-			Assert.Equal(LMZaColor.LMZaColorSetting[1], Preferences.GetString("key_ColorPattern", null));
+			Assert.Equal(LMZaColor.LMZaColorSetting[1], Device.Preferences.GetString("key_ColorPattern", null));
 			Assert.Equal(1, Global.Instance.FLMZaColor.PatternID);
 			Assert.Equal(crimson.ColorPanelTitle, device.Main.FindViewById<TextView>(Resource.Id.panel_title).CurrentTextColor);
 			Assert.Equal(crimson.ColorInfoArea, ((Android.Graphics.Drawables.ColorDrawable)device.Main.FindViewById(Resource.Id.info).Background).Color);
@@ -107,7 +104,7 @@ namespace LMZa.Tests
 
 			Click(editor.FindViewById(Resource.Id.btn_colorEditorOK));
 			Assert.DoesNotContain(editor, Host.Activities);
-			Assert.Equal(picked, LMZaColor.GetClassColorPatternSet(Preferences.GetString("key_ColorPattern", null)).ColorPanelTitle);
+			Assert.Equal(picked, LMZaColor.GetClassColorPatternSet(Device.Preferences.GetString("key_ColorPattern", null)).ColorPanelTitle);
 			Assert.Equal(picked, device.Main.FindViewById<TextView>(Resource.Id.panel_title).CurrentTextColor);
 
 			Tap(Patterns(), 0);
@@ -260,7 +257,7 @@ namespace LMZa.Tests
 			Assert.Null(Global.Instance.FColorPartsDialog.Dialog);
 			Assert.Equal(LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[1]).ColorPanelTitle, title.CurrentTextColor);
 			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
-			Assert.Equal(LMZaColor.LMZaColorSetting[0], Preferences.GetString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]));
+			Assert.Equal(LMZaColor.LMZaColorSetting[0], Device.Preferences.GetString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]));
 		}
 
 		[Fact]

@@ -48,6 +48,15 @@ namespace LMZa.Tests
 			Start();
 		}
 
+		// A file in the app's files folder (data/data/<package>/files, where SpecialFolder.Personal points).
+		public static string AppFile(string name)
+		{
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), name);
+		}
+
+		// The app's default shared preferences.
+		public static Android.Content.ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
+
 		// A member of the app that is not public, called as its callers in the app call it.
 		public static object Call(object target, string name, params object[] args)
 		{

@@ -82,7 +82,7 @@ namespace LMZa.Tests
 			classPlaylist playlists = Global.Instance.FPlaylist;
 			playlists.deletePlaylist(playlists.PlayListForListView.Find(m => m.ID == tag.ID));
 			playlists.SavePlaylistManageFile();
-			File.Delete(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
+			File.Delete(Device.AppFile(classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
 		}
 
 		[Fact]

@@ -9,7 +9,7 @@ namespace LMZa.Tests
 	[Collection("Device")]
 	public class PanelSettingManageTests
 	{
-		static string File => Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/PanelSetting";
+		static string File => Device.AppFile("PanelSetting");
 
 		static PanelSettingManage Fresh()
 		{

@@ -281,10 +281,6 @@ namespace LMZa.Tests
 			return path;
 		}
 
-		static string AppFile(string name)
-		{
-			return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/" + name;
-		}
 
 		static ListView List(Android.Support.V4.App.DialogFragment dialog, int id)
 		{
@@ -321,7 +317,7 @@ namespace LMZa.Tests
 			Stop();
 			foreach (string f in new[] { "MDXEnable", "MDXData", "MDXRootPath", "MDXError", "MDXErrorData" })
 			{
-				File.Delete(AppFile(f));
+				File.Delete(Device.AppFile(f));
 			}
 			Directory.Delete(Path.Combine(Host.ExternalStorage, "MDX"), true);
 			Main.ReloadMusicData();
@@ -335,7 +331,7 @@ namespace LMZa.Tests
 			try
 			{
 				MDXSetting setting = ScanMdx();
-				Assert.Equal(2, File.ReadAllLines(AppFile("MDXData")).Length);
+				Assert.Equal(2, File.ReadAllLines(Device.AppFile("MDXData")).Length);
 				Assert.True(setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Checked);
 				setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXGenreEnable).Checked = true;
 				setting.Dismiss();
@@ -369,12 +365,12 @@ namespace LMZa.Tests
 				ScanMdx().Dismiss();
 				Looper.MainLooper.RunUntilIdle();
 				// the service notes the MDX song it starts; a run that hung in the driver leaves the note behind
-				string line = File.ReadAllLines(AppFile("MDXData")).Single(l => l.Contains(one));
-				File.WriteAllText(AppFile("MDXError"), line);
+				string line = File.ReadAllLines(Device.AppFile("MDXData")).Single(l => l.Contains(one));
+				File.WriteAllText(Device.AppFile("MDXError"), line);
 				Main.ReloadMusicData();
 				Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
 				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "二曲目");
-				Assert.False(File.Exists(AppFile("MDXError")));
+				Assert.False(File.Exists(Device.AppFile("MDXError")));
 
 				Click("FBtnMDX");
 				Looper.MainLooper.RunUntilIdle();
@@ -391,7 +387,7 @@ namespace LMZa.Tests
 				setting.Dismiss();
 				Looper.MainLooper.RunUntilIdle();
 				Assert.Contains(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
-				Assert.Empty(File.ReadAllLines(AppFile("MDXErrorData")));
+				Assert.Empty(File.ReadAllLines(Device.AppFile("MDXErrorData")));
 			}
 			finally
 			{
@@ -414,7 +410,7 @@ namespace LMZa.Tests
 				}
 				Assert.Equal("Loop:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textLoop).Text);
 				Assert.Equal("MasterVolume:3", setting.Dialog.FindViewById<TextView>(Resource.Id.textVolume).Text);
-				Assert.Equal(new[] { "true", "3", "3" }, File.ReadAllLines(AppFile("MDXEnable")).Take(3));
+				Assert.Equal(new[] { "true", "3", "3" }, File.ReadAllLines(Device.AppFile("MDXEnable")).Take(3));
 				Assert.Equal(3, Service.MDXLoop);
 				setting.Dismiss();
 				Looper.MainLooper.RunUntilIdle();
@@ -533,12 +529,10 @@ namespace LMZa.Tests
 			}
 		}
 
-		static Android.Content.ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
-
 		// A setting changed in the settings screen: saved there, read by the app when the screen returns to it.
 		void Setting(Action<Android.Content.ISharedPreferencesEditor> change)
 		{
-			Android.Content.ISharedPreferencesEditor editor = Preferences.Edit();
+			Android.Content.ISharedPreferencesEditor editor = Device.Preferences.Edit();
 			change(editor);
 			editor.Commit();
 			Device.Call(Main, "OnActivityResult", 9992, Result.Ok, new Android.Content.Intent());
@@ -1023,8 +1017,8 @@ namespace LMZa.Tests
 			Assert.EndsWith("[Toast] " + S(Resource.String.mdx_set_root) + "\n", device.Screen.ToString().Replace("\r", ""));
 			setting.Dismiss();
 			Looper.MainLooper.RunUntilIdle();
-			Assert.Equal("false", File.ReadAllLines(AppFile("MDXEnable"))[0]);
-			File.Delete(AppFile("MDXEnable"));
+			Assert.Equal("false", File.ReadAllLines(Device.AppFile("MDXEnable"))[0]);
+			File.Delete(Device.AppFile("MDXEnable"));
 		}
 
 		[Fact]
@@ -1043,7 +1037,7 @@ namespace LMZa.Tests
 				setting.Dismiss();
 				Looper.MainLooper.RunUntilIdle();
 				Assert.DoesNotContain(Global.Instance.FAllMusicList, m => m.Title == "一曲目");
-				Assert.Equal("false", File.ReadAllLines(AppFile("MDXEnable"))[0]);
+				Assert.Equal("false", File.ReadAllLines(Device.AppFile("MDXEnable"))[0]);
 			}
 			finally
 			{
@@ -1061,7 +1055,7 @@ namespace LMZa.Tests
 		[Fact]
 		public void AnEqualizerSettingOfTheUsersOwnIsAddedKeptAndDeleted()
 		{
-			string saved = AppFile("UserEQData");
+			string saved = Device.AppFile("UserEQData");
 			WithEqualizer((presets, bands) =>
 			{
 				int custom = Global.Instance.FNumberOfPresets + 1;

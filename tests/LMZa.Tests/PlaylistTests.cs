@@ -19,8 +19,6 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static string Files => System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-
 		static PlaylistTag Tag(string name)
 		{
 			return Global.Instance.FPlaylist.TagList.LastOrDefault(t => t.Name == name);
@@ -37,7 +35,7 @@ namespace LMZa.Tests
 			classPlaylist playlists = Global.Instance.FPlaylist;
 			playlists.deletePlaylist(playlists.PlayListForListView.Find(m => m.ID == tag.ID));
 			playlists.SavePlaylistManageFile();
-			File.Delete(Path.Combine(Files, classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
+			File.Delete(Device.AppFile(classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
 		}
 
 		[Fact]
@@ -55,7 +53,7 @@ namespace LMZa.Tests
 			Assert.Empty(Host.Popups);
 			PlaylistTag band = Tag("Band");
 			Assert.Equal("c,a,b", Titles(band));
-			Assert.Contains(band.ID + ",Band,7,3", File.ReadAllLines(Path.Combine(Files, classPlaylist.PLAYLIST_FILENAME)));
+			Assert.Contains(band.ID + ",Band,7,3", File.ReadAllLines(Device.AppFile(classPlaylist.PLAYLIST_FILENAME)));
 
 			Ui.StopPlaying();
 			device.Restart();
@@ -89,7 +87,7 @@ namespace LMZa.Tests
 			Assert.False(dialog.IsShowing);
 			PlaylistTag mix = Tag("mix");
 			Assert.Equal("a,d," + device.Main.GetString(Resource.String.NotRegMusic) + "/nowhere/x.mp3", Titles(mix));
-			Assert.Contains(File.ReadAllLines(Path.Combine(Files, classPlaylist.PLAYLIST_FILENAME)), l => l.StartsWith(mix.ID + ",mix,"));
+			Assert.Contains(File.ReadAllLines(Device.AppFile(classPlaylist.PLAYLIST_FILENAME)), l => l.StartsWith(mix.ID + ",mix,"));
 			Delete(mix);
 			File.Delete(m3u);
 		}

@@ -97,7 +97,7 @@ namespace LMZa.Tests
 			Ui.Click(rename.GetButton(-1));
 
 			Assert.StartsWith("2.My, band | 3曲", Row(queues, 1));
-			string saved = File.ReadAllLines(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "QueueInfo"))[0];
+			string saved = File.ReadAllLines(Device.AppFile("QueueInfo"))[0];
 			Assert.Equal(Global.Instance.FLMZaQueue.Items[1].ID + ",My_ band,7,", saved.Substring(0, saved.IndexOf(",7,") + 3));
 
 			Ui.Click(queues.GetChildAt(0).FindViewById(Resource.Id.rename));

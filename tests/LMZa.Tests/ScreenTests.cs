@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
-using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Xunit;
@@ -221,8 +220,6 @@ namespace LMZa.Tests
 			Tap(BtnTracking);
 		}
 	
-		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
-
 		static string Tags(ViewGroup row)
 		{
 			return string.Join(",", Children(row).Where(b => b.Tag != null).Select(b => (int)b.Tag));
@@ -254,15 +251,15 @@ namespace LMZa.Tests
 			Assert.Equal("7,8,9,10,11,12,13,15", Tags(horizontal));
 			extra.PerformLongClick();
 			Assert.False(counts.IsShowing);
-			Assert.StartsWith("1,2,0,3,4,5,6,7,8,", Preferences.GetString("buttonLocation", null));
-			Assert.Equal("7,8,14", Preferences.GetString("buttonCount", null));
+			Assert.StartsWith("1,2,0,3,4,5,6,7,8,", Device.Preferences.GetString("buttonLocation", null));
+			Assert.Equal("7,8,14", Device.Preferences.GetString("buttonCount", null));
 
 			device.Restart();
 
 			main = device.Main;
 			Assert.Equal("1,2,0,3,4,5,6", Tags(main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
 			Assert.Equal("7,8,9,10,11,12,13,15", Tags(main.FindViewById<LinearLayout>(Resource.Id.horizonalbuttons)));
-			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+			device.Restart(() => Device.Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
 			Assert.Equal("0,1,2,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
 		}
 	
@@ -350,13 +347,13 @@ namespace LMZa.Tests
 			Tap(BtnSpeana);
 			Assert.Equal(ViewStates.Gone, area.Visibility);
 			Assert.Null(Global.Instance.FVS);
-			Assert.False(Preferences.GetBoolean("visualizer", true));
+			Assert.False(Device.Preferences.GetBoolean("visualizer", true));
 
 			Tap(BtnSpeana);
 			Assert.Equal(ViewStates.Visible, area.Visibility);
 			Assert.True(Global.Instance.FVS.Enabled);
 			Assert.Contains(Global.Instance.FSpeAna, Enumerable.Range(0, ((ViewGroup)area).ChildCount).Select(i => ((ViewGroup)area).GetChildAt(i)));
-			Assert.True(Preferences.GetBoolean("visualizer", false));
+			Assert.True(Device.Preferences.GetBoolean("visualizer", false));
 		}
 
 		[Fact]
@@ -439,12 +436,12 @@ namespace LMZa.Tests
 		[Fact]
 		public void ASavedArrangementIsRepairedAtStartAndTooManyButtonsInTheRowsFallBackToTheDefaultCounts()
 		{
-			device.Restart(() => Preferences.Edit().PutString("buttonLocation", "2,2,99,x,0,1").PutString("buttonCount", "20,20,0").Commit());
+			device.Restart(() => Device.Preferences.Edit().PutString("buttonLocation", "2,2,99,x,0,1").PutString("buttonCount", "20,20,0").Commit());
 
 			Assert.Equal("2,0,1,3,4,5,6,7", Tags(device.Main.FindViewById<LinearLayout>(Resource.Id.vertical_buttons)));
 			Assert.Equal("2,0,1," + string.Join(",", Enumerable.Range(3, 26)), Global.Instance.FButtonLocation);
 			Assert.Equal("8,8,13", Global.Instance.FBtnCount);
-			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
+			device.Restart(() => Device.Preferences.Edit().Remove("buttonLocation").Remove("buttonCount").Commit());
 		}
 
 		[Fact]
@@ -478,7 +475,7 @@ namespace LMZa.Tests
 			bar.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, x + 60, y + 40, 0));
 			Assert.Equal((x + 50, y + 30), (popup.X, popup.Y));
 			extra.PerformLongClick();
-			Assert.Equal("8,8,13", Preferences.GetString("buttonCount", null));
+			Assert.Equal("8,8,13", Device.Preferences.GetString("buttonCount", null));
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace LMZa.Tests
 			if (search.IsShowing)
 				Ui.Click(search.FindViewById(Resource.Id.closeSearch));
 			Ui.Field<System.Collections.Generic.List<string>>(Global.Instance.FSearchDialog, "FSearchHistory").Clear();
-			File.Delete(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "SearchHistory"));
+			File.Delete(Device.AppFile("SearchHistory"));
 			Ui.StopPlaying();
 		}
 
@@ -67,7 +67,7 @@ namespace LMZa.Tests
 			Assert.False(search.IsShowing);
 			Assert.Equal("c,e,a,b", Queue);
 			Assert.True(Ui.RunUntil(() => Global.Instance.FLMZaPlayer.PlayData?.Title == "e"));
-			Assert.Equal(new[] { "OTH" }, File.ReadAllLines(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "SearchHistory")));
+			Assert.Equal(new[] { "OTH" }, File.ReadAllLines(Device.AppFile("SearchHistory")));
 			Close(search);
 		}
 

@@ -23,8 +23,6 @@ namespace LMZa.Tests
 			this.device = device;
 		}
 
-		static ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
-
 		SettingActivity settings;
 
 		PreferenceFragmentCompat Open()
@@ -52,9 +50,9 @@ namespace LMZa.Tests
 		void Restore(string key, string value)
 		{
 			if (value == null)
-				Preferences.Edit().Remove(key).Commit();
+				Device.Preferences.Edit().Remove(key).Commit();
 			else
-				Preferences.Edit().PutString(key, value).Commit();
+				Device.Preferences.Edit().PutString(key, value).Commit();
 			Open();
 			Leave();
 		}
@@ -66,7 +64,7 @@ namespace LMZa.Tests
 			CheckBoxPreference clock = (CheckBoxPreference)screen.FindPreference("key_chkDisplayClock");
 			Assert.True(clock.Checked);
 			clock.PerformClick();
-			Assert.False(Preferences.GetBoolean("key_chkDisplayClock", true));
+			Assert.False(Device.Preferences.GetBoolean("key_chkDisplayClock", true));
 			Leave();
 
 			Assert.False(Global.Instance.FDisplayClock);
@@ -93,7 +91,7 @@ namespace LMZa.Tests
 			PreferenceFragmentCompat screen = Open();
 			int speed = ((ProgressDialog)screen.FindPreference("key_speanaBarDownSpeed")).Value;
 			Slide(screen, "key_speanaBarDownSpeed", 7);
-			Assert.Equal("7", Preferences.GetString("key_speanaBarDownSpeed", null));
+			Assert.Equal("7", Device.Preferences.GetString("key_speanaBarDownSpeed", null));
 			Leave();
 
 			Assert.Equal(7, Field<int>(device.Main, "FSpeanaDownSpeed"));
@@ -122,7 +120,7 @@ namespace LMZa.Tests
 			Assert.NotSame(before, device.Main);
 			Assert.Equal("1,0,2,3,4", Tabs());
 			Assert.Equal(device.Main.GetString(Resource.String.ViewpagerTeaxtAlbum), device.Main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager).Adapter.GetPageTitleFormatted(0).ToString());
-			device.Restart(() => Preferences.Edit().Remove("pageList").Commit());
+			device.Restart(() => Device.Preferences.Edit().Remove("pageList").Commit());
 		}
 
 		[Fact]
@@ -132,7 +130,7 @@ namespace LMZa.Tests
 			Run();
 
 			Assert.Empty(Host.Activities);
-			Assert.False(Preferences.GetBoolean("Key_LMZaExit", true));
+			Assert.False(Device.Preferences.GetBoolean("Key_LMZaExit", true));
 			device.Start();
 		}
 	
@@ -140,7 +138,7 @@ namespace LMZa.Tests
 		public void TheVersionEntryShowsTheVersionAndItsTapExportsTheLogs()
 		{
 			Common.Log(new InvalidOperationException("a fault"), "");
-			string log = System.IO.Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/log").Single();
+			string log = System.IO.Directory.GetFiles(Device.AppFile("log")).Single();
 			PreferenceFragmentCompat screen = Open();
 			Preference version = screen.FindPreference("key_version");
 			Assert.Equal(settings.PackageManager.GetPackageInfo(settings.PackageName, 0).VersionName, version.Summary);
@@ -180,14 +178,14 @@ namespace LMZa.Tests
 			Leave();
 
 			Assert.StartsWith("3,2,4,0,5,1,3,", Global.Instance.FNotificationButtons);
-			Assert.Equal(Global.Instance.FNotificationButtons, Preferences.GetString("notificationButtonProfiles", null));
+			Assert.Equal(Global.Instance.FNotificationButtons, Device.Preferences.GetString("notificationButtonProfiles", null));
 			Restore("notificationButtonProfiles", saved);
 		}
 
 		[Fact]
 		public void TheArtworkSettingIsSavedAndReadBack()
 		{
-			string saved = Preferences.GetString("key_SelectorImageSetting", null);
+			string saved = Device.Preferences.GetString("key_SelectorImageSetting", null);
 			AlertDialog editor = Edit(Open(), "key_SelectorImageSetting");
 			View view = editor.Window.DecorView;
 			Click(view.FindViewById(Resource.Id.checkSelectorArtist));
@@ -235,7 +233,7 @@ namespace LMZa.Tests
 			string[] lists = { "key_playbackOption", "key_rewindSec", "key_forwardSec", "key_AlarmMode", "key_DigestPlayPeriod", "key_DigestPlayStart", "key_DigestPlayEnd", "key_orientation", "key_MainTextSize", "key_LyricsTextSize", "pageList" };
 			device.Restart(() =>
 			{
-				ISharedPreferencesEditor edit = Preferences.Edit();
+				ISharedPreferencesEditor edit = Device.Preferences.Edit();
 				foreach (string key in lists)
 					edit.Remove(key);
 				edit.Commit();
@@ -267,7 +265,7 @@ namespace LMZa.Tests
 			Leave();
 
 			Assert.Equal("1,2,0,3,4,5,6,7", Vertical());
-			device.Restart(() => Preferences.Edit().Remove("buttonLocation").Commit());
+			device.Restart(() => Device.Preferences.Edit().Remove("buttonLocation").Commit());
 			Assert.Equal("0,1,2,3,4,5,6,7", Vertical());
 		}
 	

@@ -57,6 +57,15 @@ namespace LMZa.Tests
 		// The app's default shared preferences.
 		public static Android.Content.ISharedPreferences Preferences => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Host.Application);
 
+		// Deletes a playlist a test made, its file and its line in the playlists' file.
+		public static void DeletePlaylist(PlaylistTag tag)
+		{
+			classPlaylist playlists = Global.Instance.FPlaylist;
+			playlists.deletePlaylist(playlists.PlayListForListView.Find(m => m.ID == tag.ID));
+			playlists.SavePlaylistManageFile();
+			File.Delete(AppFile(classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
+		}
+
 		// A member of the app that is not public, called as its callers in the app call it.
 		public static object Call(object target, string name, params object[] args)
 		{

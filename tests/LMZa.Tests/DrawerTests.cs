@@ -79,10 +79,7 @@ namespace LMZa.Tests
 		{
 			Root();
 			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
-			classPlaylist playlists = Global.Instance.FPlaylist;
-			playlists.deletePlaylist(playlists.PlayListForListView.Find(m => m.ID == tag.ID));
-			playlists.SavePlaylistManageFile();
-			File.Delete(Device.AppFile(classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
+			Device.DeletePlaylist(tag);
 		}
 
 		[Fact]

@@ -29,15 +29,6 @@ namespace LMZa.Tests
 			return string.Join(",", tag.MusicList.Select(m => m.Title));
 		}
 
-		// Deletes a playlist the test made, its file and its line in the playlists' file.
-		static void Delete(PlaylistTag tag)
-		{
-			classPlaylist playlists = Global.Instance.FPlaylist;
-			playlists.deletePlaylist(playlists.PlayListForListView.Find(m => m.ID == tag.ID));
-			playlists.SavePlaylistManageFile();
-			File.Delete(Device.AppFile(classPlaylist.PLAYLIST_FILENAME + tag.ID + ".M3U"));
-		}
-
 		[Fact]
 		public void TheQueuePlaylistIconMakesAPlaylistThatComesBackAfterARestart()
 		{
@@ -61,7 +52,7 @@ namespace LMZa.Tests
 			Assert.NotSame(band, loaded);
 			Assert.Equal((band.ID, 3), (loaded.ID, loaded.MusicCount));
 			Assert.Equal("c,a,b", Titles(loaded));
-			Delete(loaded);
+			Device.DeletePlaylist(loaded);
 		}
 
 		[Fact]
@@ -88,7 +79,7 @@ namespace LMZa.Tests
 			PlaylistTag mix = Tag("mix");
 			Assert.Equal("a,d," + device.Main.GetString(Resource.String.NotRegMusic) + "/nowhere/x.mp3", Titles(mix));
 			Assert.Contains(File.ReadAllLines(Device.AppFile(classPlaylist.PLAYLIST_FILENAME)), l => l.StartsWith(mix.ID + ",mix,"));
-			Delete(mix);
+			Device.DeletePlaylist(mix);
 			File.Delete(m3u);
 		}
 	}

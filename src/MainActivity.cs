@@ -112,22 +112,7 @@ namespace LMZa
                         wSeekBar.SetThumb(wGradientDrawable);
                     }
                     wSeekBar.ThumbOffset = Common.Dp2Px(5, Android.App.Application.Context);
-                    using (GradientDrawable wGradientDrawable = new GradientDrawable(GradientDrawable.Orientation.BottomTop, NewPattern.IntSeekBarLeft))
-                    {
-                        using (ClipDrawable wClipDrawable = new ClipDrawable(wGradientDrawable, Android.Views.GravityFlags.Left, ClipDrawableOrientation.Horizontal))
-                        {
-                            using (GradientDrawable wDrawable2 = new GradientDrawable(GradientDrawable.Orientation.BottomTop, NewPattern.IntSeekBarRight))
-                            {
-                                using (LayerDrawable wLayerDrawable = new LayerDrawable(new Drawable[] { wDrawable2, wClipDrawable }))
-                                {
-                                    wSeekBar.ProgressDrawable = wLayerDrawable;
-                                    int wPrg = wSeekBar.Progress;
-                                    wSeekBar.Progress = 0;
-                                    wSeekBar.Progress = wPrg;
-                                }
-                            }
-                        }
-                    }
+                    SetSeekBarProgressColor(wSeekBar, NewPattern);
                     if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
                     {
                         FSeekResets[wi].Background = FButtonBKDrawrable;
@@ -190,12 +175,12 @@ namespace LMZa
             FTitleTextColor = wPattern.ColorPanelTitle;
             FOtherTextColor = wPattern.ColorPanelFore;
             FShadowTextColor = wPattern.ColorPanelForeShadow;
-            SetPanelTextColor(FPanelTitle, wPattern.ColorPanelTitle, wPattern.ColorPanelTitleShadow, wShadow);
+            LMZaColor.SetText(FPanelTitle, wPattern.ColorPanelTitle, wPattern.ColorPanelTitleShadow, wShadow);
             foreach (TextView wText in new TextView[] { FPanelArtist, FPanel_Playtime, FPanel_Duration, FPanelSlash, FPanelPlayPosition,
                 FPanelAttribute, FPanelPitch, FPanelSpeed, FPanelPlace, FAlarmPanelTime, FSleepTime, FDigestTime, FPanelVolumeValue,
                 FPanelVolumeLabel, FPanelBattery, FPanelClock, FPlayStatus, FPlayStatusTitle, FPanelLMZaText })
             {
-                SetPanelTextColor(wText, wPattern.ColorPanelFore, wPattern.ColorPanelForeShadow, wShadow);
+                LMZaColor.SetText(wText, wPattern.ColorPanelFore, wPattern.ColorPanelForeShadow, wShadow);
             }
             FPanelLMZaLine.SetBackgroundColor(wPattern.ColorPanelFore);
 
@@ -230,22 +215,7 @@ namespace LMZa
                 wThumb.SetSize(Common.Dp2Px(10, this), Common.Dp2Px(20, this));
                 FSeekBar.SetThumb(wThumb);
             }
-            using (GradientDrawable wLeft = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wPattern.IntSeekBarLeft))
-            {
-                using (ClipDrawable wClipDrawable = new ClipDrawable(wLeft, Android.Views.GravityFlags.Left, ClipDrawableOrientation.Horizontal))
-                {
-                    using (GradientDrawable wRight = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wPattern.IntSeekBarRight))
-                    {
-                        using (LayerDrawable wLayerDrawable = new LayerDrawable(new Drawable[] { wRight, wClipDrawable }))
-                        {
-                            FSeekBar.ProgressDrawable = wLayerDrawable;
-                            int wPrg = FSeekBar.Progress;
-                            FSeekBar.Progress = 0;
-                            FSeekBar.Progress = wPrg;
-                        }
-                    }
-                }
-            }
+            SetSeekBarProgressColor(FSeekBar, wPattern);
 
             // ボタン（背景・アイコン・ON/OFF）
             if (FButtonBKDrawrable == null)
@@ -328,17 +298,24 @@ namespace LMZa
             ChangeEQPopupColor();
         }
 
-        // パネルの文字色と影
-        private void SetPanelTextColor(TextView AText, Color AColor, Color AShadow, bool AShadowOn)
+        // シークバーの進み具合（左は進んだ所、右は残り）を配色パターンの色にする
+        private static void SetSeekBarProgressColor(SeekBar ASeekBar, LMZaColor.ClassColorPatternSet APattern)
         {
-            AText.SetTextColor(AColor);
-            if (AShadowOn)
+            using (GradientDrawable wGradientDrawable = new GradientDrawable(GradientDrawable.Orientation.BottomTop, APattern.IntSeekBarLeft))
             {
-                Common.SetTextShadow(AText, AShadow);
-            }
-            else
-            {
-                Common.ClearTextShadow(AText);
+                using (ClipDrawable wClipDrawable = new ClipDrawable(wGradientDrawable, Android.Views.GravityFlags.Left, ClipDrawableOrientation.Horizontal))
+                {
+                    using (GradientDrawable wDrawable2 = new GradientDrawable(GradientDrawable.Orientation.BottomTop, APattern.IntSeekBarRight))
+                    {
+                        using (LayerDrawable wLayerDrawable = new LayerDrawable(new Drawable[] { wDrawable2, wClipDrawable }))
+                        {
+                            ASeekBar.ProgressDrawable = wLayerDrawable;
+                            int wPrg = ASeekBar.Progress;
+                            ASeekBar.Progress = 0;
+                            ASeekBar.Progress = wPrg;
+                        }
+                    }
+                }
             }
         }
 

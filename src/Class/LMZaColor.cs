@@ -516,7 +516,8 @@ namespace LMZa
             }
         }
 
-        private static void SetText(TextView view, Color color, Color shadowColor, bool shadow)
+        //文字色と影（影なしなら消す）
+        internal static void SetText(TextView view, Color color, Color shadowColor, bool shadow)
         {
             view.SetTextColor(color);
             if (shadow) Common.SetTextShadow(view, shadowColor);

@@ -376,53 +376,38 @@ namespace LMZa
         //縦ボタンを増やす（エキストラの先頭から）
         private void FVertBtnUp_Click(object sender, EventArgs e)
         {
-            int LMax = IsPortrait ? VERT_BTN_MAX : VERT_BTN_MAX_LAND;
-            if (FVerticalButtonCount >= LMax || FExtraButtonCount == 0)
-            {
-                return;
-            }
             //横の先頭が縦の末尾に移り、エキストラの先頭が横の末尾に移る
-            FVerticalButtonCount++;
-            FExtraButtonCount--;
-            RelocateButtons();
+            ChangeButtonCount(ref FVerticalButtonCount, 1, IsPortrait ? VERT_BTN_MAX : VERT_BTN_MAX_LAND);
         }
 
         //縦ボタンを減らす（エキストラの先頭へ）
         private void FVertBtnDown_Click(object sender, EventArgs e)
         {
-            int LMin = IsPortrait ? VERT_BTN_MIN : VERT_BTN_MIN_LAND;
-            if (FVerticalButtonCount <= LMin)
-            {
-                return;
-            }
-            FVerticalButtonCount--;
-            FExtraButtonCount++;
-            RelocateButtons();
+            ChangeButtonCount(ref FVerticalButtonCount, -1, IsPortrait ? VERT_BTN_MIN : VERT_BTN_MIN_LAND);
         }
 
         //横ボタンを増やす（エキストラの先頭から）
         private void FHorizBtnUp_Click(object sender, EventArgs e)
         {
-            int LMax = IsPortrait ? HORIZ_BTN_MAX : HORIZ_BTN_MAX_LAND;
-            if (FHorizontalButtonCount >= LMax || FExtraButtonCount == 0)
-            {
-                return;
-            }
-            FHorizontalButtonCount++;
-            FExtraButtonCount--;
-            RelocateButtons();
+            ChangeButtonCount(ref FHorizontalButtonCount, 1, IsPortrait ? HORIZ_BTN_MAX : HORIZ_BTN_MAX_LAND);
         }
 
         //横ボタンを減らす（エキストラの先頭へ）
         private void FHorizBtnDown_Click(object sender, EventArgs e)
         {
-            int LMin = IsPortrait ? HORIZ_BTN_MIN : HORIZ_BTN_MIN_LAND;
-            if (FHorizontalButtonCount <= LMin)
+            ChangeButtonCount(ref FHorizontalButtonCount, -1, IsPortrait ? HORIZ_BTN_MIN : HORIZ_BTN_MIN_LAND);
+        }
+
+        //縦か横のボタン数をADelta（1か-1）だけ変え、その分エキストラのボタン数を逆に変える
+        //ALimitは増やすときの上限、減らすときの下限。増やすのはエキストラにボタンがあるときだけ
+        private void ChangeButtonCount(ref int ACount, int ADelta, int ALimit)
+        {
+            if (ADelta > 0 ? (ACount >= ALimit || FExtraButtonCount == 0) : ACount <= ALimit)
             {
                 return;
             }
-            FHorizontalButtonCount--;
-            FExtraButtonCount++;
+            ACount += ADelta;
+            FExtraButtonCount -= ADelta;
             RelocateButtons();
         }
 

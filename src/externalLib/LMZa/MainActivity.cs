@@ -894,14 +894,7 @@ namespace LMZa
         //縦持ち・横持ちのボタン配置（ボタン種類の並び）
         private string CurrentButtonLocation
         {
-            get
-            {
-                if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
-                {
-                    return Global.Instance.FButtonLocation;
-                }
-                return Global.Instance.FButtonLocationLand;
-            }
+            get { return IsPortrait ? Global.Instance.FButtonLocation : Global.Instance.FButtonLocationLand; }
         }
 
         //ボタン配置順(縦、横、エキストラ)のボタン一覧。横の末尾のポップアップボタン、エキストラの末尾のダミーは除く

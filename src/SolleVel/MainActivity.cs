@@ -1175,26 +1175,27 @@ namespace LMZa
             return null;
         }
 
+        //カテゴリのタブ(APageType)に表示するツリーのリスト
+        private List<MusicData> GetCategoryList(int APageType)
+        {
+            switch (APageType)
+            {
+                case Global.PageType.ARTIST_CATEGORY:
+                    return ((Global)this.Application).FArtistList;
+                case Global.PageType.ALBUM_CATEGORY:
+                    return ((Global)this.Application).FAlbumList;
+                case Global.PageType.GENRE_CATEGORY:
+                    return ((Global)this.Application).FGenreList;
+            }
+            return null;
+        }
+
         //カテゴリのノードを開く・閉じる
         //AAllLevel: 下の階層もすべて開く  AExpandOnly: 開いているときは閉じない
         private void CategoryNodeClickProc(int APageType, int AIndex, bool AAllLevel, bool AExpandOnly)
         {
-            List<MusicData> list;
-            switch (APageType)
-            {
-                case Global.PageType.ARTIST_CATEGORY:
-                    list = ((Global)this.Application).FArtistList;
-                    break;
-                case Global.PageType.ALBUM_CATEGORY:
-                    list = ((Global)this.Application).FAlbumList;
-                    break;
-                case Global.PageType.GENRE_CATEGORY:
-                    list = ((Global)this.Application).FGenreList;
-                    break;
-                default:
-                    return;
-            }
-            if (AIndex < 0 || AIndex >= list.Count || list[AIndex].DataType != MusicDataType.Category)
+            List<MusicData> list = GetCategoryList(APageType);
+            if (list == null || AIndex < 0 || AIndex >= list.Count || list[AIndex].DataType != MusicDataType.Category)
             {
                 return;
             }

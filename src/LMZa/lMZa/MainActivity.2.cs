@@ -110,11 +110,7 @@ namespace LMZa {
 				case Global.PageType.ARTIST_CATEGORY:
 				case Global.PageType.ALBUM_CATEGORY:
 				case Global.PageType.GENRE_CATEGORY:
-					switch (CurrentFragment.Type) {
-						case Global.PageType.ARTIST_CATEGORY: list = Global.Instance.FArtistList; break;
-						case Global.PageType.ALBUM_CATEGORY: list = Global.Instance.FAlbumList; break;
-						default: list = Global.Instance.FGenreList; break;
-					}
+					list = GetCategoryList(CurrentFragment.Type);
 					string[] names = GetCategoryPath(CurrentFragment.Type, AData).Split('\t');
 					string CategoryPath = "";
 					for (int i = 0; i < names.Length; i++) {

@@ -1050,6 +1050,17 @@ namespace LMZa
 				int AValue;
 				return int.TryParse(APref.GetString(AKey, null), out AValue) ? AValue : ADefault;
 			}
+			//タブの並び "2,1,0,3,4" の種類番号（読めないものは除く）
+			List<int> GetPageList(string AList) {
+				List<int> APages = new List<int>();
+				foreach (string APage in AList.Split(',')) {
+					int AType;
+					if (int.TryParse(APage, out AType)) {
+						APages.Add(AType);
+					}
+				}
+				return APages;
+			}
 			//階層の設定 "1,3" の深さ（カテゴリ自身が 1）
 			int GetDepth(string ALevel) {
 				return ALevel == "" ? 1 : ALevel.Split(',').Length + 1;
@@ -1112,18 +1123,10 @@ namespace LMZa
 			//タブの並び
 			string AOldPageList = AApp.FFragPageList;
 			AApp.FFragPageList = APref.GetString("pageList", DEFAULT_TAB_ORDER);
-			AApp.FragPageList = new List<int>();
-			foreach (string APage in AApp.FFragPageList.Split(',')) {
-				int AType;
-				if (int.TryParse(APage, out AType)) {
-					AApp.FragPageList.Add(AType);
-				}
-			}
+			AApp.FragPageList = GetPageList(AApp.FFragPageList);
 			if (AApp.FragPageList.Count == 0) {
 				AApp.FFragPageList = DEFAULT_TAB_ORDER;
-				foreach (string APage in DEFAULT_TAB_ORDER.Split(',')) {
-					AApp.FragPageList.Add(int.Parse(APage));
-				}
+				AApp.FragPageList = GetPageList(DEFAULT_TAB_ORDER);
 			}
 			if (ALoaded && AOldPageList != AApp.FFragPageList) {
 				AResult = LMZaAppFlag.Reboot;

@@ -56,10 +56,8 @@ namespace Android.Widget
 			OnAdapterChanged();
 		}
 
-		void OnDataSetChanged() { OnDataSetChanged(true); }
-
 		internal virtual void OnAdapterChanged() { }
-		internal virtual void OnDataSetChanged(bool changed) { }
+		internal virtual void OnDataSetChanged() { }
 
 		public int Count => FAdapter?.Count ?? 0;
 		public virtual int FirstVisiblePosition => 0;

@@ -94,7 +94,7 @@ namespace Android.Widget
 			LayoutRows();
 		}
 
-		internal override void OnDataSetChanged(bool changed) { LayoutRows(); }
+		internal override void OnDataSetChanged() { LayoutRows(); }
 
 		public void InvalidateViews() { LayoutRows(); }
 
@@ -228,16 +228,15 @@ namespace Android.Widget
 		public override View SelectedView => GetChildAt(0);
 
 		// A new adapter with items selects its first item, and says so on the next layout.
-		internal override void OnAdapterChanged()
-		{
-			int count = Count;
-			Select(count > 0 ? Math.Clamp(SelectedItemPosition, 0, count - 1) : InvalidPosition, true);
-		}
+		internal override void OnAdapterChanged() { Reselect(true); }
 
-		internal override void OnDataSetChanged(bool changed)
+		internal override void OnDataSetChanged() { Reselect(false); }
+
+		// Keeps the selected position within the adapter's items (none when it has none).
+		void Reselect(bool always)
 		{
 			int count = Count;
-			Select(count > 0 ? Math.Clamp(SelectedItemPosition, 0, count - 1) : InvalidPosition, false);
+			Select(count > 0 ? Math.Clamp(SelectedItemPosition, 0, count - 1) : InvalidPosition, always);
 		}
 
 		public override void SetSelection(int position) { Select(position, false); }

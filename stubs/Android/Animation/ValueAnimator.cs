@@ -19,7 +19,7 @@ namespace Android.Animation
 
 		static int Int(Java.Lang.Object o) => o is Java.Lang.Integer i ? (int)i : 0;
 
-		internal static int Blend(float fraction, int start, int end)
+		static int Blend(float fraction, int start, int end)
 		{
 			int Channel(int shift) => (int)Math.Round(((start >> shift) & 0xff) + fraction * (((end >> shift) & 0xff) - ((start >> shift) & 0xff))) << shift;
 			return Channel(24) | Channel(16) | Channel(8) | Channel(0);
@@ -74,8 +74,7 @@ namespace Android.Animation
 			if (FInts != null && FInts.Length > 0)
 			{
 				int from = FInts.Length > 1 ? FInts[0] : 0, to = FInts[FInts.Length - 1];
-				int v = FEvaluator is ArgbEvaluator ? ArgbEvaluator.Blend(fraction, from, to) : from + (int)((to - from) * fraction);
-				AnimatedValue = v;
+				AnimatedValue = FEvaluator != null ? FEvaluator.Evaluate(fraction, from, to) : from + (int)((to - from) * fraction);
 			}
 			foreach (var l in FListeners.ToArray()) l.OnAnimationUpdate(this);
 			Update?.Invoke(this, new AnimatorUpdateEventArgs(this));

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Graphics.Color: a 32-bit ARGB colour with real arithmetic (channels,
-// Argb/Rgb, ParseColor, HSV conversions, ToArgb, the conversion to int) as Xamarin has it. GetHue,
+// Argb/Rgb, ParseColor, HSVToColor, ToArgb, the conversion to int) as Xamarin has it. GetHue,
 // GetSaturation and GetBrightness are Xamarin's (from System.Drawing): hue in degrees, HSL saturation and
 // lightness.
 using System;
@@ -34,11 +34,6 @@ namespace Android.Graphics
 
 		public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
 		public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
-
-		public static int GetAlphaComponent(int color) => (color >> 24) & 0xff;
-		public static int GetRedComponent(int color) => (color >> 16) & 0xff;
-		public static int GetGreenComponent(int color) => (color >> 8) & 0xff;
-		public static int GetBlueComponent(int color) => color & 0xff;
 
 		// "#RRGGBB", "#AARRGGBB" or one of Android's colour names.
 		public static Color ParseColor(string colorString)
@@ -98,25 +93,6 @@ namespace Android.Graphics
 				default: r = v; g = p; b = q; break;
 			}
 			return Argb(alpha, (int)Math.Round(r * 255), (int)Math.Round(g * 255), (int)Math.Round(b * 255));
-		}
-
-		public static void ColorToHSV(Color color, float[] hsv) { RGBToHSV(color.R, color.G, color.B, hsv); }
-
-		public static void RGBToHSV(int red, int green, int blue, float[] hsv)
-		{
-			float r = red / 255f, g = green / 255f, b = blue / 255f;
-			float max = Math.Max(r, Math.Max(g, b)), min = Math.Min(r, Math.Min(g, b)), d = max - min;
-			float h = 0;
-			if (d > 0)
-			{
-				if (max == r) h = 60 * (((g - b) / d) % 6);
-				else if (max == g) h = 60 * ((b - r) / d + 2);
-				else h = 60 * ((r - g) / d + 4);
-				if (h < 0) h += 360;
-			}
-			hsv[0] = h;
-			hsv[1] = max == 0 ? 0 : d / max;
-			hsv[2] = max;
 		}
 
 		public float GetHue()

@@ -17,8 +17,6 @@ namespace Android.Views
 
 		Context FContext;
 		IOnClickListener FOnClick;
-		IOnLongClickListener FOnLongClick;
-		IOnTouchListener FOnTouch;
 		IOnDragListener FOnDrag;
 		ViewStates FVisibility = ViewStates.Visible;
 		int FLeft, FTop, FRight, FBottom;
@@ -172,11 +170,7 @@ namespace Android.Views
 			throw new InvalidCastException($"View '{AppResources.NameOf("Id", id) ?? id.ToString()}' is {v.GetType().FullName}, not {typeof(T).FullName}");
 		}
 
-		public View FindViewWithTag(Java.Lang.Object tag) => FindViewWithTagTraversal(tag);
-
 		internal virtual View FindViewTraversal(int id) => id != NoId && Id == id ? this : null;
-
-		internal virtual View FindViewWithTagTraversal(Java.Lang.Object tag) => tag != null && tag.Equals(Tag) ? this : null;
 
 		// --- animations: an animation runs to its end at once (drawing is plain) ---
 		public void StartAnimation(Animations.Animation animation)
@@ -203,13 +197,6 @@ namespace Android.Views
 			if (l != null) Clickable = true;
 		}
 
-		public void SetOnLongClickListener(IOnLongClickListener l)
-		{
-			FOnLongClick = l;
-			if (l != null) LongClickable = true;
-		}
-
-		public void SetOnTouchListener(IOnTouchListener l) { FOnTouch = l; }
 		public void SetOnDragListener(IOnDragListener l) { FOnDrag = l; }
 		public void SetOnSystemUiVisibilityChangeListener(IOnSystemUiVisibilityChangeListener l) { }
 
@@ -232,11 +219,10 @@ namespace Android.Views
 			return handled;
 		}
 
-		// Long-presses the view: its long-click listener and handlers; when none takes it, the parent's context
-		// menu for this child (an AdapterView's item long-click).
+		// Long-presses the view: its LongClick handlers; when none takes it, the parent's context menu for this
+		// child (an AdapterView's item long-click).
 		public virtual bool PerformLongClick()
 		{
-			if (FOnLongClick != null && FOnLongClick.OnLongClick(this)) return true;
 			if (LongClick != null)
 			{
 				var e = new LongClickEventArgs(true);
@@ -248,10 +234,9 @@ namespace Android.Views
 
 		public virtual bool ShowContextMenu() => FParent != null && FParent.ShowContextMenuForChild(this);
 
-		// A touch: the touch listener and Touch handlers first; when none handles it, OnTouchEvent.
+		// A touch: the Touch handlers first; when none handles it, OnTouchEvent.
 		public virtual bool DispatchTouchEvent(MotionEvent e)
 		{
-			if (Enabled && FOnTouch != null && FOnTouch.OnTouch(this, e)) return true;
 			if (Enabled && Touch != null)
 			{
 				var args = new TouchEventArgs(true, e);
@@ -318,24 +303,9 @@ namespace Android.Views
 						yield return v;
 		}
 
-		internal void RaiseSystemUiVisibilityChange(StatusBarVisibility v)
-		{
-			SystemUiVisibilityChange?.Invoke(this, new SystemUiVisibilityChangeEventArgs(v));
-		}
-
 		public partial interface IOnClickListener : Android.Runtime.IJavaObject
 		{
 			void OnClick(View v);
-		}
-
-		public partial interface IOnLongClickListener : Android.Runtime.IJavaObject
-		{
-			bool OnLongClick(View v);
-		}
-
-		public partial interface IOnTouchListener : Android.Runtime.IJavaObject
-		{
-			bool OnTouch(View v, MotionEvent e);
 		}
 
 		public partial interface IOnDragListener : Android.Runtime.IJavaObject

@@ -86,17 +86,6 @@ namespace Android.Views
 			return null;
 		}
 
-		internal override View FindViewWithTagTraversal(Java.Lang.Object tag)
-		{
-			if (tag != null && tag.Equals(Tag)) return this;
-			foreach (var c in FChildren)
-			{
-				var v = c.FindViewWithTagTraversal(tag);
-				if (v != null) return v;
-			}
-			return null;
-		}
-
 		public partial class LayoutParams : Java.Lang.Object
 		{
 			public const int MatchParent = -1;

@@ -19,7 +19,6 @@ namespace Android.Widget
 		string FText = "";
 		Java.Lang.ICharSequence FFormatted;
 		IInputFilter[] FFilters = new IInputFilter[0];
-		IOnEditorActionListener FEditorListener;
 
 		public TextView(Context context) : base(context) { }
 		public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -111,12 +110,9 @@ namespace Android.Widget
 			return text;
 		}
 
-		public void SetOnEditorActionListener(IOnEditorActionListener l) { FEditorListener = l; }
-
-		// The input method's action key (Search, Done ...) on this text: the listener, then EditorAction.
+		// The input method's action key (Search, Done ...) on this text: EditorAction.
 		public virtual void OnEditorAction(ImeAction actionCode)
 		{
-			if (FEditorListener != null && FEditorListener.OnEditorAction(this, actionCode, null)) return;
 			EditorAction?.Invoke(this, new EditorActionEventArgs(true, actionCode, null));
 		}
 
@@ -125,11 +121,6 @@ namespace Android.Widget
 			Normal = 0,
 			Spannable = 1,
 			Editable = 2,
-		}
-
-		public partial interface IOnEditorActionListener : Android.Runtime.IJavaObject
-		{
-			bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e);
 		}
 
 		public partial class EditorActionEventArgs : EventArgs
@@ -171,7 +162,6 @@ namespace Android.Widget
 	public abstract partial class CompoundButton : Button, ICheckable
 	{
 		bool FChecked;
-		IOnCheckedChangeListener FListener;
 
 		protected CompoundButton(Context context) : base(context) { }
 		protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -191,7 +181,6 @@ namespace Android.Widget
 			{
 				if (FChecked == value) return;
 				FChecked = value;
-				FListener?.OnCheckedChanged(this, value);
 				CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
 				if (value && this is RadioButton radio && radio.Group != null) radio.Group.OnButtonChecked(radio);
 			}
@@ -199,18 +188,11 @@ namespace Android.Widget
 
 		public virtual void Toggle() { Checked = !Checked; }
 
-		public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) { FListener = listener; }
-
 		public override bool PerformClick()
 		{
 			Toggle();
 			base.PerformClick();
 			return true;
-		}
-
-		public partial interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
-		{
-			void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
 		}
 
 		public partial class CheckedChangeEventArgs : EventArgs
@@ -263,33 +245,13 @@ namespace Android.Widget
 
 namespace Android.Widget
 {
-	// Radio buttons under it check one at a time: checking one unchecks the others; CheckedChange tells the id.
+	// Radio buttons under it check one at a time: checking one unchecks the others.
 	public partial class RadioGroup : LinearLayout
 	{
-		IOnCheckedChangeListener FListener;
 		bool FChanging;
 
 		public RadioGroup(Context context) : base(context) { Orientation = Orientation.Vertical; }
 		public RadioGroup(Context context, IAttributeSet attrs) : base(context, attrs) { Orientation = Orientation.Vertical; }
-
-		public int CheckedRadioButtonId { get; private set; } = NoId;
-
-		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-		public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) { FListener = listener; }
-
-		public void Check(int id)
-		{
-			if (id == NoId) { ClearCheck(); return; }
-			if (FindViewById(id) is RadioButton b) b.Checked = true;
-		}
-
-		public void ClearCheck()
-		{
-			foreach (var v in Descendants())
-				if (v is RadioButton b) b.Checked = false;
-			Changed(NoId);
-		}
 
 		internal void OnButtonChecked(RadioButton button)
 		{
@@ -298,26 +260,6 @@ namespace Android.Widget
 			foreach (var v in Descendants())
 				if (v is RadioButton b && b != button) b.Checked = false;
 			FChanging = false;
-			Changed(button.Id);
-		}
-
-		void Changed(int id)
-		{
-			if (id == CheckedRadioButtonId) return;
-			CheckedRadioButtonId = id;
-			FListener?.OnCheckedChanged(this, id);
-			CheckedChange?.Invoke(this, new CheckedChangeEventArgs(id));
-		}
-
-		public partial interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
-		{
-			void OnCheckedChanged(RadioGroup group, int checkedId);
-		}
-
-		public partial class CheckedChangeEventArgs : EventArgs
-		{
-			public CheckedChangeEventArgs(int checkedId) { CheckedId = checkedId; }
-			public int CheckedId { get; }
 		}
 	}
 }

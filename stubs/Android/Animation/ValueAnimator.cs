@@ -43,8 +43,6 @@ namespace Android.Animation
 
 		public ValueAnimator() { }
 
-		public static ValueAnimator OfInt(params int[] values) { var a = new ValueAnimator(); a.SetIntValues(values); return a; }
-
 		public long Duration { get; private set; } = 300;
 		public int RepeatCount { get; set; }
 		public int RepeatMode { get; set; } = 1;
@@ -59,7 +57,6 @@ namespace Android.Animation
 		public void SetEvaluator(ITypeEvaluator value) { FEvaluator = value; }
 		public ValueAnimator SetDuration(long duration) { Duration = duration; return this; }
 		public void AddUpdateListener(IAnimatorUpdateListener listener) { FListeners.Add(listener); }
-		public void RemoveAllUpdateListeners() { FListeners.Clear(); }
 
 		public override void Start()
 		{

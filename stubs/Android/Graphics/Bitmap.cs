@@ -195,22 +195,6 @@ namespace Android.Graphics
 			return b;
 		}
 
-		public static Bitmap DecodeFile(string pathName) => DecodeFile(pathName, null);
-
-		public static Bitmap DecodeFile(string pathName, Options opts)
-		{
-			if (!File.Exists(pathName)) return null;
-			var bytes = File.ReadAllBytes(pathName);
-			return DecodeByteArray(bytes, 0, bytes.Length, opts);
-		}
-
-		public static Bitmap DecodeStream(Stream stream)
-		{
-			var ms = new MemoryStream();
-			stream.CopyTo(ms);
-			return DecodeByteArray(ms.ToArray(), 0, (int)ms.Length);
-		}
-
 		// Drawables are placeholders: a resource decodes to a 1 x 1 bitmap.
 		public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
 

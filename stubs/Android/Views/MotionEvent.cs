@@ -21,7 +21,6 @@ namespace Android.Views
 		public float X => FX;
 		public float Y => FY;
 		public int PointerCount => 1;
-		public void SetLocation(float x, float y) { FX = x; FY = y; }
 		public void Recycle() { }
 	}
 

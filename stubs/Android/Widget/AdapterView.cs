@@ -61,9 +61,7 @@ namespace Android.Widget
 
 		public int Count => FAdapter?.Count ?? 0;
 		public virtual int FirstVisiblePosition => 0;
-		public virtual int LastVisiblePosition => FirstVisiblePosition + ChildCount - 1;
 		public virtual int SelectedItemPosition { get; protected set; } = InvalidPosition;
-		public virtual long SelectedItemId => SelectedItemPosition >= 0 ? GetItemIdAtPosition(SelectedItemPosition) : InvalidRowId;
 		public virtual Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 ? GetItemAtPosition(SelectedItemPosition) : null;
 		public virtual View SelectedView => GetChildAt(SelectedItemPosition - FirstVisiblePosition);
 

@@ -61,7 +61,6 @@ namespace Android.Widget
 
 		public Context Context { get; }
 		public override int Count => FObjects.Count;
-		internal object Item(int position) => FObjects[position];
 		public override Java.Lang.Object GetItem(int position) => FObjects[position] as Java.Lang.Object;
 		public override long GetItemId(int position) => position;
 
@@ -105,7 +104,6 @@ namespace Android.Widget
 		}
 
 		public new T GetItem(int position) => FItems[position];
-		public int GetPosition(T item) => FItems.IndexOf(item);
 		public void Add(T item) { FItems.Add(item); NotifyDataSetChanged(); }
 		public void Insert(T item, int index) { FItems.Insert(index, item); NotifyDataSetChanged(); }
 		public void Remove(T item) { FItems.Remove(item); NotifyDataSetChanged(); }

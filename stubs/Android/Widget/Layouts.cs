@@ -39,21 +39,6 @@ namespace Android.Widget
 		}
 	}
 
-	public enum LayoutRules
-	{
-		LeftOf = 0,
-		RightOf = 1,
-		Above = 2,
-		Below = 3,
-		AlignParentLeft = 9,
-		AlignParentTop = 10,
-		AlignParentRight = 11,
-		AlignParentBottom = 12,
-		CenterInParent = 13,
-		CenterHorizontal = 14,
-		CenterVertical = 15,
-	}
-
 	public partial class RelativeLayout : ViewGroup
 	{
 		public RelativeLayout(Context context) : base(context) { }
@@ -65,15 +50,8 @@ namespace Android.Widget
 
 		public new partial class LayoutParams : MarginLayoutParams
 		{
-			readonly int[] FRules = new int[22];
-
 			public LayoutParams(int width, int height) : base(width, height) { }
 			public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
-
-			public void AddRule(LayoutRules verb) { FRules[(int)verb] = -1; }
-			public void AddRule(LayoutRules verb, int subject) { FRules[(int)verb] = subject; }
-			public void RemoveRule(LayoutRules verb) { FRules[(int)verb] = 0; }
-			public int[] GetRules() => FRules;
 		}
 	}
 
@@ -118,11 +96,6 @@ namespace Android.Widget
 		public ScrollView(Context context) : base(context) { }
 		public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public ScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
-		public int ScrollY { get; private set; }
-		public void ScrollTo(int x, int y) { ScrollY = y; }
-		public void SmoothScrollTo(int x, int y) { ScrollY = y; }
-		public bool FullScroll(FocusSearchDirection direction) => true;
 	}
 
 	public partial class HorizontalScrollView : FrameLayout
@@ -130,10 +103,5 @@ namespace Android.Widget
 		public HorizontalScrollView(Context context) : base(context) { }
 		public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-
-		public int ScrollX { get; private set; }
-		public void ScrollTo(int x, int y) { ScrollX = x; }
-		public void SmoothScrollTo(int x, int y) { ScrollX = x; }
-		public bool FullScroll(FocusSearchDirection direction) => true;
 	}
 }

@@ -53,8 +53,6 @@ namespace Android.Widget
 
 		public void SetSelector(int resID) { }
 
-		public int CheckedItemCount => FChecked.Count;
-
 		public int CheckedItemPosition
 		{
 			get
@@ -74,8 +72,6 @@ namespace Android.Widget
 			if (value) FChecked.Add(position);
 			else FChecked.Remove(position);
 		}
-
-		public void ClearChoices() { FChecked.Clear(); }
 
 		public override bool PerformItemClick(View view, int position, long id)
 		{

@@ -19,8 +19,6 @@ namespace Android.Support.V4.View
 		public ViewPager(Context context) : base(context) { }
 		public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-		public int OffscreenPageLimit { get; set; } = 1;
-
 		public event EventHandler<PageSelectedEventArgs> PageSelected;
 
 		public PagerAdapter Adapter
@@ -84,14 +82,7 @@ namespace Android.Support.V4.View
 		}
 
 		public void AddOnPageChangeListener(IOnPageChangeListener listener) { FListeners.Add(listener); }
-		public void RemoveOnPageChangeListener(IOnPageChangeListener listener) { FListeners.Remove(listener); }
 		public void ClearOnPageChangeListeners() { FListeners.Clear(); }
-
-		public void SetOnPageChangeListener(IOnPageChangeListener listener)
-		{
-			FListeners.Clear();
-			if (listener != null) FListeners.Add(listener);
-		}
 
 		public partial interface IOnPageChangeListener : Android.Runtime.IJavaObject
 		{
@@ -109,9 +100,6 @@ namespace Android.Support.V4.View
 
 	public abstract partial class PagerAdapter : Java.Lang.Object
 	{
-		public const int PositionUnchanged = -1;
-		public const int PositionNone = -2;
-
 		internal event Action Changed;
 
 		protected PagerAdapter() { }
@@ -124,7 +112,6 @@ namespace Android.Support.V4.View
 		public virtual void StartUpdate(ViewGroup container) { }
 		public virtual void FinishUpdate(ViewGroup container) { }
 		public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
-		public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
 		public virtual void NotifyDataSetChanged() { Changed?.Invoke(); }
 	}
 }

@@ -151,11 +151,12 @@ namespace Android.Views
 		public void RemoveViewImmediate(View view) { FViews.Remove(view); }
 	}
 
-	// The stand-in device's screen: 1080 x 1920 pixels, density 3 (480 dpi).
+	// The stand-in device's screen, as its DisplayMetrics give it (1080 x 1920 pixels, density 3).
 	public partial class Display : Java.Lang.Object
 	{
-		internal static readonly Point DefaultSize = new Point(1080, 1920);
-		internal const float DefaultDensity = 3f;
+		static readonly Android.Util.DisplayMetrics Metrics = Android.Util.DisplayMetrics.Device();
+		internal static readonly Point DefaultSize = new Point(Metrics.WidthPixels, Metrics.HeightPixels);
+		internal static readonly float DefaultDensity = Metrics.Density;
 
 		public int Width => DefaultSize.X;
 		public int Height => DefaultSize.Y;

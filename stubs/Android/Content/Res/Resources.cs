@@ -1,17 +1,17 @@
 // Stand-in for Mono.Android's Android.Content.Res.Resources and Configuration: the app's resources. Ids map to
-// names through the app's generated Resource class (found by reflection: a type named *.Resource with a nested
-// Layout class); strings, string arrays, integers and dimensions are read from the values files the build
-// copies to <output>/Resources/values. The screen is the stand-in device's: a portrait phone (see DisplayMetrics).
+// names through the app's generated Resource class (see Android.Views.AppResources); strings, string arrays,
+// integers and dimensions are read from the values files the build copies to <output>/Resources/values. The
+// screen is the stand-in device's: a portrait phone (see DisplayMetrics).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Android.Util;
+using AppResources = Android.Views.AppResources;
 
 namespace Android.Content.Res
 {
@@ -19,7 +19,6 @@ namespace Android.Content.Res
 	{
 		internal static readonly Resources App = new Resources();
 
-		static Type resourceClass;
 		static Dictionary<string, XElement> values;
 
 		readonly Configuration configuration = new Configuration();
@@ -35,57 +34,13 @@ namespace Android.Content.Res
 			get { return metrics; }
 		}
 
-		// The app's Resource class (LMZa.Resource), found among the loaded assemblies.
-		internal static Type ResourceClass
-		{
-			get
-			{
-				if (resourceClass == null)
-				{
-					IEnumerable<Assembly> assemblies = new[] { Android.App.ActivityThread.App }.Where(a => a != null)
-						.Concat(AppDomain.CurrentDomain.GetAssemblies());
-					foreach (Assembly a in assemblies)
-					{
-						Type[] types;
-						try
-						{
-							types = a.GetTypes();
-						}
-						catch (ReflectionTypeLoadException e)
-						{
-							types = e.Types.Where(t => t != null).ToArray();
-						}
-						resourceClass = types.FirstOrDefault(t => t.FullName.EndsWith(".Resource", StringComparison.Ordinal)
-							&& t.GetNestedType("Layout") != null && t != typeof(Android.Resource));
-						if (resourceClass != null)
-							break;
-					}
-				}
-				return resourceClass;
-			}
-		}
-
-		// The name of a resource id within a kind (the nested class: "String", "Array", "Layout", "Id", ...).
-		internal static string NameOf(string kind, int id)
-		{
-			FieldInfo f = ResourceClass?.GetNestedType(kind)?.GetFields(BindingFlags.Public | BindingFlags.Static)
-				.FirstOrDefault(x => x.FieldType == typeof(int) && (int)x.GetValue(null) == id);
-			return f?.Name;
-		}
-
-		// The folder of the resource files: <output>/Resources.
-		internal static string Folder
-		{
-			get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
-		}
-
 		// The elements of every values/*.xml file, by "<element>/<name>" (e.g. "string/app_name").
 		static XElement Value(string element, string name)
 		{
 			if (values == null)
 			{
 				Dictionary<string, XElement> all = new Dictionary<string, XElement>();
-				string dir = Path.Combine(Folder, "values");
+				string dir = Path.Combine(AppResources.Folder, "values");
 				if (Directory.Exists(dir))
 					foreach (string file in Directory.GetFiles(dir, "*.xml").OrderBy(f => f, StringComparer.Ordinal))
 						foreach (XElement e in XDocument.Load(file).Root.Elements())
@@ -97,7 +52,7 @@ namespace Android.Content.Res
 
 		XElement Find(string kind, string element, int id)
 		{
-			return Value(element, NameOf(kind, id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+			return Value(element, AppResources.NameOf(kind, id)) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
 		}
 
 		// Android's escapes in string resources: enclosing quotes, \n, \t, \', \", \\, \@, \?.
@@ -150,8 +105,8 @@ namespace Android.Content.Res
 		// layer-list, selector, color), else (an image) a placeholder that knows its resource. Nothing is drawn.
 		public Android.Graphics.Drawables.Drawable GetDrawable(int id)
 		{
-			string name = NameOf("Drawable", id) ?? NameOf("Mipmap", id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
-			string file = Path.Combine(Folder, "drawable", name + ".xml");
+			string name = AppResources.NameOf("Drawable", id) ?? AppResources.NameOf("Mipmap", id) ?? throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
+			string file = Path.Combine(AppResources.Folder, "drawable", name + ".xml");
 			if (File.Exists(file))
 				return Drawable(XDocument.Load(file).Root) ?? new ResourceDrawable(id, name);
 			return new ResourceDrawable(id, name);
@@ -229,11 +184,11 @@ namespace Android.Content.Res
 		// Android's own resources (package "android") are not listed.
 		public int GetIdentifier(string name, string defType, string defPackage)
 		{
-			if (defPackage == "android" || ResourceClass == null || defType == null)
+			if (defPackage == "android" || defType == null)
 				return 0;
 			string kind = defType == "dimen" ? "Dimension" : char.ToUpperInvariant(defType[0]) + defType.Substring(1);
-			FieldInfo f = ResourceClass.GetNestedType(kind)?.GetField(name, BindingFlags.Public | BindingFlags.Static);
-			return f == null ? 0 : (int)f.GetValue(null);
+			int id = AppResources.IdOf(kind, name);
+			return id == Android.Views.View.NoId ? 0 : id;
 		}
 
 		public partial class NotFoundException : Java.Lang.RuntimeException

@@ -48,8 +48,8 @@ namespace Android.Support.V7.Preferences
 		// app's by full .NET name), attributes android:key, title, summary, defaultValue, entries, entryValues.
 		public void AddPreferencesFromResource(int preferencesResId)
 		{
-			string name = Android.Content.Res.Resources.NameOf("Xml", preferencesResId);
-			string file = Path.Combine(Android.Content.Res.Resources.Folder, "xml", name + ".xml");
+			string name = Android.Views.AppResources.NameOf("Xml", preferencesResId);
+			string file = Path.Combine(Android.Views.AppResources.Folder, "xml", name + ".xml");
 			if (name == null || !File.Exists(file))
 				throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + preferencesResId.ToString("x"));
 			PreferenceScreen root = (PreferenceScreen)Inflate(XDocument.Load(file).Root);

@@ -67,12 +67,6 @@ namespace Android.App
 		{
 			get { return AlertList(); }
 		}
-
-		protected override void OnStart()
-		{
-			base.OnStart();
-			LayOutAlertView();
-		}
 	}
 
 	public static partial class Host

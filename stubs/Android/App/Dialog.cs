@@ -75,6 +75,7 @@ namespace Android.App
 			if (text != null)
 				Console.WriteLine(text);
 			OnStart();
+			LayOutAlertView();
 			ShowEvent?.Invoke(this, EventArgs.Empty);
 		}
 

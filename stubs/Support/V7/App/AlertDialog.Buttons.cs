@@ -15,11 +15,5 @@ namespace Android.Support.V7.App
 		{
 			get { return AlertList(); }
 		}
-
-		protected override void OnStart()
-		{
-			base.OnStart();
-			LayOutAlertView();
-		}
 	}
 }

@@ -16,12 +16,6 @@ namespace Android.Support.V7.App
 			Alert = new Android.App.AlertParams();
 		}
 
-		// The window feature (e.g. no title): kept by the window, plain.
-		public bool RequestWindowFeature(int featureId)
-		{
-			return true;
-		}
-
 		sealed class Built : AlertDialog
 		{
 			public Built(Context context, int theme) : base(context, theme)

@@ -35,12 +35,14 @@ namespace Android.OS
 
 		public void RemoveCallbacks(Action action)
 		{
-			looper.Remove(this, action, null);
+			looper.Remove(this, action);
 		}
 
+		// Posted work carries no token (nothing here sends one): null, Android's "everything", is all there is to drop.
 		public void RemoveCallbacksAndMessages(Java.Lang.Object token)
 		{
-			looper.Remove(this, null, token);
+			if (token == null)
+				looper.Remove(this, null);
 		}
 	}
 }

@@ -16,7 +16,6 @@ namespace Android.OS
 			public long Seq;
 			public Action Callback;
 			public Handler Owner;
-			public Java.Lang.Object Token;
 		}
 
 		static readonly Looper main = new Looper();
@@ -53,7 +52,7 @@ namespace Android.OS
 			get { return thread == System.Threading.Thread.CurrentThread; }
 		}
 
-		internal void Enqueue(Handler owner, Action callback, long delayMillis, Java.Lang.Object token = null)
+		internal void Enqueue(Handler owner, Action callback, long delayMillis)
 		{
 			lock (queue)
 			{
@@ -65,28 +64,16 @@ namespace Android.OS
 					Seq = ++seq,
 					Callback = callback,
 					Owner = owner,
-					Token = token,
 				});
 				Monitor.PulseAll(queue);
 			}
 		}
 
-		internal void Remove(Handler owner, Action callback, Java.Lang.Object token)
+		// Drops the handler's waiting messages: those of the callback, or all of them (callback null).
+		internal void Remove(Handler owner, Action callback)
 		{
 			lock (queue)
-				queue.RemoveWhere(m => m.Owner == owner && (callback == null || Equals(m.Callback, callback))
-					&& (token == null || m.Token == token));
-		}
-
-		internal bool Has(Handler owner)
-		{
-			lock (queue)
-			{
-				foreach (Message m in queue)
-					if (m.Owner == owner)
-						return true;
-				return false;
-			}
+				queue.RemoveWhere(m => m.Owner == owner && (callback == null || Equals(m.Callback, callback)));
 		}
 
 		// Takes the next message due by now, or waits for one until the deadline (uptime millis; -1: no wait).

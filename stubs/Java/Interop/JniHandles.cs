@@ -114,10 +114,9 @@ namespace Java.Interop
 			object target = Target(h);
 			if (target == null)
 				return null;
-			object result = Peer(h);
-			if (result == null || !type.IsInstanceOfType(result))
-				result = type.IsInstanceOfType(target) ? target : null;
-			if (result == null && Peer(h) == null)
+			global::Java.Lang.Object peer = Peer(h);
+			object result = type.IsInstanceOfType(peer) ? peer : type.IsInstanceOfType(target) ? target : null;
+			if (result == null && peer == null)
 			{
 				// A Java-side object with no managed peer yet: the binding class becomes its peer.
 				ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
@@ -125,7 +124,7 @@ namespace Java.Interop
 				if (ctor != null && !type.IsAbstract)
 					return ctor.Invoke(new object[] { h, global::Android.Runtime.JniHandleOwnership.DoNotTransfer });
 			}
-			if (transfer == global::Android.Runtime.JniHandleOwnership.TransferLocalRef && Peer(h) == null)
+			if (transfer == global::Android.Runtime.JniHandleOwnership.TransferLocalRef && peer == null)
 				Delete(h);
 			return result;
 		}

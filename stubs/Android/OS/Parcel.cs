@@ -30,15 +30,12 @@ namespace Android.OS
 			position = pos;
 		}
 
+		// The next value, or the type's default where it is missing or of another type; the position moves on.
 		T Read<T>()
 		{
-			return position < values.Count && values[position] is T t ? Next<T>(t) : Next(default(T));
-		}
-
-		T Next<T>(T value)
-		{
+			object value = position < values.Count ? values[position] : null;
 			position++;
-			return value;
+			return value is T t ? t : default(T);
 		}
 
 		public void WriteString(string val) { values.Add(val); }

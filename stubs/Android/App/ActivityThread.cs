@@ -209,8 +209,7 @@ namespace Android.App
 			Service s = type == null ? null : Running(type, false);
 			if (s == null)
 				return false;
-			s.stopRequested = true;
-			H.Post(() => DestroyIfUnused(s));
+			StopSelf(s);
 			return true;
 		}
 

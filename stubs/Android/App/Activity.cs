@@ -12,7 +12,6 @@ namespace Android.App
 		internal bool started;
 		internal bool resumed;
 		internal bool finishing;
-		bool destroyed;
 		internal Activity caller;
 		internal int requestCode = -1;
 		internal Result resultCode = Result.Canceled;
@@ -52,11 +51,6 @@ namespace Android.App
 		public virtual bool IsFinishing
 		{
 			get { return finishing; }
-		}
-
-		public virtual bool IsDestroyed
-		{
-			get { return destroyed; }
 		}
 
 		// --- lifecycle, called by the stand-in ---
@@ -100,7 +94,6 @@ namespace Android.App
 
 		internal virtual void PerformDestroy()
 		{
-			destroyed = true;
 			OnDestroy();
 		}
 
@@ -151,11 +144,6 @@ namespace Android.App
 
 		public virtual void OnMultiWindowModeChanged(bool isInMultiWindowMode, Android.Content.Res.Configuration newConfig)
 		{
-		}
-
-		public virtual void OnBackPressed()
-		{
-			Finish();
 		}
 
 		// --- what the app asks ---

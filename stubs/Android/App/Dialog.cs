@@ -51,18 +51,9 @@ namespace Android.App
 			cancelable = flag;
 		}
 
-		public virtual void SetCanceledOnTouchOutside(bool cancel)
-		{
-		}
-
 		public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener)
 		{
 			DismissListener = listener;
-		}
-
-		public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
-		{
-			CancelListener = listener;
 		}
 
 		public virtual void Show()

@@ -22,11 +22,6 @@ namespace Android.Content
 			return Query(uri, projection, selection, selectionArgs, sortOrder);
 		}
 
-		public Stream OpenInputStream(Android.Net.Uri uri)
-		{
-			return File.OpenRead(DocumentFileOf(uri));
-		}
-
 		public Stream OpenOutputStream(Android.Net.Uri uri)
 		{
 			string path = DocumentFileOf(uri);

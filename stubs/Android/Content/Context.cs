@@ -56,11 +56,6 @@ namespace Android.Content
 			get { return contentResolver ?? (contentResolver = new ContentResolver(ActivityThread.Application)); }
 		}
 
-		public virtual Java.IO.File FilesDir
-		{
-			get { return Folder(Path.Combine(Host.DataDir, "files")); }
-		}
-
 		public virtual Java.IO.File CacheDir
 		{
 			get { return Folder(Path.Combine(Host.DataDir, "cache")); }
@@ -94,11 +89,6 @@ namespace Android.Content
 		public string GetString(int resId, params Java.Lang.Object[] formatArgs)
 		{
 			return Resources.GetString(resId, formatArgs);
-		}
-
-		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
-		{
-			return SharedPreferences.Open(name);
 		}
 
 		// The system's services: one object per name for the process; those of the views and media parts come
@@ -144,11 +134,6 @@ namespace Android.Content
 		}
 
 		public virtual ComponentName StartService(Intent service)
-		{
-			return ActivityThread.StartService(service);
-		}
-
-		public virtual ComponentName StartForegroundService(Intent service)
 		{
 			return ActivityThread.StartService(service);
 		}
@@ -221,12 +206,6 @@ namespace Android.Content
 		{
 			AttachBaseContext(@base);
 		}
-	}
-
-	public enum FileCreationMode
-	{
-		Private = 0,
-		Append = 32768,
 	}
 
 	[Flags]

@@ -121,12 +121,6 @@ namespace Android.Content
 			return SetClass(packageContext, cls.Type);
 		}
 
-		public virtual Intent SetComponent(ComponentName component)
-		{
-			Component = component;
-			return this;
-		}
-
 		// The activity the intent starts: its component when it names one that exists.
 		public virtual ComponentName ResolveActivity(Android.Content.PM.PackageManager pm)
 		{
@@ -139,12 +133,10 @@ namespace Android.Content
 		public virtual Intent PutExtra(string name, long value) { extras.PutLong(name, value); return this; }
 		public virtual Intent PutExtra(string name, bool value) { extras.PutBoolean(name, value); return this; }
 		public virtual Intent PutExtra(string name, IParcelable value) { extras.PutParcelable(name, value); return this; }
-		public virtual Intent PutExtras(Bundle bundle) { extras.PutAll(bundle); return this; }
 
 		public virtual bool HasExtra(string name) { return extras.ContainsKey(name); }
 		public virtual string GetStringExtra(string name) { return extras.GetString(name); }
 		public virtual int GetIntExtra(string name, int defaultValue) { return extras.GetInt(name, defaultValue); }
-		public virtual long GetLongExtra(string name, long defaultValue) { return extras.GetLong(name, defaultValue); }
 		public virtual bool GetBooleanExtra(string name, bool defaultValue) { return extras.GetBoolean(name, defaultValue); }
 		public virtual Java.Lang.Object GetParcelableExtra(string name) { return extras.GetParcelable(name); }
 

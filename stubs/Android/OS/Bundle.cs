@@ -33,11 +33,6 @@ namespace Android.OS
 			map.Clear();
 		}
 
-		public ICollection<string> KeySet()
-		{
-			return new List<string>(map.Keys);
-		}
-
 		internal T Get<T>(string key, T defaultValue)
 		{
 			return key != null && map.TryGetValue(key, out object v) && v is T t ? t : defaultValue;
@@ -47,7 +42,6 @@ namespace Android.OS
 		public void PutInt(string key, int value) { map[key] = value; }
 		public void PutLong(string key, long value) { map[key] = value; }
 		public void PutBoolean(string key, bool value) { map[key] = value; }
-		public void PutStringArray(string key, string[] value) { map[key] = value; }
 
 		public string GetString(string key) { return Get<string>(key, null); }
 		public string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
@@ -57,7 +51,6 @@ namespace Android.OS
 		public long GetLong(string key, long defaultValue) { return Get(key, defaultValue); }
 		public bool GetBoolean(string key) { return Get(key, false); }
 		public bool GetBoolean(string key, bool defaultValue) { return Get(key, defaultValue); }
-		public string[] GetStringArray(string key) { return Get<string[]>(key, null); }
 	}
 
 	public sealed partial class Bundle : BaseBundle
@@ -83,9 +76,7 @@ namespace Android.OS
 		}
 
 		public void PutParcelable(string key, IParcelable value) { map[key] = value; }
-		public void PutBundle(string key, Bundle value) { map[key] = value; }
 
 		public Java.Lang.Object GetParcelable(string key) { return Get<IParcelable>(key, null) as Java.Lang.Object; }
-		public Bundle GetBundle(string key) { return Get<Bundle>(key, null); }
 	}
 }

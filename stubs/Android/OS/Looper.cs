@@ -35,12 +35,6 @@ namespace Android.OS
 			get { return main; }
 		}
 
-		// The looper of the calling thread: the main looper on the main thread, else none.
-		public static Looper MyLooper()
-		{
-			return main.IsCurrentThread ? main : null;
-		}
-
 		// Makes the calling thread the main thread (the host calls it where it runs the loop).
 		public static void PrepareMainLooper()
 		{

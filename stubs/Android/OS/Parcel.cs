@@ -20,16 +20,6 @@ namespace Android.OS
 			position = 0;
 		}
 
-		public int DataPosition()
-		{
-			return position;
-		}
-
-		public void SetDataPosition(int pos)
-		{
-			position = pos;
-		}
-
 		// The next value, or the type's default where it is missing or of another type; the position moves on.
 		T Read<T>()
 		{

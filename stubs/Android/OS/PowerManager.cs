@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.OS.PowerManager and its WakeLock: the stand-in device's screen is on;
-// wake locks are kept, plain.
+// a wake lock is plain.
 namespace Android.OS
 {
 	public sealed partial class PowerManager : Java.Lang.Object
@@ -14,30 +14,11 @@ namespace Android.OS
 			get { return true; }
 		}
 
-		public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag)
-		{
-			return new WakeLock();
-		}
-
 		public sealed partial class WakeLock : Java.Lang.Object
 		{
-			public bool IsHeld { get; private set; }
-
-			public void Acquire()
-			{
-				IsHeld = true;
-			}
-
 			public void Release()
 			{
-				IsHeld = false;
 			}
 		}
-	}
-
-	[System.Flags]
-	public enum WakeLockFlags
-	{
-		Partial = 1,
 	}
 }

@@ -43,11 +43,6 @@ namespace Java.IO
 			get { return System.IO.Path.GetDirectoryName(path.TrimEnd('/')); }
 		}
 
-		public File ParentFile
-		{
-			get { return Parent == null ? null : new File(Parent); }
-		}
-
 		public bool IsDirectory
 		{
 			get { return Directory.Exists(path); }
@@ -84,11 +79,6 @@ namespace Java.IO
 			return IsFile ? new FileInfo(path).Length : 0;
 		}
 
-		public long LastModified()
-		{
-			return Exists() ? new System.DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(path)).ToUnixTimeMilliseconds() : 0;
-		}
-
 		public bool Delete()
 		{
 			try
@@ -105,14 +95,6 @@ namespace Java.IO
 			{
 				return false;
 			}
-		}
-
-		public bool Mkdirs()
-		{
-			if (Exists())
-				return false;
-			Directory.CreateDirectory(path);
-			return true;
 		}
 
 		public File[] ListFiles()

@@ -13,10 +13,5 @@ namespace Android.Content.Res
 		internal int[][] States { get; }
 
 		internal int[] Colors { get; }
-
-		public int DefaultColor
-		{
-			get { return Colors != null && Colors.Length > 0 ? Colors[Colors.Length - 1] : 0; }
-		}
 	}
 }

@@ -160,11 +160,6 @@ namespace Android.Content.Res
 			}
 		}
 
-		public int[] GetIntArray(int id)
-		{
-			return Find("Array", "integer-array", id).Elements("item").Select(e => int.Parse(e.Value.Trim(), CultureInfo.InvariantCulture)).ToArray();
-		}
-
 		public int GetInteger(int id)
 		{
 			return int.Parse(Find("Integer", "integer", id).Value.Trim(), CultureInfo.InvariantCulture);

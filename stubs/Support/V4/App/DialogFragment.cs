@@ -56,11 +56,6 @@ namespace Android.Support.V4.App
 			Close();
 		}
 
-		public virtual void DismissAllowingStateLoss()
-		{
-			Close();
-		}
-
 		void Close()
 		{
 			if (dismissed)

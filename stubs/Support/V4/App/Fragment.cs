@@ -23,7 +23,6 @@ namespace Android.Support.V4.App
 		internal FragmentManager manager;
 		internal int containerViewId;
 		internal Android.Views.ViewGroup container;
-		internal bool removing;
 		FragmentActivity activity;
 
 		public Fragment()
@@ -66,11 +65,6 @@ namespace Android.Support.V4.App
 		public bool RetainInstance { get; set; }
 
 		public Android.Views.View View { get; private set; }
-
-		public bool IsAdded
-		{
-			get { return activity != null && !removing; }
-		}
 
 		public bool IsResumed
 		{

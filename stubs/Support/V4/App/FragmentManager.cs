@@ -46,11 +46,6 @@ namespace Android.Support.V4.App
 			return added.LastOrDefault(f => f.Tag == tag);
 		}
 
-		public Fragment FindFragmentById(int id)
-		{
-			return added.LastOrDefault(f => f.containerViewId == id);
-		}
-
 		public bool ExecutePendingTransactions()
 		{
 			Action[] run;
@@ -78,7 +73,6 @@ namespace Android.Support.V4.App
 			f.manager = this;
 			f.containerViewId = containerViewId;
 			f.Tag = tag ?? f.Tag;
-			f.removing = false;
 			added.Add(f);
 			f.MoveTo(state, host);
 		}
@@ -87,7 +81,6 @@ namespace Android.Support.V4.App
 		{
 			if (!added.Remove(f))
 				return;
-			f.removing = true;
 			f.MoveTo(Fragment.State.Initial, host);
 			f.manager = null;
 		}
@@ -172,11 +165,6 @@ namespace Android.Support.V4.App
 			return this;
 		}
 
-		public FragmentTransaction AddToBackStack(string name)
-		{
-			return this;
-		}
-
 		Action Ops()
 		{
 			Action[] run = ops.ToArray();
@@ -191,11 +179,6 @@ namespace Android.Support.V4.App
 		{
 			manager.Enqueue(Ops());
 			return 0;
-		}
-
-		public int CommitAllowingStateLoss()
-		{
-			return Commit();
 		}
 
 		public void CommitNow()

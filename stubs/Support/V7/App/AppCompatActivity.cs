@@ -22,10 +22,5 @@ namespace Android.Support.V7.App
 		public AppCompatDialog(Android.Content.Context context, int theme) : base(context, theme)
 		{
 		}
-
-		public bool SupportRequestWindowFeature(int featureId)
-		{
-			return true;
-		}
 	}
 }

@@ -99,10 +99,7 @@ namespace Android.App
 				&& intent.Action == TaskIntent.Action && intent.Component?.ClassName == TaskIntent.Component?.ClassName
 				&& intent.Categories.OrderBy(c => c).SequenceEqual(TaskIntent.Categories.OrderBy(c => c)))
 			{
-				if (!previous.started)
-					previous.PerformRestart();
-				if (!previous.resumed)
-					previous.PerformResume();
+				BringUp(previous);
 				return;
 			}
 			if ((intent.Flags & ActivityFlags.SingleTop) != 0 && previous != null && previous.GetType() == type)
@@ -125,6 +122,15 @@ namespace Android.App
 			a.PerformResume();
 			if (previous != null && previous.started)
 				previous.PerformStop();
+		}
+
+		// An activity comes back to the front: restarted if it was stopped, then resumed.
+		static void BringUp(Activity a)
+		{
+			if (!a.started)
+				a.PerformRestart();
+			if (!a.resumed)
+				a.PerformResume();
 		}
 
 		// The user goes to the home screen: the activity on top pauses and stops (the task stays).
@@ -161,12 +167,8 @@ namespace Android.App
 			if (a.requestCode >= 0 && caller != null && Activities.Contains(caller))
 				caller.DeliverResult(a.requestCode, a.resultCode, a.resultData);
 			Activity next = Top;
-			if (next != null && next != a && !next.resumed)
-			{
-				if (!next.started)
-					next.PerformRestart();
-				next.PerformResume();
-			}
+			if (next != null && next != a)
+				BringUp(next);
 			if (a.started)
 				a.PerformStop();
 			a.PerformDestroy();

@@ -83,9 +83,9 @@ namespace Net.Pelvotec.Gamdx
 			}
 		}
 
+		// Shift-JIS (code page 932): the code-page encodings are registered by Host.Start.
 		protected static string ShiftJis(byte[] b, int from, int count)
 		{
-			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 			return Encoding.GetEncoding(932).GetString(b, from, count);
 		}
 

@@ -7,11 +7,8 @@ namespace Android.App
 {
 	public partial class TimePickerDialog : AlertDialog
 	{
-		readonly EventHandler<TimeSetEventArgs> callBack;
-
 		public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context)
 		{
-			this.callBack = callBack;
 			HourOfDay = hourOfDay;
 			Minute = minute;
 			Alert.SetButton(-1, "OK", (sender, e) => callBack?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute)));

@@ -9,7 +9,7 @@ namespace Android.Util
 		readonly LinkedList<KeyValuePair<Java.Lang.Object, Java.Lang.Object>> order = new LinkedList<KeyValuePair<Java.Lang.Object, Java.Lang.Object>>();
 		readonly Dictionary<Java.Lang.Object, LinkedListNode<KeyValuePair<Java.Lang.Object, Java.Lang.Object>>> map =
 			new Dictionary<Java.Lang.Object, LinkedListNode<KeyValuePair<Java.Lang.Object, Java.Lang.Object>>>();
-		int maxSize;
+		readonly int maxSize;
 		int size;
 
 		public LruCache(int maxSize)
@@ -106,12 +106,6 @@ namespace Android.Util
 		public int MaxSize()
 		{
 			return maxSize;
-		}
-
-		public void Resize(int maxSize)
-		{
-			this.maxSize = maxSize;
-			TrimToSize(maxSize);
 		}
 	}
 }

@@ -115,11 +115,6 @@ namespace Android.Support.V4.App
 				return f.container;
 			return f.containerViewId != 0 ? host.FindViewById(f.containerViewId) as Android.Views.ViewGroup : null;
 		}
-
-		internal FragmentActivity Host
-		{
-			get { return host; }
-		}
 	}
 
 	public partial class FragmentTransaction : Java.Lang.Object

@@ -197,11 +197,6 @@ namespace Android.Support.V7.Preferences
 			return children[index];
 		}
 
-		internal void RemoveFirst()
-		{
-			children.RemoveAt(0);
-		}
-
 		public bool AddPreference(Preference preference)
 		{
 			children.Add(preference);

@@ -58,12 +58,8 @@ namespace Android.Support.V7.Preferences
 				PreferenceScreen = root;
 				return;
 			}
-			while (root.PreferenceCount > 0)
-			{
-				Preference p = root.GetPreference(0);
-				root.RemoveFirst();
-				screen.AddPreference(p);
-			}
+			for (int i = 0; i < root.PreferenceCount; i++)
+				screen.AddPreference(root.GetPreference(i));
 		}
 
 		Preference Inflate(XElement e)

@@ -26,8 +26,9 @@ namespace Net.Pelvotec.Gamdx
 		long startedAt;
 		protected int maxMinute;
 		protected int loop = 2;
-		protected float volume = 1f;
-		protected bool terminated;
+		float volume = 1f;
+		bool terminated;
+		int playAt;
 
 		protected MdxDriver()
 		{
@@ -89,12 +90,14 @@ namespace Net.Pelvotec.Gamdx
 			return Encoding.GetEncoding(932).GetString(b, from, count);
 		}
 
-		protected bool GetPlay()
+		// The public methods (getPlay ... dispose) are the Java methods both driver classes have, by the names the
+		// bindings call.
+		public bool getPlay()
 		{
 			return play;
 		}
 
-		protected void SetPlay(bool value)
+		public void setPlay(bool value)
 		{
 			if (value == play)
 				return;
@@ -135,7 +138,33 @@ namespace Net.Pelvotec.Gamdx
 				handler.RemoveCallbacks(ended);
 		}
 
-		protected void Seek(int pos)
+		public int getPlayAt()
+		{
+			return playAt;
+		}
+
+		public void setPlayAt(int playat, int loop, int fadeout)
+		{
+			playAt = playat;
+			this.loop = loop;
+		}
+
+		public bool getTerminated()
+		{
+			return terminated;
+		}
+
+		public void setVolume(float vol)
+		{
+			volume = vol;
+		}
+
+		public int CurrentPosition()
+		{
+			return Position;
+		}
+
+		public void SeekTo(int pos)
 		{
 			position = Math.Max(0, Math.Min(pos, Duration));
 			if (Running)
@@ -171,18 +200,18 @@ namespace Net.Pelvotec.Gamdx
 				global::Java.Interop.JniHandles.Call(l, name, signature, args);
 		}
 
-		protected void AddListener(object l)
+		public void addEventListener(object l)
 		{
 			if (l != null && !listeners.Contains(l))
 				listeners.Add(l);
 		}
 
-		protected bool RemoveListener(object l)
+		public bool removeEventListener(object l)
 		{
 			return listeners.Remove(l);
 		}
 
-		protected void Terminate()
+		public void dispose()
 		{
 			Stop();
 			listeners.Clear();

@@ -8,7 +8,6 @@ namespace Net.Pelvotec.Gamdx
 	{
 		string[] playList = new string[0];
 		int playNumber;
-		int playAt;
 		string lastSelectedFileName;
 		int masterVolume = 256;
 
@@ -28,19 +27,7 @@ namespace Net.Pelvotec.Gamdx
 
 		public void setLastSelectedFileName(string filename) { lastSelectedFileName = filename; }
 
-		public bool getPlay() { return GetPlay(); }
-
-		public void setPlay(bool f) { SetPlay(f); }
-
-		public int getPlayAt() { return playAt; }
-
 		public int getPlayNumber() { return playNumber; }
-
-		public bool getTerminated() { return terminated; }
-
-		public int CurrentPosition() { return Position; }
-
-		public void SeekTo(int pos) { Seek(pos); }
 
 		public void SetContext(object context) { }
 
@@ -54,12 +41,6 @@ namespace Net.Pelvotec.Gamdx
 
 		public void SetPause(bool f) { SetPauseState(f); }
 
-		public void addEventListener(object l) { AddListener(l); }
-
-		public bool removeEventListener(object l) { return RemoveListener(l); }
-
-		public void dispose() { Terminate(); }
-
 		public string getCurrentFileName(int id) { return id >= 0 && id < playList.Length ? playList[id] : null; }
 
 		public string[] getPlayList() { return playList; }
@@ -68,12 +49,6 @@ namespace Net.Pelvotec.Gamdx
 		public void load() { }
 
 		public void save() { }
-
-		public void setPlayAt(int playat, int loop, int fadeout)
-		{
-			playAt = playat;
-			this.loop = loop;
-		}
 
 		// Takes the list and loads its first file; tells the listeners "acceptMusicFile" when it could.
 		public bool setPlayList(string[] list)
@@ -96,7 +71,5 @@ namespace Net.Pelvotec.Gamdx
 		public bool setPlayNumberNext() { return setPlayNumber(playNumber + 1); }
 
 		public bool setPlayNumberPrev() { return setPlayNumber(playNumber - 1); }
-
-		public void setVolume(float vol) { volume = vol; }
 	}
 }

@@ -8,7 +8,6 @@ namespace Net.Pelvotec.Gamdx
 	{
 		int channelMask;
 		int totalVolume = 256;
-		int playAt;
 		string pdxPath;
 
 		public MxdrvgDriver(int samprate, int fastmode, int mdxbufsize, int pdxbufsize)
@@ -27,27 +26,11 @@ namespace Net.Pelvotec.Gamdx
 
 		public void setPause(bool f) { SetPauseState(f); }
 
-		public bool getPlay() { return GetPlay(); }
-
-		public void setPlay(bool f) { SetPlay(f); }
-
-		public int getPlayAt() { return playAt; }
-
-		public bool getTerminated() { return terminated; }
-
 		public string getTitle() { return title; }
 
 		public int getTotalVolume() { return totalVolume; }
 
 		public void setTotalVolume(int vol) { totalVolume = vol; }
-
-		public int CurrentPosition() { return Position; }
-
-		public void SeekTo(int pos) { Seek(pos); }
-
-		public void addEventListener(object l) { AddListener(l); }
-
-		public bool removeEventListener(object l) { return RemoveListener(l); }
 
 		public void attachAudioTrack(int sessionID) { }
 
@@ -58,8 +41,6 @@ namespace Net.Pelvotec.Gamdx
 		public void detachAudioTrack() { }
 
 		public void detachMonitorTimer() { }
-
-		public void dispose() { Terminate(); }
 
 		public void fillAudioTrack() { }
 
@@ -87,14 +68,6 @@ namespace Net.Pelvotec.Gamdx
 		}
 
 		public void setPdxPath(string pdxPath) { this.pdxPath = pdxPath; }
-
-		public void setPlayAt(int playat, int loop, int fadeout)
-		{
-			playAt = playat;
-			this.loop = loop;
-		}
-
-		public void setVolume(float vol) { volume = vol; }
 
 		public void startAudioThread() { }
 

@@ -167,7 +167,7 @@ namespace Android.Views
 		public void GetRealSize(Point outSize) { GetSize(outSize); }
 		public void GetRectSize(Rect outSize) { outSize.Set(0, 0, DefaultSize.X, DefaultSize.Y); }
 
-		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) { }
+		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) { outMetrics.SetToDefaults(); }
 		public void GetRealMetrics(Android.Util.DisplayMetrics outMetrics) { GetMetrics(outMetrics); }
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Content.ContentUris: builds content URIs with an id at the end.
+// Stand-in for Mono.Android's Android.Content.ContentUris: builds content URIs ending in an id.
 namespace Android.Content
 {
 	public partial class ContentUris : Java.Lang.Object

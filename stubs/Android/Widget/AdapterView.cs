@@ -56,16 +56,12 @@ namespace Android.Widget
 			OnAdapterChanged();
 		}
 
-		void OnDataSetChanged() { OnDataSetChanged(true); }
-
 		internal virtual void OnAdapterChanged() { }
-		internal virtual void OnDataSetChanged(bool changed) { }
+		internal virtual void OnDataSetChanged() { }
 
 		public int Count => FAdapter?.Count ?? 0;
 		public virtual int FirstVisiblePosition => 0;
-		public virtual int LastVisiblePosition => FirstVisiblePosition + ChildCount - 1;
 		public virtual int SelectedItemPosition { get; protected set; } = InvalidPosition;
-		public virtual long SelectedItemId => SelectedItemPosition >= 0 ? GetItemIdAtPosition(SelectedItemPosition) : InvalidRowId;
 		public virtual Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 ? GetItemAtPosition(SelectedItemPosition) : null;
 		public virtual View SelectedView => GetChildAt(SelectedItemPosition - FirstVisiblePosition);
 

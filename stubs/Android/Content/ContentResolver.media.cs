@@ -34,26 +34,18 @@ namespace Android.Content
 		{
 		}
 
-		static readonly List<KeyValuePair<ContentObserver, Android.Net.Uri>> observers = new List<KeyValuePair<ContentObserver, Android.Net.Uri>>();
-		static readonly HashSet<ContentObserver> descendants = new HashSet<ContentObserver>();
+		static readonly List<(ContentObserver Observer, Android.Net.Uri Uri, bool Descendants)> observers = new List<(ContentObserver, Android.Net.Uri, bool)>();
 
 		public void RegisterContentObserver(Android.Net.Uri uri, bool notifyForDescendants, ContentObserver observer)
 		{
 			lock (observers)
-			{
-				observers.Add(new KeyValuePair<ContentObserver, Android.Net.Uri>(observer, uri));
-				if (notifyForDescendants)
-					descendants.Add(observer);
-			}
+				observers.Add((observer, uri, notifyForDescendants));
 		}
 
 		public void UnregisterContentObserver(ContentObserver observer)
 		{
 			lock (observers)
-			{
-				observers.RemoveAll(o => o.Key == observer);
-				descendants.Remove(observer);
-			}
+				observers.RemoveAll(o => o.Observer == observer);
 		}
 
 		// Tells the observers of the URI (and those of its ancestors that asked for descendants).
@@ -62,11 +54,11 @@ namespace Android.Content
 			string changed = uri.ToString();
 			var told = new List<ContentObserver>();
 			lock (observers)
-				foreach (KeyValuePair<ContentObserver, Android.Net.Uri> o in observers)
+				foreach ((ContentObserver o, Android.Net.Uri u, bool descendants) in observers)
 				{
-					string watched = o.Value.ToString();
-					if (changed == watched || (descendants.Contains(o.Key) && changed.StartsWith(watched + "/")))
-						told.Add(o.Key);
+					string watched = u.ToString();
+					if (changed == watched || (descendants && changed.StartsWith(watched + "/")))
+						told.Add(o);
 				}
 			foreach (ContentObserver o in told)
 				o.DispatchChange(o == observer);

@@ -891,7 +891,9 @@ namespace LMZa.Tests
 			{
 				PlayFolder("Band", "a");
 				Host.Home();
-				Android.Views.View floating = Android.Views.WindowManagerImpl.For(Main).Views.Single(v => v.FindViewById(Resource.Id.BtnLMZa) != null);
+				// the player's own controller window: the stand-in restarts the app in one .NET process, where its static binder and earlier players' windows stay
+				Android.Views.View floating = Ui.Field<Android.Views.View>(Service, "FloatingControler");
+				Assert.Contains(floating, Android.Views.WindowManagerImpl.For(Main).Views);
 				Assert.Equal(Android.Views.ViewStates.Visible, floating.Visibility);
 				floating.FindViewById<ImageButton>(Resource.Id.BtnNext).PerformClick();
 				RunUntil(() => Playing("b"));

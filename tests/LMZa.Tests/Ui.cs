@@ -123,7 +123,9 @@ namespace LMZa.Tests
 		public static void Showing(MainActivity main, string title)
 		{
 			TextView panel = main.FindViewById<TextView>(Resource.Id.panel_title);
-			Assert.True(RunUntil(() => Global.Instance.FLMZaPlayer.IsPlaying && panel.Text.Trim() == title), "not showing " + title);
+			// the player has started it and no play waits on its timer thread
+			LMZaMediaPlayerService player = Global.Instance.FLMZaPlayer;
+			Assert.True(RunUntil(() => player.IsPlaying && player.Ready && Field<MusicData>(player, "FPlayData") == null && panel.Text.Trim() == title), "not showing " + title);
 		}
 
 		// Taps a song of the artist tab (opening its artist, closing it after) and waits until it plays.

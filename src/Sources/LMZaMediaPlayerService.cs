@@ -641,7 +641,7 @@ namespace LMZa
         {
           return;
         }
-        if (lines.Length == 2)
+        if (lines.Length >= 2)
         {
           int.TryParse(lines[1], out FMDXLoop);
           FMDXVolume = 1;
@@ -2668,7 +2668,7 @@ namespace LMZa
                   FSeekPosition = 5000;
                 }
               }
-              if (FPeriod < 0)
+              if (FPeriod <= 0)
               {
                 FEndPos = FNowPlayData.Duration;
               }
@@ -2790,7 +2790,7 @@ namespace LMZa
               FSeekPosition = 5000;
             }
           }
-          if (FPeriod < 0)
+          if (FPeriod <= 0)
           {
             FEndPos = FNowPlayData.Duration;
           }

@@ -48,6 +48,14 @@ namespace LMZa.Tests
 			Start();
 		}
 
+		// What the app keeps in statics goes as its process ends (Restart keeps the test's process): the storage
+		// roots, the player's binder.
+		public static void EndProcess()
+		{
+			typeof(StorageData).GetField("FRootDirs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(LMZaMediaPlayerService).GetField("ClientBinder", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		}
+
 		// A file in the app's files folder (data/data/<package>/files, where SpecialFolder.Personal points).
 		public static string AppFile(string name)
 		{

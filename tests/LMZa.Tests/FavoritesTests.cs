@@ -37,6 +37,8 @@ namespace LMZa.Tests
 			PlaySong("Other", "d");
 			Assert.Equal((plays + 1, score + 2), Counts("Other", "d"));
 			Ui.StopPlaying();
+			device.Restart(Device.EndProcess);
+			Assert.Equal((plays + 1, score + 2), Counts("Other", "d"));
 		}
 
 		[Fact]

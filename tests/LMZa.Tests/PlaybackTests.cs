@@ -414,6 +414,9 @@ namespace LMZa.Tests
 				Assert.Equal(3, Service.MDXLoop);
 				setting.Dismiss();
 				Looper.MainLooper.RunUntilIdle();
+				// the next start's player takes the loop from the file
+				device.Restart(Device.EndProcess);
+				Assert.Equal(3, Service.MDXLoop);
 			}
 			finally
 			{
@@ -608,6 +611,11 @@ namespace LMZa.Tests
 				Field<SeekBar>("FDigestPlayPeriod").Progress = 1;
 				Assert.Equal("50 /100%", Field<TextView>("FDigestPlayFromValue").Text);
 				Field<PopupWindow>("FDigestSettingPopup").Dismiss();
+				// kept for the next start
+				device.Restart();
+				Field<ImageButton>("FBtnDigestPlay").PerformLongClick();
+				Assert.Equal((50, 50, 1), (Field<SeekBar>("FDigestPlayFrom").Progress, Field<SeekBar>("FDigestPlayTo").Progress, Field<SeekBar>("FDigestPlayPeriod").Progress));
+				Field<PopupWindow>("FDigestSettingPopup").Dismiss();
 				Click("FBtnDigestPlay");
 				try
 				{
@@ -619,6 +627,11 @@ namespace LMZa.Tests
 					// past the part's end (fast forward, not to the song's end) the next song comes
 					Click("FBtnFF");
 					RunUntil(() => Playing("long2"));
+					// off: from the start point to the song's end
+					Field<SeekBar>("FDigestPlayPeriod").Progress = 0;
+					PlayFolder("Long", "long");
+					Looper.MainLooper.RunFor(TimeSpan.FromSeconds(2));
+					Assert.True(Playing("long"));
 				}
 				finally
 				{

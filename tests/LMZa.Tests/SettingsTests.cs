@@ -120,6 +120,9 @@ namespace LMZa.Tests
 			Assert.NotSame(before, device.Main);
 			Assert.Equal("1,0,2,3,4", Tabs());
 			Assert.Equal(device.Main.GetString(Resource.String.ViewpagerTeaxtAlbum), device.Main.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.viewPager).Adapter.GetPageTitleFormatted(0).ToString());
+			// the new pages show the lists loaded before
+			Assert.All(new[] { Global.PageType.ARTIST_CATEGORY, Global.PageType.ALBUM_CATEGORY, Global.PageType.DIRECTORY, Global.PageType.GENRE_CATEGORY }, t => Assert.NotEmpty(Ui.Tab(device.Main, t).CurrentMusicList));
+			Assert.Same(Global.Instance.FCurrentPlayList, Ui.Tab(device.Main, Global.PageType.PLAY).CurrentMusicList);
 			device.Restart(() => Device.Preferences.Edit().Remove("pageList").Commit());
 		}
 

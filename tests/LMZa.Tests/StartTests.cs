@@ -1,4 +1,6 @@
 using System.Linq;
+using Android.Views;
+using Android.Widget;
 using Xunit;
 
 namespace LMZa.Tests
@@ -33,6 +35,10 @@ namespace LMZa.Tests
 
 			Assert.Contains(main.GetString(Resource.String.LicenceMsg), device.Screen.ToString());
 			Assert.False(main.IsFinishing);
+
+			// no sleep timer, no alarm: neither icon on the panel (a screen made anew by a restart)
+			device.Restart();
+			Assert.Equal((ViewStates.Invisible, ViewStates.Invisible), (Ui.Field<ImageView>(device.Main, "FPanelSleep").Visibility, Ui.Field<ImageView>(device.Main, "FAlarmPanelIcon").Visibility));
 		}
 	}
 }

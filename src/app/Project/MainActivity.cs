@@ -381,6 +381,7 @@ namespace LMZa
 				return;
 			}
 
+			StorageData.MakeRootDirsList(this);
 			if (Global.Instance.FLMZaFavorites == null) {
 				Global.Instance.FLMZaFavorites = new Favorites();
 			}
@@ -400,7 +401,6 @@ namespace LMZa
 			if (Global.Instance.FLMZaQueue == null) {
 				Global.Instance.FLMZaQueue = new SolleVelQueue();
 			}
-			StorageData.MakeRootDirsList(this);
 
 			//再生サービスを開始して接続する（接続できたら OnServiceConnected）
 			using (var intent = new Intent(this, typeof(LMZaMediaPlayerService))) {
@@ -417,6 +417,13 @@ namespace LMZa
 				AHandler.Post(() => {
 					if (Global.Instance.FAllMusicList == null || Global.Instance.FAllMusicList.Count == 0) {
 						ReloadMusicData();
+					} else {
+						//画面を作り直した：新しいタブに今のリストを出す
+						foreach (var AFragment in SupportFragmentManager.Fragments) {
+							if (AFragment is FragmentMusicList APage) {
+								APage.CurrentMusicList = APage.Type == Global.PageType.PLAY ? Global.Instance.FCurrentPlayList : APage.Type == Global.PageType.DIRECTORY ? Global.Instance.FCurrentDirList : GetCategoryList(APage.Type);
+							}
+						}
 					}
 					if (Global.Instance.FPlaylist == null) {
 						Global.Instance.FPlaylist = new classPlaylist(Global.Instance.FAllMusicList, Global.Instance.FAllMusicIDList, Global.Instance);
@@ -1247,6 +1254,9 @@ namespace LMZa
 			AEdit.PutString("key_ColorPattern", AApp.FColorPattern);
 			AEdit.PutBoolean("key_chkTextDropshadow", AApp.FTextDropshadow);
 			AEdit.PutString("key_SearchAction", AApp.FSearchAction.ToString());
+			AEdit.PutString("key_DigestPlayPeriod", AApp.FDigestPlayPeriod.ToString());
+			AEdit.PutString("key_DigestPlayStart", AApp.FDigestPlayStart.ToString());
+			AEdit.PutString("key_DigestPlayEnd", AApp.FDigestPlayEnd.ToString());
 			AEdit.PutString("key_speanaBarNumber2", (FSpeanaBarNumber - 8).ToString());
 			AEdit.PutString("key_speanaBarWidth2", (FSpeanaBarWidth - 1).ToString());
 			AEdit.PutString("key_speanaBarDownSpeed", FSpeanaDownSpeed.ToString());

@@ -364,19 +364,29 @@ namespace LMZa.Tests
 			PopupWindow popup = Field<PopupWindow>(main, "FSpeanaSettingPopup");
 			Assert.True(popup.IsShowing);
 			View view = popup.ContentView;
-			int bars = Field<int>(main, "FSpeanaBarNumber");
+			int bars = Field<int>(main, "FSpeanaBarNumber"), hold = Field<int>(main, "FSpeanaPeakHold");
+			int[] holds = { Resource.Id.Panel_SpeanaSetting_PeakHoldOff, Resource.Id.Panel_SpeanaSetting_PeakHoldFix, Resource.Id.Panel_SpeanaSetting_PeakHoldVar };
 			Assert.Equal(bars + "/128", view.FindViewById<TextView>(Resource.Id.Panel_SpeanaSetting_BarNumber_Text).Text);
 			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), 20);
 			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Rain));
+			Click(view.FindViewById(holds[0]));
 			popup.Dismiss();
 
 			PanelSetting setting = Global.Instance.FLMZaPanelSetting.GetSetting(Global.Instance.FLMZaColor.PatternID);
-			Assert.Equal((28, 2), (setting.SpeanaBarNumber, setting.SpeanaType));
+			Assert.Equal((28, 2, 0), (setting.SpeanaBarNumber, setting.SpeanaType, setting.PeakHold));
 			Assert.True(Global.Instance.FVS.Enabled);
+
+			// The analyser takes the bars and keeps no peak from a loud capture.
+			byte[] loud = new byte[Global.Instance.FVS.CaptureSize];
+			System.Array.Fill(loud, (byte)100);
+			Field<OnDataCaptureListener>(main, "FCaptureListener").OnFftDataCapture(Global.Instance.FVS, loud, 44100000);
+			Assert.Equal(Enumerable.Repeat(SpectrumAnalyzerSurfaceView.LEVEL_MAX, 28), Global.Instance.FSpeAna.Levels);
+			Assert.Equal(new int[28], Global.Instance.FSpeAna.Peaks);
 
 			main.FindViewById(Resource.Id.visualizer_frame).PerformLongClick();
 			Slide(view.FindViewById<SeekBar>(Resource.Id.Panel_SpeanaSetting_BarNumber), bars - 8);
 			Click(view.FindViewById(Resource.Id.Panel_SpeanaSetting_Normal));
+			Click(view.FindViewById(holds[hold]));
 			popup.Dismiss();
 		}
 	

@@ -324,13 +324,20 @@ namespace LMZa
                     FSpeAna.PeakHoldTime = FSpeanaPeakHoldTime;
                     FSpeAna.PeakHoldSpeed = FSpeanaPeakHoldSpeed;
                     FSpeAna.DownSpeed = FSpeanaDownSpeed;
+                    FSpeAna.BarNumber = FSpeanaBarNumber;
+                    FSpeAna.BarWidth = FSpeanaBarWidth;
                 }
                 else
                 {
                     FSpeAna.PeakHoldTime = FSpeanaPeakHoldTimeLand;
                     FSpeAna.PeakHoldSpeed = FSpeanaPeakHoldSpeedLand;
                     FSpeAna.DownSpeed = FSpeanaDownSpeedLand;
+                    FSpeAna.BarNumber = FSpeanaBarNumberLand;
+                    FSpeAna.BarWidth = FSpeanaBarWidthLand;
                 }
+                FSpeAna.SpeanaType = FSpeanaType;
+                FSpeAna.PeakHold = FSpeanaPeakHold;
+                FSpeAna.Transparent = FSpeanaTransparent;
                 FSpeanaArea.Visibility = ViewStates.Visible;
 
                 if (FCaptureListener == null)

@@ -29,12 +29,30 @@ namespace LMZa
         public int PeakHoldSpeed = 1;
         /// <summary>バーが落ちる速さ 0～29</summary>
         public int DownSpeed = 5;
+        /// <summary>バーの幅(px)</summary>
+        public int BarWidth = 16;
+        /// <summary>種類 0:ノーマル 1:リバース(上から下へ) 2:レイン(バーの先端だけ)</summary>
+        public int SpeanaType = 0;
+        /// <summary>ピークホールド 0:オフ 1:固定(保持後すぐ落とす) 2:可変</summary>
+        public int PeakHold = 2;
+        /// <summary>単色：モノクロLEDの色で描き、背景と消灯LEDは描かない</summary>
+        public bool Transparent = false;
+
+        /// <summary>バーの数 8～128（レベルとピークは0から）</summary>
+        public int BarNumber
+        {
+            set
+            {
+                BAR_NUMBER = value;
+                FLevel = new int[value];
+                FPeak = new int[value];
+                FPeakHoldCount = new int[value];
+            }
+        }
 
         public SpectrumAnalyzerSurfaceView(Context context) : base(context)
         {
-            FLevel = new int[BAR_NUMBER];
-            FPeak = new int[BAR_NUMBER];
-            FPeakHoldCount = new int[BAR_NUMBER];
+            BarNumber = BAR_NUMBER;
             FPaint.StrokeWidth = LED_PITCH / 2;
             Holder.AddCallback(this);
         }
@@ -80,10 +98,11 @@ namespace LMZa
         {
         }
 
-        //上がるときはすぐに、下がるときは DownSpeed で落とす。ピークは PeakHoldTime 保持してから PeakHoldSpeed で落とす
+        //上がるときはすぐに、下がるときは DownSpeed で落とす。ピークは PeakHoldTime 保持してから PeakHoldSpeed で落とす（オフは持たない）
         private void SetLevel(int bar, int level)
         {
             FLevel[bar] = Math.Max(level, FLevel[bar] - (DownSpeed + 1));
+            if (PeakHold == 0) return;
 
             if (FLevel[bar] >= FPeak[bar])
             {
@@ -96,7 +115,7 @@ namespace LMZa
             }
             else
             {
-                FPeak[bar] = Math.Max(FLevel[bar], FPeak[bar] - (PeakHoldSpeed + 1));
+                FPeak[bar] = PeakHold == 1 ? FLevel[bar] : Math.Max(FLevel[bar], FPeak[bar] - (PeakHoldSpeed + 1));
             }
         }
 
@@ -109,9 +128,11 @@ namespace LMZa
             try
             {
                 var colors = Global.Instance?.FLMZaColor ?? LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[0]);
-                canvas.DrawColor(colors.ColorLEDBack, PorterDuff.Mode.Src);
+                canvas.DrawColor(Transparent ? Color.Transparent : colors.ColorLEDBack, Transparent ? PorterDuff.Mode.Clear : PorterDuff.Mode.Src);
+                Color[] led = Transparent ? new[] { colors.ColorMonoLED, colors.ColorMonoLEDOn2, colors.ColorMonoLEDOn3, colors.ColorMonoLEDPeak } : new[] { colors.ColorLEDOn, colors.ColorLEDOn2, colors.ColorLEDOn3, colors.ColorLEDPeak };
 
                 int wdBar = (Width - MARGIN) / BAR_NUMBER;
+                int wdLed = Math.Min(BarWidth, wdBar - MARGIN);
                 int leds = Math.Max(1, Height / LED_PITCH);
                 for (int bar = 0; bar < BAR_NUMBER; bar++)
                 {
@@ -120,21 +141,25 @@ namespace LMZa
                     float x = MARGIN + wdBar * bar;
                     for (int i = 0; i < leds; i++)
                     {
-                        if (i < on)
+                        if (SpeanaType == 2 ? i == on - 1 : i < on)
                         {
                             //下から 点灯→点灯2→点灯3
-                            FPaint.Color = i < leds * 5 / 8 ? colors.ColorLEDOn : (i < leds * 7 / 8 ? colors.ColorLEDOn2 : colors.ColorLEDOn3);
+                            FPaint.Color = i < leds * 5 / 8 ? led[0] : (i < leds * 7 / 8 ? led[1] : led[2]);
                         }
                         else if (i == peak && peak > 0)
                         {
-                            FPaint.Color = colors.ColorLEDPeak;
+                            FPaint.Color = led[3];
                         }
-                        else
+                        else if (!Transparent)
                         {
                             FPaint.Color = colors.ColorLEDOff;
                         }
-                        float y = Height - LED_PITCH * i - LED_PITCH / 2;
-                        canvas.DrawLine(x, y, x + wdBar - MARGIN, y, FPaint);
+                        else
+                        {
+                            continue;
+                        }
+                        float y = SpeanaType == 1 ? LED_PITCH * i + LED_PITCH / 2 : Height - LED_PITCH * i - LED_PITCH / 2;
+                        canvas.DrawLine(x, y, x + wdLed, y, FPaint);
                     }
                 }
             }

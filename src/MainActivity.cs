@@ -529,7 +529,7 @@ namespace LMZa
             if (e.FromUser == false)
             {
                 wBandLevel = wEQ.GetBandLevel((short)wBand);
-                FSeekValues[wBand].Text = ((float)wBandLevel / 1000).ToString() + "db";
+                FSeekValues[wBand].Text = ((float)wBandLevel / 100).ToString() + "db";
                 return;
             }
             short wUpperEQBand = wEQ.GetBandLevelRange()[1];
@@ -553,7 +553,7 @@ namespace LMZa
             }
             UpdateIndividualEQ();
             wBandLevel = wEQ.GetBandLevel((short)wBand);
-            FSeekValues[wBand].Text = ((float)wBandLevel / 1000).ToString() + "db";
+            FSeekValues[wBand].Text = ((float)wBandLevel / 100).ToString() + "db";
         }
         // カスタム値を更新
         private void UpdateCustomEQValues()

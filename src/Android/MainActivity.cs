@@ -444,7 +444,7 @@ namespace LMZa
                                    if (((Global)Application).FCurrentPlayData == null)
                                    {
                                        Toast.MakeText(this, GetString(Resource.String.hint_unplaid), ToastLength.Short).Show();
-                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count - 1)]);
+                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    }
                                    else
                                    {
@@ -470,15 +470,15 @@ namespace LMZa
                                    if (slist.Count == 0)
                                    {
                                        Toast.MakeText(this, GetString(Resource.String.hint_unplaid), ToastLength.Short).Show();
-                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count - 1)]);
+                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    }
                                    else
                                    {
-                                       FLMZaPlayer.SetAlarm(dt, slist[rng.Next(0, slist.Count - 1)]);
+                                       FLMZaPlayer.SetAlarm(dt, slist[rng.Next(0, slist.Count)]);
                                    }
                                    break;
                                case 2: // 全フォルダから
-                                   FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count - 1)]);
+                                   FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    break;
                            }
                            saveSetting();

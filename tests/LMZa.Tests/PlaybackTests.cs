@@ -488,7 +488,7 @@ namespace LMZa.Tests
 				Assert.Equal(Global.Instance.FNumberOfPresets + 1, presets.SelectedItemPosition);
 				Assert.Equal("1500,200,-200,200,500", Global.Instance.FCustomEQValues);
 				Assert.Equal("1500,200,-200,200,500", string.Join(",", Enumerable.Range(0, 5).Select(b => Service.EQ.GetBandLevel((short)b))));
-				Assert.Equal("1.5db", Field<TextView[]>("FSeekValues")[0].Text);
+				Assert.Equal("15db", Field<TextView[]>("FSeekValues")[0].Text);
 			});
 		}
 
@@ -683,6 +683,26 @@ namespace LMZa.Tests
 			Click("FBtnAlarm");
 			Assert.False(Service.AlarmON);
 			RunUntil(() => Text(Resource.Id.panel_alarm_time) == "");
+			// "from the chosen folder": any song of the shown list (a, b), the last too
+			Setting(p => p.PutString("key_AlarmMode", "1"));
+			try
+			{
+				OnTab(Global.PageType.PLAY, tab =>
+				{
+					var songs = new HashSet<string>();
+					for (int i = 0; i < 30 && songs.Count < 2; i++)
+					{
+						SetAlarm(time);
+						songs.Add(Ui.Field<MusicData>(Service, "FAlarmSong").Title);
+						Click("FBtnAlarm");
+					}
+					Assert.Equal(new HashSet<string> { "a", "b" }, songs);
+				});
+			}
+			finally
+			{
+				Setting(p => p.Remove("key_AlarmMode"));
+			}
 			Stop();
 		}
 

@@ -238,12 +238,27 @@ namespace LMZa.Tests
 			PopupWindow counts = Field<PopupWindow>(main, "FDispButtonSettingPopup");
 			Assert.True(counts.IsShowing);
 			Assert.Equal("8", counts.ContentView.FindViewById<TextView>(Resource.Id.textVertBtnCount).Text);
-			// the history button dragged down to the third place of the vertical row (laid out 100 px a button)
-			for (int i = 0; i < vertical.ChildCount; i++)
-				vertical.GetChildAt(i).Layout(0, i * 100, 100, i * 100 + 100);
+			// the rows laid out 100 px a button
+			void LayOut()
+			{
+				for (int i = 0; i < vertical.ChildCount; i++)
+					vertical.GetChildAt(i).Layout(0, i * 100, 100, i * 100 + 100);
+				for (int i = 0; i < horizontal.ChildCount; i++)
+					horizontal.GetChildAt(i).Layout(i * 100, 0, i * 100 + 100, 100);
+			}
+			// the history button dragged down to the third place of the vertical row
+			LayOut();
 			vertical.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
 			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 50, 250));
 			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 50, 250));
+			Assert.Equal("1,2,0,3,4,5,6,7", Tags(vertical));
+			// the first of the horizontal row dragged back to the vertical row's third place, then forward to its own
+			LayOut();
+			horizontal.GetChildAt(0).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 50, 0));
+			vertical.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 50, 250));
+			Assert.Equal("1,2,8,0,3,4,5,6", Tags(vertical));
+			horizontal.DispatchDragEvent(DragEvent.Obtain(DragAction.Location, 50, 50));
+			horizontal.DispatchDragEvent(DragEvent.Obtain(DragAction.Ended, 50, 50));
 			Assert.Equal("1,2,0,3,4,5,6,7", Tags(vertical));
 			// one button less in the vertical row: its last goes to the front of the horizontal row
 			counts.ContentView.FindViewById(Resource.Id.VertBtnDown).PerformClick();

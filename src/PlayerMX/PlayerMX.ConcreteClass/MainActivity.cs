@@ -188,7 +188,7 @@ namespace LMZa
 									{
 										if (fromIndex > index)
 										{
-											listBtn.Insert(index - 1, dragButton);
+											listBtn.Insert(index, dragButton);
 										}
 										else
 										{

@@ -46,7 +46,8 @@ namespace LMZa.Tests
 		{
 			PlaySong("Other", "e");
 			Ui.StopPlaying();
-			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnReload"));
+			// the playlist button shows the playlists as the plays now stand
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
 
 			var tags = Global.Instance.FPlaylist.TagList;
 			Favorites favorites = Global.Instance.FLMZaFavorites;
@@ -56,6 +57,7 @@ namespace LMZa.Tests
 			var bestRated = tags.Single(t => t.ID == Common.SpecialPlaylist.FavoriteByEvaluation).MusicList.Select(m => favorites.GetScore(m.ID) * favorites.GetUserEval(m.ID)).ToList();
 			Assert.Equal(bestRated.OrderByDescending(n => n), bestRated);
 			Assert.Contains(tags.Single(t => t.ID == Common.SpecialPlaylist.FavoriteByEvaluation).MusicList, m => m.Title == "e");
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
 		}
 
 		[Fact]

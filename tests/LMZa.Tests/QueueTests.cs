@@ -50,7 +50,8 @@ namespace LMZa.Tests
 			PlayArtist("Band", "c");
 			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnNext"));
 			Showing("a");
-			PlayArtist("Other", "d");
+			// a song tapped in the artist tab: the list of its artist, under the artist's name
+			Ui.PlaySong(device.Main, "Other", "d");
 			Assert.Equal("Other", Ui.Tab(device.Main, Global.PageType.PLAY).TextQueue.Text);
 
 			SortableListView queues = OpenQueues();

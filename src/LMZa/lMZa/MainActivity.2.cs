@@ -877,6 +877,7 @@ namespace LMZa {
 					FPanelIcon2.Visibility = ViewStates.Invisible;
 					Global.Instance.FShufflePlay = false;
 					Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
+					SetQueueName(CurrentView.FindAll(m => IsPlayableSong(m)));
 					playCurrentListPosMusic(CurrentView, Position);
 				}
 				CurrentFragment.Update();

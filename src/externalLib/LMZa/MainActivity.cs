@@ -1114,6 +1114,7 @@ namespace LMZa
             DrawerListViewAdapter adapter = FDrawerListView.Adapter as DrawerListViewAdapter;
             if (IsDrawerListViewRoot)
             {
+                Global.Instance.FLMZaFavorites.MakeFavorPlayList(playlist);
                 adapter.CurrentPlayList = playlist.PlayListForListView;
                 FDrawerListTitleText.Text = GetString(Resource.String.PlayList_Title_List);
             }

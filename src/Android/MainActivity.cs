@@ -777,6 +777,8 @@ namespace LMZa
                 if (player.MusicChangedForActivity)
                 {
                     player.MusicChangedForActivity = false;
+                    if (player.IsPlaying && app.FCurrentPlayData != player.PlayData)
+                        ColorChangeNext(2);
                     app.FCurrentPlayData = player.PlayData;
                     app.FCurrentPlayListPosition = player.CurrentPlayListPosition;
                     dispTitleAndArtist();

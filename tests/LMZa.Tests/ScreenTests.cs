@@ -330,13 +330,31 @@ namespace LMZa.Tests
 		[Fact]
 		public void ColourEditorButtonsLongPressSetsTheColourChanger()
 		{
+			Play("a");
 			Press(BtnEditor);
 			PopupWindow changer = Field<PopupWindow>(device.Main, "FColorChangerSettingPopup");
 			Assert.True(changer.IsShowing);
 			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeMusic).PerformClick();
+			Slide(changer.ContentView.FindViewById<SeekBar>(Resource.Id.ColorChangerTimes), 1);
 			changer.Dismiss();
-			Assert.Equal(2, Field<int>(device.Main, "FColorChangeMode"));
-			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeDisable).PerformClick();
+			Assert.Equal((2, 2), (Field<int>(device.Main, "FColorChangeMode"), Field<int>(device.Main, "FColorChangeTimes")));
+
+			// every second song the next pattern of the list (after the last the first), as chosen in the colour setting
+			List<int> patterns = LMZaColor.Load().Select(m => m.PatternID).ToList();
+			int first = patterns.IndexOf(Global.Instance.FLMZaColor.PatternID);
+			Play("b");
+			Assert.Equal(patterns[first], Global.Instance.FLMZaColor.PatternID);
+			Play("c");
+			Assert.Equal(patterns[(first + 1) % patterns.Count], Global.Instance.FLMZaColor.PatternID);
+			Assert.Equal(patterns[(first + 1) % patterns.Count], LMZaColor.GetClassColorPatternSet(Device.Preferences.GetString("key_ColorPattern", null)).PatternID);
+			StopPlaying();
+
+			// at start-up: the next one at each start of the app
+			changer.ContentView.FindViewById(Resource.Id.ColorChangerModeStartup).PerformClick();
+			device.Restart();
+			Assert.Equal(patterns[(first + 2) % patterns.Count], Global.Instance.FLMZaColor.PatternID);
+			Assert.Equal(LMZaColor.Load()[(first + 2) % patterns.Count].ColorPanelTitle, device.Main.FindViewById<TextView>(Resource.Id.panel_title).CurrentTextColor);
+			device.Restart(() => Device.Preferences.Edit().PutInt("colorChangeMode", 0).PutInt("colorChangeTimes", 1).PutString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]).Commit());
 		}
 	
 		[Fact]

@@ -154,6 +154,15 @@ namespace LMZa
 		{
 			FColorChangeMode = 0;
 		}
+		//カラーチェンジ　モードが AMode なら（再生中に変更は FColorChangeTimes 曲ごとに）登録済みの次の配色パターンへ（カラー設定で選んだときと同じく反映）
+		void ColorChangeNext(int AMode)
+		{
+			if (FColorChangeMode != AMode || (AMode == 2 && ++FColorChangeCount % FColorChangeTimes != 0)) return;
+			List<LMZaColor.ClassColorPatternSet> AList = LMZaColor.Load();
+			string APattern = LMZaColor.GetPreferenceString(AList[(AList.FindIndex(m => m.PatternID == Global.Instance.FLMZaColor.PatternID) + 1) % AList.Count]);
+			Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(this).Edit().PutString("key_ColorPattern", APattern).Commit();
+			OnColorPatternChange(APattern);
+		}
 
 
 		//ダイジェスト再生　ロングタップ処理

@@ -386,6 +386,10 @@ namespace LMZa
 			}
 			SetContentView(Resource.Layout.main);
 			InitializeView();
+			//起動時のカラーチェンジ（画面の作り直しではキューができている）
+			if (Global.Instance.FLMZaQueue == null) {
+				ColorChangeNext(1);
+			}
 
 			//ライブラリのタブ
 			LMZaViewPager = FViewPager;

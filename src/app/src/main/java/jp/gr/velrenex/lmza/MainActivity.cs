@@ -388,6 +388,7 @@ namespace LMZa
 
         private int FColorChangeMode = 0;
         private int FColorChangeTimes = 1;
+        private int FColorChangeCount = 0;
         private PopupWindow FColorChangerSettingPopup;
         private SeekBar FColorChangerSeek;
         private TextView FColorChangerText;

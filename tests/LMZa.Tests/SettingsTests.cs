@@ -272,12 +272,19 @@ namespace LMZa.Tests
 		[Fact]
 		public void AChoiceFromAListTurnsTheMainScreen()
 		{
-			// what the list's dialog does with the choice "portrait"
-			((ListPreference)Open().FindPreference("key_orientation")).Value = "0";
+			PreferenceFragmentCompat screen = Open();
+			ListPreference orientation = (ListPreference)screen.FindPreference("key_orientation");
+			Click(Edit(screen, "key_orientation").GetButton(-2));
+			Assert.Equal("-1", orientation.Value);
+			// the list shows "auto" checked; "portrait" picked, the screen's summary follows
+			AlertDialog list = Edit(screen, "key_orientation");
+			Assert.Equal(0, List(list).CheckedItemPosition);
+			Pick(list, 1);
+			Assert.Equal(orientation.Entries[1], orientation.Summary);
 			Leave();
 			Assert.Equal(Android.Content.PM.ScreenOrientation.Portrait, device.Main.RequestedOrientation);
 
-			((ListPreference)Open().FindPreference("key_orientation")).Value = "-1";
+			Pick(Edit(Open(), "key_orientation"), 0);
 			Leave();
 			Assert.Equal(Android.Content.PM.ScreenOrientation.Unspecified, device.Main.RequestedOrientation);
 		}

@@ -85,11 +85,13 @@ namespace Android.App
 		}
 	}
 
-	// What an alert dialog shows: message or items, an optional view, buttons with their handlers.
+	// What an alert dialog shows: message or items (one of them checked in a single-choice list), an optional view,
+	// buttons with their handlers.
 	internal sealed class AlertParams
 	{
 		public string Message;
 		public string[] Items;
+		public int CheckedItem = -1;
 		public EventHandler<DialogClickEventArgs> ItemsHandler;
 		public Android.Views.View View;
 		public readonly string[] ButtonText = new string[3];
@@ -117,7 +119,7 @@ namespace Android.App
 				b.AppendLine().Append("  ").Append(texts);
 			if (Items != null)
 				for (int i = 0; i < Items.Length; i++)
-					b.AppendLine().Append("  ").Append(i).Append(": ").Append(Items[i]);
+					b.AppendLine().Append("  ").Append(i).Append(i == CheckedItem ? ": (*) " : ": ").Append(Items[i]);
 			foreach (string t in ButtonText)
 				if (t != null)
 					b.AppendLine().Append("  [").Append(t).Append(']');

@@ -32,6 +32,8 @@ namespace Android.App
 				FItemList = new ListView(Context);
 				FItemList.Adapter = new ArrayAdapter<string>(Context, 0, Alert.Items);
 				FItemList.ItemClick += (s, e) => Click(e.Position);
+				FItemList.ChoiceMode = Alert.CheckedItem >= 0 ? ChoiceMode.Single : ChoiceMode.None;
+				FItemList.SetItemChecked(Alert.CheckedItem, true);
 			}
 			return FItemList;
 		}

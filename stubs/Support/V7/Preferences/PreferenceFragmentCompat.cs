@@ -1,6 +1,6 @@
 // Stand-in for Android.Support.V7.Preferences.PreferenceFragmentCompat and PreferenceDialogFragmentCompat: the
-// settings screen made from the app's preference XML, and the dialog fragment of a DialogPreference. The list
-// is not drawn (OnCreateView gives no view).
+// settings screen made from the app's preference XML, a ListPreference's list dialog, and the dialog fragment of
+// a DialogPreference. The list is not drawn (OnCreateView gives no view).
 using System;
 using System.IO;
 using System.Linq;
@@ -38,10 +38,24 @@ namespace Android.Support.V7.Preferences
 			return screen?.FindPreference(key);
 		}
 
-		// A DialogPreference was tapped: the app shows its own dialog fragments; the library's own dialogs
-		// (lists, texts) are not rebuilt.
+		// A DialogPreference was tapped: the app shows its own dialog fragments; a ListPreference gets the library's
+		// list dialog (its entries, the current one checked): a pick its change listener agrees to becomes its value,
+		// Cancel changes nothing. The library's text dialog is not rebuilt.
 		public virtual void OnDisplayPreferenceDialog(Preference preference)
 		{
+			if (!(preference is ListPreference list))
+				return;
+			Android.App.AlertDialog dialog = new Android.App.AlertDialog.Builder(Activity)
+				.SetTitle(list.DialogTitle)
+				.SetItems(list.Entries, (s, e) =>
+				{
+					if (list.CallChangeListener(list.EntryValues[e.Which]))
+						list.Value = list.EntryValues[e.Which];
+				})
+				.SetNegativeButton("Cancel", null)
+				.Create();
+			dialog.Alert.CheckedItem = Array.IndexOf(list.EntryValues, list.Value);
+			dialog.Show();
 		}
 
 		// Reads Resources/xml/<name>.xml: elements are preference classes (the library's by short name, the

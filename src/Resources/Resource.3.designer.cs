@@ -2168,6 +2168,15 @@ namespace LMZa {
 			// aapt resource value: 0x7f0e01fd
 			public const int txtUnknownMusic = 2131624445;
 			
+			// aapt resource value: 0x7f0e01fe
+			public const int SpeanaTypeNormal = 2131624446;
+			
+			// aapt resource value: 0x7f0e01ff
+			public const int SpeanaTypeRain = 2131624447;
+			
+			// aapt resource value: 0x7f0e0200
+			public const int SpeanaTypeReverse = 2131624448;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

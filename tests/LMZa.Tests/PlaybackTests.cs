@@ -402,6 +402,7 @@ namespace LMZa.Tests
 			try
 			{
 				MDXSetting setting = ScanMdx();
+				Assert.Equal(Main.GetString(Resource.String.enableMDX), setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Text);
 				foreach (int id in new[] { Resource.Id.SeekLoop, Resource.Id.SeekVolume })
 				{
 					SeekBar seek = setting.Dialog.FindViewById<SeekBar>(id);

@@ -1,9 +1,9 @@
 // Stand-in for Mono.Android's Android.Views.LayoutInflater: builds a view tree from the layout file
 // Resources/layout/<name>.xml (name = the Resource.Layout field of the id). Element name = view class: the short
 // name for Android.Widget, Android.Views and Android.Webkit classes, else the full .NET name. Attributes read:
-// android:id (@+id/x = Resource.Id.x), android:text, android:visibility, android:orientation,
-// android:layout_width/height, an image view's android:src (@drawable/x = Resource.Drawable.x), a progress bar's
-// android:max. Views are made with their (Context, IAttributeSet) constructor, else (Context).
+// android:id (@+id/x = Resource.Id.x), android:text (@string/x = the string Resource.String.x), android:visibility,
+// android:orientation, android:layout_width/height, an image view's android:src (@drawable/x = Resource.Drawable.x),
+// a progress bar's android:max. Views are made with their (Context, IAttributeSet) constructor, else (Context).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -103,7 +103,7 @@ namespace Android.Views
 			string id = (string)e.Attribute(AndroidNs + "id");
 			if (id != null) view.Id = IdOf(id);
 			string text = (string)e.Attribute(AndroidNs + "text");
-			if (text != null && view is TextView tv) tv.Text = text;
+			if (text != null && view is TextView tv) tv.Text = text.StartsWith("@string/") ? view.Context.Resources.GetString(AppResources.IdOf("String", text.Substring(8))) : text;
 			switch ((string)e.Attribute(AndroidNs + "visibility"))
 			{
 				case "gone": view.Visibility = ViewStates.Gone; break;

@@ -604,6 +604,8 @@ namespace LMZa.Tests
 			WithLongSongs(() =>
 			{
 				Field<ImageButton>("FBtnDigestPlay").PerformLongClick();
+				// the period slider runs over the periods offered
+				Assert.Equal(Main.Resources.GetStringArray(Resource.Array.DigestValueArray).Length - 1, Field<SeekBar>("FDigestPlayPeriod").Max);
 				Field<SeekBar>("FDigestPlayFrom").Progress = 50;
 				Field<SeekBar>("FDigestPlayTo").Progress = 50;
 				Field<SeekBar>("FDigestPlayPeriod").Progress = 1;

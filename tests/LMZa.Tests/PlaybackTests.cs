@@ -402,6 +402,7 @@ namespace LMZa.Tests
 			try
 			{
 				MDXSetting setting = ScanMdx();
+				Assert.Equal(Main.GetString(Resource.String.enableMDX), setting.Dialog.FindViewById<CheckBox>(Resource.Id.chkMDXEnable).Text);
 				foreach (int id in new[] { Resource.Id.SeekLoop, Resource.Id.SeekVolume })
 				{
 					SeekBar seek = setting.Dialog.FindViewById<SeekBar>(id);
@@ -606,6 +607,8 @@ namespace LMZa.Tests
 			WithLongSongs(() =>
 			{
 				Field<ImageButton>("FBtnDigestPlay").PerformLongClick();
+				// the period slider runs over the periods offered
+				Assert.Equal(Main.Resources.GetStringArray(Resource.Array.DigestValueArray).Length - 1, Field<SeekBar>("FDigestPlayPeriod").Max);
 				Field<SeekBar>("FDigestPlayFrom").Progress = 50;
 				Field<SeekBar>("FDigestPlayTo").Progress = 50;
 				Field<SeekBar>("FDigestPlayPeriod").Progress = 1;

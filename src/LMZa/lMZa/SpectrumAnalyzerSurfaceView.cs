@@ -129,7 +129,8 @@ namespace LMZa
             {
                 var colors = Global.Instance?.FLMZaColor ?? LMZaColor.GetClassColorPatternSet(LMZaColor.LMZaColorSetting[0]);
                 canvas.DrawColor(Transparent ? Color.Transparent : colors.ColorLEDBack, Transparent ? PorterDuff.Mode.Clear : PorterDuff.Mode.Src);
-                Color[] led = Transparent ? new[] { colors.ColorMonoLED, colors.ColorMonoLEDOn2, colors.ColorMonoLEDOn3, colors.ColorMonoLEDPeak } : new[] { colors.ColorLEDOn, colors.ColorLEDOn2, colors.ColorLEDOn3, colors.ColorLEDPeak };
+                Color ledOn = Transparent ? colors.ColorMonoLED : colors.ColorLEDOn, ledOn2 = Transparent ? colors.ColorMonoLEDOn2 : colors.ColorLEDOn2;
+                Color ledOn3 = Transparent ? colors.ColorMonoLEDOn3 : colors.ColorLEDOn3, ledPeak = Transparent ? colors.ColorMonoLEDPeak : colors.ColorLEDPeak;
 
                 int wdBar = (Width - MARGIN) / BAR_NUMBER;
                 int wdLed = Math.Min(BarWidth, wdBar - MARGIN);
@@ -144,11 +145,11 @@ namespace LMZa
                         if (SpeanaType == 2 ? i == on - 1 : i < on)
                         {
                             //下から 点灯→点灯2→点灯3
-                            FPaint.Color = i < leds * 5 / 8 ? led[0] : (i < leds * 7 / 8 ? led[1] : led[2]);
+                            FPaint.Color = i < leds * 5 / 8 ? ledOn : (i < leds * 7 / 8 ? ledOn2 : ledOn3);
                         }
                         else if (i == peak && peak > 0)
                         {
-                            FPaint.Color = led[3];
+                            FPaint.Color = ledPeak;
                         }
                         else if (!Transparent)
                         {

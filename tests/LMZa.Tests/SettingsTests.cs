@@ -65,15 +65,23 @@ namespace LMZa.Tests
 			Assert.True(clock.Checked);
 			clock.PerformClick();
 			Assert.False(Device.Preferences.GetBoolean("key_chkDisplayClock", true));
+			//the volume panel's switch is off until turned on
+			screen.FindPreference("key_chkVolumeDisp").PerformClick();
 			Leave();
 
 			Assert.False(Global.Instance.FDisplayClock);
 			TextView panelClock = device.Main.FindViewById<TextView>(Resource.Id.panel_clock);
 			Assert.True(RunUntil(() => panelClock.Visibility == ViewStates.Invisible));
+			View volume = device.Main.FindViewById(Resource.Id.panel_volume_area);
+			Assert.Equal(ViewStates.Visible, volume.Visibility);
+			Assert.Matches(@"^Vol\. \d\d/15$", device.Main.FindViewById<TextView>(Resource.Id.panel_volume_label).Text + " " + device.Main.FindViewById<TextView>(Resource.Id.panel_volume_value).Text);
 
-			Open().FindPreference("key_chkDisplayClock").PerformClick();
+			screen = Open();
+			screen.FindPreference("key_chkDisplayClock").PerformClick();
+			screen.FindPreference("key_chkVolumeDisp").PerformClick();
 			Leave();
 			Assert.True(RunUntil(() => panelClock.Visibility == ViewStates.Visible));
+			Assert.Equal(ViewStates.Gone, volume.Visibility);
 		}
 
 		// Sets the slider setting's dialog to the value and presses OK.

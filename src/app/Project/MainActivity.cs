@@ -839,6 +839,7 @@ namespace LMZa
 
 				//設定を読み直して反映する
 				LoadSettingResult = loadSetting();
+				AudioEffectInitialize();
 				break;
 				case 9993:
 				//プリセットの選択画面から戻ってきた
@@ -1088,6 +1089,9 @@ namespace LMZa
 			AApp.FDisplayClock = APref.GetBoolean("key_chkDisplayClock", AApp.FDisplayClock);
 			AApp.FBatteryDisplay = APref.GetBoolean("key_chkDisplayBattery", AApp.FBatteryDisplay);
 			AApp.FTextDropshadow = APref.GetBoolean("key_chkTextDropshadow", AApp.FTextDropshadow);
+			AApp.FVolumeDisplay = APref.GetBoolean("key_chkVolumeDisp", AApp.FVolumeDisplay);
+			AApp.FMarqueeEnable = APref.GetBoolean("key_chkTitleScroll", AApp.FMarqueeEnable);
+			AApp.FHelperEnabled = APref.GetBoolean("key_chkEnableHelper", AApp.FHelperEnabled);
 			AApp.FOrientation = GetIntString("key_orientation", AApp.FOrientation);
 			AApp.FListviewTextMainFontSize = GetIntString("key_MainTextSize", AApp.FListviewTextMainFontSize);
 			AApp.FLyricsFontSize = GetIntString("key_LyricsTextSize", AApp.FLyricsFontSize);
@@ -1099,6 +1103,14 @@ namespace LMZa
 			AApp.FFinishWhenTaskRemove = !AApp.FForegroundService || APref.GetBoolean("key_chkFinishWhenTaskRemove", true);
 			FGaplessPlay = APref.GetBoolean("key_gapless", FGaplessPlay);
 			AApp.FHeadsetOffStop = APref.GetBoolean("key_chkHeadsetOffStop", AApp.FHeadsetOffStop);
+			AApp.FPlayDucking = APref.GetBoolean("key_chkDucking", AApp.FPlayDucking);
+			AApp.FVolumeKeyToPrevNext = APref.GetBoolean("key_chkVolumePrevNext", AApp.FVolumeKeyToPrevNext);
+			AApp.FContinueOnError = APref.GetBoolean("key_chkContOnPlay", AApp.FContinueOnError);
+			AApp.FEnableOSAudioEffect = APref.GetBoolean("key_chkUseOSAudioEffect", AApp.FEnableOSAudioEffect);
+			//動画を加える・除くときはライブラリを読み直す
+			bool AOldVideo = AApp.FAddVideoAsSong;
+			AApp.FAddVideoAsSong = APref.GetBoolean("key_chkAddVideoAsSong", AApp.FAddVideoAsSong);
+			AApp.FNeedReloadMusicList |= ALoaded && AOldVideo != AApp.FAddVideoAsSong;
 			AApp.FEnablePlaybackParams = GetIntString("key_playbackOption", AApp.FEnablePlaybackParams);
 			AApp.FRWSpan = GetIntString("key_rewindSec", AApp.FRWSpan);
 			AApp.FFFSpan = GetIntString("key_forwardSec", AApp.FFFSpan);
@@ -1238,6 +1250,10 @@ namespace LMZa
 			AService.HeadsetOffStop = AApp.FHeadsetOffStop;
 			AService.EnablePlaybackParams = AApp.FEnablePlaybackParams;
 			AService.ServiceForground = AApp.FForegroundService;
+			AService.Ducking = AApp.FPlayDucking;
+			AService.VolumeKeyToPrevNext = AApp.FVolumeKeyToPrevNext;
+			AService.ContinueOnError = AApp.FContinueOnError;
+			AService.StopPlaybackWhenInterrupt = PreferenceManager.GetDefaultSharedPreferences(this).GetBoolean("key_chkStopPlay", false);
 			try {
 				AService.NotifButtons = AApp.FNotificationButtons;
 			} catch {

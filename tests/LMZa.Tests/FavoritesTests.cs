@@ -41,6 +41,13 @@ namespace LMZa.Tests
 			Assert.Equal((plays + 1, score + 2), Counts("Other", "d"));
 		}
 
+		// The drawer's rows of the named playlists.
+		string Rows(string[] names)
+		{
+			ListView drawer = Ui.Field<ListView>(device.Main, "FDrawerListView");
+			return string.Join(" / ", Enumerable.Range(0, drawer.ChildCount).Select(i => Screen.Texts(drawer.GetChildAt(i))).Where(row => names.Contains(row.Split(" | ")[0])));
+		}
+
 		[Fact]
 		public void TheLatestPlayedPlaylistStartsWithTheSongPlayedLastAndTheOthersFollowTheirCounts()
 		{
@@ -57,6 +64,15 @@ namespace LMZa.Tests
 			var bestRated = tags.Single(t => t.ID == Common.SpecialPlaylist.FavoriteByEvaluation).MusicList.Select(m => favorites.GetScore(m.ID) * favorites.GetUserEval(m.ID)).ToList();
 			Assert.Equal(bestRated.OrderByDescending(n => n), bestRated);
 			Assert.Contains(tags.Single(t => t.ID == Common.SpecialPlaylist.FavoriteByEvaluation).MusicList, m => m.Title == "e");
+
+			// after a reload, with no play in between, the drawer's root shows them again with their songs
+			string[] favoriteLists = { "最近再生した曲", "よく再生する曲", "お気に入り" };
+			string root = Rows(favoriteLists);
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnReload"));
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
+			Assert.Equal(root, Rows(favoriteLists));
+			Assert.Equal(3, root.Split(" / ").Length);
 			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnPlaylist"));
 		}
 

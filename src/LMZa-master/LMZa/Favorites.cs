@@ -32,7 +32,7 @@ namespace LMZa
     {
         public void MakeFavorPlayList(classPlaylist cPl)
         {
-            if (DataChanged == false) { return; }
+            if (DataChanged == false && cPl.TagList.Exists(m => m.ID == -3)) { return; }
             DataChanged = false;
 
             makeFavorList(cPl, -3);

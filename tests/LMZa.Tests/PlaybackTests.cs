@@ -281,7 +281,6 @@ namespace LMZa.Tests
 			return path;
 		}
 
-
 		static ListView List(Android.Support.V4.App.DialogFragment dialog, int id)
 		{
 			return dialog.Dialog.FindViewById<ListView>(id);

@@ -478,7 +478,7 @@ namespace LMZa
                     if (cur == "FFFFFF") return;
                     break;
             }
-            if (FInputType == TYPE_HEX)
+            if (FInputType == TYPE_HEX || FInputViewID == 7)
             {
                 Value = int.Parse(cur, System.Globalization.NumberStyles.HexNumber);
             }
@@ -487,7 +487,7 @@ namespace LMZa
                 Value = int.Parse(cur);
             }
             Value += 1;
-            if (FInputType == TYPE_HEX)
+            if (FInputType == TYPE_HEX || FInputViewID == 7)
             {
                 FInputView.Text = Value.ToString("X" + cur.Length.ToString());
             }
@@ -505,7 +505,7 @@ namespace LMZa
             Android.Graphics.Color color;
             string cur = FInputView.Text;
             if (cur == "0" || cur == "") return;
-            if (FInputType == TYPE_HEX)
+            if (FInputType == TYPE_HEX || FInputViewID == 7)
             {
                 Value = int.Parse(cur, System.Globalization.NumberStyles.HexNumber);
             }
@@ -515,7 +515,7 @@ namespace LMZa
             }
             if (Value == 0) return;
             Value -= 1;
-            if (FInputType == TYPE_HEX)
+            if (FInputType == TYPE_HEX || FInputViewID == 7)
             {
                 FInputView.Text = Value.ToString("X" + cur.Length.ToString());
             }

@@ -305,6 +305,12 @@ namespace LMZa.Tests
 			Assert.Contains(editor.GetString(Resource.String.msgRGB), device.Screen.ToString().Substring(shown));
 			Click(pad.ContentView.FindViewById(Resource.Id.buttonOK));
 			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFFFFFF00)), title.CurrentTextColor);
+
+			// the colour code stays hexadecimal in decimals: + counts FFFF00 up to FFFF01
+			Click(editor.FindViewById(Resource.Id.editColor));
+			Click(pad.ContentView.FindViewById(Resource.Id.buttonPlus));
+			Click(pad.ContentView.FindViewById(Resource.Id.buttonOK));
+			Assert.Equal(new Android.Graphics.Color(unchecked((int)0xFFFFFF01)), title.CurrentTextColor);
 			Click(editor.FindViewById(Resource.Id.btn_colorEditorBack));
 		}
 	}

@@ -397,8 +397,8 @@ namespace LMZa
                                 holder.textSub1.Text = (f.UserEval * f.Score).ToString() + FavorUnit;
                             }
 
-                            holder.textSub2.Text = (EvalLevel + "=" + f.UserEval.ToString());
-                            holder.textSub3.Text = (Score + "=" + f.Score.ToString());
+                            holder.textSub2.Text = (f == null) ? "" : (EvalLevel + "=" + f.UserEval.ToString());
+                            holder.textSub3.Text = (f == null) ? "" : (Score + "=" + f.Score.ToString());
 
                             break;
                         case Common.SpecialPlaylist.FavoriteByPlaytimes:

@@ -36,7 +36,7 @@ namespace LMZa
 
         public override void OnSaveInstanceState(Bundle outState)
         {
-
+            base.OnSaveInstanceState(outState);
         }
 
 		SeekBar seekArtworkSize;

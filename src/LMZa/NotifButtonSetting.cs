@@ -94,6 +94,7 @@ namespace LMZa
         /// <param name="outState">保存先Bundle</param>
         public override void OnSaveInstanceState(Bundle outState)
         {
+            base.OnSaveInstanceState(outState);
         }
 
         public override void OnDialogClosed(bool positiveResult)
@@ -931,6 +932,10 @@ namespace LMZa
         /// <param name="e">イベントパラメータ</param>
         private void BtnCompactCommon_Touch(ImageButton btn, View.TouchEventArgs e)
         {
+            if (e.Event.Action != MotionEventActions.Down)
+            {
+                return;
+            }
             if (buttonNumCompact <= 1)
                 return;
 

@@ -128,6 +128,13 @@ namespace LMZa.Tests
 			Assert.Equal("Band,Other", Rows(artists));
 			Assert.Equal("c,a,b", Titles(Playing("c").CurrentPlayList));
 			Assert.Equal("Band", Global.Instance.FLMZaQueue.Items[0].QueueName);
+
+			// "play next" on the playing category leaves the playing song in its place
+			Ui.LongPress(artists, "Band");
+			Ui.Pick(Ui.TopDialog, 1);
+			Assert.Equal("c,a,b", Titles(Global.Instance.FCurrentPlayList));
+			Ui.Click(Ui.Field<ImageButton>(device.Main, "FBtnNext"));
+			Playing("a");
 			Pause();
 		}
 

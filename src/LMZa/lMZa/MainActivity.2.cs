@@ -324,6 +324,10 @@ namespace LMZa {
 		private void InsertCurrentPlayList(List<MusicData> AList) {
 			for (var i = AList.Count - 1; i >= 0; i--) {
 				var Data = AList[i];
+				if (Global.Instance.FCurrentPlayData == Data) {
+					// 再生中の楽曲は挿入しない
+					continue;
+				}
 				if (Global.Instance.FCurrentPlayList.Contains(Data)) {
 					var Position = Global.Instance.FCurrentPlayList.IndexOf(Data);
 					Global.Instance.FCurrentPlayList.RemoveAt(Position);

@@ -812,8 +812,9 @@ namespace LMZa
 				return null;
 			}
 
-			while (AsyncCounter >= MAX_ASYNC_TASK)
+			while (System.Threading.Interlocked.Increment(ref AsyncCounter) > MAX_ASYNC_TASK)
 			{
+				System.Threading.Interlocked.Decrement(ref AsyncCounter);
 				Java.Lang.Thread.Sleep(100);
 				if (holder.id != AData.ID)
 				{
@@ -823,9 +824,9 @@ namespace LMZa
 
 			if (holder.id != AData.ID)
 			{
+				System.Threading.Interlocked.Decrement(ref AsyncCounter);
 				return null;
 			}
-			AsyncCounter ++;
 
 			Bitmap bitmap = global.FNoArtworkDummyBitmap;
 			try
@@ -900,7 +901,7 @@ namespace LMZa
 								}
 							}
 						}
-						global.FBitmapCacheList.Add(AData.ID.ToString(), bitmappath);
+						global.FBitmapCacheList[AData.ID.ToString()] = bitmappath;
 					}
 				}
 				else
@@ -973,12 +974,12 @@ namespace LMZa
 						}
 					}
 				}
-				AsyncCounter --;
+				System.Threading.Interlocked.Decrement(ref AsyncCounter);
 				return bitmap;
 			}
 			catch
 			{
-				AsyncCounter --;
+				System.Threading.Interlocked.Decrement(ref AsyncCounter);
 				return null;
 			}
 		}

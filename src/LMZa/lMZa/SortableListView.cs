@@ -286,6 +286,11 @@ namespace LMZa
 
         public bool OnItemLongClick(AdapterView parent, View view, int position, long id)
         {
+            if (!mSortable)
+            {
+                return false;
+            }
+
             mPositionFrom = position;
 
             if (mPositionFrom < 0)

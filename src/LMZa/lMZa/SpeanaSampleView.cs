@@ -170,7 +170,7 @@ namespace LMZa
 
 	        for (int j = 0; j < BAND_NUMBER; j++) {
 		        for (int i=0; i < BAR_HIGHT_MAX + 1; i++) {
-			        float LED_Y =  Bottom - HIGHT_LED*i*2;
+			        float LED_Y =  Height - HIGHT_LED*i*2;
                     if (LED_Y >= TOP_MARGIN) {
 			                if (i < PeakBarY[j]) {
 			                FPaint.Color = LedColor[i];
@@ -254,9 +254,9 @@ namespace LMZa
 
             for (int j = 0; j < BAND_NUMBER; j++)
             {
-                for (int i = 0; i < BAR_HIGHT_MAX+10; i++)
+                for (int i = 0; i < BAR_HIGHT_MAX + 1; i++)
                 {
-                    float LED_Y = Bottom - HIGHT_LED * i * 2;
+                    float LED_Y = Height - HIGHT_LED * i * 2;
 
                     if (LED_Y >= TOP_MARGIN)
                     {

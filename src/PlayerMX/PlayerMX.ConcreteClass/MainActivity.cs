@@ -790,6 +790,8 @@ namespace LMZa
 				}
 				catch
 				{
+					(FDlgListView.Adapter as FileDialogListViewAdapter).CurrentDataList = FList;
+					(FDlgListView.Adapter as FileDialogListViewAdapter).NotifyDataSetChanged();
 					return;
 				}
 			}

@@ -769,6 +769,10 @@ namespace LMZa
                 try
                 {
                     iArtistId = cursor.GetColumnIndex("album_artist");
+                    if (iArtistId < 0)
+                    {
+                        Global.Instance.FEnableAlbumArtist = false;
+                    }
                 }
                 catch
                 {

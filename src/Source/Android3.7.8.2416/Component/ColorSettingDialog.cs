@@ -295,9 +295,9 @@ namespace LMZa
 				string filename = lp.path;
 				using (Java.IO.File file = new Java.IO.File(filename))
 				{
-					string[] strArray = System.IO.File.ReadAllLines(filename);
 					try
 					{
+						string[] strArray = System.IO.File.ReadAllLines(filename);
 						//文字色設定
 						LMZaColor.ClassColorPatternSet ClassData = LMZaColor.GetClassColorPatternSet(strArray[0]);
 						ClassData.PatternID = GetPatternID();
@@ -572,7 +572,7 @@ namespace LMZa
 						if (((Global)Activity.Application).FColorHistory[i].PatternID == AData.PatternID)
 						{
 							((Global)Activity.Application).FColorHistory.RemoveAt(i);
-							if (((Global)Activity.Application).FColorHistoryPosition == i)
+							if (((Global)Activity.Application).FColorHistoryPosition >= i)
 							{
 								((Global)Activity.Application).FColorHistoryPosition--;
 							}

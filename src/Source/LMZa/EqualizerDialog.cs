@@ -194,7 +194,7 @@ namespace LMZa
             var EQ = ((Global)Activity.Application).FEQ;
             
             ((Global)Activity.Application).FCurrentEQPreset = (short)(EQ.NumberOfPresets + 1);
-            FSpinner.SetSelection(((Global)Activity.Application).FCurrentEQPreset);
+            FSpinner.SetSelection(0);
 
             var upperEqualizerBandLevel = EQ.GetBandLevelRange()[1];
             var lowerEqualizerBandLevel = EQ.GetBandLevelRange()[0];

@@ -510,7 +510,7 @@ namespace LMZa
 		void LoadLyrics(MusicData AData)
 		{
 			FLyricsCurPos = -2;
-			Task.Run(() => LoadLyricsTask(AData));
+			RunOnUiThread(() => LoadLyricsTask(AData));
 		}
 
 		void LoadLyricsTask(MusicData AData)

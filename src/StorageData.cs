@@ -46,7 +46,7 @@ namespace LMZa
 					if ((int)Build.VERSION.SdkInt >= 21)
 						IsExternal = Android.OS.Environment.InvokeIsExternalStorageRemovable( dirs[i] );
 					else
-						IsExternal = SDCardList.Contains(dirs[i].Path);
+						IsExternal = SDCardList.Contains(dirs[i].Path.Substring(0, dirs[i].Path.IndexOf("/Android/data")));
 
 					string sRoot;
 					sRoot = dirs[i].Path;

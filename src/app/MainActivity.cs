@@ -56,6 +56,7 @@ namespace LMZa{
 
             using (var builder = Android.Support.V4.App.ShareCompat.IntentBuilder.From(this)) {
                 MusicData TempPlayData = Global.Instance.FCurrentPlayData;
+                if (TempPlayData == null) return;
                 builder.SetText(TempPlayData.Title + " - " + TempPlayData.Artist + "\n" + GetString(Resource.String.SupportBilling) + "\n#NowPlaying\n#LMZa");
                 if (bmp != null) {
                     await ShareImageProc(bmp, builder);

@@ -175,6 +175,9 @@ namespace LMZa
 		void BtnEQ_Click(object sender, EventArgs e)
 		{
 			if (Global.Instance.FEnableOSAudioEffect) {
+				if (Global.Instance.FLMZaPlayer == null) {
+					return;
+				}
 				Global.Instance.FActiveActivity = ActivityKind.OSEqSetting;
 				using (var intent = new Intent(Android.Media.Audiofx.AudioEffect.ActionDisplayAudioEffectControlPanel)) {
 					intent.PutExtra(Android.Media.Audiofx.AudioEffect.ExtraAudioSession, Global.Instance.FLMZaPlayer.AudioSessionID);

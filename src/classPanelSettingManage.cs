@@ -244,7 +244,7 @@ namespace LMZa
 				item.PatternID = PatternID;
 				SetPanelSetting(DefSetting, item);
 				list.Add(item);
-				return;
+				i = list.Count - 1;
 			}
 
 			PanelSetting data = list[i];

@@ -47,7 +47,7 @@ namespace LMZa.Tests
 		}
 
 		[Fact]
-		public void UpdateSetsAKnownPatternAndCopiesTheDefaultForANewOne()
+		public void UpdateSetsAKnownPatternAndANewOne()
 		{
 			PanelSettingManage m = Fresh();
 
@@ -55,7 +55,7 @@ namespace LMZa.Tests
 			m.Update(8, false, true, 2, 1, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19);
 
 			Assert.Equal("35,0,1,2,1,10,11,12,13,14,15,16,17,18,19", m.GetCSV(m.GetSetting(35)));
-			Assert.Equal("8,1,0,1,2,30,3,4,5,6,40,7,8,9,10", m.GetCSV(m.GetSetting(8)));
+			Assert.Equal("8,0,1,2,1,10,11,12,13,14,15,16,17,18,19", m.GetCSV(m.GetSetting(8)));
 		}
 
 		[Fact]

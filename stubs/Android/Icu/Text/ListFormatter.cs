@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Icu.Text.ListFormatter and CaseMap: src/LMZa/lMZa/MainActivity.cs imports
+// Stand-in for Mono.Android's Android.Icu.Text.ListFormatter and CaseMap: src/MainActivity.Speana.cs imports
 // them with `using static` and uses nothing of them. Plain.
 namespace Android.Icu.Text
 {

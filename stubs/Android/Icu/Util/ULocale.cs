@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Icu.Util.ULocale: src/LMZa/lMZa/MainActivity.cs imports it with
+// Stand-in for Mono.Android's Android.Icu.Util.ULocale: src/MainActivity.Speana.cs imports it with
 // `using static` and uses nothing of it. Plain.
 namespace Android.Icu.Util
 {

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Java.Util.Jar.Attributes: src/LMZa/lMZa/MainActivity.cs imports it with
+// Stand-in for Mono.Android's Java.Util.Jar.Attributes: src/MainActivity.Speana.cs imports it with
 // `using static` and uses nothing of it. Plain.
 namespace Java.Util.Jar
 {

@@ -75,11 +75,11 @@ namespace LMZa
 								{
 									if (!fl.IsDirectory)
 									{
-										var doname = fl.Name;
-										var extpos = doname.LastIndexOf(".");
-										if (extpos > 0 && extpos + 1 != doname.Length)
+										var name = fl.Name;
+										var extpos = name.LastIndexOf(".");
+										if (extpos > 0 && extpos + 1 != name.Length)
 										{
-											var ext = doname.Substring(extpos + 1);
+											var ext = name.Substring(extpos + 1);
 											if (ext.ToUpper() == "DOC")
 											{
 												target = fl.Path;

@@ -373,10 +373,10 @@ namespace LMZa
 					FDlgPath = view.FindViewById<Android.Widget.TextView>(Resource.Id.file_dmlpath);
 
 					FDlgSpinner = view.FindViewById<Android.Widget.Spinner>(Resource.Id.file_dmlspinner1);
-					var apt1 = Application.Context.Resources.GetStringArray(Resource.Array.file_items);
-					var za1 = new ArrayAdapter(Application.Context, Resource.Layout.custom_spinnerlayout, apt1);
-					za1.SetDropDownViewResource(Android.Resource.Layout.SimpleDropDownItem1Line);
-					FDlgSpinner.Adapter = za1;
+					var fileItems = Application.Context.Resources.GetStringArray(Resource.Array.file_items);
+					var spinnerAdapter = new ArrayAdapter(Application.Context, Resource.Layout.custom_spinnerlayout, fileItems);
+					spinnerAdapter.SetDropDownViewResource(Android.Resource.Layout.SimpleDropDownItem1Line);
+					FDlgSpinner.Adapter = spinnerAdapter;
 
 					FDlgListView = view.FindViewById<Android.Widget.ListView>(Resource.Id.file_dmllistview);
 					FDlgListView.ChoiceMode = Android.Widget.ChoiceMode.None;
@@ -767,11 +767,11 @@ namespace LMZa
 								}
 								if (exType.Length > 0)
 								{
-									foreach (var ee in exType)
+									foreach (var ext in exType)
 									{
 										string fileName = file.Name;
-										int a = fileName.LastIndexOf(".");
-										if ((a > 0) && ((a + 1) != fileName.Length) && (fileName.Substring(a + 1).ToUpper() == ee))
+										int dot = fileName.LastIndexOf(".");
+										if ((dot > 0) && ((dot + 1) != fileName.Length) && (fileName.Substring(dot + 1).ToUpper() == ext))
 										{
 											var f1 = new FileDialogData();
 											f1.path = file.Path;

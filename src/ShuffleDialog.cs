@@ -52,16 +52,16 @@ namespace LMZa
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
             act = Activity as MainActivity;
-            AlertDialog.Builder d1;
+            AlertDialog.Builder builder;
             if ((int)Build.VERSION.SdkInt >= 21)
             {
-                d1 = new AlertDialog.Builder(Activity, Resource.Style.ThemeOverlay_AppCompat_Dark_AlertDialog);
+                builder = new AlertDialog.Builder(Activity, Resource.Style.ThemeOverlay_AppCompat_Dark_AlertDialog);
             }
             else
             {
-                d1 = new AlertDialog.Builder(Activity, Resource.Style.ThemeOverlay_AppCompat_Dialog);
+                builder = new AlertDialog.Builder(Activity, Resource.Style.ThemeOverlay_AppCompat_Dialog);
             }
-            using (d1)
+            using (builder)
             {
                     try
                     {
@@ -244,8 +244,8 @@ namespace LMZa
                         UpdateDataForFavorShuffle();
                         UpdateDataForAllShuffle();
 
-                        d1.SetView(FLayout);
-                        dlg = d1.Create();
+                        builder.SetView(FLayout);
+                        dlg = builder.Create();
 
                          Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSeekTotalScore.ProgressDrawable,
                          (int)Global.Instance.FLMZaColor.ColorButtonOn);
@@ -392,7 +392,7 @@ namespace LMZa
             {
                 try
                 {
-                    int hitData = -1;
+                    int lastScore = -1;
                     SCList.Clear();
                     ScoreCount item = null;
                     var allData = Global.Instance.FAllMusicIDList;
@@ -411,12 +411,12 @@ namespace LMZa
                                     if (ArtistInFavorDataList.Contains(mD.Artist))
                                     {
                                         FavorDataIDListWithSelectedCategory.Add(fD.ID);
-                                        if (hitData != s)
+                                        if (lastScore != s)
                                         {
                                             item = new ScoreCount();
                                             item.score = s;
                                             item.count = 1;
-                                            hitData = s;
+                                            lastScore = s;
                                             SCList.Add(item);
                                         }
                                         else

@@ -15,10 +15,10 @@ namespace LMZa {
         private EditorType FType;
         private int dragPosition = -1;
 
-        public VPTabListViewAdapter(Context context, List<ClassVPSetting> list, bool ReOrderAvailable, bool AddEmptyData, EditorType type) {
+        public VPTabListViewAdapter(Context context, List<ClassVPSetting> list, bool Checkable, bool AddEmptyData, EditorType type) {
             FList = list;
             FInflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
-            FCheckable = ReOrderAvailable;
+            FCheckable = Checkable;
             FAddEmptyData = AddEmptyData;
             FType = type;
         }

@@ -85,14 +85,14 @@ namespace LMZa {
             Key = b.GetString("key");
             TabListView = (SortableListView)view.FindViewById(Resource.Id.TabButtonListView);
             TitleTextView = (TextView)view.FindViewById(Resource.Id.ViewpagerEditorTitle);
-            bool ReOrderAvailable = true;
+            bool checkable = true;
             bool AddEmptyData = false;
 
             switch (Key) {
                 case "pageList": {
                         editorType = EditorType.TabOrder;
                         TitleTextView.Text = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtPageOrder);
-                        ReOrderAvailable = false;
+                        checkable = false;
                         break;
                     }
                 case "artistTabLevel": {
@@ -111,7 +111,7 @@ namespace LMZa {
                 case "buttonLocationLand": {
                         editorType = EditorType.TabButton;
                         TitleTextView.Text = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtButton);
-                        ReOrderAvailable = false;
+                        checkable = false;
                         AddEmptyData = true;
                         break;
                     }
@@ -120,7 +120,7 @@ namespace LMZa {
             TabListView.ItemClick += TabListView_ItemClick;
             TabListView.Sortable = true;
             TabListView.setDragListener(new VE_DragListener(TabListView, this));
-            TabListView.Adapter = new VPTabListViewAdapter(this.Context, FList, ReOrderAvailable, AddEmptyData, editorType);
+            TabListView.Adapter = new VPTabListViewAdapter(this.Context, FList, checkable, AddEmptyData, editorType);
 
             string v = ((ViewpagerEditor)Preference).PreferenceValue;
             if (editorType == EditorType.TabOrder) {

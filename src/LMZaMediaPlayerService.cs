@@ -2416,7 +2416,7 @@ namespace LMZa
 
     static bool FNeedPlayRestart = false;
 
-    // FNowPlayDataで再生 FNowPlayListのFNowPlayIndex番目
+    // FNowPlayDataで再生 FNowPlayListのFNowPlayPosition番目
     private void Play(MusicData AData, int position, bool doPlay = true)
     {
       if (FMP == null) return;

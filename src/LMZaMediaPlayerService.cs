@@ -3612,13 +3612,13 @@ namespace LMZa
           {
             switch (FNotifButtons[i])
             {
-              case 3: // FF
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.FF:
                 builder.AddAction(actionFF);
                 break;
-              case 4: // next
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.Next:
                 builder.AddAction(actionNext);
                 break;
-              case 2: // play pause
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.PlayPause:
                 if (_isPlaying)
                 {
                   builder.AddAction(actionPause);
@@ -3628,13 +3628,13 @@ namespace LMZa
                   builder.AddAction(actionPlay);
                 }
                 break;
-              case 0: // prev
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.Prev:
                 builder.AddAction(actionPrev);
                 break;
-              case 5: // exit
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.Quit:
                 builder.AddAction(actionExit);
                 break;
-              case 1: // RW
+              case (int)NotifButtonSettingDialogFragment.NOTIF_BUTTON.RW:
                 builder.AddAction(actionRW);
                 break;
             }

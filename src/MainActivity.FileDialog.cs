@@ -320,37 +320,37 @@ namespace LMZa
 					{
 						switch (Arguments.GetInt("mode", 0))
 						{
-							case 0:
+							case (int)FileDialogMode.ExportPlaylist:
 								FMode = FileDialogMode.ExportPlaylist;
 								FDlgTitleStr = GetString(Resource.String.PleaseSelectExportDir);
 								FOkBtn.Text = GetString(Resource.String.Common_ButtonLabelSave);
 								break;
-							case 1:
+							case (int)FileDialogMode.ImportPlaylist:
 								FMode = FileDialogMode.ImportPlaylist;
 								FDlgTitleStr = GetString(Resource.String.SelectPlaylist);
 								FOkBtn.Text = GetString(Resource.String.Loading);
 								break;
-							case 2:
+							case (int)FileDialogMode.SelectMDXDir:
 								FMode = FileDialogMode.SelectMDXDir;
 								FDlgTitleStr = GetString(Resource.String.MDXRootDir);
 								FOkBtn.Text = GetString(Resource.String.OK);
 								break;
-							case 3:
+							case (int)FileDialogMode.ExportColor:
 								FMode = FileDialogMode.ExportColor;
 								FDlgTitleStr = GetString(Resource.String.PleaseSelectExportDir_Color);
 								FOkBtn.Text = GetString(Resource.String.Common_ButtonLabelSave);
 								break;
-							case 4:
+							case (int)FileDialogMode.ImportColor:
 								FMode = FileDialogMode.ImportColor;
 								FDlgTitleStr = GetString(Resource.String.SelectColor);
 								FOkBtn.Text = GetString(Resource.String.Loading);
 								break;
-							case 5:
+							case (int)FileDialogMode.SelectImageDir:
 								FMode = FileDialogMode.SelectImageDir;
 								FDlgTitleStr = GetString(Resource.String.SelectImageDirTitle);
 								FOkBtn.Text = GetString(Resource.String.OK);
 								break;
-							case 6:
+							case (int)FileDialogMode.ExportLog:
 								FMode = FileDialogMode.ExportLog;
 								FDlgTitleStr = GetString(Resource.String.SelectLogDir);
 								FOkBtn.Text = GetString(Resource.String.Common_ButtonLabelSave);
@@ -492,7 +492,7 @@ namespace LMZa
 				// 「ファイルを保存」の戻り
 				if (requestCode == PERMISSION_REQUEST_SAVE)
 				{
-					if (resultCode == -1)
+					if (resultCode == (int)Android.App.Result.Ok)
 					{
 						var tmpDir = data.Data;
 						Application.Context.ContentResolver.TakePersistableUriPermission(tmpDir, ActivityFlags.GrantReadUriPermission | ActivityFlags.GrantWriteUriPermission);

@@ -576,7 +576,7 @@ namespace LMZa
 			FFileDialog = null;
 			FFileDialog = new FileDialog();
 			Bundle args = new Bundle();
-			args.PutInt( "mode", 2 );
+			args.PutInt( "mode", (int)FileDialogMode.SelectMDXDir );
 			FFileDialog.Arguments = args;
 			FFileDialog.Show(SupportFragmentManager, "fileDialog");
 		}

@@ -155,7 +155,7 @@ namespace LMZa
                         FavorGenreSpinList = new List<CategorySelector>();
                         FavorArtistSpinList = new List<CategorySelector>();
                         FavorAlbumSpinList = new List<CategorySelector>();
-                        FavorDataList = Global.Instance.FLMZaFavorites.MakeFavorList(-5);
+                        FavorDataList = Global.Instance.FLMZaFavorites.MakeFavorList(Common.SpecialPlaylist.FavoriteByEvaluation);
 
                         FavorDataList.RemoveAll(delegate (FavorData m)
                         {

@@ -77,9 +77,9 @@ namespace LMZa
                         FBtnShuffleAll = root.FindViewById<ImageButton>(Resource.Id.FBtnShuffleAll);
                         FBtnShuffleAll.Click += FBtnShuffleAll_Click;
                         FBtnDummyShuffle = root.FindViewById<ImageButton>(Resource.Id.FBtnDummyShuffle);
-                        FBtnCustomShuffle.Background = (Drawable)act.FButtonBKDrawrable;
-                        FBtnShuffleAll.Background = (Drawable)act.FButtonBKDrawrable;
-                        FBtnDummyShuffle.Background = (Drawable)act.FButtonBKDrawrable;
+                        FBtnCustomShuffle.Background = act.FButtonBKDrawrable;
+                        FBtnShuffleAll.Background = act.FButtonBKDrawrable;
+                        FBtnDummyShuffle.Background = act.FButtonBKDrawrable;
 
                         FSpinAllGenre = root.FindViewById<Spinner>(Resource.Id.FSpinAllGenre);
                         FSpinAllArtist = root.FindViewById<Spinner>(Resource.Id.FSpinAllArtist);
@@ -347,7 +347,7 @@ namespace LMZa
                     x.DimAmount = 0.0f;
                     x.Flags |= WindowManagerFlags.DimBehind;
                     window.Attributes = x;
-                    window.DecorView.SystemUiVisibility = (StatusBarVisibility)((Android.App.Activity)act).Window.DecorView.SystemUiVisibility;
+                    window.DecorView.SystemUiVisibility = act.Window.DecorView.SystemUiVisibility;
                 }
                 catch { }
             }

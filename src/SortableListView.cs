@@ -77,8 +77,8 @@ namespace LMZa
                 int sp;
 
                 int ht = listview.Height;  // ListView の高さ
-                int smallAreaHeight = (int)(ht / 9);    // 小さいエリアの高さ
-                int bigAreaHeight = (int)(ht / 4);      // 大きいエリアの高さ
+                int smallAreaHeight = ht / 9;    // 小さいエリアの高さ
+                int bigAreaHeight = ht / 4;      // 大きいエリアの高さ
 
                 switch (e.Action)
                 {

@@ -185,10 +185,7 @@ namespace LMZa
         {
 
 
-            var view = base.OnCreateView(inflater, container, savedInstanceState);
-
-
-            return view;
+            return base.OnCreateView(inflater, container, savedInstanceState);
         }
 
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)

@@ -936,8 +936,7 @@ namespace LMZa
 
           if (wk.StartsWith("P"))
           {
-            short wkI = short.Parse(wk.Substring(1));
-            glob.FCurrentEQPreset = wkI;
+            glob.FCurrentEQPreset = short.Parse(wk.Substring(1));
           }
           else
           {
@@ -1711,9 +1710,6 @@ namespace LMZa
 
         try
         { 
-          string wkStr = "";
-          int wkCount = 0;
-
           AudioManager audio = (AudioManager)FContext.GetSystemService(Context.AudioService);
           int currentVolume = audio.GetStreamVolume(Android.Media.Stream.Music);
           int delta = previousVolume - currentVolume;
@@ -1723,10 +1719,9 @@ namespace LMZa
             previousVolume = currentVolume;
 
             Intent intent = new Intent(FContext, typeof(LMZaMediaPlayerService));
-            wkStr = LMZaActionVolumeChange;
 
-            intent.PutExtra("Event", wkStr);
-            intent.PutExtra("Count", wkCount);
+            intent.PutExtra("Event", LMZaActionVolumeChange);
+            intent.PutExtra("Count", 0);
 
             FContext.StartService(intent);
           }
@@ -3711,8 +3706,7 @@ namespace LMZa
     {
       if ((int)Build.VERSION.SdkInt >= 26)
       {
-        var name = CHANNEL_Name;
-        var channel = new NotificationChannel(CHANNEL_ID, name, NotificationImportance.Low);
+        var channel = new NotificationChannel(CHANNEL_ID, CHANNEL_Name, NotificationImportance.Low);
         channel.EnableVibration(false);
         channel.LockscreenVisibility = NotificationVisibility.Public;  // コンパクト表示に必要
 
@@ -3745,16 +3739,14 @@ namespace LMZa
     private PendingIntent BuildIntentToShowActivity()
     {
       var intent = GetStartLMZaIntent();
-      var contentIntent = PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.UpdateCurrent);
-      return contentIntent;
+      return PendingIntent.GetActivity(this, 0, intent, PendingIntentFlags.UpdateCurrent);
     }
 
     // フローティングコントローラのLMZaボタン
     private void BtnLMZa_Click(object sender, EventArgs e)
     {
       FloatingControler.Visibility = ViewStates.Invisible;
-      var intent = GetStartLMZaIntent();
-      StartActivity(intent);
+      StartActivity(GetStartLMZaIntent());
     }
     
     private void RegisterForegroundService()

@@ -588,7 +588,7 @@ namespace LMZa
                     //インスタンスにTagとしてバンド番号を参照させる
                     LSeekbar.Tag = (int)bandIdx;
                     //シークバーのノッチ数
-                    LSeekbar.Max = PITCH_ZERO;
+                    LSeekbar.Max = EQ_SEEKBAR_MAX;
                     //ノッチが変化した際のイベントを定義
                     LSeekbar.ProgressChanged += EQSeekbar_ProgressChanged;
 

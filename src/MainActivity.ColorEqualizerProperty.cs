@@ -405,7 +405,7 @@ namespace LMZa
             for (int i = 0; i < wBandTo; i++)
             {
                 SeekBar wSeekBar = FSeekBars[i];
-                var wProgress = (wEQ.GetBandLevel((short)i) + Math.Abs(wLowerEQBand)) * PITCH_ZERO / wRange;
+                var wProgress = (wEQ.GetBandLevel((short)i) + Math.Abs(wLowerEQBand)) * EQ_SEEKBAR_MAX / wRange;
                 wSeekBar.Progress = wProgress;
             }
         }
@@ -535,7 +535,7 @@ namespace LMZa
             short wUpperEQBand = wEQ.GetBandLevelRange()[1];
             short wLowerEQBand = wEQ.GetBandLevelRange()[0];
             int wRange = wUpperEQBand + Math.Abs(wLowerEQBand);
-            int wProgress = (e.Progress * wRange / PITCH_ZERO) - wUpperEQBand;
+            int wProgress = (e.Progress * wRange / EQ_SEEKBAR_MAX) - wUpperEQBand;
             wBandLevel = (short)wProgress;
             if (FEQSpinner.SelectedItemPosition <= wNumberOfPresets + 1) // プリセットを選択している場合はカスタムにする。
             {

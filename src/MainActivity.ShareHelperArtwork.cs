@@ -76,7 +76,7 @@ namespace LMZa{
                         var filePath = cacheDir.AbsolutePath + "/image.png";
                         var sz = image.AllocationByteCount;
                         using (FileStream fileStream = new FileStream(filePath, FileMode.Create)) {
-                            image.Compress(Android.Graphics.Bitmap.CompressFormat.Png, PITCH_ZERO, fileStream);
+                            image.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, fileStream);
                             fileStream.Close();
                         }
                         using (Java.IO.File shareFile = new Java.IO.File(filePath)) {

@@ -491,7 +491,7 @@ namespace LMZa
         private string[] FDigestItems = null;
         private View FDigestLine;
 
-        private const int PITCH_ZERO = 100;
+        private const int EQ_SEEKBAR_MAX = 100;
 
         private const int RequersctCode_OverlayPermission = 5469;
 

@@ -138,7 +138,7 @@ namespace LMZa
         private ImageButton FBtnColorSample;
         private ImageButton FBtnUndo;
         private ImageButton FBtnRedo;
-        private TextView FTextBuffer;
+        private TextView FHistoryPositionText;
 
         private PopupWindow FInputPadPopup;
         private ConstraintLayout FRootView;
@@ -200,7 +200,7 @@ namespace LMZa
             FBtnUndo = FindViewById<ImageButton>(Resource.Id.Undo);
             FBtnRedo = FindViewById<ImageButton>(Resource.Id.Redo);
             FBtnColorSample = FindViewById<ImageButton>(Resource.Id.btn_ColorSample);
-            FTextBuffer = FindViewById<TextView>(Resource.Id.textCount);
+            FHistoryPositionText = FindViewById<TextView>(Resource.Id.textCount);
             FPanelTitle = FindViewById<TextView>(Resource.Id.TextPanel);
             FPanelFore = FindViewById<TextView>(Resource.Id.TextPanel2);
             FPanelTime = FindViewById<TextView>(Resource.Id.time);
@@ -395,20 +395,20 @@ namespace LMZa
             UpdateEditColor((int)(FPaletColor[FPaletteCurrent]));
             CreateInputPad();
 
-            FTextBuffer.Text = (((Global)Application).FColorHistoryPosition + 1).ToString() + "/" + ((Global)Application).FColorHistory.Count.ToString();
+            FHistoryPositionText.Text = (((Global)Application).FColorHistoryPosition + 1).ToString() + "/" + ((Global)Application).FColorHistory.Count.ToString();
 
         }
 
         private void FBtnRedo_Click(object sender, EventArgs e)
         {
-            var ret = LMZaColor.Redo(Application as Global, FTextBuffer);
+            var ret = LMZaColor.Redo(Application as Global, FHistoryPositionText);
             if (ret == null) return;
             RedoUndoProc(ret);
         }
 
         private void FBtnUndo_Click(object sender, EventArgs e)
         {
-            var ret = LMZaColor.Undo(Application as Global, FTextBuffer, FColors);
+            var ret = LMZaColor.Undo(Application as Global, FHistoryPositionText, FColors);
             if (ret == null) return;
             RedoUndoProc(ret);
         }
@@ -1007,7 +1007,7 @@ namespace LMZa
             FInputView.SetTextColor(Android.Graphics.Color.White);
             var color = InputCheck();
             FInputView = null;
-            LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+            LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
             FColorPicker.setColor(color, true);
         }
 
@@ -1118,7 +1118,7 @@ namespace LMZa
                 try
                 {
                     //編集履歴を保存しておく
-                    LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+                    LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
 
                     args.PutString("dummy", "");//ダミーの初期データ
                     csp.Arguments = args;
@@ -1353,7 +1353,7 @@ namespace LMZa
             }
 
             //新規に配色を選択した場合は履歴を残しておく
-            if (dopush) LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+            if (dopush) LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
 
 
             SetPaletteFocus(wk);
@@ -1835,7 +1835,7 @@ namespace LMZa
                 }
             }
 
-            LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+            LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
 
             SetPaletteFocus(index);
             FColorPicker.setColor(FPaletColor[index]);
@@ -2320,8 +2320,8 @@ namespace LMZa
             FBtnUndo = null;
             FBtnRedo?.Dispose();
             FBtnRedo = null;
-            FTextBuffer?.Dispose();
-            FTextBuffer = null;
+            FHistoryPositionText?.Dispose();
+            FHistoryPositionText = null;
             FInputPadPopup?.Dispose();
             FInputPadPopup = null;
             FRootView?.Dispose();
@@ -2688,7 +2688,7 @@ namespace LMZa
             if (newColorSetting != "")
             {
                 //リセット前の現在の状態を下書きとしてスタックしておく
-                LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+                LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
 
                 FColors = LMZaColor.GetClassColorPatternSet(newColorSetting);
                 ChangeColor();
@@ -2702,7 +2702,7 @@ namespace LMZa
             if (newColorSetting != "")
             {
                 //リセット前の現在の状態を下書きとしてスタックしておく
-                LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+                LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
 
                 FColors = LMZaColor.GetClassColorPatternSet(newColorSetting);
                 ChangeColor();
@@ -2715,7 +2715,7 @@ namespace LMZa
         {
             FColorPicker.setColor(color, true);
             //履歴保存
-            LMZaColor.Push(Application as Global, FColors, FTextBuffer);
+            LMZaColor.Push(Application as Global, FColors, FHistoryPositionText);
         }
     }
 }

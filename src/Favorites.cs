@@ -68,19 +68,19 @@ namespace LMZa
                     case -3:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
-                            return lq(a.LastDateTime, b.LastDateTime);
+                            return CompareDescending(a.LastDateTime, b.LastDateTime);
                             });
                         break;
                     case -4:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
-                            return lq(a.Playtimes, b.Playtimes);
+                            return CompareDescending(a.Playtimes, b.Playtimes);
                         });
                         break;
                     case -5:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
-                            return lq(a.Score * a.UserEval, b.Score * b.UserEval);
+                            return CompareDescending(a.Score * a.UserEval, b.Score * b.UserEval);
                         });
                         break;
                 }
@@ -501,7 +501,7 @@ namespace LMZa
             }
         }
 
-        internal static int lq(long a, long b)
+        internal static int CompareDescending(long a, long b)
         {
             if (b - a == 0) return 0;
             if (b - a < 0)

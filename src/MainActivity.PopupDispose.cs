@@ -221,12 +221,12 @@ namespace LMZa
 
                 try
                 {
-                    FSpeanaSpeedPopupBackground?.Dispose();
+                    FSpeanaSettingPopupBackground?.Dispose();
                 }
                 catch { }
                 finally
                 {
-                    FSpeanaSpeedPopupBackground = null;
+                    FSpeanaSettingPopupBackground = null;
                 }
 
                 //Popupウインドウの解放

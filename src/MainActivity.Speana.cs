@@ -57,8 +57,8 @@ namespace LMZa
                     FSpeanaSettingPopup = new PopupWindow();
                     FSpeanaSettingPopup.Width = FInfoArea.Width;
                     FSpeanaSettingPopup.Height = ViewGroup.LayoutParams.WrapContent;
-                    FSpeanaSpeedPopupBackground = new ColorDrawable(AndroidGraphics.Color.Argb(208, 0, 1, 17));
-                    FSpeanaSettingPopup.SetBackgroundDrawable(FSpeanaSpeedPopupBackground);
+                    FSpeanaSettingPopupBackground = new ColorDrawable(AndroidGraphics.Color.Argb(208, 0, 1, 17));
+                    FSpeanaSettingPopup.SetBackgroundDrawable(FSpeanaSettingPopupBackground);
                     View popupView = LayoutInflater.Inflate(Resource.Layout.Panel_SpeanaSetting, null);
                     FSpeanaSettingPopup.ContentView = popupView;
                     FSpeanaSettingPopup.Focusable = true;

@@ -384,7 +384,7 @@ namespace LMZa
         private CheckBox FSpeanaMonochrome;
         private RadioButton FSpeanaNormal, FSpeanaReverse, FSpeanaRain;
         private RadioButton FPeakHoldOff, FPeakHoldFix, FPeakHoldVar;
-        private ColorDrawable FSpeanaSpeedPopupBackground;
+        private ColorDrawable FSpeanaSettingPopupBackground;
 
         private int FColorChangeMode = 0;
         private int FColorChangeTimes = 1;

@@ -696,10 +696,10 @@ namespace LMZa
         [Java.Interop.ExportField("CREATOR")]
         public static Android.OS.IParcelableCreator GetCreator()
         {
-            return new CardParcelableCreator();
+            return new PlayDataParcelableCreator();
         }
 
-        class CardParcelableCreator : Java.Lang.Object, Android.OS.IParcelableCreator
+        class PlayDataParcelableCreator : Java.Lang.Object, Android.OS.IParcelableCreator
         {
             public Java.Lang.Object CreateFromParcel(global::Android.OS.Parcel source)
             {

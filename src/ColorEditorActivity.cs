@@ -42,14 +42,14 @@ namespace LMZa
             switch (mode)
             {
                 case MainActivity.FileDialogMode.ExportColor:
-                    var prC = ((Global)Application).FColorSettingDialog;
-                    if (prC != null)
-                        ret = prC.ExportColoring(FFileDialog.ExportDir);
+                    var exportDialog = ((Global)Application).FColorSettingDialog;
+                    if (exportDialog != null)
+                        ret = exportDialog.ExportColoring(FFileDialog.ExportDir);
                     break;
                 case MainActivity.FileDialogMode.ImportColor:
-                    var prC2 = ((Global)Application).FColorSettingDialog;
-                    if (prC2 != null)
-                        ret = prC2.ImportColorFile(FFileDialog.ImportList);
+                    var importDialog = ((Global)Application).FColorSettingDialog;
+                    if (importDialog != null)
+                        ret = importDialog.ImportColorFile(FFileDialog.ImportList);
                     break;
                 default:
                     break;
@@ -63,9 +63,9 @@ namespace LMZa
             DocumentFile documentDir = DocumentFile.FromTreeUri(this, uri);
             var playlist = ((Global)Application).FPlaylist;
 
-            var prC2 = ((Global)Application).FColorSettingDialog;
-            if (prC2 != null)
-                prC2.ExportColoringBySAF(documentDir);
+            var colorSettingDialog = ((Global)Application).FColorSettingDialog;
+            if (colorSettingDialog != null)
+                colorSettingDialog.ExportColoringBySAF(documentDir);
 
             return ret;
         }
@@ -1132,11 +1132,11 @@ namespace LMZa
 
         private void FBtnLVList_Click(object sender, EventArgs e) //配色部位選択
         {
-            var prc = ((Global)Application).FColorPartsDialog;
-            if (prc == null)
+            var partsSelector = ((Global)Application).FColorPartsDialog;
+            if (partsSelector == null)
             {
-                prc = new ColorPartsSelector();
-                ((Global)Application).FColorPartsDialog = prc;
+                partsSelector = new ColorPartsSelector();
+                ((Global)Application).FColorPartsDialog = partsSelector;
             }
             using (Bundle args = LMZaColor.MakeBandle(FColors, FShadow))
             {
@@ -1144,8 +1144,8 @@ namespace LMZa
                 args.PutString("ColorPatternName", FList[FListView.CheckedItemPosition].EntryName);
                 try
                 {
-                    prc.Arguments = args;
-                    prc.Show(SupportFragmentManager, "ColorSelector");
+                    partsSelector.Arguments = args;
+                    partsSelector.Show(SupportFragmentManager, "ColorSelector");
                 }
                 catch { }
             }
@@ -1154,20 +1154,20 @@ namespace LMZa
         private void FBtnPatternList_Click(object sender, EventArgs e) //現在の編集中設定状態を保存しておく
         {
             LMZaColor.Save(FColors);
-            var prV = ((Global)Application).FColorSettingDialog;
-            if (prV == null)
+            var colorSettingDialog = ((Global)Application).FColorSettingDialog;
+            if (colorSettingDialog == null)
             {
-                prV = new ColorSettingDialog();
-                ((Global)Application).FColorSettingDialog = prV;
+                colorSettingDialog = new ColorSettingDialog();
+                ((Global)Application).FColorSettingDialog = colorSettingDialog;
             }
             using (Bundle args = new Bundle())
             {
                 try
                 {
                     args.PutString("ColorSetting", LMZaColor.GetPreferenceString(FColors));
-                    prV.Arguments = args;
-                    prV.DisplayButton = true;
-                    prV.Show(SupportFragmentManager, "ColorSettingDialog");
+                    colorSettingDialog.Arguments = args;
+                    colorSettingDialog.DisplayButton = true;
+                    colorSettingDialog.Show(SupportFragmentManager, "ColorSettingDialog");
                 }
                 catch { }
             }
@@ -2641,7 +2641,7 @@ namespace LMZa
                         var background = (FAnimWidget as Android.Views.View).Background;
                         if (background is GradientDrawable)
                         {
-                            GradientDrawable view = background as GradientDrawable;
+                            GradientDrawable gradient = background as GradientDrawable;
                             int[] values = null;
                             switch (FAnimGradientType)
                             {
@@ -2675,7 +2675,7 @@ namespace LMZa
                                     break;
                             }
                             values[FAnimGradientIndex] = (int)color;
-                            view.SetColors(values);
+                            gradient.SetColors(values);
 
                         }
                     }

@@ -169,7 +169,7 @@ namespace LMZa
             var EQ = ((Global)Activity.Application).FEQ;
             var numberOfBands = EQ.NumberOfBands;
             var lowerEqualizerBandLevel = EQ.GetBandLevelRange()[0];
-            var upperEqualizerBandLevel = EQ.GetBandLevelRange()[1] + Math.Abs(lowerEqualizerBandLevel);
+            var bandLevelRange = EQ.GetBandLevelRange()[1] + Math.Abs(lowerEqualizerBandLevel);
 
             for (short eqBandIndex = 0; eqBandIndex < numberOfBands; eqBandIndex++)
             {
@@ -178,7 +178,7 @@ namespace LMZa
                 var eqBandLevel = EQ.GetBandLevel((short)eqBandIndex);
                 int centerFreq = EQ.GetCenterFreq((short)eqBandIndex) / 1000;
 
-                int tempIntVal = (eqBandLevel + Math.Abs(lowerEqualizerBandLevel)) * 100 / upperEqualizerBandLevel;
+                int tempIntVal = (eqBandLevel + Math.Abs(lowerEqualizerBandLevel)) * 100 / bandLevelRange;
 
                 seekBar.Progress = tempIntVal;
             }
@@ -199,10 +199,10 @@ namespace LMZa
             var upperEqualizerBandLevel = EQ.GetBandLevelRange()[1];
             var lowerEqualizerBandLevel = EQ.GetBandLevelRange()[0];
             var bandIndex = (int)seekBar.Tag;
-            var tempIntValue = upperEqualizerBandLevel + Math.Abs(lowerEqualizerBandLevel);
-            var tempBandLevel = (short)((progress * tempIntValue) / 100 - upperEqualizerBandLevel);
+            var bandLevelRange = upperEqualizerBandLevel + Math.Abs(lowerEqualizerBandLevel);
+            var bandLevel = (short)((progress * bandLevelRange) / 100 - upperEqualizerBandLevel);
 
-            EQ.SetBandLevel((short)bandIndex, tempBandLevel);
+            EQ.SetBandLevel((short)bandIndex, bandLevel);
             ((Global)Activity.Application).FCustomEQValues = "";
             for (short i = 0; i < EQ.NumberOfBands; i++)
             {

@@ -383,16 +383,16 @@ namespace LMZa
                     var line = lines[l];
                     if (line == null || line == "") { continue; }
 
-                    string[] prefa = line.Split(',');
-                    if (prefa.Length == 6)
+                    string[] fields = line.Split(',');
+                    if (fields.Length == 6)
                     {
                         long id;
-                        if (long.TryParse(prefa[0], out id))
+                        if (long.TryParse(fields[0], out id))
                         {
                             FavorData favdata;
                             try
                             {
-                                favdata = new FavorData(id, int.Parse(prefa[1]), long.Parse(prefa[2]), int.Parse(prefa[3]), byte.Parse(prefa[4]));
+                                favdata = new FavorData(id, int.Parse(fields[1]), long.Parse(fields[2]), int.Parse(fields[3]), byte.Parse(fields[4]));
                             }
                             catch
                             {
@@ -400,7 +400,7 @@ namespace LMZa
                             }
 
 
-                            favdata.Equalizer = prefa[5].Replace(":", ",");
+                            favdata.Equalizer = fields[5].Replace(":", ",");
                             Data.Add(id, favdata);
                         }
 

@@ -195,61 +195,61 @@ namespace LMZa
                 if(FList == null || FList.Count == 0) { return; }
 
                 MusicData md = FList[firstVisibleItem];
-                string load = "";
+                string caption = "";
                 switch (FType)
                 {
                     case 0:
-                        if (md.DataType == MusicDataType.Category) { load = md.AbsolutePath.Replace("\t", "/"); }
+                        if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
                             if (Global.Instance.FArtistDepth > 1)
                             {
                                 for (int i = 0; i < FLevel.Length; i++)
                                 {
-                                    if (FLevel[i] == "1") { load += "/" + md.Album; }
-                                    else { load += "/" + md.Genre; }
+                                    if (FLevel[i] == "1") { caption += "/" + md.Album; }
+                                    else { caption += "/" + md.Genre; }
                                 }
                             }
-                            load = md.Artist + load;
+                            caption = md.Artist + caption;
                         }
-                        if (FCur != load) { FText.Text = load; FCur = load; }
+                        if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
                     case 1:
-                        if (md.DataType == MusicDataType.Category) { load = md.AbsolutePath.Replace("\t", "/"); }
+                        if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
                             if (Global.Instance.FAlbumDepth > 1)
                             {
                                 for (int i = 0; i < FLevel.Length; i++)
                                 {
-                                    if (FLevel[i] == "0") { load += "/" + md.Artist; }
-                                    else { load += "/" + md.Genre; }
+                                    if (FLevel[i] == "0") { caption += "/" + md.Artist; }
+                                    else { caption += "/" + md.Genre; }
                                 }
                             }
-                            load = md.Album + load;
+                            caption = md.Album + caption;
                         }
-                        if (FCur != load) { FText.Text = load; FCur = load; }
+                        if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
                     case 3:
-                        if (md.DataType == MusicDataType.Category) { load = md.AbsolutePath.Replace("\t", "/"); }
+                        if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
                             if (Global.Instance.FGenreDepth > 1)
                             {
                                 for (int i = 0; i < FLevel.Length; i++)
                                 {
-                                    if (FLevel[i] == "1") { load += "/" + md.Album; }
-                                    else { load += "/" + md.Artist; }
+                                    if (FLevel[i] == "1") { caption += "/" + md.Album; }
+                                    else { caption += "/" + md.Artist; }
                                 }
                             }
-                            load = md.Genre + load;
+                            caption = md.Genre + caption;
                         }
-                        if (FCur != load) { FText.Text = load; FCur = load; }
+                        if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
                     case 2:
-                        string aa = md.AbsolutePath;
-                        aa = aa.Substring(0, aa.LastIndexOf('/') + 1);
-                        if (FCur != aa) { FText.Text = aa; FCur = aa; }
+                        string dir = md.AbsolutePath;
+                        dir = dir.Substring(0, dir.LastIndexOf('/') + 1);
+                        if (FCur != dir) { FText.Text = dir; FCur = dir; }
                         break;
                 }
             }

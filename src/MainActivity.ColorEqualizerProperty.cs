@@ -50,14 +50,14 @@ namespace LMZa
             LMZaColor.ClassColorPatternSet NewPattern = Global.Instance.FLMZaColor;
             if (FEqualizerIsShowing)
             {
-                string wNewHashCode = LMZaColor.GetPreferenceString(NewPattern);
-                if (wNewHashCode == FEQCurrentColor)
+                string wNewPatternString = LMZaColor.GetPreferenceString(NewPattern);
+                if (wNewPatternString == FEQCurrentColor)
                 {
                     return; // 同じ色なら再設定しない
                 }
                 else
                 {
-                    FEQCurrentColor = wNewHashCode;
+                    FEQCurrentColor = wNewPatternString;
                 }
                 FEqualizerLayoutBackground.Color = NewPattern.ColorSelectorBack;
                 if ((int)Android.OS.Build.VERSION.SdkInt >= 24)

@@ -411,13 +411,13 @@ namespace LMZa
         /// </summary>
         void BtnAlarm_Click(object sender, EventArgs e)
         {
-            LMZaMediaPlayerService FLMZaPlayer;
+            LMZaMediaPlayerService player;
             try
             {
-                FLMZaPlayer = ((Global)Application).FLMZaPlayer;
-                if (FLMZaPlayer.AlarmON)
+                player = ((Global)Application).FLMZaPlayer;
+                if (player.AlarmON)
                 {
-                    FLMZaPlayer.OffAlarm();
+                    player.OffAlarm();
                 }
                 else
                 {
@@ -444,11 +444,11 @@ namespace LMZa
                                    if (((Global)Application).FCurrentPlayData == null)
                                    {
                                        Toast.MakeText(this, GetString(Resource.String.hint_unplaid), ToastLength.Short).Show();
-                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
+                                       player.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    }
                                    else
                                    {
-                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FCurrentPlayData);
+                                       player.SetAlarm(dt, ((Global)Application).FCurrentPlayData);
                                    }
                                    break;
                                case 1:    // 選択フォルダから
@@ -470,15 +470,15 @@ namespace LMZa
                                    if (slist.Count == 0)
                                    {
                                        Toast.MakeText(this, GetString(Resource.String.hint_unplaid), ToastLength.Short).Show();
-                                       FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
+                                       player.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    }
                                    else
                                    {
-                                       FLMZaPlayer.SetAlarm(dt, slist[rng.Next(0, slist.Count)]);
+                                       player.SetAlarm(dt, slist[rng.Next(0, slist.Count)]);
                                    }
                                    break;
                                case 2: // 全フォルダから
-                                   FLMZaPlayer.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
+                                   player.SetAlarm(dt, ((Global)Application).FAllMusicList[rng.Next(0, ((Global)Application).FAllMusicList.Count)]);
                                    break;
                            }
                            saveSetting();
@@ -530,8 +530,8 @@ namespace LMZa
         /// </summary>
         void BtnSleep_Click(object sender, EventArgs e)
         {
-            LMZaMediaPlayerService FLMZaPlayer = ((Global)Application).FLMZaPlayer;
-            if (FLMZaPlayer == null)
+            LMZaMediaPlayerService player = ((Global)Application).FLMZaPlayer;
+            if (player == null)
                 return;
 
             try
@@ -551,7 +551,7 @@ namespace LMZa
                         {
                             m = int.Parse(items[args.Which].Replace(GetString(Resource.String.common_minutes), ""));
                         }
-                        FLMZaPlayer.Sleep(m);
+                        player.Sleep(m);
                     });
                     dlg.Create().Show();
                 }

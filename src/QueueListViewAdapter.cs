@@ -161,44 +161,44 @@ namespace LMZa
 		{
 			if (disposing)
 			{
-				foreach (MyViewHolder view in ViewHolderList)
+				foreach (MyViewHolder holder in ViewHolderList)
 				{
-					view.text?.Dispose();
-					view.text = null;
-					view.textSub1?.Dispose();
-					view.textSub1 = null;
-					view.textSub2?.Dispose();
-					view.textSub2 = null;
-					view.textSub3?.Dispose();
-					view.textSub3 = null;
-					view.viewDelete?.SetOnClickListener(null);
-					view.viewDelete?.Dispose();
-					view.viewDelete = null;
-					view.deleteListener?.Dispose();
-					view.deleteListener = null;
-					view.iconClipOnListener?.Dispose();
-					view.iconClipOnListener = null;
-					view.iconClipOffListener?.Dispose();
-					view.iconClipOffListener = null;
-					view.icon?.Dispose();
-					view.icon = null;
-					view.iconClipOn?.Dispose();
-					view.icon = null;
-					view.iconClipOff?.Dispose();
-					view.icon = null;
-					view.shuffle?.Dispose();
-					view.shuffle = null;
-					view.viewPlaylist?.SetOnClickListener(null);
-					view.viewPlaylist?.Dispose();
-					view.viewPlaylist = null;
-					view.playlistListener?.Dispose();
-					view.playlistListener = null;
-					view.viewRename?.SetOnClickListener(null);
-					view.viewRename?.Dispose();
-					view.viewPlaylist = null;
-					view.renameListener?.Dispose();
-					view.playlistListener = null;
-					view.Dispose();
+					holder.text?.Dispose();
+					holder.text = null;
+					holder.textSub1?.Dispose();
+					holder.textSub1 = null;
+					holder.textSub2?.Dispose();
+					holder.textSub2 = null;
+					holder.textSub3?.Dispose();
+					holder.textSub3 = null;
+					holder.viewDelete?.SetOnClickListener(null);
+					holder.viewDelete?.Dispose();
+					holder.viewDelete = null;
+					holder.deleteListener?.Dispose();
+					holder.deleteListener = null;
+					holder.iconClipOnListener?.Dispose();
+					holder.iconClipOnListener = null;
+					holder.iconClipOffListener?.Dispose();
+					holder.iconClipOffListener = null;
+					holder.icon?.Dispose();
+					holder.icon = null;
+					holder.iconClipOn?.Dispose();
+					holder.icon = null;
+					holder.iconClipOff?.Dispose();
+					holder.icon = null;
+					holder.shuffle?.Dispose();
+					holder.shuffle = null;
+					holder.viewPlaylist?.SetOnClickListener(null);
+					holder.viewPlaylist?.Dispose();
+					holder.viewPlaylist = null;
+					holder.playlistListener?.Dispose();
+					holder.playlistListener = null;
+					holder.viewRename?.SetOnClickListener(null);
+					holder.viewRename?.Dispose();
+					holder.viewPlaylist = null;
+					holder.renameListener?.Dispose();
+					holder.playlistListener = null;
+					holder.Dispose();
 				}
 				ImageClipOn?.Dispose();ImageClipOn = null;
 				ImageClipOff?.Dispose();ImageClipOff = null;
@@ -256,9 +256,9 @@ namespace LMZa
 			void Android.Views.View.IOnClickListener.OnClick(Android.Views.View v)
 			{
 				int position = (int)v.Tag;
-				SortableListView view = (SortableListView)parent;
+				SortableListView listView = (SortableListView)parent;
 
-				view.PerformItemClick(this.view, position, resId);
+				listView.PerformItemClick(this.view, position, resId);
 			}
 		}
 	}

@@ -815,8 +815,7 @@ namespace LMZa
                     color = new Android.Graphics.Color(Android.Graphics.Color.HSVToColor(FAlpha, new float[] { FHue, FSat / 100f, FVal / 100f }));
                     break;
                 case 7:
-                    string text2 = FInputView.Text;
-                    string rgb = GetRGB(text2);
+                    string rgb = GetRGB(FInputView.Text);
                     color = Android.Graphics.Color.ParseColor("#" + FAlpha.ToString("X2") + rgb);
                     break;
                 default:
@@ -1451,8 +1450,7 @@ namespace LMZa
             switch (type)
             {
                 case LMZaColor.ColorSet.PanelBack:
-                    var color = FColors.IntPanelBack;
-                    FPanelBG_GD.SetColors(color);
+                    FPanelBG_GD.SetColors(FColors.IntPanelBack);
                     break;
                 case LMZaColor.ColorSet.PanelTitle:
                     FPanelTitle.SetTextColor(FColors.ColorPanelTitle);

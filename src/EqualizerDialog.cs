@@ -84,8 +84,7 @@ namespace LMZa
                         }
                         else
                         {
-                            var tempIntValue = centerFreq / 1000;
-                            FLabel.Text = tempIntValue + "kHz";
+                            FLabel.Text = centerFreq / 1000 + "kHz";
                         }
                     }
                     builder.SetView(FLayout);
@@ -175,12 +174,10 @@ namespace LMZa
             {
                 Android.Widget.SeekBar seekBar = SeekBars[eqBandIndex];
 
-                var eqBandLevel = EQ.GetBandLevel((short)eqBandIndex);
-                int centerFreq = EQ.GetCenterFreq((short)eqBandIndex) / 1000;
+                var eqBandLevel = EQ.GetBandLevel(eqBandIndex);
+                int centerFreq = EQ.GetCenterFreq(eqBandIndex) / 1000;
 
-                int tempIntVal = (eqBandLevel + Math.Abs(lowerEqualizerBandLevel)) * 100 / bandLevelRange;
-
-                seekBar.Progress = tempIntVal;
+                seekBar.Progress = (eqBandLevel + Math.Abs(lowerEqualizerBandLevel)) * 100 / bandLevelRange;
             }
         }
 

@@ -92,7 +92,7 @@ namespace LMZa
                 string ButtonLocation = "";
                 for (int I = 0; I < FVerticalButtonArea.ChildCount; I++)
                 {
-                    ImageButton LImageButton = (ImageButton)FVerticalButtonArea.GetChildAt(I) as ImageButton;
+                    ImageButton LImageButton = (ImageButton)FVerticalButtonArea.GetChildAt(I);
                     //ボタンのTagを文字列として保存
                     if (ButtonLocation == "")
                     {
@@ -106,7 +106,7 @@ namespace LMZa
                 //ヘルパー分は除いて処理
                 for (int I = 0; I < FHorizontalButtonArea.ChildCount - 1; I++)
                 {
-                    ImageButton LImageButton = (ImageButton)FHorizontalButtonArea.GetChildAt(I) as ImageButton;
+                    ImageButton LImageButton = (ImageButton)FHorizontalButtonArea.GetChildAt(I);
                     //ボタンのTagを文字列として保存
                     if (ButtonLocation == "")
                     {
@@ -119,7 +119,7 @@ namespace LMZa
                 }
                 for (int I = 0; I < FExtraButtonLayout.ChildCount-1; I++)
                 {
-                    ImageButton LImageButton = (ImageButton)FExtraButtonLayout.GetChildAt(I) as ImageButton;
+                    ImageButton LImageButton = (ImageButton)FExtraButtonLayout.GetChildAt(I);
                     //ボタンのTagを文字列として保存
                     if (ButtonLocation == "")
                     {
@@ -598,8 +598,7 @@ namespace LMZa
                     FSeekBands[bandIdx] = BandView.FindViewById<TextView>(Resource.Id.EQBandName);
 
                     //シーク状態のdB表示のインスタンスを参照し、配列に保持する。
-                    TextView LTextView = BandView.FindViewById<TextView>(Resource.Id.EQDisplayValue);
-                    this.FSeekValues[bandIdx] = LTextView;
+                    this.FSeekValues[bandIdx] = BandView.FindViewById<TextView>(Resource.Id.EQDisplayValue);
 
                     //このバンドのリセットボタン
                     ImageButton LBtnReset = BandView.FindViewById<ImageButton>(Resource.Id.EQSeekBarReset);

@@ -98,8 +98,7 @@ namespace LMZa
                 for (short wi = 0; wi < FSeekBars.Length; wi++)
                 {
                     SeekBar wSeekBar = FSeekBars[wi];
-                    int[] wColors = NewPattern.IntSeekBarThumb;
-                    using (GradientDrawable wGradientDrawable = new GradientDrawable(GradientDrawable.Orientation.BottomTop, wColors))
+                    using (GradientDrawable wGradientDrawable = new GradientDrawable(GradientDrawable.Orientation.BottomTop, NewPattern.IntSeekBarThumb))
                     {
                         if (Global.Instance.DeviceHeightDP >= 800)
                         {
@@ -401,8 +400,7 @@ namespace LMZa
             short wNumberOfBands = wEQ.NumberOfBands;
             short wLowerEQBand = wEQ.GetBandLevelRange()[0];
             int wRange = wEQ.GetBandLevelRange()[1] + Math.Abs(wLowerEQBand);
-            var wBandTo = wNumberOfBands;
-            for (int i = 0; i < wBandTo; i++)
+            for (int i = 0; i < wNumberOfBands; i++)
             {
                 SeekBar wSeekBar = FSeekBars[i];
                 var wProgress = (wEQ.GetBandLevel((short)i) + Math.Abs(wLowerEQBand)) * EQ_SEEKBAR_MAX / wRange;
@@ -654,7 +652,6 @@ namespace LMZa
             string wFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/UserEQData";
             try
             {
-                string wPath = wFilePath;
                 List<EQData> wDataList = Global.Instance.FEQDataList;
                 List<string> wLines = new List<string>();
                 // ユーザー設定
@@ -665,7 +662,7 @@ namespace LMZa
                 }
                 if (wLines.Count > 0)
                 {
-                    System.IO.File.WriteAllLines(wPath, wLines);
+                    System.IO.File.WriteAllLines(wFilePath, wLines);
                 }
                 else
                 {

@@ -66,8 +66,7 @@ namespace LMZa
         /* Activityイベントから呼び出される */
         public bool FileDialogEvent(MainActivity.FileDialogMode mode)
         {
-            var res = Global.Instance.FImageDirFileDialog.ExportDir;
-            return FFragment.ArtworkSettingFragment.SetImageDir(res);
+            return FFragment.ArtworkSettingFragment.SetImageDir(Global.Instance.FImageDirFileDialog.ExportDir);
         }
     }
 }

@@ -32,12 +32,12 @@ namespace LMZa
     {
         public void MakeFavorPlayList(classPlaylist cPl)
         {
-            if (DataChanged == false && cPl.TagList.Exists(m => m.ID == -3)) { return; }
+            if (DataChanged == false && cPl.TagList.Exists(m => m.ID == Common.SpecialPlaylist.FavoriteLatestPlayback)) { return; }
             DataChanged = false;
 
-            makeFavorList(cPl, -3);
-            makeFavorList(cPl, -4);
-            makeFavorList(cPl, -5);
+            makeFavorList(cPl, Common.SpecialPlaylist.FavoriteLatestPlayback);
+            makeFavorList(cPl, Common.SpecialPlaylist.FavoriteByPlaytimes);
+            makeFavorList(cPl, Common.SpecialPlaylist.FavoriteByEvaluation);
 
         }
         bool DataChanged;
@@ -65,19 +65,19 @@ namespace LMZa
 
                 switch (type)
                 {
-                    case -3:
+                    case Common.SpecialPlaylist.FavoriteLatestPlayback:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
                             return CompareDescending(a.LastDateTime, b.LastDateTime);
                             });
                         break;
-                    case -4:
+                    case Common.SpecialPlaylist.FavoriteByPlaytimes:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
                             return CompareDescending(a.Playtimes, b.Playtimes);
                         });
                         break;
-                    case -5:
+                    case Common.SpecialPlaylist.FavoriteByEvaluation:
                         newList.Sort(delegate (FavorData a, FavorData b)
                         {
                             return CompareDescending(a.Score * a.UserEval, b.Score * b.UserEval);
@@ -109,13 +109,13 @@ namespace LMZa
                 string TagName = "";
                 switch (type)
                 {
-                    case -3:
+                    case Common.SpecialPlaylist.FavoriteLatestPlayback:
                         TagName = Android.App.Application.Context.GetString(Resource.String.lastplayed);
                         break;
-                    case -4:
+                    case Common.SpecialPlaylist.FavoriteByPlaytimes:
                         TagName = Android.App.Application.Context.GetString(Resource.String.playranking);
                         break;
-                    case -5:
+                    case Common.SpecialPlaylist.FavoriteByEvaluation:
                         TagName = Android.App.Application.Context.GetString(Resource.String.favorite);
                         break;
                 }

@@ -100,7 +100,7 @@ namespace LMZa
 					FListView.SetOnScrollListener(FSL);
 					FTextQueue.Ellipsize = TextUtils.TruncateAt.Start;
 					break;
-				case 4:
+				case Global.PageType.PLAY:
 					FBtnFolderUp.Visibility = ViewStates.Gone;
 					break;
 			}
@@ -122,7 +122,7 @@ namespace LMZa
 					case (int)Categories.Directory:
 						FListView.SetSelectionFromTop(((Global)Act.Application).FDirViewPrevPosotion, ((Global)Act.Application).FDirViewPrevY);
 						break;
-					case 4:
+					case Global.PageType.PLAY:
 						FListView.SetSelectionFromTop(((Global)Act.Application).FCurrentViewPrevPosotion, ((Global)Act.Application).FCurrentViewPrevY);
 						break;
 				}
@@ -177,9 +177,9 @@ namespace LMZa
             {
                 switch (FType)
                 {
-                    case 0: FLevel = FApp.FArtistLevel.Split(','); break;
-                    case 1: FLevel = FApp.FAlbumLevel.Split(','); break;
-                    case 3: FLevel = FApp.FGenreLevel.Split(','); break;
+                    case (int)Categories.Artist: FLevel = FApp.FArtistLevel.Split(','); break;
+                    case (int)Categories.Album: FLevel = FApp.FAlbumLevel.Split(','); break;
+                    case (int)Categories.Genre: FLevel = FApp.FGenreLevel.Split(','); break;
                 }
             }
 
@@ -198,7 +198,7 @@ namespace LMZa
                 string caption = "";
                 switch (FType)
                 {
-                    case 0:
+                    case (int)Categories.Artist:
                         if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
@@ -214,7 +214,7 @@ namespace LMZa
                         }
                         if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
-                    case 1:
+                    case (int)Categories.Album:
                         if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
@@ -230,7 +230,7 @@ namespace LMZa
                         }
                         if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
-                    case 3:
+                    case (int)Categories.Genre:
                         if (md.DataType == MusicDataType.Category) { caption = md.AbsolutePath.Replace("\t", "/"); }
                         else
                         {
@@ -246,7 +246,7 @@ namespace LMZa
                         }
                         if (FCur != caption) { FText.Text = caption; FCur = caption; }
                         break;
-                    case 2:
+                    case (int)Categories.Directory:
                         string dir = md.AbsolutePath;
                         dir = dir.Substring(0, dir.LastIndexOf('/') + 1);
                         if (FCur != dir) { FText.Text = dir; FCur = dir; }

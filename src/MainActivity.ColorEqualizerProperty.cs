@@ -935,7 +935,7 @@ namespace LMZa
         {
             try
             {
-                SetTab(4);
+                SetTab(Global.PageType.PLAY);
                 SelectData(FEvalData);
                 DismissEqualizer();
                 DismissEvaluatePopup();
@@ -946,7 +946,7 @@ namespace LMZa
         {
             try
             {
-                SetTab(2);
+                SetTab(Global.PageType.DIRECTORY);
                 SelectData(FEvalData);
                 DismissEqualizer();
                 DismissEvaluatePopup();

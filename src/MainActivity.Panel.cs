@@ -126,7 +126,7 @@ namespace LMZa
                 if (((Global)Application).FMarqueeEnable)
                 {
                     FPanelTitle.Ellipsize = null;
-                    FMarqueeStart = 4; // カウンタ
+                    FMarqueeStart = MARQUEE_START; // カウンタ
                 }
                 else
                     FPanelTitle.Ellipsize = Android.Text.TextUtils.TruncateAt.End;
@@ -296,28 +296,28 @@ namespace LMZa
         {
             switch (AFragment.Type)
             {
-                case 0:
+                case (int)FragementPage.ByArtist:
                     ((Global)Application).FArtistList.RemoveAll(d => d.DataType == MusicDataType.MediaStoreMusic);
                     ((Global)Application).FArtistList.RemoveAll(d => d.Level != 0);
                     AFragment.CurrentMusicList = ((Global)Application).FArtistList;
                     ((Global)Application).FCurrentArtistList = ((Global)Application).FArtistList;
                     ((Global)Application).FCurrentArtistList.ForEach(m => m.Flag = false);
                     break;
-                case 1:
+                case (int)FragementPage.ByAlbum:
                     ((Global)Application).FAlbumList.RemoveAll(d => d.DataType == MusicDataType.MediaStoreMusic);
                     ((Global)Application).FAlbumList.RemoveAll(d => d.Level != 0);
                     AFragment.CurrentMusicList = ((Global)Application).FAlbumList;
                     ((Global)Application).FCurrentAlbumList = ((Global)Application).FAlbumList;
                     ((Global)Application).FCurrentAlbumList.ForEach(m => m.Flag = false);
                     break;
-                case 3:
+                case (int)FragementPage.ByGenre:
                     ((Global)Application).FGenreList.RemoveAll(d => d.DataType == MusicDataType.MediaStoreMusic);
                     ((Global)Application).FGenreList.RemoveAll(d => d.Level != 0);
                     AFragment.CurrentMusicList = ((Global)Application).FGenreList;
                     ((Global)Application).FCurrentGenreList = ((Global)Application).FGenreList;
                     ((Global)Application).FCurrentGenreList.ForEach(m => m.Flag = false);
                     break;
-                case 2:
+                case (int)FragementPage.ByDirectory:
                     ((Global)Application).FDirList.Clear();
                     ((Global)Application).FDirList.AddRange(((Global)Application).FFolderList["/"]);
                     AFragment.CurrentMusicList = ((Global)Application).FDirList;
@@ -1023,7 +1023,7 @@ namespace LMZa
                 ((Global)Application).FLMZaPlayer.IsPlaying);
             getCurrentFragment().Update();
 
-            if ((int)queue.Mode == 0)
+            if (queue.Mode == PlayMode.Sequence)
             {
                 FPanelIcon2.Visibility = ViewStates.Invisible;
                 ((Global)Application).FPlaylist.PlayedMode = PlayMode.Sequence;

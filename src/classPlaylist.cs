@@ -53,7 +53,7 @@ namespace LMZa
 				//直接編集出来ないので置き換える
 				foreach (MusicData item in FListViewPlayList)
 				{
-					if (item.ID == -1)
+					if (item.ID == Common.SpecialPlaylist.Current)
 					{
 						item.Duration = app.FCurrentPlayListDuration;
 						if(app.FCurrentPlayList != null)
@@ -88,14 +88,14 @@ namespace LMZa
 			//仮想リスト未登録
 			MusicData item;
 			item = new MusicData();
-			item.ID = -1;
+			item.ID = Common.SpecialPlaylist.Current;
 			item.DataType = MusicDataType.Playlist;
 			item.Title = Android.App.Application.Context.GetString(Resource.String.txtPlaylist);
 			item.Duration = app.FCurrentPlayListDuration;
 			FListViewPlayList.Add(item);
 			//仮想リスト　納得いかない楽曲
 			PlaylistTag AData = new PlaylistTag(AllMusicIDList, app.FAddVideoAsSong, app);
-			AData.ID = -2;
+			AData.ID = Common.SpecialPlaylist.RecentAdded;
 			AData.Name = Android.App.Application.Context.GetString(Resource.String.txtUnknownMusic);
 			AData.MusicCount = AData.MusicList.Count;
 			AData.Update = false;

@@ -22,7 +22,7 @@ namespace LMZa
         {
             var EQ = ((Global)Activity.Application).FEQ;
             AlertDialog.Builder builder;
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
             {
                 builder = new AlertDialog.Builder(Activity, Resource.Style.ThemeOverlay_AppCompat_Dialog_Alert);
             }
@@ -40,7 +40,7 @@ namespace LMZa
                     FLayout = view.FindViewById<LinearLayout>(Resource.Id.LayoutEq);
                     FSpinner = view.FindViewById<Spinner>(Resource.Id.sp_eqPreset);
 
-                    if ((int)Android.OS.Build.VERSION.SdkInt < 21)
+                    if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Lollipop)
                     {
                         var fsLayoutParams = FSpinner.LayoutParameters;
                         fsLayoutParams.Width = Common.Dp2Px(380, Android.App.Application.Context);

@@ -307,7 +307,7 @@ namespace LMZa
         public void UpdateDividerAndSelector()
         {
             if (FListView == null) { return; }
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21) { FListView.Divider = this.Context.GetDrawable(Resource.Drawable.list_driver); }
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop) { FListView.Divider = this.Context.GetDrawable(Resource.Drawable.list_driver); }
             else { FListView.Divider = this.Context.Resources.GetDrawable(Resource.Drawable.list_driver); }
             FListView.DividerHeight = 2;
 

@@ -211,7 +211,7 @@ namespace LMZa
                 {
                     using (var myShadow = new BtnDragShadowBuilder(LImageButton, (int)e.Event.RawX, (int)e.Event.RawY))
                     {
-                        if ((int)Android.OS.Build.VERSION.SdkInt < 24)
+                        if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.N)
                         {
                             LImageButton.StartDrag(null, myShadow, 0, 0);
                         }

@@ -60,7 +60,7 @@ namespace LMZa
                     FEQCurrentColor = wNewPatternString;
                 }
                 FEqualizerLayoutBackground.Color = NewPattern.ColorSelectorBack;
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
                 {
                     FEQAddNew.Background = FButtonBKDrawrable;
                     FEQRename.Background = FButtonBKDrawrable;
@@ -82,7 +82,7 @@ namespace LMZa
                     DrawableCompat.SetTintList(FEQSwitch.ThumbDrawable, wColorStateList);
                 }
                 FEQSwitch.SetTextColor(NewPattern.ColorTitleFocused);
-                if ((int)Android.OS.Build.VERSION.SdkInt > 19)
+                if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.Kitkat)
                 {
                     using (ColorStateList wColorStateList = new ColorStateList(LMZaColor.ButtonState, new int[] { (int)NewPattern.ColorButtonFore, (int)NewPattern.ColorButtonPressed }))
                     {
@@ -112,7 +112,7 @@ namespace LMZa
                     }
                     wSeekBar.ThumbOffset = Common.Dp2Px(5, Android.App.Application.Context);
                     SetSeekBarProgressColor(wSeekBar, NewPattern);
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                    if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
                     {
                         FSeekResets[wi].Background = FButtonBKDrawrable;
                     }
@@ -253,7 +253,7 @@ namespace LMZa
             }
             foreach (ImageButton wButton in wButtons)
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.N)
                 {
                     wButton.Background = FButtonBKDrawrable;
                 }

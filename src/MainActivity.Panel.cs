@@ -510,7 +510,7 @@ namespace LMZa
         {
             try
             {
-                if ((int)Build.VERSION.SdkInt < 21)
+                if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
                 {
                     using (Android.App.AlertDialog.Builder IndicationDialog = new Android.App.AlertDialog.Builder(this))
                     {

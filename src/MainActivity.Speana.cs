@@ -221,7 +221,7 @@ namespace LMZa
 
                 Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaBarHeightSeek.Thumb, (int)Global.Instance.FLMZaColor.ColorButtonOn);
 
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaSpeedSeek.ProgressDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaBarNumberSeek.ProgressDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);
@@ -230,7 +230,7 @@ namespace LMZa
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaPeakHoldSpeedSeek.ProgressDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaBarHeightSeek.ProgressDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);
                 }
-                else if ((int)Build.VERSION.SdkInt >= 21)
+                else if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     try
                     {
@@ -261,7 +261,7 @@ namespace LMZa
                     }
                 }
 
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FSpeanaMonochrome.ButtonDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);
                     Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(FPeakHoldOff.ButtonDrawable, (int)Global.Instance.FLMZaColor.ColorButtonOn);

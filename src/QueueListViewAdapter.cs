@@ -24,7 +24,7 @@ namespace LMZa
 			FQueue = App.FLMZaQueue.Items;
 			global = App;
 
-			if ((int)Android.OS.Build.VERSION.SdkInt < 21)
+			if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Lollipop)
 			{
 				ImageClipOn = Android.App.Application.Context.Resources.GetDrawable(Resource.Drawable.ic_add_white_24dp);
 				ImageClipOff = Android.App.Application.Context.Resources.GetDrawable(Resource.Drawable.ic_singleclip_outline_24dp);

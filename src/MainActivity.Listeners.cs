@@ -76,10 +76,10 @@ namespace LMZa
                 PublishProgress(-1); // "-1"=最大値不定のプログレスバー
                 listSearching = false;
 
-                List<int> toneList = new List<int>();
-                List<int> timeToneList = new List<int>();
-                Dictionary<int, byte> allToneList = new Dictionary<int, byte>();
-                List<int> allToneTreeList = new List<int>();
+                List<int> repeatCounts = new List<int>();
+                List<int> repeatStarts = new List<int>();
+                Dictionary<int, byte> tempoByClock = new Dictionary<int, byte>();
+                List<int> tempoChangeClocks = new List<int>();
                 List<string> newErrorFileList = new List<string>();
 
                 long inode1 = 0;
@@ -121,7 +121,7 @@ namespace LMZa
                         int playTime = 2000;  // Miliseconds
 
                         // ヘッダー閲覧
-                        bool find = false;
+                        bool reachedEnd = false;
                         byte[] fileByte = System.IO.File.ReadAllBytes(filePath);
                         int flen = fileByte.Length;
                         int findex = 0;
@@ -136,12 +136,12 @@ namespace LMZa
                         }
                         if (findex>=flen)
                         {
-                            find = true;
+                            reachedEnd = true;
                         }
 
                         int findexMax = 0;
                         int titleLength = 0;
-                        if (!find)
+                        if (!reachedEnd)
                         {
                             titleLength = findex;
 
@@ -155,7 +155,7 @@ namespace LMZa
                             }
                             if (findex >= flen)
                             {
-                                find = true;
+                                reachedEnd = true;
                             }
 
                             findexMax = findex;
@@ -163,10 +163,10 @@ namespace LMZa
 
                         if (findex >= flen)
                         {
-                            find = true;
+                            reachedEnd = true;
                         }
 
-                        if (!find)
+                        if (!reachedEnd)
                         {
                             // nullを調べる
                             for (; findex < flen; findex++)
@@ -180,7 +180,7 @@ namespace LMZa
 
                         if (findex >= flen)
                         {
-                            find = true;
+                            reachedEnd = true;
                         }
 
                         // タイトル文字列の先頭を調べる
@@ -188,11 +188,11 @@ namespace LMZa
                         findex++;
                         if (findex >= flen)
                         {
-                            find = true;
+                            reachedEnd = true;
                         }
 
                         int sPos = 0;
-                        if (!find)
+                        if (!reachedEnd)
                         {
                             playTitle = getShiftJisStringFromByteArray(fileByte, 0, titleLength);
                             sPos = findex;
@@ -205,9 +205,9 @@ namespace LMZa
 
                         // トラック情報
                         int[] off = new int[16]; // オフセットテーブル
-                        allToneList.Clear();
-                        allToneTreeList.Clear();
-                        int maxSec = 0;
+                        tempoByClock.Clear();
+                        tempoChangeClocks.Clear();
+                        int maxClock = 0;
 
                         // データへのオフセットテーブルを読む
                         for (int i = 0; i < 16; i++)
@@ -230,15 +230,15 @@ namespace LMZa
                                     break;
                                 }
 
-                                toneList.Clear();
-                                timeToneList.Clear();
+                                repeatCounts.Clear();
+                                repeatStarts.Clear();
                                 int jump = off[mch];
                                 int trackStart = off[mch];
                                 int pp = jump;
                                 bool isTrackEnd = false;
                                 int FRepeatMax = LoopCount;
-                                int tempoR = 0;
-                                int tempo = 0;
+                                int repeatCount = 0;
+                                int repeatStart = 0;
                                 int q0 = 0;    // 送りクロック（ループ用）
                                 int jumpLoop = 0;
 
@@ -304,50 +304,50 @@ namespace LMZa
                                                 jumpLoop = q0;  // 0ループを矯正
                                                 continue;
                                             case 0xff:  // テンポ
-                                                if (!allToneList.ContainsKey(q0))
+                                                if (!tempoByClock.ContainsKey(q0))
                                                 {
-                                                    allToneList.Add(q0, fileByte[pp + 1]);
-                                                    allToneTreeList.Add(q0);
+                                                    tempoByClock.Add(q0, fileByte[pp + 1]);
+                                                    tempoChangeClocks.Add(q0);
                                                 }
                                                 pp = pp + 2;
                                                 continue;
                                             case 0xf6:  // リピートその１
-                                                tempoR = fileByte[pp + 1];
+                                                repeatCount = fileByte[pp + 1];
                                                 pp = pp + 3;  // wjump0は無視して飛ばす 
-                                                toneList.Add(tempoR);
-                                                timeToneList.Add(pp);
+                                                repeatCounts.Add(repeatCount);
+                                                repeatStarts.Add(pp);
                                                 continue;
                                             case 0xf5:  // リピートその２
                                                 int q10 = fileByte[pp + 1];
                                                 int q11 = fileByte[pp + 2];
-                                                if (toneList.Count == 0)
+                                                if (repeatCounts.Count == 0)
                                                 {
                                                     pp = pp + 3;
                                                     continue;
                                                 }
-                                                tempoR = toneList[toneList.Count - 1];
-                                                toneList.RemoveAt(toneList.Count - 1);
-                                                tempo = timeToneList[timeToneList.Count - 1];
-                                                timeToneList.RemoveAt(timeToneList.Count - 1);
-                                                tempoR = (int)(tempoR - 1);
-                                                if (tempoR <= 0)
+                                                repeatCount = repeatCounts[repeatCounts.Count - 1];
+                                                repeatCounts.RemoveAt(repeatCounts.Count - 1);
+                                                repeatStart = repeatStarts[repeatStarts.Count - 1];
+                                                repeatStarts.RemoveAt(repeatStarts.Count - 1);
+                                                repeatCount = (int)(repeatCount - 1);
+                                                if (repeatCount <= 0)
                                                 {
                                                     pp = pp + 3;
                                                     continue;
                                                 }
-                                                toneList.Add(tempoR);
-                                                timeToneList.Add(tempo);
-                                                pp = tempo;
+                                                repeatCounts.Add(repeatCount);
+                                                repeatStarts.Add(repeatStart);
+                                                pp = repeatStart;
                                                 continue;
                                             case 0xf4:  // 条件リピートその２
                                                 int jump2 = fileByte[pp + 1] << 8 | fileByte[pp + 2];
-                                                if (toneList.Count == 0)
+                                                if (repeatCounts.Count == 0)
                                                 {
                                                     pp = pp + 3 + jump2 - 1;
                                                     continue;
                                                 }
-                                                tempoR = toneList[toneList.Count - 1];
-                                                if (tempoR == 1)
+                                                repeatCount = repeatCounts[repeatCounts.Count - 1];
+                                                if (repeatCount == 1)
                                                 {
                                                     pp = pp + 3 + jump2 - 1;
                                                     continue;
@@ -462,31 +462,31 @@ namespace LMZa
                                     }
                                 }
 
-                                if (q0 > maxSec)
+                                if (q0 > maxClock)
                                 {
-                                    maxSec = q0;
+                                    maxClock = q0;
                                 }
                             }
 
-                            if (allToneList.Count == 0)
+                            if (tempoByClock.Count == 0)
                             {
-                                allToneTreeList.Add(0);
-                                allToneList.Add(0, 200);
-                                allToneTreeList.Add(maxSec);
-                                allToneList.Add(maxSec, 0);
+                                tempoChangeClocks.Add(0);
+                                tempoByClock.Add(0, 200);
+                                tempoChangeClocks.Add(maxClock);
+                                tempoByClock.Add(maxClock, 0);
                             }
                             else
                             {
-                                allToneTreeList.Sort();
-                                if (allToneTreeList[0] != 0)
+                                tempoChangeClocks.Sort();
+                                if (tempoChangeClocks[0] != 0)
                                 {
-                                    allToneTreeList.Insert(0, 0);
-                                    allToneList.Add(0, 200);
+                                    tempoChangeClocks.Insert(0, 0);
+                                    tempoByClock.Add(0, 200);
                                 }
-                                if (allToneTreeList[allToneTreeList.Count - 1] != maxSec)
+                                if (tempoChangeClocks[tempoChangeClocks.Count - 1] != maxClock)
                                 {
-                                    allToneTreeList.Add(maxSec);
-                                    allToneList.Add(maxSec, 0);
+                                    tempoChangeClocks.Add(maxClock);
+                                    tempoByClock.Add(maxClock, 0);
                                 }
                             }
 
@@ -495,20 +495,20 @@ namespace LMZa
                             int beforeTempo = 0;
                             double calcTime = 0;
                             double devide = 0;
-                            for (int i = 0; i < allToneTreeList.Count; i++)
+                            for (int i = 0; i < tempoChangeClocks.Count; i++)
                             {
                                 if (i == 0)
                                 {
-                                    before = allToneTreeList[i];
-                                    beforeTempo = allToneList[0];
+                                    before = tempoChangeClocks[i];
+                                    beforeTempo = tempoByClock[0];
                                 }
                                 else
                                 {
-                                    int diff = allToneTreeList[i] - before;
+                                    int diff = tempoChangeClocks[i] - before;
                                     devide = (1024f * (256 - beforeTempo)) / 4000.0;
                                     calcTime = calcTime + (devide * diff);
-                                    beforeTempo = allToneList[allToneTreeList[i]];
-                                    before = allToneTreeList[i];
+                                    beforeTempo = tempoByClock[tempoChangeClocks[i]];
+                                    before = tempoChangeClocks[i];
                                 }
                             }
                             playTime = (int)(System.Math.Truncate((double)calcTime) + 2000);

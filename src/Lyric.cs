@@ -31,7 +31,7 @@ namespace LMZa
 			/// <summary>
 			/// タイムシンク未サポートフラグ
 			/// </summary>
-			public bool NoLyrics { get { return FNoLyricsSync; } }
+			public bool NoLyricsSync { get { return FNoLyricsSync; } }
 
 			public LyricGetter(List<LyricData> lyrics, MusicData AData, LyricsCharset AChaset)
 			{

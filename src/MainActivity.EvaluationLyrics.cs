@@ -516,7 +516,7 @@ namespace LMZa
 		void LoadLyricsTask(MusicData AData)
 		{
 			Lyric.LyricGetter LG = new Lyric.LyricGetter(FLyrics, AData, ((Global)Application).FLyricsCharset);
-			FNoLyricsSync = LG.NoLyrics;
+			FNoLyricsSync = LG.NoLyricsSync;
 			FLyricsCurPos = -1;
 		}
 

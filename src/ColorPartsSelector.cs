@@ -70,7 +70,7 @@ namespace LMZa
                 //  KITKATのみ
                 Android.App.Dialog _Dialog = Dialog;
 
-                int navigationBarHeight = Common.GetStatusBarHeight(Activity);
+                int statusBarHeight = Common.GetStatusBarHeight(Activity);
                 DisplayMetrics _size = Resources.DisplayMetrics;
 
                 int dialogWight = _size.WidthPixels;
@@ -78,7 +78,7 @@ namespace LMZa
                 _Dialog.Window.Attributes.Gravity = GravityFlags.Bottom;
                 _Dialog.Window.AddFlags(Android.Views.WindowManagerFlags.DimBehind);
                 _Dialog.Window.SetDimAmount(0.5f);
-                _Dialog.Window.SetLayout(dialogWight, (dialogHight - navigationBarHeight));
+                _Dialog.Window.SetLayout(dialogWight, (dialogHight - statusBarHeight));
 
             }
             base.OnActivityCreated(savedInstanceState);

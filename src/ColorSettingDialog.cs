@@ -199,19 +199,19 @@ namespace LMZa
 			//エクスポート
 			int FCheckedItemPos = FListView.CheckedItemPosition;
 			LMZaColor.ClassColorPatternSet ClassData = FList[FCheckedItemPos];
-			string FilenameColor = LMZaColor.GetPreferenceString(ClassData);
+			string ColorCsv = LMZaColor.GetPreferenceString(ClassData);
 
 			PanelSettingManage PSetting = ((Global)Activity.Application).FLMZaPanelSetting;
 			PanelSetting PData = PSetting.GetSetting(ClassData.PatternID);
-			string FilenamePanel = PSetting.GetCSV(PData);
-			FilenameColor += "\n" + FilenamePanel;
+			string PanelCsv = PSetting.GetCSV(PData);
+			ColorCsv += "\n" + PanelCsv;
 
 			//CSVで書き出し
 			string filename = "LMZaColor_";
 			filename += Common.SafeFilename(ClassData.PatternName, "_") + ".CSV";
 			try
 			{
-				System.IO.File.WriteAllText(path + "/" + filename, FilenameColor);
+				System.IO.File.WriteAllText(path + "/" + filename, ColorCsv);
 				Toast.MakeText(Activity, GetString(Resource.String.color_edit_export_ok) + "\n" + filename, ToastLength.Long).Show();
 				ret= true;
 			}
@@ -240,15 +240,15 @@ namespace LMZa
 					DocumentFile pickedFile = pickedDir.CreateFile(mimeType, filename);
 					var stream = Application.Context.ContentResolver.OpenOutputStream(pickedFile.Uri);
 
-					string FilenameColor = LMZaColor.GetPreferenceString(ClassData);
+					string ColorCsv = LMZaColor.GetPreferenceString(ClassData);
 
 					PanelSettingManage PSetting = ((Global)Activity.Application).FLMZaPanelSetting;
 					PanelSetting PData = PSetting.GetSetting(ClassData.PatternID);
-					string FilenamePanel = PSetting.GetCSV(PData);
-					FilenameColor += "\n" + FilenamePanel;
+					string PanelCsv = PSetting.GetCSV(PData);
+					ColorCsv += "\n" + PanelCsv;
 
 					//書き込み
-					var bytes = System.Text.Encoding.UTF8.GetBytes(FilenameColor);
+					var bytes = System.Text.Encoding.UTF8.GetBytes(ColorCsv);
 					stream.Write(bytes, 0, bytes.Length);
 					stream.Close();
 					Toast.MakeText(Activity, GetString(Resource.String.color_edit_export_ok) + "\n" + filename, ToastLength.Long).Show();
@@ -787,7 +787,7 @@ namespace LMZa
 			try
 			{
 				string fname = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/ColorSetting.csv";
-				string[] ss = new string[FList.Count];
+				string[] lines = new string[FList.Count];
 				for (int i = 0; i < FList.Count; i++)
 				{
 					LMZaColor.ClassColorPatternSet AData = FList[i];
@@ -801,9 +801,9 @@ namespace LMZa
 					{
 						str = LMZaColor.GetPreferenceString(AData);
 					}
-					ss[i] = str;
+					lines[i] = str;
 				}
-				System.IO.File.WriteAllLines(fname, ss);
+				System.IO.File.WriteAllLines(fname, lines);
 			}
 			catch (Exception)
 			{

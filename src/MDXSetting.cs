@@ -179,11 +179,11 @@ namespace LMZa
 
                     string MdxEnableFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXEnable";
                     string MdxRootPathFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXRootPath";
-                    bool a = System.IO.File.Exists(MdxEnableFile);
+                    bool MdxEnableFileExists = System.IO.File.Exists(MdxEnableFile);
 
                     if (System.IO.File.Exists(MdxRootPathFile))
                     {
-                        if (!a)
+                        if (!MdxEnableFileExists)
                         {
                             FChkMDXEnable.Checked = false;
                             FSeekLoop.Progress = 2;

@@ -418,9 +418,9 @@ namespace LMZa
 			{
 				int[] location_Info = new int[2];
 				FInfoArea.GetLocationOnScreen(location_Info);
-				int Height = location_Info[1] + FInfoArea.Height;
-				int Width = location_Info[0];
-				FLyricsPopup.ShowAtLocation(LMZaViewPager, GravityFlags.NoGravity, Width, Height);
+				int Y = location_Info[1] + FInfoArea.Height;
+				int X = location_Info[0];
+				FLyricsPopup.ShowAtLocation(LMZaViewPager, GravityFlags.NoGravity, X, Y);
 			}
 			else
 			{
@@ -890,18 +890,18 @@ namespace LMZa
 								}
 								try
 								{
-									var sss = lv.OnItemLongClickListener;
+									var LListener = lv.OnItemLongClickListener;
 									lv.OnItemLongClickListener = null;
-									sss.Dispose();
+									LListener.Dispose();
 								}
 								catch
 								{
 								}
 								try
 								{
-									var ss = lv.Adapter;
+									var LAdapter = lv.Adapter;
 									lv.Adapter = null;
-									ss?.Dispose();
+									LAdapter?.Dispose();
 								}
 								catch
 								{

@@ -499,8 +499,8 @@ namespace LMZa
 					//Lollipop以前
 					var ATaskInfoList = AActivityManager.GetRecentTasks(9999, RecentTaskFlags.IgnoreUnavailable);
 					bool AFlag = false;
-					foreach (var activityMg in ATaskInfoList) {
-						if (activityMg.BaseIntent.ResolveActivity(PackageManager).ClassName == this.ComponentName.ClassName) {
+					foreach (var ATaskInfo in ATaskInfoList) {
+						if (ATaskInfo.BaseIntent.ResolveActivity(PackageManager).ClassName == this.ComponentName.ClassName) {
 							AFlag = true;
 							break;
 						}

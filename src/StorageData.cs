@@ -68,14 +68,14 @@ namespace LMZa
 				StorageManager sm = (StorageManager)context.GetSystemService("storage");
 
 				var m0 = sm.Class.GetDeclaredMethod("getVolumeList", new Java.Lang.Class[0]);
-				var dirs = (Java.Lang.Object[])m0.Invoke(sm, new Java.Lang.Object[0]);
-				for (int i=0; i<dirs.Length; i++)
+				var volumes = (Java.Lang.Object[])m0.Invoke(sm, new Java.Lang.Object[0]);
+				for (int i=0; i<volumes.Length; i++)
 				{
-					var m1 = dirs[i].Class.GetDeclaredMethod("getPathFile");
-					File dir = (File)m1.Invoke(dirs[i],(Java.Lang.Object[])null);
+					var m1 = volumes[i].Class.GetDeclaredMethod("getPathFile");
+					File dir = (File)m1.Invoke(volumes[i],(Java.Lang.Object[])null);
 
-					var m2 = dirs[i].Class.GetDeclaredMethod("isEmulated");
-					Java.Lang.Boolean isEmulated = (Java.Lang.Boolean)m2.Invoke(dirs[i],(Java.Lang.Object[])null);
+					var m2 = volumes[i].Class.GetDeclaredMethod("isEmulated");
+					Java.Lang.Boolean isEmulated = (Java.Lang.Boolean)m2.Invoke(volumes[i],(Java.Lang.Object[])null);
 
 					if (!(bool)isEmulated && dir.TotalSpace > 0)
 					{

@@ -329,7 +329,7 @@ namespace LMZa
 				return;
 			}
 			(FLyricsListView.Adapter as LyricsListViewAdapater).FontSize = ((Global)Application).FLyricsFontSize;
-			((FLyricsListView.Adapter as LyricsListViewAdapater) as BaseAdapter).NotifyDataSetChanged();
+			(FLyricsListView.Adapter as LyricsListViewAdapater).NotifyDataSetChanged();
 			OffSet = Common.Sp2Px(((Global)Application).FLyricsFontSize, Android.App.Application.Context);
 		}
 

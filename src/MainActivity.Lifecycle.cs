@@ -1005,7 +1005,7 @@ namespace LMZa
 
 		int GetFrangmentIndexFromType(int AType) {
 			for (int i = 0; i < Global.Instance.FragPageList.Count; i++) {
-				if ((int)Global.Instance.FragPageList[i] == AType) {
+				if (Global.Instance.FragPageList[i] == AType) {
 					return i;
 				}
 			}

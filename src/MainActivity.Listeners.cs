@@ -329,7 +329,7 @@ namespace LMZa
                                                 repeatCounts.RemoveAt(repeatCounts.Count - 1);
                                                 repeatStart = repeatStarts[repeatStarts.Count - 1];
                                                 repeatStarts.RemoveAt(repeatStarts.Count - 1);
-                                                repeatCount = (int)(repeatCount - 1);
+                                                repeatCount = repeatCount - 1;
                                                 if (repeatCount <= 0)
                                                 {
                                                     pp = pp + 3;
@@ -511,7 +511,7 @@ namespace LMZa
                                     before = tempoChangeClocks[i];
                                 }
                             }
-                            playTime = (int)(System.Math.Truncate((double)calcTime) + 2000);
+                            playTime = (int)(System.Math.Truncate(calcTime) + 2000);
                             if (playTime > 1200000)
                             {
                                 playTime = 1200000;
@@ -778,7 +778,7 @@ namespace LMZa
 
                 MainActivity.FDraggingPosition = positionTo;
                 ((DrawerListViewAdapter)lv.Adapter).DragPosition = MainActivity.FDraggingPosition;
-                ((BaseAdapter)(DrawerListViewAdapter)lv.Adapter).NotifyDataSetChanged();
+                ((DrawerListViewAdapter)lv.Adapter).NotifyDataSetChanged();
 
                 return positionTo;
             }
@@ -966,8 +966,8 @@ namespace LMZa
                     view.LayoutParameters.Height = restoreHeight;
                     view.RequestLayout();
 
-                    ((Global)((Activity)act).Application).FLMZaQueue.Items.RemoveAt(position);
-                    ((Global)((Activity)act).Application).FLMZaQueue.SetClippedPosition();
+                    ((Global)act.Application).FLMZaQueue.Items.RemoveAt(position);
+                    ((Global)act.Application).FLMZaQueue.SetClippedPosition();
                     ((QueueListViewAdapter)((SortableListView)parent).Adapter).NotifyDataSetChanged();
                 }
 
@@ -1076,7 +1076,7 @@ namespace LMZa
 
                 MainActivity.FQueDraggingPosition = positionTo;
                 ((QueueListViewAdapter)lv.Adapter).DragPosition = MainActivity.FQueDraggingPosition;
-                ((BaseAdapter)(QueueListViewAdapter)lv.Adapter).NotifyDataSetChanged();
+                ((QueueListViewAdapter)lv.Adapter).NotifyDataSetChanged();
 
                 return positionTo;
             }

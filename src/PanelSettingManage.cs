@@ -212,8 +212,8 @@ namespace LMZa
 		{
 			string[] d = data.Split(',');
 			item.PatternID = int.Parse(d[0]);
-			item.TextDropshadow = (d[1] == "0" ? (int)0 : 1) != 0;
-			item.SpeanaTransparent = (d[2] == "0" ? (int)0 : 1) != 0;
+			item.TextDropshadow = (d[1] == "0" ? 0 : 1) != 0;
+			item.SpeanaTransparent = (d[2] == "0" ? 0 : 1) != 0;
 			item.PeakHold = int.Parse(d[3]);
 			item.SpeanaType = int.Parse(d[4]);
 			item.SpeanaBarNumber = int.Parse(d[5]);

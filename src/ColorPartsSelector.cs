@@ -95,10 +95,7 @@ namespace LMZa
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
 
-            var view = base.OnCreateView(inflater, container, savedInstanceState);
-
-
-            return view;
+            return base.OnCreateView(inflater, container, savedInstanceState);
         }
 
         public override Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
@@ -227,10 +224,7 @@ namespace LMZa
             ((ColorPattenrSelectorListViewAdapter)FListView.Adapter).NotifyDataSetChanged();
             FListView.SetItemChecked(e.Position, true);
 
-            int _index = FListView.CheckedItemPosition;
-
-
-            LMZaColor.SetData(EditPatternNo, EditSet, FList[_index]);
+            LMZaColor.SetData(EditPatternNo, EditSet, FList[FListView.CheckedItemPosition]);
 
             ColorPartsChangedListener?.OnColorPartsChange(LMZaColor.GetPreferenceString(EditSet));
 

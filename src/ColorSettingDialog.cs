@@ -197,8 +197,7 @@ namespace LMZa
 		{
 			bool ret = false;
 			//エクスポート
-			int FCheckedItemPos = FListView.CheckedItemPosition;
-			LMZaColor.ClassColorPatternSet ClassData = FList[FCheckedItemPos];
+			LMZaColor.ClassColorPatternSet ClassData = FList[FListView.CheckedItemPosition];
 			string ColorCsv = LMZaColor.GetPreferenceString(ClassData);
 
 			PanelSettingManage PSetting = ((Global)Activity.Application).FLMZaPanelSetting;
@@ -228,8 +227,7 @@ namespace LMZa
 			try
 			{
 				//エクスポート
-				int FCheckedItemPos = FListView.CheckedItemPosition;
-				LMZaColor.ClassColorPatternSet ClassData = FList[FCheckedItemPos];
+				LMZaColor.ClassColorPatternSet ClassData = FList[FListView.CheckedItemPosition];
 
 				//CSVで書き出し
 				string filename = "LMZaColor_";
@@ -746,8 +744,7 @@ namespace LMZa
 			{
 				if (Activity is ColorEditorActivity)
 				{
-					MainActivity.FileDialog dialog = ((ColorEditorActivity)Activity).FFileDialog;
-					dialog?.Dispose();
+					((ColorEditorActivity)Activity).FFileDialog?.Dispose();
 				}
 			}
 			finally

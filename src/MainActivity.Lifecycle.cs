@@ -596,32 +596,27 @@ namespace LMZa
 			Global.Instance.FAllMusicList?.Clear();
 			Global.Instance.FAllMusicList = null;
 			try {
-				Android.Media.Audiofx.Equalizer AEQ = Global.Instance.FEQ;
-				AEQ?.Dispose();
+				Global.Instance.FEQ?.Dispose();
 			} finally {
 				Global.Instance.FEQ = null;
 			}
 			try {
-				Android.Media.Audiofx.Visualizer AVS = Global.Instance.FVS;
-				AVS?.Dispose();
+				Global.Instance.FVS?.Dispose();
 			} finally {
 				Global.Instance.FVS = null;
 			}
 			try {
-				ColorSettingDialog AColorSetting = Global.Instance.FColorSettingDialog;
-				AColorSetting?.Dispose();
+				Global.Instance.FColorSettingDialog?.Dispose();
 			} finally {
 				Global.Instance.FColorSettingDialog = null;
 			}
 			try {
-				ColorPartsSelector AColorParts = Global.Instance.FColorPartsDialog;
-				AColorParts?.Dispose();				
+				Global.Instance.FColorPartsDialog?.Dispose();				
 			} finally {
 				Global.Instance.FColorPartsDialog = null;
 			}
 			try {
-				SearchDialog ASearchDialog = Global.Instance.FSearchDialog;
-				ASearchDialog?.Dispose();				
+				Global.Instance.FSearchDialog?.Dispose();				
 			} finally {
 				Global.Instance.FSearchDialog = null;
 			}
@@ -637,8 +632,7 @@ namespace LMZa
 				
 			}
 			try {
-				MDXSetting AMDXSetting = Global.Instance.FMDXDialog;
-				AMDXSetting?.Dispose();				
+				Global.Instance.FMDXDialog?.Dispose();				
 			} finally {
 				Global.Instance.FMDXDialog = null;
 			}
@@ -988,8 +982,7 @@ namespace LMZa
 		}
 
 		void SetTab(int AType) {
-			int ATabIndex = GetFrangmentIndexFromType(AType);
-			LMZaViewPager.CurrentItem = ATabIndex;
+			LMZaViewPager.CurrentItem = GetFrangmentIndexFromType(AType);
 		}
 
 		//ライブラリのタブが切り替わった：表示中のタブを覚えておく（OnCreate で戻す）

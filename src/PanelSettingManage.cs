@@ -120,9 +120,7 @@ namespace LMZa
 				List<string> strlist = new List<string>();
 				for (int i = 0;i < list.Count; i ++)
                 {
-					PanelSetting item = list[i];
-					string s = GetCSV(item);
-					strlist.Add(s);
+					strlist.Add(GetCSV(list[i]));
 				}
 				if (strlist.Count != 0)
 				{

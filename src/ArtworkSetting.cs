@@ -183,7 +183,7 @@ namespace LMZa
 
             using (var bun = new Bundle())
             {
-                bun.PutInt("mode", 5);
+                bun.PutInt("mode", (int)MainActivity.FileDialogMode.SelectImageDir);
                 Global.Instance.FImageDirFileDialog.Arguments = bun;
                 Global.Instance.FImageDirFileDialog.Show(FragmentManager, "fileDialog");
             }

@@ -186,7 +186,7 @@ namespace LMZa
 			((ColorEditorActivity)Activity).FFileDialog = new MainActivity.FileDialog();
 			using (Bundle args = new Bundle())
 			{
-				args.PutInt("mode", 3);
+				args.PutInt("mode", (int)MainActivity.FileDialogMode.ExportColor);
 				((ColorEditorActivity)Activity).FFileDialog.Arguments = args;
 				((ColorEditorActivity)Activity).FFileDialog.Show(Activity.SupportFragmentManager, "fileDialog");
 			}
@@ -273,7 +273,7 @@ namespace LMZa
 			((ColorEditorActivity)Activity).FFileDialog = new MainActivity.FileDialog();
 			using (Bundle args = new Bundle())
 			{
-				args.PutInt("mode", 4);
+				args.PutInt("mode", (int)MainActivity.FileDialogMode.ImportColor);
 				((ColorEditorActivity)Activity).FFileDialog.Arguments = args;
 				((ColorEditorActivity)Activity).FFileDialog.Show(Activity.SupportFragmentManager, "fileDialog");
 			}

@@ -159,7 +159,7 @@ namespace LMZa
 		public int FCurrentPlayListType = -1;
 
 		//表示中止項目
-		public int FSavedViewPagerType = 4;
+		public int FSavedViewPagerType = PageType.PLAY;
 
 		//ドロワーを最上位Dirにするかどうか
 		public bool FDrawerListViewRoot = true;

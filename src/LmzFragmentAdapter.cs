@@ -41,15 +41,15 @@ namespace LMZa
         {
             switch (FPages[position])
             {
-                case 0:
+                case Global.PageType.ARTIST_CATEGORY:
                     return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_storage));
-                case 1:
+                case Global.PageType.ALBUM_CATEGORY:
                     return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_sdcard));
-                case 2:
+                case Global.PageType.DIRECTORY:
                     return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_recent));
-                case 3:
+                case Global.PageType.GENRE_CATEGORY:
                     return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_artist));
-                case 4:
+                case Global.PageType.PLAY:
                     return new Java.Lang.String(context.Resources.GetString(Resource.String.tab_playlist));
             }
             return null;

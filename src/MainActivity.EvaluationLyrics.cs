@@ -56,7 +56,7 @@ namespace LMZa
 			}
 			try
 			{
-				SetTab(0);
+				SetTab(Global.PageType.ARTIST_CATEGORY);
 				SelectData(FEvalData);
 				DismissEqualizer();
 				DismissEvaluatePopup();
@@ -74,7 +74,7 @@ namespace LMZa
 			}
 			try
 			{
-				SetTab(3);
+				SetTab(Global.PageType.GENRE_CATEGORY);
 				SelectData(FEvalData);
 				DismissEqualizer();
 				DismissEvaluatePopup();
@@ -92,7 +92,7 @@ namespace LMZa
 			}
 			try
 			{
-				SetTab(1);
+				SetTab(Global.PageType.ALBUM_CATEGORY);
 				SelectData(FEvalData);
 				DismissEqualizer();
 				DismissEvaluatePopup();
@@ -110,7 +110,7 @@ namespace LMZa
 			}
 			try
 			{
-				SetTab(0);
+				SetTab(Global.PageType.ARTIST_CATEGORY);
 				SelectData(FEvalData);
 				DismissEqualizer();
 				DismissEvaluatePopup();
@@ -239,11 +239,11 @@ namespace LMZa
 			{
 				return;
 			}
-			if(FLyricsCurPos == -2)
+			if(FLyricsCurPos == LYRICS_ASYNC_DISABLE)
 			{
 				return;
 			}
-			if(FNoLyricsSync && FLyricsCurPos == -1)
+			if(FNoLyricsSync && FLyricsCurPos == LYRICS_RESET)
 			{
 				if(FLyricsPopup == null || !FLyricsPopup.IsShowing)
 				{
@@ -251,7 +251,7 @@ namespace LMZa
 				}
 				FLyricsListView.SetSelectionFromTop(0, 0);
 				((LyricsListViewAdapater)FLyricsListView.Adapter).CurrentPosition = -1;
-				FLyricsCurPos = -2;
+				FLyricsCurPos = LYRICS_ASYNC_DISABLE;
 				if (FLyrics.Count == 0 && FLyricsPopup != null && FLyricsPopup.IsShowing)
 				{
 					FLyricsPopup.Dismiss();
@@ -509,7 +509,7 @@ namespace LMZa
 
 		void LoadLyrics(MusicData AData)
 		{
-			FLyricsCurPos = -2;
+			FLyricsCurPos = LYRICS_ASYNC_DISABLE;
 			RunOnUiThread(() => LoadLyricsTask(AData));
 		}
 
@@ -517,13 +517,13 @@ namespace LMZa
 		{
 			Lyric.LyricGetter LG = new Lyric.LyricGetter(FLyrics, AData, ((Global)Application).FLyricsCharset);
 			FNoLyricsSync = LG.NoLyricsSync;
-			FLyricsCurPos = -1;
+			FLyricsCurPos = LYRICS_RESET;
 		}
 
 
 		void FLyricsListView_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
 		{
-			if(FLyricsCurPos == -2)
+			if(FLyricsCurPos == LYRICS_ASYNC_DISABLE)
 			{
 				StartLyricsFadeout();
 				return;
@@ -533,9 +533,9 @@ namespace LMZa
 			{
 				 CancelDigestPlay();
 				((Global)Application).FLMZaPlayer.Seek(LD.time);
-				if (FLyricsCurPos != -2)
+				if (FLyricsCurPos != LYRICS_ASYNC_DISABLE)
 				{
-					FLyricsCurPos = -1;
+					FLyricsCurPos = LYRICS_RESET;
 				}
 			}
 

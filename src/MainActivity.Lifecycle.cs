@@ -267,8 +267,8 @@ namespace LMZa
 				if (AService != null) {
 					AService.Seek(position);
 				}
-				if (FLyricsCurPos != -2) {
-					FLyricsCurPos = -1;
+				if (FLyricsCurPos != LYRICS_ASYNC_DISABLE) {
+					FLyricsCurPos = LYRICS_RESET;
 				}
 			} catch {
 			}
@@ -774,7 +774,7 @@ namespace LMZa
 			saveHistory();
 			PlayData APlayData = new PlayData(new MusicData());
 			Global.Instance.FActiveActivity = ActivityKind.History;
-			StartActivityForResult(typeof(HistoryActivity), 1);
+			StartActivityForResult(typeof(HistoryActivity), PlayData.REQUEST_CONST_PLAYDATA);
 		}
 
 		protected override void OnResumeFragments()
@@ -795,7 +795,7 @@ namespace LMZa
 			}
 
 			switch (requestCode) {
-				case 1:
+				case PlayData.REQUEST_CONST_PLAYDATA:
 				if (Locked) {
 					Toast.MakeText(this, GetString(Resource.String.str_locked), ToastLength.Short).Show();
 					return;					
@@ -814,7 +814,7 @@ namespace LMZa
 					}
 				}
 				break;
-				case 9994:
+				case REQUEST_COLORSETTING:
 				string ANewPattern = PreferenceManager.GetDefaultSharedPreferences(this).GetString("key_ColorPattern", LMZaColor.LMZaColorSetting[0]);
 				ChangeColor(ANewPattern);
 				Global.Instance.FColorPattern = ANewPattern;
@@ -823,7 +823,7 @@ namespace LMZa
 				} catch {
 				}
 				break;
-				case 9995:
+				case PERMISSION_REQUEST_SAVE:
 				//ライブラリファイルフォルダの選択から戻ってきた
 				if (resultCode == Android.App.Result.Ok) {
 					Android.Net.Uri AFile = data.Data;
@@ -831,7 +831,7 @@ namespace LMZa
 					ExportPlaylistBySAF(AFile);
 				}
 				break;
-				case 9992:
+				case REQUEST_SETTING:
 				//イコライザー設定から戻ってきた
 
 				//設定を読み直して反映する
@@ -861,8 +861,8 @@ namespace LMZa
 				Global.Instance.FLMZaPlayer.Rewind();
 			}
 			updateTimeAndProgress();
-			if (FLyricsCurPos != -2) {
-				FLyricsCurPos = -1;
+			if (FLyricsCurPos != LYRICS_ASYNC_DISABLE) {
+				FLyricsCurPos = LYRICS_RESET;
 			}
 		}
 
@@ -883,8 +883,8 @@ namespace LMZa
 				Global.Instance.FLMZaPlayer.Forward();
 			}
 			updateTimeAndProgress();
-			if (FLyricsCurPos != -2) {
-				FLyricsCurPos = -1;
+			if (FLyricsCurPos != LYRICS_ASYNC_DISABLE) {
+				FLyricsCurPos = LYRICS_RESET;
 			}
 		}
 		//再生・一時停止

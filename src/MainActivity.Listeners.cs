@@ -1143,7 +1143,7 @@ namespace LMZa
 
                 List<string> List = new List<string>();
                 //ファイルエラーも調べる
-                if (AType == 2)
+                if (AType == Global.PageType.DIRECTORY)
                 {
                     List.AddRange(Resources.GetStringArray(Resource.Array.FileErrorMenu));
                 }

@@ -33,13 +33,13 @@ namespace LMZa
         protected override void EntryRemoved(bool evicted, Java.Lang.Object key, Java.Lang.Object oldValue, Java.Lang.Object newValue)
         {
             base.EntryRemoved(evicted, key, oldValue, newValue);
-            var oldvalue = (Bitmap)oldValue;
-            if (oldvalue == null)
+            var oldBitmap = (Bitmap)oldValue;
+            if (oldBitmap == null)
             {
                 return;
             }
             
-            oldvalue?.Dispose();
+            oldBitmap?.Dispose();
         }
 
         protected override int SizeOf(Java.Lang.Object key, Java.Lang.Object value)

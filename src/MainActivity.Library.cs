@@ -303,11 +303,11 @@ namespace LMZa
             ((Global)this.Application).FAllMusicList =  getMusicContents();
 
             string astrPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments)+"/MDXEnable";
-            bool flag = false;
+            bool mdxEnabled = false;
             if (File.Exists(astrPath))
             {
                 string [] strs=File.ReadAllLines(astrPath);
-                flag = strs[0] == "true";
+                mdxEnabled = strs[0] == "true";
                 if (strs.Length > 3)
                 {
                     FMDXAlbumEnable = strs[3] == "1";
@@ -324,10 +324,10 @@ namespace LMZa
                 Global.Instance.FMDXArtistEnable = FMDXArtistEnable;
                 Global.Instance.FMDXGenreEnable = FMDXGenreEnable;
             }
-            Global.Instance.FMDXEnable = flag;
+            Global.Instance.FMDXEnable = mdxEnabled;
 
             List<MusicData> FMdxDataList=null;
-            if (flag)
+            if (mdxEnabled)
             {
                 FMdxDataList = new List<MusicData>();
                 GetMDXFiles(FMdxDataList);
@@ -341,7 +341,7 @@ namespace LMZa
             makeCategoryList();
 
             ((Global)this.Application).FMusicByGenreList = new Dictionary<string, List<MusicData>>();
-            if (flag && FMDXGenreEnable)
+            if (mdxEnabled && FMDXGenreEnable)
             {
                 MusicData data = new MusicData();
                 setMusicDataDefault(data, "MDX","2");
@@ -435,9 +435,9 @@ namespace LMZa
                             }
                             else
                             {
-                                MusicData mdirlist = list2.Find(m => m.AbsolutePath == CurDir);
-                                mdirlist.Track = mdirlist.Track + 1;
-                                mdirlist.Duration = mdirlist.Duration + AData.Duration / 1000;
+                                MusicData dirData = list2.Find(m => m.AbsolutePath == CurDir);
+                                dirData.Track = dirData.Track + 1;
+                                dirData.Duration = dirData.Duration + AData.Duration / 1000;
                             }
                             DirPath = CurDir;
                         }
@@ -885,10 +885,10 @@ namespace LMZa
                 string[] mdx = mdxfiles[i].Split(',');
                 if (error != "" && mdx[0] ==_error[0])
                 {
-                    string errorlist = DirPath+"/MDXErrorData";
+                    string errorDataPath = DirPath+"/MDXErrorData";
                     try
                     {
-                        File.AppendAllText(errorlist, error + "\n");
+                        File.AppendAllText(errorDataPath, error + "\n");
                     }
                     catch
                     {

@@ -472,10 +472,10 @@ namespace LMZa {
                 List<MusicData> CurrentView = currentFragment.CurrentMusicList;
 				if (CurrentView == null) return;
 				if (CurrentView.Count - 1 < ItemIndex) return;
-				var jyake = CurrentView[ItemIndex];
-				if (jyake == null) return;
+				var data = CurrentView[ItemIndex];
+				if (data == null) return;
 				var PageType = Global.Instance.FragPageList[item];
-				if (PageType == 2 && jyake.DataType == MusicDataType.Directory) {
+				if (PageType == 2 && data.DataType == MusicDataType.Directory) {
 					if (Place == 0) {
 						DirectoryNodeClickProc(ItemIndex, true);
 
@@ -483,9 +483,9 @@ namespace LMZa {
 						currentFragment.CurrentMusicList = Global.Instance.FCurrentDirList;
 						AllListViewUpdate();
 					} else {
-						DispGroupMenuList(PageType, jyake);
+						DispGroupMenuList(PageType, data);
 					}
-				} else if (jyake.DataType == MusicDataType.Category) {
+				} else if (data.DataType == MusicDataType.Category) {
 					if (Place == 0) {
 						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, true, false);
 						switch (Global.Instance.FragPageList[item]) {
@@ -504,16 +504,16 @@ namespace LMZa {
 						}
 						AllListViewUpdate();
 					} else {
-						DispGroupMenuList(PageType, jyake);
+						DispGroupMenuList(PageType, data);
 					}
 				} else if (Global.Instance.FPlaylist.Selection == null) {
 					if (Place == 0 && PageType != 4) {
 						// "Enqueue"とする
-						AddCurrentPlayList(jyake);
+						AddCurrentPlayList(data);
 					} else if (PageType == 4) {
-						DispMenuList(jyake, jyake.ID);
+						DispMenuList(data, data.ID);
 					} else {
-						DispMenuList(jyake);
+						DispMenuList(data);
 					}
 				}
 			} catch {
@@ -821,47 +821,47 @@ namespace LMZa {
 			List<MusicData> CurrentView = CurrentFragment.CurrentMusicList;
 			if (CurrentView == null) return;
 			if (CurrentView.Count - 1 < ItemIndex) return;
-			var store = CurrentView[ItemIndex];
-			if (store == null) return;
-			if (store.DataType == MusicDataType.Category | store.DataType == MusicDataType.Directory) {
-			List<MusicData> todir = null;
+			var data = CurrentView[ItemIndex];
+			if (data == null) return;
+			if (data.DataType == MusicDataType.Category | data.DataType == MusicDataType.Directory) {
+			List<MusicData> tabList = null;
 			switch (Global.Instance.FragPageList[item]) {
 					case 0:
 						if (Global.Instance.FArtistList[ItemIndex].Duration == 0) {
 							return;
 						}
 						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
-						todir = Global.Instance.FArtistList;
-						Global.Instance.FCurrentArtistList = todir;
+						tabList = Global.Instance.FArtistList;
+						Global.Instance.FCurrentArtistList = tabList;
 					break;
 					case 1:
 						if (Global.Instance.FAlbumList[ItemIndex].Duration == 0) {
 						return;
 					}
 						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
-						todir = Global.Instance.FAlbumList;
-						Global.Instance.FCurrentAlbumList = todir;
+						tabList = Global.Instance.FAlbumList;
+						Global.Instance.FCurrentAlbumList = tabList;
 						break;
 					case 3:
 						if (Global.Instance.FGenreList[ItemIndex].Duration == 0) {
 						return;
 					}
 						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, false, ExpandOnly);
-						todir = Global.Instance.FGenreList;
-						Global.Instance.FCurrentGenreList = todir;
+						tabList = Global.Instance.FGenreList;
+						Global.Instance.FCurrentGenreList = tabList;
 						break;
 					case 2:
 						var dr = Global.Instance.FDirList[ItemIndex];
 						DirectoryNodeClickProc(ItemIndex, false);
-						todir = Global.Instance.FDirList;
-						Global.Instance.FCurrentDirList = todir;
+						tabList = Global.Instance.FDirList;
+						Global.Instance.FCurrentDirList = tabList;
 						break;
 				    default: // DialogList, etc ... do nothing
 					    break;
 			}
 
                 // プレイリスト操作のため、カレントビューを更新
-             CurrentFragment.CurrentMusicList = todir;
+             CurrentFragment.CurrentMusicList = tabList;
              return;
 }
 			if (Locked) {
@@ -873,7 +873,7 @@ namespace LMZa {
 			if (Global.Instance.FPlaylist.Selection == null) { // selectモードでないとき
 				Global.Instance.FCurrentPlayListType = Global.Instance.FragPageList[item];
 				Global.Instance.FPlaylist.PlayFrom = null;
-				Global.Instance.FLMZaFavorites.CalcScore(store.ID, FavorEvalAction.AddQueue);
+				Global.Instance.FLMZaFavorites.CalcScore(data.ID, FavorEvalAction.AddQueue);
 				if (Global.Instance.FragPageList[item] == 4) {
 					playCurrentListPosMusic(CurrentView, Position, true);
 				} else {

@@ -383,7 +383,7 @@ namespace LMZa
 				holder.listIcon.SetImageDrawable(iconSong);
 				holder.listIcon.Invalidate();
 			}
-			global::Android.Graphics.Color r = cpref.ColorDirectory;
+			global::Android.Graphics.Color directoryColor = cpref.ColorDirectory;
 			holder.textSub1.SetTextColor(cpref.ColorAttribute);
 			holder.textSub2.SetTextColor(cpref.ColorAttribute);
 			holder.textSub3.SetTextColor(cpref.ColorAttribute);
@@ -398,7 +398,7 @@ namespace LMZa
 					{
 						// カテゴリデータ
 						view.SetPadding(data.Level * 25 + padding, 0, 0, 0);
-						holder.textMain.SetTextColor(r);
+						holder.textMain.SetTextColor(directoryColor);
 						holder.textMain.Text = data.Title;
 						holder.textSub1.Text = data.Track.ToString() + songStr + " ";
 						holder.textSub2.Text = Common.getTimeFromSec(data.Duration) + " ";
@@ -460,7 +460,7 @@ namespace LMZa
 					{
 						// カテゴリデータ
 						view.SetPadding(data.Level * 25 + padding, 0, 0, 0);
-						holder.textMain.SetTextColor(r);
+						holder.textMain.SetTextColor(directoryColor);
 						holder.textMain.Text = data.Title;
 						holder.textSub1.Text = data.Track.ToString() + songStr + " ";
 						holder.textSub2.Text = Common.getTimeFromSec(data.Duration) + " ";
@@ -521,7 +521,7 @@ namespace LMZa
 					if (data.DataType == MusicDataType.Category)
 					{
 						// カテゴリデータ
-						holder.textMain.SetTextColor(r);
+						holder.textMain.SetTextColor(directoryColor);
 						holder.textMain.Text = data.Title;
 						holder.textSub1.Text = data.Track.ToString() + songStr + " ";
 						holder.textSub2.Text = Common.getTimeFromSec(data.Duration) + " ";
@@ -582,7 +582,7 @@ namespace LMZa
 					if (data.DataType == MusicDataType.Directory)
 					{
 						holder.textMain.Text = data.Title;
-						holder.textMain.SetTextColor(r);
+						holder.textMain.SetTextColor(directoryColor);
 						holder.textSub1.Text = data.Track.ToString() + songStr + " ";
 						holder.textSub2.Text = Common.getTimeFromSec(data.Duration) + " ";
 						holder.textSub3.Text = "";
@@ -590,17 +590,17 @@ namespace LMZa
 					else
 					{
 						holder.textSub1.Text = Common.getTimeFromMSec(data.Duration) + " ";
-						string fandle = data.AbsolutePath.Substring(data.AbsolutePath.LastIndexOf('/') + 1);
+						string fileName = data.AbsolutePath.Substring(data.AbsolutePath.LastIndexOf('/') + 1);
 						if (data.ID >= 0)
 						{
-							holder.textMain.Text = fandle;
+							holder.textMain.Text = fileName;
 							holder.textSub2.Text = data.Artist + " ";
 							holder.textSub3.Text = data.Album + " ";
 						}
 						else
 						{
 							holder.textMain.Text = data.Title;
-							holder.textSub2.Text = fandle + " ";
+							holder.textSub2.Text = fileName + " ";
 							holder.textSub3.Text = "";
 						}
 					}
@@ -834,28 +834,28 @@ namespace LMZa
 				if (AData.ID < -1)
 				{
 					string bitmappath = "";
-					string dandle = AData.AbsolutePath;
-					string fandle = dandle.Substring(dandle.LastIndexOf('/') + 1);
-					string fandle2 = fandle.Substring(0, fandle.LastIndexOf('.') + 1);
-					string padle = dandle.Substring(0, dandle.LastIndexOf('/'));
-					string dirname = padle.Substring(padle.LastIndexOf('/') + 1);
-					string pandle = padle + "/";
-					using (Java.IO.File folder = new Java.IO.File(pandle))
+					string path = AData.AbsolutePath;
+					string fileName = path.Substring(path.LastIndexOf('/') + 1);
+					string baseName = fileName.Substring(0, fileName.LastIndexOf('.') + 1);
+					string dirPath = path.Substring(0, path.LastIndexOf('/'));
+					string dirname = dirPath.Substring(dirPath.LastIndexOf('/') + 1);
+					string dirPrefix = dirPath + "/";
+					using (Java.IO.File folder = new Java.IO.File(dirPrefix))
 					{
 						// ファイル名.PNG
-						bitmappath = pandle + fandle2 + "PNG";
+						bitmappath = dirPrefix + baseName + "PNG";
 						if (!System.IO.File.Exists(bitmappath))
 						{
 							// ファイル名.JPG
-							bitmappath = pandle + fandle2 + "JPG";
+							bitmappath = dirPrefix + baseName + "JPG";
 							if (!System.IO.File.Exists(bitmappath))
 							{
 								// ディレクトリ名.PNG
-								bitmappath = pandle + dirname + ".PNG";
+								bitmappath = dirPrefix + dirname + ".PNG";
 								if (!System.IO.File.Exists(bitmappath))
 								{
 									// ディレクトリ名.JPG
-									bitmappath = pandle + dirname + ".JPG";
+									bitmappath = dirPrefix + dirname + ".JPG";
 									if (!System.IO.File.Exists(bitmappath))
 									{
 										// ディレクトリ内の適当な物

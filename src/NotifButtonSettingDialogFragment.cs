@@ -250,8 +250,8 @@ namespace LMZa
             CompactNotifLayout.RemoveAllViews();
             for (int i = 8; i <= 13; i++)
             {
-                int widetag = int.Parse(slist[i]);
-                ImageButton iv = GetCompactButton(widetag);
+                int compactTag = int.Parse(slist[i]);
+                ImageButton iv = GetCompactButton(compactTag);
                 CompactNotifLayout.AddView(iv);
             }
 

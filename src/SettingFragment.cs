@@ -112,7 +112,7 @@ namespace LMZa
             }
 
             FPreferenceExitApp = PreferenceScreen.FindPreference("Key_LMZaExit");
-            FPreferenceExitApp.PreferenceClick += Ps_PreferenceClick;
+            FPreferenceExitApp.PreferenceClick += FPreferenceExitApp_PreferenceClick;
 
             var l_Pref_Version = PreferenceScreen.FindPreference("key_version");
             using (var info = global::Android.App.Application.Context.PackageManager.GetPackageInfo(global::Android.App.Application.Context.PackageName, 0))
@@ -133,7 +133,7 @@ namespace LMZa
             Common.SelectLogDir(Activity.SupportFragmentManager);
         }
 
-        void Ps_PreferenceClick(object sender, Preference.PreferenceClickEventArgs e)
+        void FPreferenceExitApp_PreferenceClick(object sender, Preference.PreferenceClickEventArgs e)
         {
             ((SettingActivity)Activity).ExitApp = true;
             Activity.Finish();
@@ -241,7 +241,7 @@ namespace LMZa
         {
             base.OnDetach();
 
-            FPreferenceExitApp.PreferenceClick -= Ps_PreferenceClick;
+            FPreferenceExitApp.PreferenceClick -= FPreferenceExitApp_PreferenceClick;
             FPreferenceExitApp.Dispose();
             FPreferenceExitApp = null;
 

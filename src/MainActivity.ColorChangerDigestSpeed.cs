@@ -215,8 +215,7 @@ namespace LMZa
 			FDigestPlayFrom.Progress = ((Global)Application).FDigestPlayStart;
 			FDigestPlayTo.Progress = ((Global)Application).FDigestPlayEnd;
 
-			int lDigestPeriod = FDigestValues.IndexOf(((Global)Application).FDigestPlayPeriod);
-			FDigestPlayPeriod.Progress = lDigestPeriod;
+			FDigestPlayPeriod.Progress = FDigestValues.IndexOf(((Global)Application).FDigestPlayPeriod);
 
 			FDigestPlayFromValue.Text = string.Format("{0,-3}/100%", FDigestPlayFrom.Progress);
 			FDigestPlayToValue.Text = string.Format("{0,-3}/100%", FDigestPlayTo.Progress);

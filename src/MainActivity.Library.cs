@@ -451,8 +451,7 @@ namespace LMZa
             try
             {
                 dictionary["/"][0].Title = GetString(Resource.String.tile_file_phone);
-                Dictionary<string, RootType> list3 = StorageData.RootDirs;
-                foreach (KeyValuePair<string, RootType> pair in list3)
+                foreach (KeyValuePair<string, RootType> pair in StorageData.RootDirs)
                 {
                     string[] dirs = pair.Key.Split('/');
                     if (dirs.Length>=3)

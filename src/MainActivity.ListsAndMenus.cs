@@ -252,10 +252,8 @@ namespace LMZa {
 			} else {
 				Mode = PlayMode.Sequence;
 			}
-			string strwork = "";
 			if (AList.Count == 1) {
-				strwork = AList[0].Artist + " " + AList[0].Title;
-				Global.Instance.FQueName = strwork.TrimStart();
+				Global.Instance.FQueName = (AList[0].Artist + " " + AList[0].Title).TrimStart();
 			}
 			Global.Instance.FLMZaQueue.SetList(Global.Instance.FCurrentPlayList, Global.Instance.FCurrentPlayListDuration, Mode, Global.Instance.FQueName);
 			if (FragPlaylist != null) FragPlaylist.TextQueue.Text = Global.Instance.FLMZaQueue.Items[0].QueueName;
@@ -575,23 +573,23 @@ namespace LMZa {
                         break;
                 }
 			} else {
-				list = GetCategoryMusicList((int)AType, AName);
+				list = GetCategoryMusicList(AType, AName);
 				switch (action)
 				{
 					case 0: // Enqueue
-						list = GetCategoryMusicList((int)AType, AName);
+						list = GetCategoryMusicList(AType, AName);
 						AddCurrentPlayList(list);
 						break;
 					case 1: // HereToPlay
-						list = GetCategoryMusicList((int)AType, AName);
+						list = GetCategoryMusicList(AType, AName);
 						InsertCurrentPlayList(list);
 						break;
 					case 2: // Play
-						list = GetCategoryMusicList((int)AType, AName);
+						list = GetCategoryMusicList(AType, AName);
 						if (list.Count != 0) {
 							Global.Instance.FShufflePlay = false;
 							Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
-							Global.Instance.FCurrentPlayListType = (int)AType;
+							Global.Instance.FCurrentPlayListType = AType;
 							Global.Instance.FQueName = AName;
 							playCurrentListPosMusic(list, 0, true, 0, true);
 						}
@@ -726,8 +724,7 @@ namespace LMZa {
 							// Dir を除外した Category, etc
 							for (var i = 0; i < store.Count; i++) {
 								if (store[i].DataType == MusicDataType.Category && store[i].Level == 0) {
-									var MusicDataList = GetCategoryMusicList((int)FragCurrent.Type, store[i].AbsolutePath);
-									list.AddRange(MusicDataList);
+									list.AddRange(GetCategoryMusicList(FragCurrent.Type, store[i].AbsolutePath));
 								}
 							}
 							pos = list.IndexOf(AData);

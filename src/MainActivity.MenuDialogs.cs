@@ -92,8 +92,7 @@ namespace LMZa
                     }
                 }
 
-                var adap = new MenuAdapter(Activity, items);
-                lv.Adapter = adap;
+                lv.Adapter = new MenuAdapter(Activity, items);
                 lv.ItemClick += MenuList_ItemClick;
 
                 return dlg;
@@ -118,10 +117,10 @@ namespace LMZa
                 {
                     try
                     {
-                        ((IDisposable)((ListView)lv).Adapter).Dispose();
+                        ((IDisposable)lv.Adapter).Dispose();
                     }
                     catch { }
-                    ((ListView)lv).ItemClick -= MenuList_ItemClick;
+                    lv.ItemClick -= MenuList_ItemClick;
                     try
                     {
                         if (lv != null) { lv.Dispose(); lv = null; }
@@ -143,7 +142,7 @@ namespace LMZa
             {
                 try
                 {
-                    ((MainActivity)(object)Activity).doMenuItem(e.Position, selectData, PlayStopID);
+                    ((MainActivity)Activity).doMenuItem(e.Position, selectData, PlayStopID);
                     //Getで閉じる前に非同期で処理されるのでオブジェクトの存否判定とtry catchを多重に行う
                     Dismiss();
                 }
@@ -160,10 +159,10 @@ namespace LMZa
                 {
                     try
                     {
-                        ((IDisposable)((ListView)lv).Adapter).Dispose();
+                        ((IDisposable)lv.Adapter).Dispose();
                     }
                     catch { }
-                    ((ListView)lv).ItemClick -= GroupMenuList_ItemClick;
+                    lv.ItemClick -= GroupMenuList_ItemClick;
                     try
                     {
                         if (lv != null) { lv.Dispose(); lv = null; }
@@ -225,8 +224,7 @@ namespace LMZa
                 List<String> items = new List<string>();
                 items.AddRange(Resources.GetStringArray(Resource.Array.MenuStringHistoryPopUp));
 
-                var adap = new MenuAdapter(Activity, items);
-                lv.Adapter = adap;
+                lv.Adapter = new MenuAdapter(Activity, items);
                 lv.ItemClick += MenuList_ItemClick;
 
                 return dlg;
@@ -250,10 +248,10 @@ namespace LMZa
                 {
                     try
                     {
-                        ((IDisposable)((ListView)lv).Adapter).Dispose();
+                        ((IDisposable)lv.Adapter).Dispose();
                     }
                     catch { };
-                    ((ListView)lv).ItemClick -= MenuList_ItemClick;
+                    lv.ItemClick -= MenuList_ItemClick;
                     try
                     {
                         lv.Dispose();
@@ -275,7 +273,7 @@ namespace LMZa
             {
                 try
                 {
-                    ((MainActivity)(object)Activity).doMenuItemForHistory(e.Position, selectData, playPosition);
+                    ((MainActivity)Activity).doMenuItemForHistory(e.Position, selectData, playPosition);
                     //Getで閉じる前に非同期で処理されるのでオブジェクトの存否判定とtry catchを多重に行う
                     Dismiss();
                 }

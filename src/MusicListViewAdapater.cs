@@ -134,11 +134,11 @@ namespace LMZa
 			// Pic1枚の場合はpadding多め
 			if (App.FSelectorImage)
 			{
-				padding = Common.Dp2Px(4, ((Context)App).ApplicationContext);
+				padding = Common.Dp2Px(4, App.ApplicationContext);
 			}
 			else
 			{
-				padding = Common.Dp2Px(8, ((Context)App).ApplicationContext);
+				padding = Common.Dp2Px(8, App.ApplicationContext);
 			}
 			inflater = (LayoutInflater)Application.Context.GetSystemService(Context.LayoutInflaterService);
 			songStr = Application.Context.GetString(Resource.String.song_str);
@@ -610,7 +610,7 @@ namespace LMZa
 					holder.textNo.SetTextSize(ComplexUnitType.Sp, fontsize);    // 番号のみFONTサイズ設定
 					holder.textNo.Visibility = ViewStates.Visible;
 					view.SetPadding(padding, 0, 0, 0);
-					holder.textNo.Text = ((int)(position + 1)).ToString() + ".";
+					holder.textNo.Text = (position + 1).ToString() + ".";
 					holder.textMain.Text = data.Title;
 					holder.textSub1.Text = Common.getTimeFromMSec(data.Duration) + " ";
 					holder.textSub2.Text = data.Artist + " ";
@@ -697,15 +697,13 @@ namespace LMZa
 						string xID = data.ID.ToString();
 						if (global.FBitmapCacheList.ContainsKey(xID))
 						{
-							string xbmp = global.FBitmapCacheList[xID];
-							bitmap = global.FBitmapCache.Get(xbmp) as Bitmap;
+							bitmap = global.FBitmapCache.Get(global.FBitmapCacheList[xID]) as Bitmap;
 						}
 					}
 					else if (data.Duration < 0)
 					{
 						// アーティスト，アルバム，ジャンル名を画像に検索という特殊指定
-						string xpath = data.Title;
-						bitmap = global.FBitmapCache.Get(xpath) as Bitmap;
+						bitmap = global.FBitmapCache.Get(data.Title) as Bitmap;
 					}
 					else
 					{

@@ -517,8 +517,7 @@ namespace LMZa
 				FBtnSearch.Click -= FBtnSearch_Click;
 				FEdit.EditorAction -= FEdit_EditorAction;
 
-				var adapter = FListView.Adapter;
-				adapter.Dispose();
+				FListView.Adapter.Dispose();
 				FListView.Dispose(); FListView = null;
 				FEdit.Dispose();
 

@@ -677,7 +677,7 @@ namespace LMZa
             string[] Level=null;
             switch (APageType)
             {
-                case 0:
+                case Global.PageType.ARTIST_CATEGORY:
                     if (((Global)this.Application).FArtistLevel == "")
                     {
                         return AData.Artist;
@@ -685,7 +685,7 @@ namespace LMZa
                     Level = ((Global)this.Application).FArtistLevel.Split(',');
                     ret = AData.Artist;
                     break;
-                case 1:
+                case Global.PageType.ALBUM_CATEGORY:
                     if (((Global)this.Application).FAlbumLevel == "") 
                     {
                         return AData.Album;
@@ -693,7 +693,7 @@ namespace LMZa
                     Level = ((Global)this.Application).FAlbumLevel.Split(',');
                     ret = AData.Album;
                     break;
-                case 3:
+                case Global.PageType.GENRE_CATEGORY:
                     if (((Global)this.Application).FGenreLevel == "") 
                     {
                         return AData.Genre;

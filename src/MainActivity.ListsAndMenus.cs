@@ -185,7 +185,7 @@ namespace LMZa {
 			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
 			FPanelIcon2.Visibility = ViewStates.Visible;
 			Global.Instance.FShufflePlay = true;
-			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FCurrentPlayListType = Global.PageType.PLAY;
 			Global.Instance.FQueName = quename;
 			SetCurrentPlayList(store);
 		}
@@ -196,7 +196,7 @@ namespace LMZa {
 			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
 			FPanelIcon2.Visibility = ViewStates.Visible;
 			Global.Instance.FShufflePlay = true;
-			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FCurrentPlayListType = Global.PageType.PLAY;
 			Global.Instance.FQueName = Resources.GetString(Resource.String.HistQueueTab);
 			SetCurrentPlayList(store);
 		}
@@ -207,7 +207,7 @@ namespace LMZa {
 			Global.Instance.FLMZaPlayer.PlayList(store, 0, 0, true);
 			FPanelIcon2.Visibility = ViewStates.Visible;
 			Global.Instance.FShufflePlay = true;
-			Global.Instance.FCurrentPlayListType = 4;
+			Global.Instance.FCurrentPlayListType = Global.PageType.PLAY;
 			Global.Instance.FQueName = Resources.GetString(Resource.String.AllMusic);
 			SetCurrentPlayList(store);
 		}
@@ -473,7 +473,7 @@ namespace LMZa {
 				var data = CurrentView[ItemIndex];
 				if (data == null) return;
 				var PageType = Global.Instance.FragPageList[item];
-				if (PageType == 2 && data.DataType == MusicDataType.Directory) {
+				if (PageType == Global.PageType.DIRECTORY && data.DataType == MusicDataType.Directory) {
 					if (Place == 0) {
 						DirectoryNodeClickProc(ItemIndex, true);
 
@@ -487,15 +487,15 @@ namespace LMZa {
 					if (Place == 0) {
 						CategoryNodeClickProc(Global.Instance.FragPageList[item], ItemIndex, true, false);
 						switch (Global.Instance.FragPageList[item]) {
-							case 0:
+							case Global.PageType.ARTIST_CATEGORY:
 								Global.Instance.FCurrentArtistList = Global.Instance.FArtistList;
 								currentFragment.CurrentMusicList = Global.Instance.FCurrentArtistList;
 								break;
-							case 1:
+							case Global.PageType.ALBUM_CATEGORY:
 								Global.Instance.FCurrentAlbumList = Global.Instance.FAlbumList;
 								currentFragment.CurrentMusicList = Global.Instance.FCurrentAlbumList;
 								break;
-							case 3:
+							case Global.PageType.GENRE_CATEGORY:
 								Global.Instance.FCurrentGenreList = Global.Instance.FGenreList;
 								currentFragment.CurrentMusicList = Global.Instance.FCurrentGenreList;
 								break;
@@ -505,10 +505,10 @@ namespace LMZa {
 						DispGroupMenuList(PageType, data);
 					}
 				} else if (Global.Instance.FPlaylist.Selection == null) {
-					if (Place == 0 && PageType != 4) {
+					if (Place == 0 && PageType != Global.PageType.PLAY) {
 						// "Enqueue"とする
 						AddCurrentPlayList(data);
-					} else if (PageType == 4) {
+					} else if (PageType == Global.PageType.PLAY) {
 						DispMenuList(data, data.ID);
 					} else {
 						DispMenuList(data);
@@ -528,7 +528,7 @@ namespace LMZa {
 		}
 		public void doGroupMenuItem(int action, int AType, string AName, string APath) {
 			List<MusicData> list;
-			if (AType == 2)	// Directory
+			if (AType == Global.PageType.DIRECTORY)	// Directory
 			{
 				// FragementPage.ByDirectory は 2
 				switch (action)
@@ -558,7 +558,7 @@ namespace LMZa {
 						FPanelIcon2.Visibility = ViewStates.Invisible;
 						Global.Instance.FShufflePlay = false;
 						Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
-						Global.Instance.FCurrentPlayListType = 2;
+						Global.Instance.FCurrentPlayListType = Global.PageType.DIRECTORY;
 						Global.Instance.FQueName = APath.Substring(APath.LastIndexOf('/')+1);
 						playCurrentListPosMusic(list, 0, true, 0, true);
 						break;
@@ -567,7 +567,7 @@ namespace LMZa {
                         if (list.Count == 0) break;
                         Global.Instance.FShufflePlay = false;
                         Global.Instance.FPlaylist.PlayedMode = PlayMode.Sequence;
-                        Global.Instance.FCurrentPlayListType = 2;
+                        Global.Instance.FCurrentPlayListType = Global.PageType.DIRECTORY;
                         Global.Instance.FQueName = APath.Substring(APath.LastIndexOf('/') + 1);
                         playCurrentListPosMusic(list, 0, true, 0, true);
                         break;
@@ -696,10 +696,10 @@ namespace LMZa {
 					string SongType = "";
 
 					switch (FragCurrent.Type) {
-						case 1: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeAlbum); store = Global.Instance.FAlbumList; break;
-						case 0: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeArtist); store = Global.Instance.FArtistList; break;
-						case 3: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeGenre); store = Global.Instance.FGenreList; break;
-						case 4:	// PlayListFragment ... リストから削除
+						case Global.PageType.ALBUM_CATEGORY: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeAlbum); store = Global.Instance.FAlbumList; break;
+						case Global.PageType.ARTIST_CATEGORY: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeArtist); store = Global.Instance.FArtistList; break;
+						case Global.PageType.GENRE_CATEGORY: SongType = Android.App.Application.Context.GetString(Resource.String.SongTypeGenre); store = Global.Instance.FGenreList; break;
+						case Global.PageType.PLAY:	// PlayListFragment ... リストから削除
 							if (AData == Global.Instance.FCurrentPlayData) return;
 							var TempPlaylist = Global.Instance.FCurrentPlayList;
 							TempPlaylist.Remove(AData);
@@ -708,8 +708,8 @@ namespace LMZa {
 					}
 
 					switch (FragCurrent.Type) {
-						case 4: break;	// do nothing
-						case 2:
+						case Global.PageType.PLAY: break;	// do nothing
+						case Global.PageType.DIRECTORY:
 							list = GetDirMusicList("/", true);
 							pos = list.IndexOf(AData);
 							if (pos >= 0) {
@@ -823,7 +823,7 @@ namespace LMZa {
 			if (data.DataType == MusicDataType.Category | data.DataType == MusicDataType.Directory) {
 			List<MusicData> tabList = null;
 			switch (Global.Instance.FragPageList[item]) {
-					case 0:
+					case Global.PageType.ARTIST_CATEGORY:
 						if (Global.Instance.FArtistList[ItemIndex].Duration == 0) {
 							return;
 						}
@@ -831,7 +831,7 @@ namespace LMZa {
 						tabList = Global.Instance.FArtistList;
 						Global.Instance.FCurrentArtistList = tabList;
 					break;
-					case 1:
+					case Global.PageType.ALBUM_CATEGORY:
 						if (Global.Instance.FAlbumList[ItemIndex].Duration == 0) {
 						return;
 					}
@@ -839,7 +839,7 @@ namespace LMZa {
 						tabList = Global.Instance.FAlbumList;
 						Global.Instance.FCurrentAlbumList = tabList;
 						break;
-					case 3:
+					case Global.PageType.GENRE_CATEGORY:
 						if (Global.Instance.FGenreList[ItemIndex].Duration == 0) {
 						return;
 					}
@@ -847,7 +847,7 @@ namespace LMZa {
 						tabList = Global.Instance.FGenreList;
 						Global.Instance.FCurrentGenreList = tabList;
 						break;
-					case 2:
+					case Global.PageType.DIRECTORY:
 						var dr = Global.Instance.FDirList[ItemIndex];
 						DirectoryNodeClickProc(ItemIndex, false);
 						tabList = Global.Instance.FDirList;
@@ -871,7 +871,7 @@ namespace LMZa {
 				Global.Instance.FCurrentPlayListType = Global.Instance.FragPageList[item];
 				Global.Instance.FPlaylist.PlayFrom = null;
 				Global.Instance.FLMZaFavorites.CalcScore(data.ID, FavorEvalAction.AddQueue);
-				if (Global.Instance.FragPageList[item] == 4) {
+				if (Global.Instance.FragPageList[item] == Global.PageType.PLAY) {
 					playCurrentListPosMusic(CurrentView, Position, true);
 				} else {
 					// シャッフル用表示切替

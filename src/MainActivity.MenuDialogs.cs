@@ -72,7 +72,7 @@ namespace LMZa
 
                 items.Add(Resources.GetString(Resource.String.TD21));
 
-                if (FragmentType == 4) items.Add(Resources.GetString(Resource.String.Januke4));
+                if (FragmentType == Global.PageType.PLAY) items.Add(Resources.GetString(Resource.String.Januke4));
                 else items.Add(Resources.GetString(Resource.String.TD10));
 
                 items.Add(Resources.GetString(Resource.String.SEARCH2).Replace("%1", selectData.Artist));

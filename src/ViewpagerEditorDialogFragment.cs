@@ -129,19 +129,19 @@ namespace LMZa {
                     ClassVPSetting item = new ClassVPSetting();
                     item.Type = int.Parse(av[i]);
                     switch (item.Type) {
-                        case 0:
+                        case Global.PageType.ARTIST_CATEGORY:
                             item.Name = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtArtist);
                             break;
-                        case 1:
+                        case Global.PageType.ALBUM_CATEGORY:
                             item.Name = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtAlbum);
                             break;
-                        case 3:
+                        case Global.PageType.GENRE_CATEGORY:
                             item.Name = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtGenre);
                             break;
-                        case 2:
+                        case Global.PageType.DIRECTORY:
                             item.Name = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtDirectory);
                             break;
-                        case 4:
+                        case Global.PageType.PLAY:
                             item.Name = Android.App.Application.Context.GetString(Resource.String.ViewpagerTeaxtPlaylist);
                             break;
                     }

@@ -73,7 +73,7 @@ namespace LMZa
                     convertView.Tag = holder;
                     holders.Add(holder);
 
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+                    if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M)
                     {
                         Android.Support.V4.Graphics.Drawable.DrawableCompat.SetTint(holder.mCheckBox.ButtonDrawable,
                             (int)Global.Instance.FLMZaColor.ColorButtonOn);

@@ -84,7 +84,7 @@ namespace LMZa
 			DrawableCompat.SetTint(FColorChangerSeek.Thumb, Global.Instance.FLMZaColor.ColorButtonOn);
 			FColorChangerLine.SetBackgroundColor(Global.Instance.FLMZaColor.ColorTabIndicator);
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+			if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
 			{
 				DrawableCompat.SetTint(FColorChangerSeek.ProgressDrawable, Global.Instance.FLMZaColor.ColorButtonOn);
 				DrawableCompat.SetTint(FColorChangerNone.ButtonDrawable, Global.Instance.FLMZaColor.ColorButtonOn);
@@ -107,7 +107,7 @@ namespace LMZa
 				{
 				}
 				//スクロールバーのスレッドバーとポジションポインターのカラー
-				if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
 				{
 					try
 					{
@@ -229,13 +229,13 @@ namespace LMZa
 			FDigestLine.SetBackgroundColor(Global.Instance.FLMZaColor.ColorTabIndicator);
 
 			//従来のAPIでのボタンカラー指定
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+			if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
 			{
 				DrawableCompat.SetTint(FDigestPlayFrom.ProgressDrawable, Global.Instance.FLMZaColor.ColorButtonOn);
 				DrawableCompat.SetTint(FDigestPlayTo.ProgressDrawable, Global.Instance.FLMZaColor.ColorButtonOn);
 				DrawableCompat.SetTint(FDigestPlayPeriod.ProgressDrawable, Global.Instance.FLMZaColor.ColorButtonOn);
 			}
-			else if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			else if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
 			{
 				//スクロールバーのスレッドバーとポジションポインターのカラー
 				try

@@ -52,7 +52,7 @@ namespace LMZa
                 selectData = ((Global)Activity.Application).FAllMusicIDList[id];
 
                 var builder = default(AlertDialog.Builder);
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     builder = new AlertDialog.Builder(Activity, Resource.Style.MyAlertDialogStyle);
                 }
@@ -206,7 +206,7 @@ namespace LMZa
                 selectData = ((Global)Activity.Application).FAllMusicList.Find(m => m.ID == id);
 
                 var builder = default(AlertDialog.Builder);
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     builder = new AlertDialog.Builder(Activity, Resource.Style.MyAlertDialogStyleHistory);
                 }

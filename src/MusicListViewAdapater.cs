@@ -142,7 +142,7 @@ namespace LMZa
 			}
 			inflater = (LayoutInflater)Application.Context.GetSystemService(Context.LayoutInflaterService);
 			songStr = Application.Context.GetString(Resource.String.song_str);
-			if ((int)Build.VERSION.SdkInt < 21)
+			if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
 			{
 				iconSong = Application.Context.Resources.GetDrawable(Resource.Drawable.song2);
 				iconFolder = Application.Context.Resources.GetDrawable(Resource.Drawable.folder2);

@@ -945,7 +945,7 @@ namespace LMZa
 
             using (var shadow = new BtnDragShadowBuilder(btn, (int)e.Event.RawX, (int)e.Event.RawY)) //たまたま通知ボタンの大きさが一致
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt < 24)
+                if (Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.N)
                 {
                     btn.StartDrag(null, shadow, 1, 0);
                 }
@@ -1070,7 +1070,7 @@ namespace LMZa
             }
             using (var shadow = new BtnDragShadowBuilder(btn, (int)e.Event.RawX, (int)e.Event.RawY)) //たまたま通知ボタンの大きさが一致
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt < 24)
+                if (Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.N)
                 {
                     btn.StartDrag(null, shadow, 0, 0);
                 }

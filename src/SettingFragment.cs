@@ -91,7 +91,7 @@ namespace LMZa
             AddPreferencesFromResource(Resource.Xml.preferences);
 
             FPreferenceForegroundService = PreferenceScreen.FindPreference("key_chkForegroundService");
-            if((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.O){
+            if(Build.VERSION.SdkInt >= BuildVersionCodes.O){
                 FPreferenceForegroundService.Enabled = false;
             }
             // foregroundservice unchecked <-> job finish when app complete
@@ -101,12 +101,12 @@ namespace LMZa
             }
 
             Preference l_Pref_GaplessPreference = PreferenceScreen.FindPreference("key_gapless");
-            if((int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Lollipop){
+            if(Build.VERSION.SdkInt < BuildVersionCodes.Lollipop){
                 l_Pref_GaplessPreference.Enabled = false;
             }
 
             using(var p = PreferenceScreen.FindPreference("key_playbackOption")){
-                if((int)Build.VERSION.SdkInt < (int)BuildVersionCodes.M){
+                if(Build.VERSION.SdkInt < BuildVersionCodes.M){
                     p.Enabled = false;
                 }
             }
@@ -126,7 +126,7 @@ namespace LMZa
 
         void FPreferenceOutputLog_PreferenceClick (object sender, Preference.PreferenceClickEventArgs e)
         {
-            if((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.M){
+            if(Build.VERSION.SdkInt >= BuildVersionCodes.M){
                 global::Android.Support.V4.Content.ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, global::Android.Manifest.Permission.WriteExternalStorage);
             }
 

@@ -915,7 +915,7 @@ namespace LMZa
                     }
                     try
                     {
-                        File.WriteAllLines(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments) + "/MDXData", mdxfiles2);
+                        File.WriteAllLines(MDXDataPath, mdxfiles2);
                     }
                     catch
                     {

@@ -85,7 +85,7 @@ namespace LMZa
 			{
 				if (System.IO.File.Exists(SearchHistoryFilename()))
 				{
-					var lines = System.IO.File.ReadAllLines(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/SearchHistory");
+					var lines = System.IO.File.ReadAllLines(SearchHistoryFilename());
 					FSearchHistory.AddRange(lines);
 				}
 			}

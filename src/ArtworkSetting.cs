@@ -58,6 +58,18 @@ namespace LMZa
 
         public static string defaultSelectorImageSetting = "0,0,0,0,"+IMAGE_DEFAULT_DP.ToString()+",0,,0"+(((int)Java.Lang.Runtime.GetRuntime().MaxMemory()/1024/1024/2).ToString());
 
+        //フォルダ名のカンマで区切らないよう、前の6項目と後ろの2項目の間をフォルダとする
+        public static string[] SplitProfile(string SavedProfileString)
+        {
+            string[] Profile = SavedProfileString.Split(',');
+            if (Profile.Length <= 9)
+            {
+                return Profile;
+            }
+            return new string[] { Profile[0], Profile[1], Profile[2], Profile[3], Profile[4], Profile[5],
+                string.Join(",", Profile, 6, Profile.Length - 8), Profile[Profile.Length - 2], Profile[Profile.Length - 1] };
+        }
+
 		int maxMemory;
         int minMemory;
         int curUsedSize;
@@ -75,7 +87,7 @@ namespace LMZa
                 SavedProfileString = defaultSelectorImageSetting;
             }
 
-            string[] Profile = SavedProfileString.Split(',');
+            string[] Profile = SplitProfile(SavedProfileString);
 
             chkArtistArt = view.FindViewById<CheckBox>(Resource.Id.checkSelectorArtist);
             chkAlbumArt = view.FindViewById<CheckBox>(Resource.Id.checkSelectorAlbum);

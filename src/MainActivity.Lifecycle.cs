@@ -1119,7 +1119,7 @@ namespace LMZa
 
 			//アートワーク "アーティスト,アルバム,ジャンル,曲,大きさ(DP),フォルダ使用,フォルダ,キャッシュ(MB)[,フェードイン]"
 			AApp.FSelectorImageSetting = APref.GetString("key_SelectorImageSetting", ArtworkSettingDialogFragment.defaultSelectorImageSetting);
-			string[] AArtwork = AApp.FSelectorImageSetting.Split(',');
+			string[] AArtwork = ArtworkSettingDialogFragment.SplitProfile(AApp.FSelectorImageSetting);
 			if (AArtwork.Length >= 8) {
 				AApp.FSelectorArtistImage = AArtwork[0] != "0";
 				AApp.FSelectorAlbumImage = AArtwork[1] != "0";

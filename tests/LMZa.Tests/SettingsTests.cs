@@ -200,10 +200,12 @@ namespace LMZa.Tests
 			AlertDialog editor = Edit(Open(), "key_SelectorImageSetting");
 			View view = editor.Window.DecorView;
 			Click(view.FindViewById(Resource.Id.checkSelectorArtist));
-			// the folder of the images: the internal storage, picked in the folder dialog
+			// the folder of the images: one with a comma in its name in the internal storage, picked in the folder dialog
+			string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Host.ExternalStorage, "Art, 2026")).FullName;
 			Click(view.FindViewById(Resource.Id.btnSelectDir));
 			View folders = Global.Instance.FImageDirFileDialog.Dialog.Window.DecorView;
 			Tap(folders.FindViewById<ListView>(Resource.Id.file_dmllistview), settings.GetString(Resource.String.Common_InternalStorage));
+			Tap(folders.FindViewById<ListView>(Resource.Id.file_dmllistview), "Art, 2026");
 			Click(folders.FindViewById(Resource.Id.file_dml_okbtn));
 			Assert.True(view.FindViewById<CheckBox>(Resource.Id.checkSelectorDir).Checked);
 			Click(editor.GetButton(-1));
@@ -213,7 +215,12 @@ namespace LMZa.Tests
 			Assert.False(Global.Instance.FSelectorAlbumImage);
 			Assert.True(Global.Instance.FSelectorImage);
 			Assert.True(Global.Instance.FSearchImage);
-			Assert.Equal(Host.ExternalStorage, Global.Instance.FSearchImageDir);
+			Assert.Equal(dir, Global.Instance.FSearchImageDir);
+			// opened again, the editor reads the folder back whole
+			view = Edit(Open(), "key_SelectorImageSetting").Window.DecorView;
+			Assert.Equal(dir, view.FindViewById<TextView>(Resource.Id.textSelectorDir).Text);
+			Leave();
+			System.IO.Directory.Delete(dir);
 			Restore("key_SelectorImageSetting", saved);
 		}
 	
